@@ -1,0 +1,129 @@
+using System.Collections.Generic;
+using System.Numerics;
+using FairyGUI;
+using UnityEngine;
+using Vector2 = UnityEngine.Vector2;
+using Vector3 = UnityEngine.Vector3;
+using Vector4 = UnityEngine.Vector4;
+using Color = UnityEngine.Color;
+using ETModel;
+using DG.Tweening;
+
+namespace ETHotfix
+{
+	/// <summary>
+	/// Forwards the GObject given to ComponentFactory.Create into the instance Awake.
+	/// </summary>
+	[ObjectSystem]
+	public class FUICard_Mahjong_2_SpineAwakeSystem : AwakeSystem<FUICard_Mahjong_2_Spine, GObject>
+	{
+		public override void Awake(FUICard_Mahjong_2_Spine self, GObject go)
+		{
+			self.Awake(go);
+		}
+	}
+    /// <summary>
+    /// Wrapper for the "Card_Mahjong_2_Spine" tile, holding the "Spine" and "Boom" GLoader3D
+    /// children.
+    /// </summary>
+    public sealed class FUICard_Mahjong_2_Spine : FUI
+    {
+        /// <summary>
+        /// Creation looks up these strings, so they must match the exported package and resource
+        /// names.
+        /// </summary>
+        public const string UIPackageName = "Slots_Mahjong@MahjongGame";
+        public const string UIResName = "Card_Mahjong_2_Spine";
+        public GComponent self;
+        public FairyGUI.GLoader3D Spine;
+        public FairyGUI.GLoader3D Boom;
+        
+
+        private static GObject CreateGObject()
+        {
+            return UIPackage.CreateObject(UIPackageName, UIResName);
+        }
+
+        private static void CreateGObjectAsync(UIPackage.CreateObjectCallback result)
+        {
+            UIPackage.CreateObjectAsync(UIPackageName, UIResName, result);
+        }
+        
+        public static FUICard_Mahjong_2_Spine CreateInstance()
+        {
+            return ComponentFactory.Create<FUICard_Mahjong_2_Spine, GObject>(CreateGObject(), false);
+        }
+
+        /// <summary>
+        /// The task is resolved only inside the loader callback, where the wrapper is made.
+        /// </summary>
+        public static ETTask<FUICard_Mahjong_2_Spine> CreateInstanceAsync(Entity domain)
+        {
+            var tcs = new ETTaskCompletionSource<FUICard_Mahjong_2_Spine>();
+            CreateGObjectAsync((go) =>
+            {
+                tcs.SetResult(ComponentFactory.Create<FUICard_Mahjong_2_Spine, GObject>(go, false));
+            });
+            return tcs.Task;
+        }
+        
+        public static FUICard_Mahjong_2_Spine Create(GObject go)
+        {
+            return ComponentFactory.Create<FUICard_Mahjong_2_Spine, GObject>(go, false);
+        }
+        
+        /// <summary>
+        /// Reuses the registered wrapper for this object, otherwise creates a new one.
+        /// </summary>
+        public static FUICard_Mahjong_2_Spine GetFromPool(GObject go)
+        {
+            FUICard_Mahjong_2_Spine fui = GObjectHelper.Get<FUICard_Mahjong_2_Spine>(go);
+            if (fui == null)
+            {
+                fui = Create(go);
+            }
+            // Set on both the reuse path and the create path.
+            fui.isFromFGUIPool = true;
+            return fui;
+        }
+
+        public void Awake(GObject go)
+        {
+            // A null object returns early, leaving the parts null.
+            if ( go == null )
+                return;
+
+            GObject = go;
+            // A blank name becomes the Id as text.
+            if (string.IsNullOrWhiteSpace(this.Name))
+                this.Name = this.Id.ToString();
+                
+            // The cast throws for a non-component object, ahead of the asCom check.
+            self = (GComponent)go;
+            // Registers the mapping used by GetFromPool.
+            GObjectHelper.Add(self, this);
+            GComponent com = go.asCom;
+            if ( com != null )
+            {
+                // A missing child leaves null. A child of the wrong type throws.
+                Spine = (FairyGUI.GLoader3D)com.GetChild("Spine");
+                Boom = (FairyGUI.GLoader3D)com.GetChild("Boom");
+            }
+        }
+
+        public override void Dispose()
+        {
+            // Repeat calls do nothing.
+            if (this.IsDisposed)
+            {
+                return;
+            }
+            base.Dispose();
+            // Unbinds the object from this disposed wrapper.
+            GObjectHelper.Remove(self);
+            self = null;
+            Spine = null;
+            Boom = null;
+        }
+    }
+}

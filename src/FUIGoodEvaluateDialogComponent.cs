@@ -1,0 +1,65 @@
+using FairyGUI;
+
+namespace ETHotfix
+{
+    [ObjectSystem]
+    public class FUIGoodEvaluateDialogComponentAwakeSystem : AwakeSystem<FUIGoodEvaluateDialogComponent>
+    {
+        public override void Awake(FUIGoodEvaluateDialogComponent self)
+        {
+            self.Awake();
+        }
+    }
+    /// <summary>
+    /// 好评
+    /// </summary>
+    public class FUIGoodEvaluateDialogComponent : WindowComponent
+    {
+        #region 字段
+
+        FUIGoodEvaluateDialog fuiGoodEvaluate;
+        #endregion
+        public void Awake()
+        {
+            CreateView();
+            SortingOrder = 40;
+
+            fuiGoodEvaluate.Btn_Sure.onClick.Add(OnClickSure);
+            fuiGoodEvaluate.Btn_Next.onClick.Add(OnClickNext);
+        }
+        private void CreateView()
+        {
+            FUIComponent fuiComponent = Game.Scene.GetComponent<FUIComponent>();
+            fuiGoodEvaluate = FUIGoodEvaluateDialog.CreateInstance();
+            fuiGoodEvaluate.Name = "GoodEvaluateDialog";
+            fuiGoodEvaluate.MakeFullScreenAndCenter();
+            Window = fuiGoodEvaluate.AddComponent<FUIWindowComponent>();
+            IsAnim = true;
+            fuiComponent.Add(fuiGoodEvaluate);
+        }
+        /// <summary>
+        /// 点击测评跳转到应用商店.
+        /// </summary>
+        public void OnClickSure()
+        {
+            MusicSoundComponent.Instance.PlayButtonClickSound();
+            ApplicationHelper.OpenUrl(WebConfigComponent.Instance.WebConfig.AppStoreUrl);
+            // The claim goes out whether or not the store page actually opened.
+            GiftBagHelper.RequestGiftBagGetAsync(EGiftBagType.GoodEvaluateGiftBag).Coroutine();
+            Hide();
+        }
+        public void OnClickNext()
+        {
+            MusicSoundComponent.Instance.PlayButtonClickSound();
+            Hide();
+        }
+        public override void Dispose()
+        {
+            if (IsDisposed)
+            {
+                return;
+            }
+            base.Dispose();
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using ETModel;
+
+namespace ETHotfix
+{
+	[Event("RefreshName")]
+	public class RefreshName_FishEvent : AEvent<UserInfo>
+	{
+		/// <summary>
+		/// Throws if the component exists but Self is null, since only the component access is
+		/// null-checked.
+		/// </summary>
+		public override void Run(UserInfo info)
+		{
+			Game.Scene.GetComponent<PlayerComponent>()?.Self.UpdateSelfInfo(info);
+		}
+	}
+}

@@ -1,0 +1,33 @@
+using System;
+using ETModel;
+
+namespace ETHotfix
+{
+	[GameEntity("Slots_Zeus")]
+	public class Slots_Zeus_GameEntiy : GameEntityBase
+	{
+		public override async ETTask Init()
+		{
+			await Init(new string[] { "slots_zeus", "slots" });
+		}
+
+		public override void EnterRoom()
+		{
+			base.EnterRoom();
+			this.EnterRoomAsync().Coroutine();
+		}
+
+		private async ETVoid EnterRoomAsync()
+		{
+			if (!Game.Scene.GetComponent<RoomTableComponent>().Tcs.Task.IsCompleted)
+			{
+				await Game.Scene.GetComponent<RoomTableComponent>().Tcs.Task;
+			}
+			if (Game.Scene.GetComponent<FUITable_1Component>() != null)
+			{
+				Game.Scene.RemoveComponent<FUITable_1Component>();
+			}
+			Game.Scene.GetComponent<GameScene>().AddComponent<FUITable_1Component>();
+		}
+	}
+}
