@@ -4,16 +4,16 @@ namespace ETHotfix
 	/// Integer ids for login providers. Code that uses these constants compiles their numeric
 	/// values in, so changing a number changes what existing comparisons mean.
 	/// </summary>
-	public static class LoginSdkType
+	public enum LoginSdkType
 	{
-		public const int None = 0;
-		public const int Account = 1;
-		public const int Apple = 2;
-		public const int Google = 3;
-		public const int Guest = 4;
-		public const int MobilePhone = 5;
-		public const int Facebook = 6;
-		public const int ID = 7;
+		NULL = 0,
+		Account = 1,
+		Apple = 2,
+		Google = 3,
+		GUEST = 4,
+		MOBILE = 5,
+		FACEBOOK = 6,
+		IDLOGIN = 7,
 	}
 
 	/// <summary>

@@ -1,0 +1,62 @@
+using System;
+using System.Threading;
+using UnityEngine;
+
+namespace ETModel
+{
+	/// <summary>
+	/// The MonoBehaviour Unity starts on the "Global" GameObject: builds the model side, loads the
+	/// hotfix assembly and hands over to ETHotfix.Init, then drives both every frame.
+	/// </summary>
+	public class Init : MonoBehaviour
+	{
+		private void Start()
+		{
+			this.StartAsync().Coroutine();
+		}
+
+		private async ETVoid StartAsync()
+		{
+			try
+			{
+				SynchronizationContext.SetSynchronizationContext(OneThreadSynchronizationContext.Instance);
+				DontDestroyOnLoad(this.gameObject);
+				Game.EventSystem.Add(DLLType.Model, typeof(Init).Assembly);
+
+				Game.Scene.AddComponent<TimerComponent>();
+
+				Game.Hotfix.LoadHotfixAssembly();
+				Game.EventSystem.Add(DLLType.Hotfix, Game.Hotfix.Assembly);
+				Game.Hotfix.GotoHotfix();
+			}
+			catch (Exception e)
+			{
+				Log.Error(e);
+			}
+		}
+
+		private void Update()
+		{
+			OneThreadSynchronizationContext.Instance.Update();
+			Game.Hotfix.Update?.Invoke();
+			Game.EventSystem.Update();
+		}
+
+		private void LateUpdate()
+		{
+			Game.Hotfix.LateUpdate?.Invoke();
+			Game.EventSystem.LateUpdate();
+		}
+
+		private void OnApplicationPause(bool pause)
+		{
+			Game.Hotfix.OnApplicationPause?.Invoke(pause);
+		}
+
+		private void OnApplicationQuit()
+		{
+			Game.Hotfix.OnApplicationQuit?.Invoke();
+			Game.Close();
+		}
+	}
+}
