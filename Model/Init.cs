@@ -24,6 +24,7 @@ namespace ETModel
 				Game.EventSystem.Add(DLLType.Model, typeof(Init).Assembly);
 
 				Game.Scene.AddComponent<TimerComponent>();
+				Game.Scene.AddComponent<ResourcesComponent>();
 
 				Game.Hotfix.LoadHotfixAssembly();
 				Game.EventSystem.Add(DLLType.Hotfix, Game.Hotfix.Assembly);

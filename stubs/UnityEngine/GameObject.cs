@@ -35,13 +35,22 @@ namespace UnityEngine
 
         public bool activeSelf => this.active;
 
+        /// <summary>A loaded prefab: outside the scene, never active; Instantiate makes live copies.</summary>
+        private bool asset;
+
+        internal void MakeAsset()
+        {
+            this.asset = true;
+            PlayerLoop.gameObjects.Remove(this);
+        }
+
         public bool activeInHierarchy
         {
             get
             {
                 for (Transform t = this.transform; t != null; t = t.parent)
                 {
-                    if (!t.gameObject.active)
+                    if (!t.gameObject.active || t.gameObject.asset)
                     {
                         return false;
                     }

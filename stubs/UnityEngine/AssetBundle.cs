@@ -1,0 +1,136 @@
+// Stand-in for UnityEngine.AssetBundle (Unity engine): a bundle is a folder, each file in it one asset
+// named by its file name without the extension. Text files (.txt, .json, .bytes) load as TextAsset,
+// .png and .jpg as Texture2D, a .prefab file (JSON: name, active, components, children) as a GameObject
+// tree; other stand-ins add loaders for their own kinds to AssetBundle.loaders.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
+
+namespace UnityEngine
+{
+    public partial class AssetBundle : Object
+    {
+        /// <summary>How each file extension loads.</summary>
+        internal static readonly Dictionary<string, Func<string, Object>> loaders = new Dictionary<string, Func<string, Object>>(StringComparer.OrdinalIgnoreCase)
+        {
+            { ".txt", path => new TextAsset(File.ReadAllBytes(path)) },
+            { ".json", path => new TextAsset(File.ReadAllBytes(path)) },
+            { ".bytes", path => new TextAsset(File.ReadAllBytes(path)) },
+            { ".png", path => new Texture2D(1, 1) },
+            { ".jpg", path => new Texture2D(1, 1) },
+            { ".prefab", LoadPrefab },
+        };
+
+        private readonly Dictionary<string, string> files = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, Object> assets = new Dictionary<string, Object>(StringComparer.OrdinalIgnoreCase);
+
+        private AssetBundle(string folder)
+        {
+            this.name = Path.GetFileName(folder);
+            if (!Directory.Exists(folder))
+            {
+                return;
+            }
+            foreach (string file in Directory.GetFiles(folder))
+            {
+                this.files[Path.GetFileNameWithoutExtension(file)] = file;
+            }
+        }
+
+        /// <summary>Opens the bundle folder at path; a missing folder is an empty bundle.</summary>
+        public static AssetBundle LoadFromFile(string path)
+        {
+            return new AssetBundle(path);
+        }
+
+        public string[] GetAllAssetNames()
+        {
+            return new List<string>(this.files.Keys).ToArray();
+        }
+
+        public Object LoadAsset(string assetName)
+        {
+            if (this.assets.TryGetValue(assetName, out Object asset))
+            {
+                return asset;
+            }
+            if (!this.files.TryGetValue(assetName, out string file) || !loaders.TryGetValue(Path.GetExtension(file), out Func<string, Object> load))
+            {
+                return null;
+            }
+            asset = load(file);
+            asset.name = assetName;
+            this.assets[assetName] = asset;
+            return asset;
+        }
+
+        public T LoadAsset<T>(string assetName) where T : Object
+        {
+            return this.LoadAsset(assetName) as T;
+        }
+
+        public Object[] LoadAllAssets()
+        {
+            List<Object> all = new List<Object>();
+            foreach (string assetName in this.files.Keys)
+            {
+                Object asset = this.LoadAsset(assetName);
+                if (asset != null)
+                {
+                    all.Add(asset);
+                }
+            }
+            return all.ToArray();
+        }
+
+        public void Unload(bool unloadAllLoadedObjects)
+        {
+            this.assets.Clear();
+        }
+
+        private static Object LoadPrefab(string path)
+        {
+            using (JsonDocument document = JsonDocument.Parse(File.ReadAllText(path)))
+            {
+                return Build(document.RootElement, null);
+            }
+        }
+
+        private static GameObject Build(JsonElement element, Transform parent)
+        {
+            GameObject go = new GameObject(element.TryGetProperty("name", out JsonElement name) ? name.GetString() : "GameObject");
+            if (parent != null)
+            {
+                go.transform.SetParent(parent, false);
+            }
+            else
+            {
+                go.MakeAsset();
+            }
+            if (element.TryGetProperty("components", out JsonElement components))
+            {
+                foreach (JsonElement component in components.EnumerateArray())
+                {
+                    Type type = Type.GetType(component.GetString()) ?? typeof(AssetBundle).Assembly.GetType(component.GetString());
+                    if (type != null)
+                    {
+                        go.AddComponent(type);
+                    }
+                }
+            }
+            if (element.TryGetProperty("children", out JsonElement children))
+            {
+                foreach (JsonElement child in children.EnumerateArray())
+                {
+                    Build(child, go.transform);
+                }
+            }
+            if (element.TryGetProperty("active", out JsonElement active) && active.ValueKind == JsonValueKind.False)
+            {
+                go.SetActive(false);
+            }
+            return go;
+        }
+    }
+}
