@@ -105,6 +105,8 @@ namespace ETHotfix
         /// </summary>
         public static string GameUpdate => GetString("Dialog_GameUpdate");
 
+        public static string FindNewVersion => GetString("Dialog_FindNewVersion");
+
         /// <summary>
         /// 游戏下载中的下载进度
         /// </summary>

@@ -15,7 +15,7 @@ namespace ETHotfix
 		/// Clears all tables, then loads each type marked with GameConfigAttribute whose Type
 		/// appears in ids. If one throws, the tables loaded before it remain.
 		/// </summary>
-		public void Load(string[] ids)
+		public void Load(params string[] ids)
 		{
 			string[] files = ids;
 			this.allConfig.Clear();

@@ -34,7 +34,7 @@ namespace ETHotfix
         /// <returns>反序列化后的对象</returns>
         public static T ToObject<T>(string str)
         {
-            return JsonHelper.FromJson<T>(str);
+            return ETModel.JsonHelper.FromJson<T>(str);
         }
     }
 }

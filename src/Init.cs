@@ -15,6 +15,10 @@ namespace ETHotfix
 			{
 				Game.Scene.AddComponent<OpcodeTypeComponent>();
 				Game.Scene.AddComponent<TimerComponent>();
+				ETModel.Game.Scene.GetComponent<ResourcesComponent>().LoadBundle("config.unity3d");
+				Game.Scene.AddComponent<ConfigComponent>();
+				ETModel.Game.Scene.GetComponent<ResourcesComponent>().UnloadBundle("config.unity3d");
+				Game.Scene.AddComponent<LanguageComponent>();
 				Game.Scene.AddComponent<MutexLockComponent>();
 
 				StartAsync().Coroutine();

@@ -16,7 +16,7 @@ namespace ETHotfix
         { 
            // Resolved on each call and never cached, so switching language at runtime changes the
            // text of every tip read afterwards.
-           return ETModel.LanguageComponent.Instance.GetString(key, objs);
+           return LanguageComponent.Instance.GetString(key, objs);
         }
 
         /// <summary>

@@ -1,0 +1,112 @@
+using System;
+using System.IO;
+using System.Linq;
+using ETHotfix;
+using ETModel;
+using Xunit;
+
+namespace Tests
+{
+	public class ConfigTests
+	{
+		private static ConfigComponent Configs => ETHotfix.Game.Scene.GetComponent<ConfigComponent>();
+
+		[Fact]
+		public void TheStartReadsTheTablesFromTheConfigBundle()
+		{
+			Player.Start();
+
+			RoomConfig room = (RoomConfig)Configs.Get(typeof(RoomConfig), (int)EServerMapId.Fish_BNCF_Room_3);
+			Assert.Equal(3, room.RoomRateIndex);
+			Assert.Equal(10000000L, room.GoldLimit);
+			// A table lists its rows in file order, which the level lookups rely on.
+			IConfig[] levels = Configs.GetAll(typeof(PlayerLevelConfig));
+			Assert.Equal(Enumerable.Range(1, levels.Length).Select(i => (long)i), levels.Select(c => c.Id));
+			// The bundle is let go once the tables are read.
+			Assert.False(ETModel.Game.Scene.GetComponent<ResourcesComponent>().TryGetAsset("config.unity3d", "RoomConfig", out _));
+		}
+
+		[Fact]
+		public void AMissingIdGivesNullAndATableNotLoadedThrows()
+		{
+			Player.Start();
+
+			// ErrorCodeHelper shows "Server Error:" for a code with no row: the lookup must give null.
+			Assert.Null(Configs.Get(typeof(SeverErrorConfig), 1234));
+			// Language_Model belongs to the model side (AppType.ClientM); the hotfix side does not load it.
+			Assert.Throws<Exception>(() => Configs.Get(typeof(Language_Model), 1));
+			Assert.Throws<Exception>(() => Configs.GetAll(typeof(Language_Model)));
+		}
+
+		[Fact]
+		public void TheLanguageIdsGiveTheTextInTheChosenLanguage()
+		{
+			Player.Start();
+			LanguageComponent language = LanguageComponent.Instance;
+			ELanguageType chosen = language.LanguageType;
+			try
+			{
+				language.LanguageType = ELanguageType.ID;
+				Assert.Equal("Memuat...", WaitingLangaugeId.Loading);
+				language.LanguageType = ELanguageType.VN;
+				Assert.Equal("Đang tải...", WaitingLangaugeId.Loading);
+				language.LanguageType = ELanguageType.EN;
+				Assert.Equal("Loading...", WaitingLangaugeId.Loading);
+				// The arguments fill the text's places.
+				Assert.Equal("$19.99", ShopLanguageId.Price_EN(1999));
+				Assert.Equal("Account 42 is banned for 3 days", LoginLanguageId.TimeBannedContent(42, 3));
+				// A key no row has shows as the key.
+				Assert.Equal("No_Such_Key", language.GetString("No_Such_Key"));
+				Assert.Equal("No_Such_Help", language.GetHelpString("No_Such_Help"));
+			}
+			finally
+			{
+				language.LanguageType = chosen;
+			}
+		}
+
+		[Fact]
+		public void TheSettingsPointTheClientAtThisMachine()
+		{
+			Player.Start();
+
+			GlobalProto globalProto = GlobalConfigComponent.Instance.GlobalProto;
+			Assert.Equal("127.0.0.1:10002", globalProto.Address);
+			Assert.Equal("127.0.0.1:10002", LitJson.JsonMapper.ToObject(ETModel.WebConfigComponent.Instance.WebConfigText)["Address"].ToString());
+			// The hotfix side reads WebConfig.txt again from the web url and compares the versions.
+			Uri webConfig = new Uri(globalProto.GetWebUrl() + "WebConfig.txt");
+			Assert.Equal(ETModel.WebConfigComponent.Instance.WebConfigText, File.ReadAllText(webConfig.LocalPath));
+			// Each game's download module has a Version.txt under the bundle url.
+			Uri version = new Uri(Path.Combine(globalProto.GetUrl(), "fish_common", "Version.txt"));
+			Assert.Empty(JsonHelper.FromJson<VersionConfig>(File.ReadAllText(version.LocalPath)).FileInfoDict);
+		}
+
+		[Fact]
+		public void AFileIsDownloadedUnlessThePlayerHasItOrItWasDownloadedAlready()
+		{
+			string name = "test_module/" + Guid.NewGuid().ToString("N") + ".unity3d";
+			FileVersionInfo remote = new FileVersionInfo { File = name, MD5 = "5d41402abc4b2a76b9719d911017c592", Size = 5 };
+			VersionConfig local = new VersionConfig();
+			Assert.True(BundleHelper.IsNeedUpdate(local, remote));
+
+			local.FileInfoDict[name] = new FileVersionInfo { File = name, MD5 = remote.MD5 };
+			Assert.False(BundleHelper.IsNeedUpdate(local, remote));
+			local.FileInfoDict[name].MD5 = "old";
+			Assert.True(BundleHelper.IsNeedUpdate(local, remote));
+
+			string path = Path.Combine(PathHelper.AppHotfixResPath, name);
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
+			try
+			{
+				File.WriteAllText(path, "hello");
+				Assert.False(BundleHelper.IsNeedUpdate(local, remote));
+				File.WriteAllText(path, "hellO");
+				Assert.True(BundleHelper.IsNeedUpdate(local, remote));
+			}
+			finally
+			{
+				File.Delete(path);
+			}
+		}
+	}
+}
