@@ -66,6 +66,60 @@ namespace Tests
 		}
 
 		[Fact]
+		public void EveryTextTheLanguageIdsNameIsInTheTable()
+		{
+			Player.Start();
+			StringWriter output = new StringWriter();
+			TextWriter console = Console.Out;
+			Console.SetOut(output);
+			int read = 0;
+			try
+			{
+				foreach (Type type in typeof(LanguageComponent).Assembly.GetTypes().Where(t => t.Name.Contains("Lang") && t.Name.EndsWith("Id")))
+				{
+					foreach (System.Reflection.PropertyInfo property in type.GetProperties().Where(p => p.PropertyType == typeof(string)))
+					{
+						property.GetValue(null);
+						++read;
+					}
+				}
+			}
+			finally
+			{
+				Console.SetOut(console);
+			}
+			Assert.NotEqual(0, read);
+			Assert.DoesNotContain("not found", output.ToString());
+		}
+
+		[Fact]
+		public void EveryLoadingScreenHasTipsAndABackground()
+		{
+			Player.Start();
+			LanguageComponent language = LanguageComponent.Instance;
+			ELanguageType chosen = language.LanguageType;
+			try
+			{
+				language.LanguageType = ELanguageType.ID;
+				// The first loading screen picks one of the Init tips at random: the list must not be empty.
+				Assert.Contains("Ikat akunmu agar progres tersimpan", GameLoadHelper.GetTipByGameScene(SceneType.Init));
+			}
+			finally
+			{
+				language.LanguageType = chosen;
+			}
+			// The scene loading screen shows its first background at once.
+			// A game's scene is named after its EServerGameId, as the download screen reads it back.
+			string[] scenes = Enum.GetNames(typeof(EServerGameId)).Select(game => game + "_Game")
+					.Concat(new[] { SceneType.Login, SceneType.Lobby, SceneType.Room }).ToArray();
+			foreach (string scene in scenes)
+			{
+				Assert.NotEmpty(GameLoadHelper.GetBgByGameScene(scene));
+				Assert.NotEmpty(GameLoadHelper.GetTipByGameScene(scene));
+			}
+		}
+
+		[Fact]
 		public void TheSettingsPointTheClientAtThisMachine()
 		{
 			Player.Start();

@@ -1,0 +1,15 @@
+// GameLoadHelper names these model namespaces in using directives and uses nothing from them; a
+// namespace exists only with a type in it.
+namespace ETModel.Module_Game.Const
+{
+	internal static class NamespaceMarker
+	{
+	}
+}
+
+namespace ETModel.Module_Game.HallConfig
+{
+	internal static class NamespaceMarker
+	{
+	}
+}
