@@ -6,7 +6,8 @@ namespace ETHotfix
 {
 	public abstract class AMHandler<Message>: IMHandler where Message : class
 	{
-		protected abstract ETTask Run(Session session, Message message);
+		protected virtual ETTask Run(Session session, Message message) => this.Run(session.session, message);
+		protected virtual ETTask Run(ETModel.Session session, Message message) => ETTask.CompletedTask;
 		
 		public async ETVoid Handle(Session session, object msg)
 		{

@@ -14,6 +14,7 @@ namespace ETHotfix
 			try
 			{
 				Game.Scene.AddComponent<OpcodeTypeComponent>();
+				Game.Scene.AddComponent<MessageDispatcherComponent>();
 				Game.Scene.AddComponent<TimerComponent>();
 				Game.Scene.AddComponent<MutexLockComponent>();
 

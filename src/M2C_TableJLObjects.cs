@@ -1,3 +1,4 @@
+using ETModel;
 using Google.Protobuf;
 using Google.Protobuf.Collections;
 using Google.Protobuf.Reflection;

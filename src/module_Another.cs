@@ -668,9 +668,9 @@ namespace ETHotfix
 		}
 
 		public void WriteTo(Google.Protobuf.CodedOutputStream output) {
-			// Cloth is treated as the enum's default, so an item of that type writes no type
-			// field. The reader then depends on itemType_ already holding Cloth.
-			if (ItemType != EGoodType.Cloth) {
+			// ENone is treated as the enum's default, so an item of that type writes no type
+			// field. The reader then depends on itemType_ already holding ENone.
+			if (ItemType != EGoodType.ENone) {
 				output.WriteRawTag(24);
 				output.WriteEnum((int) ItemType);
 			}
@@ -688,7 +688,7 @@ namespace ETHotfix
 
 		public int CalculateSize() {
 			int size = 0;
-			if (ItemType != EGoodType.Cloth) {
+			if (ItemType != EGoodType.ENone) {
 				size += 1 + Google.Protobuf.CodedOutputStream.ComputeEnumSize((int) ItemType);
 			}
 			if (Diff != 0L) {
@@ -702,7 +702,7 @@ namespace ETHotfix
 
 		/// <summary>
 		/// Unlike the other fields, itemType_ is not reset here. A pooled instance whose previous
-		/// type was not Cloth keeps that type when the incoming item is Cloth, since Cloth is never
+		/// type was not ENone keeps that type when the incoming item is ENone, since ENone is never
 		/// sent.
 		/// </summary>
 		public void MergeFrom(Google.Protobuf.CodedInputStream input) {
@@ -776,8 +776,8 @@ namespace ETHotfix
 		}
 
 		public void WriteTo(Google.Protobuf.CodedOutputStream output) {
-			// An Invaild source is the default and is left out. Field 2 uses tag 16.
-			if (Source != RewardSourceType.Invaild) {
+			// A RewardNone source is the default and is left out. Field 2 uses tag 16.
+			if (Source != RewardSourceType.RewardNone) {
 				output.WriteRawTag(16);
 				output.WriteEnum((int) Source);
 			}
@@ -802,7 +802,7 @@ namespace ETHotfix
 			if (ActorId != 0L) {
 				size += 2 + Google.Protobuf.CodedOutputStream.ComputeInt64Size(ActorId);
 			}
-			if (Source != RewardSourceType.Invaild) {
+			if (Source != RewardSourceType.RewardNone) {
 				size += 1 + Google.Protobuf.CodedOutputStream.ComputeEnumSize((int) Source);
 			}
 			size += items_.CalculateSize(_repeated_items_codec);

@@ -1,0 +1,13 @@
+// Stand-in for the game server: the player's profile, made from the account logged in on the gate.
+using ETHotfix;
+
+namespace Server
+{
+	public class C2G_UserInfoHandler : Handler<C2G_UserInfo, G2C_UserInfo>
+	{
+		protected override void Run(ServerSession session, C2G_UserInfo request, G2C_UserInfo response)
+		{
+			response.Info = new UserInfo { NPlayerId = session.AccountId, SName = session.Account ?? "" };
+		}
+	}
+}
