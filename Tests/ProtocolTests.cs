@@ -174,15 +174,17 @@ namespace Tests
 			Console.SetOut(output);
 			try
 			{
-				// A [MessageHandler] with Run(Session, …), and an [ETModel.MessageHandler] with Run(ETModel.Session, …).
+				// An [ETModel.MessageHandler] with Run(ETModel.Session, …): its JSON reader refuses this text, and the
+				// handler's error is logged; then a [MessageHandler] with Run(Session, …).
+				gameServer.GateSessionOf(login.AccountId).Send(new M2C_Room_Transmit { Msg = "{" });
 				gameServer.GateSessionOf(login.AccountId).Send(new MP2C_SlotsDFDC_JP { Grand = 12345 });
-				gameServer.GateSessionOf(login.AccountId).Send(new M2C_Room_Transmit { Msg = "{\"EventId\":\"RefreshGiftBag\"}" });
-				Player.RunUntil(() => jp.Slots_DFDC_JpInfo.Grand == 12345 && output.ToString().Contains("NotSupportedException"));
+				Player.RunUntil(() => jp.Slots_DFDC_JpInfo.Grand == 12345);
 			}
 			finally
 			{
 				Console.SetOut(console);
 			}
+			Assert.Contains("JsonException", output.ToString());
 			Assert.DoesNotContain("no handler", output.ToString());
 			gate.Dispose();
 		}

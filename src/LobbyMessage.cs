@@ -1985,6 +1985,8 @@ namespace ETHotfix
 		private static readonly MessageParser<MH2C_GiftBag_Discount_Info> _parser = new MessageParser<MH2C_GiftBag_Discount_Info>(() => (MH2C_GiftBag_Discount_Info)MessagePool.Instance.Fetch(typeof(MH2C_GiftBag_Discount_Info)));
 		public static MessageParser<MH2C_GiftBag_Discount_Info> Parser { get { return _parser; } }
 
+		private static readonly FieldCodec<M_GiftBag_Discount_Item> _repeated_info_codec = FieldCodec.ForMessage(18, M_GiftBag_Discount_Item.Parser);
+
 		private int rpcId_;
 		public int RpcId
 		{
@@ -2013,6 +2015,13 @@ namespace ETHotfix
 			set { state_ = value; }
 		}
 
+		private RepeatedField<M_GiftBag_Discount_Item> info_ = new RepeatedField<M_GiftBag_Discount_Item>();
+		public RepeatedField<M_GiftBag_Discount_Item> Info
+		{
+			get { return info_; }
+			set { info_ = value; }
+		}
+
 		public void WriteTo(CodedOutputStream output)
 		{
 			if (State != 0)
@@ -2020,6 +2029,7 @@ namespace ETHotfix
 				output.WriteRawTag(8);
 				output.WriteInt32(State);
 			}
+			info_.WriteTo(output, _repeated_info_codec);
 			if (RpcId != 0)
 			{
 				output.WriteRawTag(208, 5);
@@ -2044,6 +2054,7 @@ namespace ETHotfix
 			{
 				size += 1 + CodedOutputStream.ComputeInt32Size(State);
 			}
+			size += info_.CalculateSize(_repeated_info_codec);
 			if (RpcId != 0)
 			{
 				size += 2 + CodedOutputStream.ComputeInt32Size(RpcId);
@@ -2062,6 +2073,7 @@ namespace ETHotfix
 		public void MergeFrom(CodedInputStream input)
 		{
 			state_ = 0;
+			info_.Clear();
 			rpcId_ = 0;
 			error_ = 0;
 			message_ = "";
@@ -2075,6 +2087,9 @@ namespace ETHotfix
 						break;
 					case 8:
 						State = input.ReadInt32();
+						break;
+					case 18:
+						info_.AddEntriesFrom(input, _repeated_info_codec);
 						break;
 					case 720:
 						RpcId = input.ReadInt32();

@@ -469,7 +469,7 @@ namespace ETHotfix
 	/// per recipient who has opened it.
 	/// </summary>
 	[ETModel.MessageAttribute((ushort) (10304))]
-	public class M_RedPacket_Info : Google.Protobuf.IMessage
+	public class M_RedPacket_Info : Google.Protobuf.IMessage, IMessage
 	{
 		private long id_;
 		private string description_ = "";

@@ -518,6 +518,8 @@ namespace ETHotfix
 		private static readonly MessageParser<MP2C_FreeGame_Slots_Reconnect> _parser = new MessageParser<MP2C_FreeGame_Slots_Reconnect>(() => (MP2C_FreeGame_Slots_Reconnect)MessagePool.Instance.Fetch(typeof(MP2C_FreeGame_Slots_Reconnect)));
 		public static MessageParser<MP2C_FreeGame_Slots_Reconnect> Parser { get { return _parser; } }
 
+		private static readonly FieldCodec<int> _repeated_result_codec = FieldCodec.ForInt32(66);
+
 		private int rpcId_;
 		public int RpcId
 		{
@@ -588,6 +590,13 @@ namespace ETHotfix
 			set { isNeedSelectFreeGame_ = value; }
 		}
 
+		private RepeatedField<int> result_ = new RepeatedField<int>();
+		public RepeatedField<int> Result
+		{
+			get { return result_; }
+			set { result_ = value; }
+		}
+
 		public void WriteTo(CodedOutputStream output)
 		{
 			if (State != 0)
@@ -625,6 +634,7 @@ namespace ETHotfix
 				output.WriteRawTag(56);
 				output.WriteBool(IsNeedSelectFreeGame);
 			}
+			result_.WriteTo(output, _repeated_result_codec);
 			if (RpcId != 0)
 			{
 				output.WriteRawTag(208, 5);
@@ -673,6 +683,7 @@ namespace ETHotfix
 			{
 				size += 1 + 1;
 			}
+			size += result_.CalculateSize(_repeated_result_codec);
 			if (RpcId != 0)
 			{
 				size += 2 + CodedOutputStream.ComputeInt32Size(RpcId);
@@ -697,6 +708,7 @@ namespace ETHotfix
 			usedCount_ = 0;
 			gold_ = 0L;
 			isNeedSelectFreeGame_ = false;
+			result_.Clear();
 			rpcId_ = 0;
 			error_ = 0;
 			message_ = "";
@@ -728,6 +740,10 @@ namespace ETHotfix
 						break;
 					case 56:
 						IsNeedSelectFreeGame = input.ReadBool();
+						break;
+					case 64:
+					case 66:
+						result_.AddEntriesFrom(input, _repeated_result_codec);
 						break;
 					case 720:
 						RpcId = input.ReadInt32();

@@ -482,7 +482,7 @@ namespace ETHotfix
 	/// This is carried only inside other messages, so it has no RpcId or ActorId field.
 	/// </summary>
 	[MessageAttribute(10185)]
-	public class M_ChatUser_Info : Google.Protobuf.IMessage
+	public class M_ChatUser_Info : Google.Protobuf.IMessage, IMessage
 	{
 		public static Google.Protobuf.MessageParser<M_ChatUser_Info> Parser { get { return _parser; } }
 
@@ -831,7 +831,7 @@ namespace ETHotfix
 	/// these.
 	/// </summary>
 	[MessageAttribute(10187)]
-	public class M_ChatMessage_Public : Google.Protobuf.IMessage
+	public class M_ChatMessage_Public : Google.Protobuf.IMessage, IMessage
 	{
 		public static Google.Protobuf.MessageParser<M_ChatMessage_Public> Parser { get { return _parser; } }
 
