@@ -73,7 +73,7 @@ namespace ETHotfix
 
         #region 黄金财富
 
-        public void SetGoldenWealthData(ETModel.MH2C_GoldenWealth_Info info)
+        public void SetGoldenWealthData(MH2C_GoldenWealth_Info info)
         {
             GoldenWealthComponent.SetData(info);
         }
