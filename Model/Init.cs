@@ -27,6 +27,8 @@ namespace ETModel
 				Game.Scene.AddComponent<ResourcesComponent>();
 				Game.Scene.AddComponent<GlobalConfigComponent>();
 				Game.Scene.AddComponent<WebConfigComponent>();
+				Game.Scene.AddComponent<NetOuterComponent>();
+				Game.Scene.AddComponent<SessionComponent>();
 
 				Game.Hotfix.LoadHotfixAssembly();
 				Game.EventSystem.Add(DLLType.Hotfix, Game.Hotfix.Assembly);

@@ -12,11 +12,13 @@ namespace ETModel
 	{
 		public static OneThreadSynchronizationContext Instance { get; } = new OneThreadSynchronizationContext();
 
-		private readonly int mainThreadId = Thread.CurrentThread.ManagedThreadId;
+		/// <summary>The thread that last ran Update: the player's main thread.</summary>
+		private int mainThreadId = Thread.CurrentThread.ManagedThreadId;
 		private readonly ConcurrentQueue<Action> queue = new ConcurrentQueue<Action>();
 
 		public void Update()
 		{
+			this.mainThreadId = Thread.CurrentThread.ManagedThreadId;
 			while (this.queue.TryDequeue(out Action action))
 			{
 				try
