@@ -3,6 +3,7 @@ using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.LowLevel;
 
 namespace Launcher
 {

@@ -25,6 +25,8 @@ namespace ETModel
 
 				Game.Scene.AddComponent<TimerComponent>();
 				Game.Scene.AddComponent<ResourcesComponent>();
+				Game.Scene.AddComponent<PlatformPluginsComponent>();
+				Game.Scene.AddComponent<FPSComponent>();
 
 				Game.Hotfix.LoadHotfixAssembly();
 				Game.EventSystem.Add(DLLType.Hotfix, Game.Hotfix.Assembly);

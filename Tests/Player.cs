@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Threading;
 using UnityEngine;
+using UnityEngine.LowLevel;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]

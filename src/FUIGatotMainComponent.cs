@@ -3,6 +3,7 @@ using FairyGUI;
 using System.Collections.Generic;
 using System.Threading;
 using UnityEngine;
+using DG.Tweening;
 
 namespace ETHotfix
 {

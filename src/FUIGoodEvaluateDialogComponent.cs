@@ -1,4 +1,5 @@
 using FairyGUI;
+using ETModel;
 
 namespace ETHotfix
 {

@@ -4,6 +4,7 @@ using ETModel;
 using ETView;
 using System.Collections;
 using Spine.Unity;
+using DG.Tweening;
 
 namespace ETHotfix
 {

@@ -3,6 +3,7 @@ using System.Threading;
 using System.Collections.Generic;
 using ETModel;
 using System.Linq;
+using DG.Tweening;
 
 namespace ETHotfix
 {

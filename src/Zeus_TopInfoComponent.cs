@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using ETModel;
 using FairyGUI;
 using UnityEngine;
+using DG.Tweening;
 
 namespace ETHotfix
 {

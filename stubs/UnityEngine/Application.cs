@@ -56,7 +56,7 @@ namespace UnityEngine
 
         public static void Quit()
         {
-            PlayerLoop.QuitRequested = true;
+            LowLevel.PlayerLoop.QuitRequested = true;
         }
     }
 }

@@ -120,7 +120,7 @@ namespace UnityEngine
 
         internal void OnAdded()
         {
-            PlayerLoop.behaviours.Add(this);
+            LowLevel.PlayerLoop.behaviours.Add(this);
             if (this.gameObject.activeInHierarchy)
             {
                 this.OnActiveChanged(true);
@@ -140,7 +140,7 @@ namespace UnityEngine
             }
             if (!active)
             {
-                PlayerLoop.StopCoroutines(this, null);
+                LowLevel.PlayerLoop.StopCoroutines(this, null);
             }
         }
 
@@ -162,18 +162,18 @@ namespace UnityEngine
             {
                 this.Send("OnDisable");
             }
-            PlayerLoop.StopCoroutines(this, null);
+            LowLevel.PlayerLoop.StopCoroutines(this, null);
             if (this.awoken)
             {
                 this.Send("OnDestroy");
             }
             base.DestroyNow();
-            PlayerLoop.behaviours.Remove(this);
+            LowLevel.PlayerLoop.behaviours.Remove(this);
         }
 
         public Coroutine StartCoroutine(IEnumerator routine)
         {
-            return PlayerLoop.StartCoroutine(this, routine);
+            return LowLevel.PlayerLoop.StartCoroutine(this, routine);
         }
 
         public void StopCoroutine(Coroutine routine)
@@ -183,12 +183,12 @@ namespace UnityEngine
 
         public void StopCoroutine(IEnumerator routine)
         {
-            PlayerLoop.StopCoroutines(this, routine);
+            LowLevel.PlayerLoop.StopCoroutines(this, routine);
         }
 
         public void StopAllCoroutines()
         {
-            PlayerLoop.StopCoroutines(this, null);
+            LowLevel.PlayerLoop.StopCoroutines(this, null);
         }
     }
 }

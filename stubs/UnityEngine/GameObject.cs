@@ -22,7 +22,7 @@ namespace UnityEngine
             this.name = name;
             this.transform = new Transform();
             this.Attach(this.transform);
-            PlayerLoop.gameObjects.Add(this);
+            LowLevel.PlayerLoop.gameObjects.Add(this);
             foreach (Type type in components)
             {
                 this.AddComponent(type);
@@ -41,7 +41,7 @@ namespace UnityEngine
         internal void MakeAsset()
         {
             this.asset = true;
-            PlayerLoop.gameObjects.Remove(this);
+            LowLevel.PlayerLoop.gameObjects.Remove(this);
         }
 
         public bool activeInHierarchy
@@ -186,7 +186,7 @@ namespace UnityEngine
         public static GameObject Find(string name)
         {
             string[] path = name.Trim('/').Split('/');
-            foreach (GameObject go in PlayerLoop.gameObjects.ToArray())
+            foreach (GameObject go in LowLevel.PlayerLoop.gameObjects.ToArray())
             {
                 if (go.destroyed || !go.activeInHierarchy || go.name != path[path.Length - 1])
                 {
@@ -209,7 +209,7 @@ namespace UnityEngine
 
         public static GameObject FindGameObjectWithTag(string tag)
         {
-            foreach (GameObject go in PlayerLoop.gameObjects)
+            foreach (GameObject go in LowLevel.PlayerLoop.gameObjects)
             {
                 if (!go.destroyed && go.activeInHierarchy && go.tag == tag)
                 {
@@ -263,7 +263,7 @@ namespace UnityEngine
             }
             this.transform.SetParent(null, false);
             this.destroyed = true;
-            PlayerLoop.gameObjects.Remove(this);
+            LowLevel.PlayerLoop.gameObjects.Remove(this);
         }
     }
 }

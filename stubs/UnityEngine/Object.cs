@@ -47,7 +47,7 @@ namespace UnityEngine
             {
                 return;
             }
-            PlayerLoop.ScheduleDestroy(obj, t);
+            LowLevel.PlayerLoop.ScheduleDestroy(obj, t);
         }
 
         public static void DestroyImmediate(Object obj)

@@ -1,0 +1,219 @@
+// Stand-in for the Spine runtime (Spine): animation state by tracks, advanced by SkeletonAnimation
+// from the frame loop. An entry's time runs from AnimationStart to AnimationEnd (looping or not);
+// Event fires as the time passes each event of the animation, and Complete each time the end is
+// reached. The skeleton data is art and absent: an animation the data does not hold lasts
+// Animation.DefaultDuration seconds and has no events.
+using System;
+using System.Collections.Generic;
+
+namespace Spine
+{
+    public class EventData
+    {
+        public EventData(string name)
+        {
+            this.Name = name;
+        }
+
+        public string Name { get; }
+
+        public int Int { get; set; }
+
+        public float Float { get; set; }
+
+        public string String { get; set; }
+    }
+
+    public class Event
+    {
+        public Event(float time, EventData data)
+        {
+            this.Time = time;
+            this.Data = data;
+            this.Int = data.Int;
+            this.Float = data.Float;
+            this.String = data.String;
+        }
+
+        public EventData Data { get; }
+
+        public float Time { get; }
+
+        public int Int { get; set; }
+
+        public float Float { get; set; }
+
+        public string String { get; set; }
+    }
+
+    public class Animation
+    {
+        /// <summary>The length of an animation that no skeleton data describes.</summary>
+        public const float DefaultDuration = 1f;
+
+        internal readonly List<Event> events = new List<Event>();
+
+        public Animation(string name, float duration)
+        {
+            this.Name = name;
+            this.Duration = duration;
+        }
+
+        public string Name { get; }
+
+        public float Duration { get; set; }
+    }
+
+    public class SkeletonData
+    {
+        private readonly Dictionary<string, Animation> animations = new Dictionary<string, Animation>();
+
+        /// <summary>The named animation, or null where the data holds none.</summary>
+        public Animation FindAnimation(string animationName)
+        {
+            return this.animations.TryGetValue(animationName, out Animation animation) ? animation : null;
+        }
+    }
+
+    public class TrackEntry
+    {
+        internal bool started;
+        internal bool completedOnce;
+
+        internal TrackEntry(int trackIndex, Animation animation, bool loop)
+        {
+            this.TrackIndex = trackIndex;
+            this.Animation = animation;
+            this.Loop = loop;
+            this.AnimationEnd = animation.Duration;
+        }
+
+        public int TrackIndex { get; }
+
+        public Animation Animation { get; }
+
+        public bool Loop { get; set; }
+
+        public float AnimationStart { get; set; }
+
+        public float AnimationEnd { get; set; }
+
+        public float TimeScale { get; set; } = 1f;
+
+        /// <summary>Seconds since the entry started, times its TimeScale.</summary>
+        public float TrackTime { get; set; }
+
+        public override string ToString()
+        {
+            return this.Animation.Name;
+        }
+    }
+
+    public class AnimationState
+    {
+        public delegate void TrackEntryDelegate(TrackEntry trackEntry);
+
+        public delegate void TrackEntryEventDelegate(TrackEntry trackEntry, Event e);
+
+        private readonly SkeletonData data;
+        private readonly List<TrackEntry> tracks = new List<TrackEntry>();
+
+        public event TrackEntryDelegate Complete;
+
+        public event TrackEntryEventDelegate Event;
+
+        public AnimationState(SkeletonData data)
+        {
+            this.data = data;
+        }
+
+        public float TimeScale { get; set; } = 1f;
+
+        public TrackEntry GetCurrent(int trackIndex)
+        {
+            return trackIndex < this.tracks.Count ? this.tracks[trackIndex] : null;
+        }
+
+        public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
+        {
+            Animation animation = this.data?.FindAnimation(animationName) ?? new Animation(animationName, Animation.DefaultDuration);
+            return this.SetAnimation(trackIndex, animation, loop);
+        }
+
+        public TrackEntry SetAnimation(int trackIndex, Animation animation, bool loop)
+        {
+            if (animation == null)
+            {
+                throw new ArgumentNullException(nameof(animation));
+            }
+            while (this.tracks.Count <= trackIndex)
+            {
+                this.tracks.Add(null);
+            }
+            TrackEntry entry = new TrackEntry(trackIndex, animation, loop);
+            this.tracks[trackIndex] = entry;
+            return entry;
+        }
+
+        /// <summary>An animation with nothing in it: the track holds the setup pose.</summary>
+        public TrackEntry SetEmptyAnimation(int trackIndex, float mixDuration)
+        {
+            return this.SetAnimation(trackIndex, new Animation("<empty>", 0f), false);
+        }
+
+        /// <summary>Advances every track by delta seconds (times the state's and the entry's time scale).</summary>
+        public void Update(float delta)
+        {
+            foreach (TrackEntry entry in this.tracks.ToArray())
+            {
+                if (entry != null)
+                {
+                    float from = entry.TrackTime;
+                    entry.TrackTime += delta * this.TimeScale * entry.TimeScale;
+                    this.Advance(entry, from, entry.TrackTime);
+                }
+            }
+        }
+
+        /// <summary>Fires the events passed between two track times, and Complete at each end reached.</summary>
+        private void Advance(TrackEntry entry, float from, float to)
+        {
+            bool first = !entry.started;
+            entry.started = true;
+            float length = entry.AnimationEnd - entry.AnimationStart;
+            if (length <= 0f)
+            {
+                this.Completed(entry);
+                return;
+            }
+            int lastLoop = entry.Loop ? (int)Math.Floor(to / length) : 0;
+            for (int loop = (int)Math.Floor(from / length); loop <= lastLoop; ++loop)
+            {
+                float loopStart = loop * length;
+                foreach (Event e in entry.Animation.events.ToArray())
+                {
+                    float at = loopStart + e.Time - entry.AnimationStart;
+                    bool passed = (at > from || (first && at == from)) && at <= to;
+                    if (passed && e.Time >= entry.AnimationStart && e.Time <= entry.AnimationEnd && this.GetCurrent(entry.TrackIndex) == entry)
+                    {
+                        this.Event?.Invoke(entry, e);
+                    }
+                }
+                float loopEnd = loopStart + length;
+                if (loopEnd <= to && loopEnd > from && this.GetCurrent(entry.TrackIndex) == entry)
+                {
+                    this.Completed(entry);
+                }
+            }
+        }
+
+        private void Completed(TrackEntry entry)
+        {
+            if (entry.Loop || !entry.completedOnce)
+            {
+                entry.completedOnce = true;
+                this.Complete?.Invoke(entry);
+            }
+        }
+    }
+}
