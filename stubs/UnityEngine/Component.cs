@@ -103,7 +103,7 @@ namespace UnityEngine
 
         internal void Send(string message, params object[] args)
         {
-            MethodInfo method = this.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            MethodInfo method = LowLevel.PlayerLoop.Method(this.GetType(), message);
             if (method == null || method.GetParameters().Length != args.Length)
             {
                 return;

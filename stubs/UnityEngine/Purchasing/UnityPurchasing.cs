@@ -62,6 +62,8 @@ namespace UnityEngine.Purchasing
     {
         ProductCollection products { get; }
 
+        void InitiatePurchase(Product product);
+
         void InitiatePurchase(Product product, string payload);
 
         void ConfirmPendingPurchase(Product product);
@@ -252,6 +254,11 @@ namespace UnityEngine.Purchasing
 
         public void RegisterPurchaseDeferredListener(Action<Product> callback)
         {
+        }
+
+        public void InitiatePurchase(Product product)
+        {
+            this.InitiatePurchase(product, "");
         }
 
         /// <summary>Answers on the next frame: declined, unless a test approved purchases.</summary>

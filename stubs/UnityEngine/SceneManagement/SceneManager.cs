@@ -41,8 +41,8 @@ namespace UnityEngine.SceneManagement
                 Object.DestroyImmediate(go);
             }
             sceneObjects.Clear();
-            string bundles = Path.Combine(Application.dataPath, "Bundles");
-            string[] files = Directory.Exists(bundles) ? Directory.GetFiles(bundles, sceneName + ".unity", SearchOption.AllDirectories) : new string[0];
+            string bundles = Application.dataPath == null ? null : Path.Combine(Application.dataPath, "Bundles");
+            string[] files = bundles != null && Directory.Exists(bundles) ? Directory.GetFiles(bundles, sceneName + ".unity", SearchOption.AllDirectories) : new string[0];
             if (files.Length > 0)
             {
                 sceneObjects.AddRange(AssetBundle.LoadScene(files[0]));
