@@ -42,7 +42,7 @@ namespace ETHotfix
         private void SetParticle()
         {
             // The effect is instantiated once here and reused on every Show; Dispose destroys it.
-            GameObject ob = Object.Instantiate(ETModel.Game.Scene.GetComponent<ETModel.ResourcesComponent>().GetAsset("slots_sweetbonanza/effect.unity3d", "vfx_zhuanchang") as GameObject);
+            GameObject ob = UnityEngine.Object.Instantiate(ETModel.Game.Scene.GetComponent<ETModel.ResourcesComponent>().GetAsset("slots_sweetbonanza/effect.unity3d", "vfx_zhuanchang") as GameObject);
             
             particleSystem_1 = ob.gameObject.GetComponent<ParticleSystem>();
             Wrapper_1 = new GoWrapper(ob);
@@ -81,7 +81,7 @@ namespace ETHotfix
             base.Dispose();
             if (Wrapper_1 != null)
             {
-                Object.Destroy(Wrapper_1.wrapTarget);
+                UnityEngine.Object.Destroy(Wrapper_1.wrapTarget);
             }
             particleSystem_1 = null;
         }

@@ -262,15 +262,15 @@ namespace ETHotfix
             base.Dispose();
             if (Wrapper_1 != null)
             {
-                Object.Destroy(Wrapper_1.wrapTarget);
+                UnityEngine.Object.Destroy(Wrapper_1.wrapTarget);
             }
             if (Wrapper_2 != null)
             {
-                Object.Destroy(Wrapper_2.wrapTarget);
+                UnityEngine.Object.Destroy(Wrapper_2.wrapTarget);
             }
             if (Wrapper_3 != null)
             {
-                Object.Destroy(Wrapper_3.wrapTarget);
+                UnityEngine.Object.Destroy(Wrapper_3.wrapTarget);
             }
             // Also stops any running Play sequence, so it cannot touch a disposed view.
             cancellationTokenSource?.Cancel();

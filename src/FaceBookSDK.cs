@@ -184,7 +184,7 @@ namespace ETHotfix
         public static async ETVoid UpdateUserIcon(string icon_url)
         {
             
-            using (var request=ComponentFactory.Create<UnityWebRequestAsync>(true))
+            using (var request=ETModel.ComponentFactory.Create<UnityWebRequestAsync>(true))
             {
                 
                 try

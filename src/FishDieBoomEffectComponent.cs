@@ -41,11 +41,11 @@ namespace ETHotfix
         }
         public FishDieBoomEffect CreateEffect()
         {
-            if(ETModel.Game.Scene.GetComponent<ETModel.ResourcesComponent>().TryGetAsset(FishHelper.CoinBundleName, "fishDie_BoomEffect", out Object a))
+            if(ETModel.Game.Scene.GetComponent<ETModel.ResourcesComponent>().TryGetAsset(FishHelper.CoinBundleName, "fishDie_BoomEffect", out UnityEngine.Object a))
             {
                 // New instances spawn at 3000 under the shared effect pool, off screen until they
                 // are played.
-                return ComponentFactory.Create<FishDieBoomEffect, GameObject>(Object.Instantiate(a, Vector3.one * 3000, Quaternion.Euler(Vector3.zero), fishPrefabManagerComponent.EffectPool) as GameObject);
+                return ComponentFactory.Create<FishDieBoomEffect, GameObject>(UnityEngine.Object.Instantiate(a, Vector3.one * 3000, Quaternion.Euler(Vector3.zero), fishPrefabManagerComponent.EffectPool) as GameObject);
             }
             return null;
         }
@@ -72,9 +72,9 @@ namespace ETHotfix
 
         public FishDieCoinBoom CreateCoinBoom()
         {
-            if (ETModel.Game.Scene.GetComponent<ETModel.ResourcesComponent>().TryGetAsset(FishHelper.CoinBundleName, "FishDie_CoinBoom", out Object a))
+            if (ETModel.Game.Scene.GetComponent<ETModel.ResourcesComponent>().TryGetAsset(FishHelper.CoinBundleName, "FishDie_CoinBoom", out UnityEngine.Object a))
             {
-                return ComponentFactory.Create<FishDieCoinBoom, GameObject>(Object.Instantiate(a, Vector3.one * 3000, Quaternion.Euler(Vector3.zero), fishPrefabManagerComponent.EffectPool) as GameObject);
+                return ComponentFactory.Create<FishDieCoinBoom, GameObject>(UnityEngine.Object.Instantiate(a, Vector3.one * 3000, Quaternion.Euler(Vector3.zero), fishPrefabManagerComponent.EffectPool) as GameObject);
             }
             return null;
         }
@@ -97,11 +97,11 @@ namespace ETHotfix
         }
         Item_LightningDragon_Boom_BridComponent CreateLightningDragon_Boom()
         {
-            if (ETModel.Game.Scene.GetComponent<ETModel.ResourcesComponent>().TryGetAsset(FishHelper.FishInGameBossUIName, "Item_LightningDragon_Boom", out Object a))
+            if (ETModel.Game.Scene.GetComponent<ETModel.ResourcesComponent>().TryGetAsset(FishHelper.FishInGameBossUIName, "Item_LightningDragon_Boom", out UnityEngine.Object a))
             {
                 // Dragon booms are parented to the dragon component's own pool and start at 6000,
                 // with the scale reset to 1.
-                GameObject item = Object.Instantiate(a, Vector3.one * 6000, Quaternion.Euler(Vector3.zero), InGameLightningDragonComponent.Boom_Pool) as GameObject;
+                GameObject item = UnityEngine.Object.Instantiate(a, Vector3.one * 6000, Quaternion.Euler(Vector3.zero), InGameLightningDragonComponent.Boom_Pool) as GameObject;
                 item.transform.localScale = Vector3.one;
 
                 return ComponentFactory.Create<Item_LightningDragon_Boom_BridComponent, GameObject>(item);

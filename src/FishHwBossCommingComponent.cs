@@ -26,7 +26,7 @@ namespace ETHotfix
             // unset.
             for (int i = 0; i < FishHelper.FishExclusiveBossCommingBundleName.Count; i++)
             {
-                if (Game.Scene.GetComponent<ResourcesComponent>().TryGetAsset(FishHelper.FishExclusiveBossCommingBundleName[i], "ui_fish_boss_comming", out Object loadObject))
+                if (Game.Scene.GetComponent<ResourcesComponent>().TryGetAsset(FishHelper.FishExclusiveBossCommingBundleName[i], "ui_fish_boss_comming", out UnityEngine.Object loadObject))
                 {
                     GameObject = GameObject.Instantiate(loadObject) as GameObject;
                     break;

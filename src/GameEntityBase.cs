@@ -55,7 +55,7 @@ namespace ETHotfix
                 string versionUrl = "";
                 VersionConfig tmpVersionConfig;
                 {
-                    using UnityWebRequestAsync webRequest = ComponentFactory.Create<UnityWebRequestAsync>();
+                    using UnityWebRequestAsync webRequest = ETModel.ComponentFactory.Create<UnityWebRequestAsync>();
                     try
                     {
                         versionUrl = Path.Combine(GlobalConfigComponent.Instance.GlobalProto.GetUrl(), downloadModule, "Version.txt");
@@ -82,7 +82,7 @@ namespace ETHotfix
 
                 VersionConfig localVersonConfig;
                 string versionPath = Path.Combine(PathHelper.AppResPath4Web, downloadModule, "Version.txt");
-                using (UnityWebRequestAsync webRequest = ComponentFactory.Create<UnityWebRequestAsync>())
+                using (UnityWebRequestAsync webRequest = ETModel.ComponentFactory.Create<UnityWebRequestAsync>())
                 {
                     try
                     {
@@ -193,7 +193,7 @@ namespace ETHotfix
                             ++downloadingCount;
 
                             string downloading = this.bundles.Dequeue();
-                            using (UnityWebRequestAsync webRequest = ComponentFactory.Create<UnityWebRequestAsync>())
+                            using (UnityWebRequestAsync webRequest = ETModel.ComponentFactory.Create<UnityWebRequestAsync>())
                             {
                                 try
                                 {

@@ -63,7 +63,7 @@ namespace ETHotfix
 			var newObject = Game.Scene.GetComponent<ResourcesComponent>().GetAsset(
 				FishHelper.FishInGameBossUIName, "InGameFireDragonComponent") as GameObject;
 
-			GameObject = Object.Instantiate(newObject);
+			GameObject = UnityEngine.Object.Instantiate(newObject);
 			GameObject.AddComponent<ComponentView>().Component = this;
 			CoroutineManager = GameObject.AddComponent<CoroutineManager>();
 			fishPrefabManager = Game.Scene.GetComponent<FishPrefabManagerComponent>();

@@ -77,7 +77,7 @@ namespace ETHotfix
                 UnityEngine.Object obj;
                 if (Game.Scene.GetComponent<ResourcesComponent>().TryGetAsset(FishHelper.FishInGamePrizeBundleName[i], "InGameFirePhoenix", out obj))
                 {
-                    GameObject = (GameObject)Object.Instantiate(obj);
+                    GameObject = (GameObject)UnityEngine.Object.Instantiate(obj);
                     break;
                 }
             }

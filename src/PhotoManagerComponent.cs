@@ -89,7 +89,7 @@ namespace ETHotfix
 
         async ETTask DownLoadPhoto(PhotoInfo photoInfo)
         {
-            using (ETModel.UnityWebRequestAsync request = ComponentFactory.Create<ETModel.UnityWebRequestAsync>())
+            using (ETModel.UnityWebRequestAsync request = ETModel.ComponentFactory.Create<ETModel.UnityWebRequestAsync>())
             {
                 try
                 {
@@ -172,7 +172,7 @@ namespace ETHotfix
 
         public async ETTask UpLoadPhoto(string filePath)
         {
-            using (ETModel.UnityWebRequestAsync request = ComponentFactory.Create<ETModel.UnityWebRequestAsync>())
+            using (ETModel.UnityWebRequestAsync request = ETModel.ComponentFactory.Create<ETModel.UnityWebRequestAsync>())
             {
                 try
                 {

@@ -52,7 +52,7 @@ namespace ETHotfix
 			{
 				// Spawned far off at 6000 on each axis, under the drop pool's parent, so it stays
 				// out of sight until it is placed.
-				var drop_goods = Object.Instantiate(obj, Vector3.one * 6000,
+				var drop_goods = UnityEngine.Object.Instantiate(obj, Vector3.one * 6000,
 					Quaternion.Euler(Vector3.zero), fishDropManager.item_Pool) as GameObject;
 				drop_goods.transform.localScale = Vector3.one;
 

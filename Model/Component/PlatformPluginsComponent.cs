@@ -9,11 +9,11 @@ namespace ETModel
 	/// </summary>
 	public class PlatformPluginsComponent : Component
 	{
-		public string ClipboardText { get; private set; } = "";
+		private string clipboard = "";
 
 		public void Copy(string text)
 		{
-			this.ClipboardText = text ?? "";
+			this.clipboard = text ?? "";
 		}
 
 		public void StartCreatePhotoWithAlbum(Action<string> onPicked)

@@ -5,7 +5,7 @@ namespace ETModel
 	/// <summary>A camera's rendering settings; post-processing can be turned off where the frame rate is low. Nothing is rendered.</summary>
 	public class CameraSetting : MonoBehaviour
 	{
-		public bool postProcess = true;
+		private bool postProcess = true;
 
 		public void SetPostProcess(bool enable)
 		{

@@ -11,10 +11,10 @@ namespace ETModel
 	/// </summary>
 	public class RouletteScript : MonoBehaviour
 	{
-		public const float SpinSeconds = 3f;
+		private const float SpinSeconds = 3f;
 
 		/// <summary>Degrees a second at the start of a spin.</summary>
-		public const float StartSpeed = 720f;
+		private const float StartSpeed = 720f;
 
 		public Action<int> showResult;
 

@@ -4,16 +4,14 @@ namespace com.adjust.sdk
 {
     public class AdjustEvent
     {
+        private readonly string eventToken;
+        private double revenue;
+        private string currency;
+
         public AdjustEvent(string eventToken)
         {
             this.eventToken = eventToken;
         }
-
-        public string eventToken { get; }
-
-        public double? revenue { get; private set; }
-
-        public string currency { get; private set; }
 
         public void setRevenue(double amount, string currency)
         {

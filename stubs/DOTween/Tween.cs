@@ -8,9 +8,9 @@ namespace DG.Tweening
     public abstract class Tween
     {
         public float timeScale = 1f;
-        public TweenCallback onUpdate;
         public TweenCallback onComplete;
-        public TweenCallback onKill;
+
+        internal TweenCallback onUpdate;
 
         internal object target;
         internal float duration;
@@ -115,7 +115,6 @@ namespace DG.Tweening
                 return;
             }
             this.active = false;
-            Call(this.onKill);
         }
 
         internal void Rewind()

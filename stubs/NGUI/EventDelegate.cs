@@ -8,7 +8,7 @@ public class EventDelegate
 
     private readonly Callback callback;
 
-    public bool oneShot;
+    internal bool oneShot;
 
     public EventDelegate(Callback call)
     {
@@ -39,11 +39,9 @@ public class EventDelegate
     }
 }
 
-/// <summary>Plays the tweens of its target (by default its own object); calls onFinished when all have finished.</summary>
+/// <summary>Plays the tweens on its object; calls onFinished when all have finished.</summary>
 public class UIPlayTween : MonoBehaviour
 {
-    public GameObject tweenTarget;
-    public bool includeChildren;
     public List<EventDelegate> onFinished = new List<EventDelegate>();
 
     public void Play()
@@ -53,8 +51,7 @@ public class UIPlayTween : MonoBehaviour
 
     public void Play(bool forward)
     {
-        GameObject target = this.tweenTarget != null ? this.tweenTarget : this.gameObject;
-        UITweener[] tweens = this.includeChildren ? target.GetComponentsInChildren<UITweener>(true) : target.GetComponents<UITweener>();
+        UITweener[] tweens = this.GetComponents<UITweener>();
         int running = tweens.Length;
         if (running == 0)
         {

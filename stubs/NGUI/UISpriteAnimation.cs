@@ -5,10 +5,6 @@ using UnityEngine;
 
 public class UISpriteAnimation : MonoBehaviour
 {
-    public int framesPerSecond = 30;
-    public string namePrefix = "";
-    public bool loop = true;
-
     public bool isPlaying { get; private set; } = true;
 
     public void Play()

@@ -15,8 +15,6 @@ public abstract class UITweener : MonoBehaviour
         PingPong = 2,
     }
 
-    public static UITweener current;
-
     public Style style = Style.Once;
     public float delay;
     public float duration = 1f;
@@ -81,10 +79,7 @@ public abstract class UITweener : MonoBehaviour
             this.factor = Mathf.Clamp01(this.factor);
             this.OnUpdate(this.factor);
             this.enabled = false;
-            UITweener before = current;
-            current = this;
             EventDelegate.Execute(this.onFinished);
-            current = before;
             return;
         }
         this.OnUpdate(this.factor);

@@ -6,8 +6,8 @@ public class UIRect : MonoBehaviour
     /// <summary>An anchor: a point relative to a target's side plus pixels.</summary>
     public class AnchorPoint
     {
-        public float relative;
-        public int absolute;
+        internal float relative;
+        internal int absolute;
 
         public void Set(float relative, float absolute)
         {

@@ -1,8 +1,8 @@
 // Stand-in for the Spine runtime (Spine): animation state by tracks, advanced by SkeletonAnimation
 // from the frame loop. An entry's time runs from AnimationStart to AnimationEnd (looping or not);
 // Event fires as the time passes each event of the animation, and Complete each time the end is
-// reached. The skeleton data is art and absent: an animation the data does not hold lasts
-// Animation.DefaultDuration seconds and has no events.
+// reached. The skeleton data is art and absent: every animation lasts Animation.DefaultDuration
+// seconds and has no events.
 using System;
 using System.Collections.Generic;
 
@@ -17,10 +17,6 @@ namespace Spine
 
         public string Name { get; }
 
-        public int Int { get; set; }
-
-        public float Float { get; set; }
-
         public string String { get; set; }
     }
 
@@ -30,18 +26,12 @@ namespace Spine
         {
             this.Time = time;
             this.Data = data;
-            this.Int = data.Int;
-            this.Float = data.Float;
             this.String = data.String;
         }
 
         public EventData Data { get; }
 
         public float Time { get; }
-
-        public int Int { get; set; }
-
-        public float Float { get; set; }
 
         public string String { get; set; }
     }
@@ -51,6 +41,7 @@ namespace Spine
         /// <summary>The length of an animation that no skeleton data describes.</summary>
         public const float DefaultDuration = 1f;
 
+        /// <summary>The events keyed in the animation: the skeleton data would give them.</summary>
         internal readonly List<Event> events = new List<Event>();
 
         public Animation(string name, float duration)
@@ -62,17 +53,6 @@ namespace Spine
         public string Name { get; }
 
         public float Duration { get; set; }
-    }
-
-    public class SkeletonData
-    {
-        private readonly Dictionary<string, Animation> animations = new Dictionary<string, Animation>();
-
-        /// <summary>The named animation, or null where the data holds none.</summary>
-        public Animation FindAnimation(string animationName)
-        {
-            return this.animations.TryGetValue(animationName, out Animation animation) ? animation : null;
-        }
     }
 
     public class TrackEntry
@@ -88,20 +68,18 @@ namespace Spine
             this.AnimationEnd = animation.Duration;
         }
 
-        public int TrackIndex { get; }
+        internal int TrackIndex { get; }
+
+        internal bool Loop { get; }
+
+        /// <summary>Seconds since the entry started, times the state's time scale.</summary>
+        internal float TrackTime { get; set; }
 
         public Animation Animation { get; }
-
-        public bool Loop { get; set; }
 
         public float AnimationStart { get; set; }
 
         public float AnimationEnd { get; set; }
-
-        public float TimeScale { get; set; } = 1f;
-
-        /// <summary>Seconds since the entry started, times its TimeScale.</summary>
-        public float TrackTime { get; set; }
 
         public override string ToString()
         {
@@ -115,19 +93,11 @@ namespace Spine
 
         public delegate void TrackEntryEventDelegate(TrackEntry trackEntry, Event e);
 
-        private readonly SkeletonData data;
         private readonly List<TrackEntry> tracks = new List<TrackEntry>();
 
         public event TrackEntryDelegate Complete;
 
         public event TrackEntryEventDelegate Event;
-
-        public AnimationState(SkeletonData data)
-        {
-            this.data = data;
-        }
-
-        public float TimeScale { get; set; } = 1f;
 
         public TrackEntry GetCurrent(int trackIndex)
         {
@@ -136,16 +106,11 @@ namespace Spine
 
         public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
         {
-            Animation animation = this.data?.FindAnimation(animationName) ?? new Animation(animationName, Animation.DefaultDuration);
-            return this.SetAnimation(trackIndex, animation, loop);
+            return this.SetAnimation(trackIndex, new Animation(animationName, Animation.DefaultDuration), loop);
         }
 
-        public TrackEntry SetAnimation(int trackIndex, Animation animation, bool loop)
+        private TrackEntry SetAnimation(int trackIndex, Animation animation, bool loop)
         {
-            if (animation == null)
-            {
-                throw new ArgumentNullException(nameof(animation));
-            }
             while (this.tracks.Count <= trackIndex)
             {
                 this.tracks.Add(null);
@@ -161,7 +126,7 @@ namespace Spine
             return this.SetAnimation(trackIndex, new Animation("<empty>", 0f), false);
         }
 
-        /// <summary>Advances every track by delta seconds (times the state's and the entry's time scale).</summary>
+        /// <summary>Advances every track by delta seconds.</summary>
         public void Update(float delta)
         {
             foreach (TrackEntry entry in this.tracks.ToArray())
@@ -169,7 +134,7 @@ namespace Spine
                 if (entry != null)
                 {
                     float from = entry.TrackTime;
-                    entry.TrackTime += delta * this.TimeScale * entry.TimeScale;
+                    entry.TrackTime += delta;
                     this.Advance(entry, from, entry.TrackTime);
                 }
             }

@@ -6,13 +6,6 @@ namespace Spine
 {
     public class Bone
     {
-        internal Bone(string name)
-        {
-            this.Name = name;
-        }
-
-        public string Name { get; }
-
         public float WorldX { get; set; }
 
         public float WorldY { get; set; }
@@ -25,35 +18,24 @@ namespace Spine
     public class Skeleton
     {
         private readonly Dictionary<string, Bone> bones = new Dictionary<string, Bone>();
+        private UnityEngine.Color color = UnityEngine.Color.white;
 
-        public Skeleton(SkeletonData data)
+        public float A
         {
-            this.Data = data;
+            get { return this.color.a; }
+            set { this.color.a = value; }
         }
-
-        public SkeletonData Data { get; }
-
-        public float R { get; set; } = 1f;
-
-        public float G { get; set; } = 1f;
-
-        public float B { get; set; } = 1f;
-
-        public float A { get; set; } = 1f;
 
         public void SetColor(UnityEngine.Color color)
         {
-            this.R = color.r;
-            this.G = color.g;
-            this.B = color.b;
-            this.A = color.a;
+            this.color = color;
         }
 
         public Bone FindBone(string boneName)
         {
             if (!this.bones.TryGetValue(boneName, out Bone bone))
             {
-                bone = new Bone(boneName);
+                bone = new Bone();
                 this.bones[boneName] = bone;
             }
             return bone;

@@ -2,12 +2,6 @@
 // scale, and the world values made from them through the parent chain (real math).
 namespace UnityEngine
 {
-    public enum Space
-    {
-        World = 0,
-        Self = 1,
-    }
-
     public partial class Transform
     {
         private Vector3 localPos = Vector3.zero;
@@ -93,27 +87,10 @@ namespace UnityEngine
             return scale == 0f ? 0f : value / scale;
         }
 
+        /// <summary>Turns by Euler angles about the transform's own axes.</summary>
         public void Rotate(Vector3 eulers)
         {
-            this.Rotate(eulers, Space.Self);
-        }
-
-        public void Rotate(Vector3 eulers, Space relativeTo)
-        {
-            Quaternion turn = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self)
-            {
-                this.localRotation = this.localRot * turn;
-            }
-            else
-            {
-                this.rotation = turn * this.rotation;
-            }
-        }
-
-        public void Rotate(float xAngle, float yAngle, float zAngle)
-        {
-            this.Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self);
+            this.localRotation = this.localRot * Quaternion.Euler(eulers);
         }
 
         partial void BeforeParentChange(Transform newParent, bool worldPositionStays)

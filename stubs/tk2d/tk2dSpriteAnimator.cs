@@ -1,32 +1,23 @@
 // Stand-in for 2D Toolkit's sprite animator (global namespace): plays a clip frame by frame in Update
 // at its frames per second, fires AnimationEventTriggered on frames that carry an event, and, at the
-// end of a clip that plays once, stops and fires AnimationCompleted. The animation libraries are art
-// and absent: a clip the animator has no data for plays once, DefaultFrameCount frames at 30 fps.
+// end of the clip, stops and fires AnimationCompleted. The animation libraries are art and absent:
+// every clip plays once, DefaultFrameCount frames at 30 fps, with no frame events.
 using System;
 using UnityEngine;
 
 public class tk2dSpriteAnimationFrame
 {
-    public bool triggerEvent;
-    public string eventInfo = "";
-    public int eventInt;
+    internal bool triggerEvent;
     public float eventFloat;
 }
 
 public class tk2dSpriteAnimationClip
 {
-    public enum WrapMode
-    {
-        Loop = 0,
-        Once = 2,
-    }
-
     public const int DefaultFrameCount = 30;
 
     public string name;
     public tk2dSpriteAnimationFrame[] frames;
-    public float fps = 30f;
-    public WrapMode wrapMode = WrapMode.Once;
+    internal float fps = 30f;
 
     public tk2dSpriteAnimationClip(string name)
     {
@@ -141,14 +132,14 @@ public class tk2dSpriteAnimator : MonoBehaviour
         int to = (int)this.clipTime;
         for (int next = this.frame + 1; next <= to; ++next)
         {
-            if (clip.wrapMode == tk2dSpriteAnimationClip.WrapMode.Once && next > last)
+            if (next > last)
             {
                 this.frame = last;
                 this.playing = false;
                 this.AnimationCompleted?.Invoke(this, clip);
                 return;
             }
-            this.frame = next % clip.frames.Length;
+            this.frame = next;
             if (clip.frames[this.frame].triggerEvent)
             {
                 this.AnimationEventTriggered?.Invoke(this, clip, this.frame);
@@ -157,11 +148,6 @@ public class tk2dSpriteAnimator : MonoBehaviour
             {
                 return;
             }
-        }
-        if (clip.wrapMode == tk2dSpriteAnimationClip.WrapMode.Loop && this.clipTime >= clip.frames.Length)
-        {
-            this.clipTime -= clip.frames.Length * Mathf.Floor(this.clipTime / clip.frames.Length);
-            this.frame = (int)this.clipTime;
         }
     }
 }

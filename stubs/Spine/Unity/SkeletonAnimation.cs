@@ -5,19 +5,13 @@ using UnityEngine;
 
 namespace Spine.Unity
 {
+    /// <summary>The skeleton data asset: art, absent, kept as a plain object.</summary>
     public class SkeletonDataAsset : Object
     {
-        private readonly SkeletonData data = new SkeletonData();
-
-        public SkeletonData GetSkeletonData(bool quiet)
-        {
-            return this.data;
-        }
     }
 
     public class SkeletonRenderer : MonoBehaviour
     {
-        public SkeletonDataAsset skeletonDataAsset;
         public Skeleton skeleton;
 
         public Skeleton Skeleton
@@ -29,7 +23,7 @@ namespace Spine.Unity
             }
         }
 
-        public bool valid => this.skeleton != null;
+        internal bool valid => this.skeleton != null;
 
         /// <summary>Builds the skeleton (anew with overwrite, else only if there is none).</summary>
         public virtual void Initialize(bool overwrite)
@@ -38,7 +32,7 @@ namespace Spine.Unity
             {
                 return;
             }
-            this.skeleton = new Skeleton(this.skeletonDataAsset?.GetSkeletonData(false));
+            this.skeleton = new Skeleton();
         }
 
         protected virtual void Awake()
@@ -82,7 +76,7 @@ namespace Spine.Unity
                 return;
             }
             base.Initialize(overwrite);
-            this.state = new Spine.AnimationState(this.skeleton.Data);
+            this.state = new Spine.AnimationState();
         }
 
         internal override void ClearState()
@@ -99,16 +93,15 @@ namespace Spine.Unity
         }
     }
 
-    /// <summary>Keeps the name of the bone to follow; bones do not move without skeleton data.</summary>
+    /// <summary>Follows a bone of the skeleton above it; bones do not move without skeleton data.</summary>
     public class BoneFollower : MonoBehaviour
     {
-        public SkeletonRenderer skeletonRenderer;
-        public string boneName;
+        private string boneName;
 
         public bool SetBone(string name)
         {
             this.boneName = name;
-            SkeletonRenderer renderer = this.skeletonRenderer != null ? this.skeletonRenderer : this.GetComponentInParent<SkeletonRenderer>();
+            SkeletonRenderer renderer = this.GetComponentInParent<SkeletonRenderer>();
             return renderer != null && renderer.Skeleton.FindBone(name) != null;
         }
     }

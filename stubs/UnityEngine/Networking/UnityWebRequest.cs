@@ -33,8 +33,6 @@ namespace UnityEngine.Networking
 
         public ulong downloadedBytes => (ulong)(this.downloadHandler.data?.Length ?? 0);
 
-        public float downloadProgress => this.isDone ? 1f : 0f;
-
         public static UnityWebRequest Get(string uri)
         {
             return new UnityWebRequest(uri, new DownloadHandler());
@@ -44,7 +42,7 @@ namespace UnityEngine.Networking
         {
             if (this.fetch == null)
             {
-                this.operation = new UnityWebRequestAsyncOperation(this);
+                this.operation = new UnityWebRequestAsyncOperation();
                 this.fetch = Fetch(this.url);
                 FrameUpdater.Add(this.Poll);
             }
@@ -103,12 +101,6 @@ namespace UnityEngine.Networking
 
     public partial class UnityWebRequestAsyncOperation : AsyncOperation
     {
-        internal UnityWebRequestAsyncOperation(UnityWebRequest request)
-        {
-            this.webRequest = request;
-        }
-
-        public UnityWebRequest webRequest { get; }
     }
 
     public partial class DownloadHandler
