@@ -1,6 +1,7 @@
 // Stand-in for DOTween (DG.Tweening), its entry points: DOTween.To and DOTween.Sequence, and
 // TweenParams. Live tweens step once a frame from the player loop by Time.deltaTime times their own
-// timeScale; a tween whose target object has been destroyed is killed without completing.
+// timeScale; a tween whose target object has been destroyed, or whose getter or setter throws, is
+// killed without completing.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -34,7 +35,15 @@ namespace DG.Tweening
                     }
                     else
                     {
-                        tween.Step(Time.deltaTime * tween.timeScale);
+                        try
+                        {
+                            tween.Step(Time.deltaTime * tween.timeScale);
+                        }
+                        catch (Exception e)
+                        {
+                            Debug.LogException(e);
+                            tween.KillNow();
+                        }
                     }
                 }
             }
