@@ -29,6 +29,8 @@ namespace ETModel
 				Game.Scene.AddComponent<WebConfigComponent>();
 				Game.Scene.AddComponent<NetOuterComponent>();
 				Game.Scene.AddComponent<SessionComponent>();
+				Game.Scene.AddComponent<PlatformPluginsComponent>();
+				Game.Scene.AddComponent<FPSComponent>();
 
 				Game.Hotfix.LoadHotfixAssembly();
 				Game.EventSystem.Add(DLLType.Hotfix, Game.Hotfix.Assembly);
