@@ -1,26 +1,185 @@
 using System;
+using System.Collections.Generic;
+using System.Globalization;
+using FairyGUI;
+using UnityEngine;
 
 namespace Launcher
 {
-	/// <summary>The terminal in place of the screen: each line read is one command.</summary>
+	/// <summary>
+	/// The terminal in place of the screen: each line read is one command.
+	/// tree                  prints the visible UI: type, name and text of each object
+	/// click &lt;path&gt;          touches and clicks the object at the slash-separated name path
+	/// text &lt;path&gt; &lt;value&gt;   types the value into the text field at the path
+	/// wait &lt;seconds&gt;        runs frames for that long before the next command
+	/// quit                  ends the program
+	/// Objects without a name (such as windows) are passed through in paths.
+	/// </summary>
 	public static class Terminal
 	{
-		/// <summary>No command is still running.</summary>
-		public static bool Idle => true;
+		private static readonly Queue<string> pending = new Queue<string>();
+		private static float waitUntil = -1;
+		private static GameObject runner;
+
+		/// <summary>No command is still running or waiting to run.</summary>
+		public static bool Idle => pending.Count == 0 && waitUntil < 0;
 
 		public static void Run(string line)
 		{
+			if (!Idle)
+			{
+				pending.Enqueue(line);
+				return;
+			}
+			Execute(line);
+		}
+
+		/// <summary>Runs the lines held back by a wait once it is over; called every frame.</summary>
+		private static void Pump()
+		{
+			if (waitUntil >= 0 && Time.unscaledTime < waitUntil)
+			{
+				return;
+			}
+			waitUntil = -1;
+			while (pending.Count > 0 && waitUntil < 0)
+			{
+				Execute(pending.Dequeue());
+			}
+		}
+
+		private static void Execute(string line)
+		{
 			string[] words = line.Trim().Split(' ', 2);
+			string rest = words.Length > 1 ? words[1].Trim() : "";
 			switch (words[0])
 			{
 				case "":
 					break;
 				case "quit":
-					UnityEngine.Application.Quit();
+					Application.Quit();
+					break;
+				case "tree":
+					Print(GRoot.inst, 0);
+					break;
+				case "click":
+					Click(rest);
+					break;
+				case "text":
+					int space = rest.IndexOf(' ');
+					Type(space < 0 ? rest : rest.Substring(0, space), space < 0 ? "" : rest.Substring(space + 1));
+					break;
+				case "wait":
+					if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
+					{
+						Console.WriteLine("usage: wait <seconds>");
+						break;
+					}
+					if (runner == null)
+					{
+						runner = new GameObject("Terminal");
+						runner.AddComponent<TerminalRunner>();
+					}
+					waitUntil = Time.unscaledTime + seconds;
 					break;
 				default:
 					Console.WriteLine($"unknown command: {words[0]}");
 					break;
+			}
+		}
+
+		private static void Print(GObject obj, int depth)
+		{
+			string text = obj is GComponent && !(obj is GButton) && !(obj is GLabel) ? null : obj.text;
+			Console.WriteLine($"{new string(' ', depth * 2)}{obj.GetType().Name} {obj.name}{(string.IsNullOrEmpty(text) ? "" : $" \"{text}\"")}");
+			if (obj is GComponent com)
+			{
+				foreach (GObject child in com.GetChildren())
+				{
+					if (child.internalVisible)
+					{
+						Print(child, depth + 1);
+					}
+				}
+			}
+		}
+
+		/// <summary>The visible object at the path under the root, or null.</summary>
+		private static GObject Find(string path)
+		{
+			GObject obj = GRoot.inst;
+			foreach (string name in path.Split('/', StringSplitOptions.RemoveEmptyEntries))
+			{
+				obj = (obj as GComponent) == null ? null : FindChild((GComponent)obj, name);
+				if (obj == null)
+				{
+					Console.WriteLine($"no visible object at {path}");
+					return null;
+				}
+			}
+			return obj;
+		}
+
+		private static GObject FindChild(GComponent com, string name)
+		{
+			foreach (GObject child in com.GetChildren())
+			{
+				if (!child.internalVisible)
+				{
+					continue;
+				}
+				if (child.name == name)
+				{
+					return child;
+				}
+				if (string.IsNullOrEmpty(child.name) && child is GComponent nameless && FindChild(nameless, name) is GObject found)
+				{
+					return found;
+				}
+			}
+			return null;
+		}
+
+		private static void Click(string path)
+		{
+			GObject obj = Find(path);
+			if (obj == null)
+			{
+				return;
+			}
+			if (!obj.touchable)
+			{
+				Console.WriteLine($"{path} does not take touches");
+				return;
+			}
+			obj.onTouchBegin.BubbleCall();
+			obj.onTouchEnd.BubbleCall();
+			obj.onClick.BubbleCall();
+		}
+
+		private static void Type(string path, string value)
+		{
+			GObject obj = Find(path);
+			if (obj == null)
+			{
+				return;
+			}
+			if (!(obj is GTextInput input))
+			{
+				Console.WriteLine($"{path} is not a text input");
+				return;
+			}
+			input.onFocusIn.Call();
+			input.text = "";
+			input.ReplaceSelection(value);
+			input.onFocusOut.Call();
+		}
+
+		private class TerminalRunner : MonoBehaviour
+		{
+			private void Update()
+			{
+				Pump();
 			}
 		}
 	}

@@ -38,7 +38,7 @@ namespace ETHotfix
 			this.Root?.ShowPopup(ui, asChildGObject);
 		}
 		
-		public void Add(FUI ui, bool asChildGObject)
+		public void Add(FUI ui, bool asChildGObject = false)
 		{
 			this.Root?.Add(ui, asChildGObject);
 		}

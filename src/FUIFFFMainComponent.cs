@@ -207,7 +207,7 @@ namespace ETHotfix
             this.FuiFFFMain =FUIFFFMain.CreateInstance();
             this.FuiFFFMain.Name = "FFFMain";
             this.FuiFFFMain.MakeFullScreenAndCenter();
-            fuiComponent.Add(this.FuiFFFMain);
+            fuiComponent.Add(this.FuiFFFMain, true);
         }
 
         private void SetYaFenText(long yafen)

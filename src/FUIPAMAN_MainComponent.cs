@@ -236,7 +236,7 @@ namespace ETHotfix
 			this.FuiPAMAN_Main.Name = "PAMAN_Main";
 			FuiPAMAN_Main.MakeFullScreenAndCenter();
 
-			fUIComponent.Add(this.FuiPAMAN_Main);
+			fUIComponent.Add(this.FuiPAMAN_Main, true);
 		}
 
 		public void Init()

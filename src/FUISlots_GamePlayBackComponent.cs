@@ -32,7 +32,7 @@ namespace ETHotfix
             Main = FUISlots_GamePlayBack.CreateInstance();
             Main.Name = Name;
             Main.MakeFullScreenAndCenter();
-            component.Add(Main);
+            component.Add(Main, true);
         }
 
 

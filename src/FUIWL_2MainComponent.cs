@@ -237,7 +237,7 @@ namespace ETHotfix
 			this.FuiWLMain = FUIWL_2Main.CreateInstance();
 			this.FuiWLMain.Name = "WL_2Main";
 			this.FuiWLMain.MakeFullScreenAndCenter();
-			fuiComponent.Add(this.FuiWLMain);
+			fuiComponent.Add(this.FuiWLMain, true);
 		}
 
 		/// <summary>

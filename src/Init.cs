@@ -15,6 +15,8 @@ namespace ETHotfix
 			{
 				Game.Scene.AddComponent<OpcodeTypeComponent>();
 				Game.Scene.AddComponent<TimerComponent>();
+				Game.Scene.AddComponent<FUIComponent>();
+				Game.Scene.AddComponent<FUIPackageComponent>();
 				Game.Scene.AddComponent<MutexLockComponent>();
 
 				StartAsync().Coroutine();
