@@ -127,18 +127,21 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheTerminalClicksAndTypesByPathAndHoldsCommandsWhileWaiting()
+		public void TheTerminalShowsClicksAndTypesByPathAndHoldsCommandsWhileWaiting()
 		{
 			Player.Start();
-			AddPackage("Tip");
-			FUITip tip = FUITip.CreateInstance();
-			tip.Name = "TerminalTip";
+			AddPackage("InitLoad");
+			// As FUIInitLoadComponent shows the init loading screen.
+			FUIInitLoad initLoad = FUIInitLoad.CreateInstance();
+			initLoad.Name = "InitLoad";
+			initLoad.MakeFullScreenAndCenter();
 			FUIComponent fuiComponent = ETHotfix.Game.Scene.GetComponent<FUIComponent>();
-			fuiComponent.Add(tip, true);
+			fuiComponent.Add(initLoad, true);
+			initLoad.readTip.text = "Loading";
 			GTextInput input = new GTextInput { name = "input" };
-			tip.self.AddChild(input);
+			initLoad.self.AddChild(input);
 			int clicks = 0;
-			tip.GObject.onClick.Add(() => ++clicks);
+			initLoad.GObject.onClick.Add(() => ++clicks);
 			string typed = null;
 			input.onChanged.Add(() => typed = input.text);
 			StringWriter output = new StringWriter();
@@ -146,33 +149,31 @@ namespace Tests
 			Console.SetOut(output);
 			try
 			{
-				Launcher.Terminal.Run("click TerminalTip/tip_2/content");
+				Launcher.Terminal.Run("click InitLoad/LoadingProgress");
 				Assert.Equal(1, clicks);
-				Launcher.Terminal.Run("text TerminalTip/input 42");
+				Launcher.Terminal.Run("text InitLoad/input 42");
 				Assert.Equal("42", typed);
 
 				Launcher.Terminal.Run("wait 0.2");
-				Launcher.Terminal.Run("click TerminalTip/tip_2");
+				Launcher.Terminal.Run("click InitLoad/readTip");
 				Assert.False(Launcher.Terminal.Idle);
 				Assert.Equal(1, clicks);
 				Player.RunUntil(() => Launcher.Terminal.Idle);
 				Assert.Equal(2, clicks);
 
-				tip.tip_2.Visible = false;
-				Launcher.Terminal.Run("click TerminalTip/tip_2");
+				initLoad.readTip.visible = false;
+				Launcher.Terminal.Run("click InitLoad/readTip");
 				Launcher.Terminal.Run("tree");
 			}
 			finally
 			{
 				Console.SetOut(console);
-				fuiComponent.Remove("TerminalTip");
+				fuiComponent.Remove("InitLoad");
 			}
 			Assert.Equal(2, clicks);
-			Assert.Contains("no visible object at TerminalTip/tip_2", output.ToString());
+			Assert.Contains("no visible object at InitLoad/readTip", output.ToString());
 			string tree = output.ToString().Substring(output.ToString().IndexOf("GRoot"));
-			Assert.Contains("\n  GComponent TerminalTip", tree);
-			Assert.Contains("\n      GTextField content", tree);
-			Assert.DoesNotContain("tip_2", tree);
+			Assert.Contains("\n  GComponent InitLoad\n    GProgressBar LoadingProgress\n    GGroup center\n    GTextInput input \"42\"", tree);
 		}
 	}
 }

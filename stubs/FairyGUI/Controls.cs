@@ -564,20 +564,6 @@ namespace FairyGUI
             return font;
         }
     }
-
-    /// <summary>Turns emoji codes into image tags. The emoji pictures are art the packages do not carry,
-    /// so no code is registered and text passes through unchanged.</summary>
-    public class EmojiParser
-    {
-        private static EmojiParser _inst;
-
-        public static EmojiParser inst => _inst ?? (_inst = new EmojiParser());
-
-        public string Parse(string text)
-        {
-            return text;
-        }
-    }
 }
 
 namespace FairyGUI.Utils
