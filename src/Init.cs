@@ -20,6 +20,8 @@ namespace ETHotfix
 				Game.Scene.AddComponent<ConfigComponent>();
 				ETModel.Game.Scene.GetComponent<ResourcesComponent>().UnloadBundle("config.unity3d");
 				Game.Scene.AddComponent<LanguageComponent>();
+				Game.Scene.AddComponent<FUIComponent>();
+				Game.Scene.AddComponent<FUIPackageComponent>();
 				Game.Scene.AddComponent<MutexLockComponent>();
 
 				StartAsync().Coroutine();
