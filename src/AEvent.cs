@@ -2,14 +2,6 @@ using System;
 
 namespace ETHotfix
 {
-	public interface IEvent
-	{
-		void Handle();
-		void Handle(object a);
-		void Handle(object a, object b);
-		void Handle(object a, object b, object c);
-	}
-
 	public abstract class AEvent : IEvent
 	{
 		public void Handle() => this.Run();
