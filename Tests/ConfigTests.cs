@@ -110,7 +110,8 @@ namespace Tests
 			}
 			// The scene loading screen shows its first background at once.
 			// A game's scene is named after its EServerGameId, as the download screen reads it back.
-			string[] scenes = Enum.GetNames(typeof(EServerGameId)).Select(game => game + "_Game")
+			// Fish_GoldenToad is a game id the lobby knows but this client has no scene for.
+			string[] scenes = Enum.GetNames(typeof(EServerGameId)).Where(game => game != nameof(EServerGameId.Fish_GoldenToad)).Select(game => game + "_Game")
 					.Concat(new[] { SceneType.Login, SceneType.Lobby, SceneType.Room }).ToArray();
 			foreach (string scene in scenes)
 			{

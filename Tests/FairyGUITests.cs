@@ -135,7 +135,7 @@ namespace Tests
 			AddPackage("InitLoad");
 			// As FUIInitLoadComponent shows the init loading screen.
 			FUIInitLoad initLoad = FUIInitLoad.CreateInstance();
-			initLoad.Name = "InitLoad";
+			initLoad.Name = "TerminalInitLoad";
 			initLoad.MakeFullScreenAndCenter();
 			FUIComponent fuiComponent = ETHotfix.Game.Scene.GetComponent<FUIComponent>();
 			fuiComponent.Add(initLoad, true);
@@ -151,31 +151,31 @@ namespace Tests
 			Console.SetOut(output);
 			try
 			{
-				Launcher.Terminal.Run("click InitLoad/LoadingProgress");
+				Launcher.Terminal.Run("click TerminalInitLoad/LoadingProgress");
 				Assert.Equal(1, clicks);
-				Launcher.Terminal.Run("text InitLoad/input 42");
+				Launcher.Terminal.Run("text TerminalInitLoad/input 42");
 				Assert.Equal("42", typed);
 
 				Launcher.Terminal.Run("wait 0.2");
-				Launcher.Terminal.Run("click InitLoad/readTip");
+				Launcher.Terminal.Run("click TerminalInitLoad/readTip");
 				Assert.False(Launcher.Terminal.Idle);
 				Assert.Equal(1, clicks);
 				Player.RunUntil(() => Launcher.Terminal.Idle);
 				Assert.Equal(2, clicks);
 
 				initLoad.readTip.visible = false;
-				Launcher.Terminal.Run("click InitLoad/readTip");
+				Launcher.Terminal.Run("click TerminalInitLoad/readTip");
 				Launcher.Terminal.Run("tree");
 			}
 			finally
 			{
 				Console.SetOut(console);
-				fuiComponent.Remove("InitLoad");
+				fuiComponent.Remove("TerminalInitLoad");
 			}
 			Assert.Equal(2, clicks);
-			Assert.Contains("no visible object at InitLoad/readTip", output.ToString());
+			Assert.Contains("no visible object at TerminalInitLoad/readTip", output.ToString());
 			string tree = output.ToString().Substring(output.ToString().IndexOf("GRoot"));
-			Assert.Contains("\n  GComponent InitLoad\n    GProgressBar LoadingProgress\n    GGroup center\n    GTextInput input \"42\"", tree);
+			Assert.Contains("\n  GComponent TerminalInitLoad\n    GProgressBar LoadingProgress\n    GGroup center\n    GTextInput input \"42\"", tree);
 		}
 	}
 }

@@ -22,7 +22,24 @@ namespace ETHotfix
 				Game.Scene.AddComponent<LanguageComponent>();
 				Game.Scene.AddComponent<FUIComponent>();
 				Game.Scene.AddComponent<FUIPackageComponent>();
+				Game.Scene.AddComponent<PlayerPrefsComponent>();
+				Game.Scene.AddComponent<WebConfigComponent>();
+				Game.Scene.AddComponent<RealmSessionComponent>();
+				Game.Scene.AddComponent<SessionComponent>();
+				Game.Scene.AddComponent<UserInfoComponent>();
+				Game.Scene.AddComponent<GlobalCacheComponent>();
+				Game.Scene.AddComponent<ReconnectionComponent>();
+				Game.Scene.AddComponent<LoginSdkComponent>();
+				Game.Scene.AddComponent<LoaderComponent>();
+				Game.Scene.AddComponent<GameSceneComponent>();
 				Game.Scene.AddComponent<MutexLockComponent>();
+				Game.Scene.AddComponent<RoomTableComponent>();
+				Game.Scene.AddComponent<WindowQueueComponent>();
+				Game.Scene.AddComponent<ActivePopupWindowComponent>();
+				Game.Scene.AddComponent<RedDotComponent>();
+				Game.Scene.AddComponent<FlyGoldTransformComponent>();
+				Game.Scene.AddComponent<JpInfoComponent>();
+				Game.Scene.AddComponent<PhotoManagerComponent>();
 
 				StartAsync().Coroutine();
 			}
@@ -34,7 +51,15 @@ namespace ETHotfix
 
 		private static async ETVoid StartAsync()
 		{
-			Log.Info("hotfix started");
+			try
+			{
+				await Game.Scene.AddComponent<GameEntityComponent>().Init();
+				await Game.Scene.GetComponent<GameSceneComponent>().EnterSceneAsync(SceneType.Init);
+			}
+			catch (Exception e)
+			{
+				Log.Error(e);
+			}
 		}
 
 		public static void Update()
@@ -68,6 +93,7 @@ namespace ETHotfix
 
 		public static void OnApplicationPause(bool pause)
 		{
+			Game.Scene.GetComponent<GameSceneComponent>()?.OnApplicationPause(pause);
 		}
 
 		public static void OnApplicationQuit()

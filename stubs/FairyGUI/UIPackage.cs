@@ -247,6 +247,10 @@ namespace FairyGUI
             {
                 list.defaultItem = Text(element, "defaultItem");
             }
+            if (Text(element, "text") is string text)
+            {
+                obj.text = text;
+            }
             if (!(obj is GComponent com))
             {
                 return obj;

@@ -1,0 +1,20 @@
+// Stand-in for the game server: the lobby's game list. C2G_Game_State gets no answer; the gate pushes
+// M2C_Game_State with every game the client knows (EServerGameId), in that order, no one playing.
+using System;
+using ETHotfix;
+
+namespace Server
+{
+	public class C2G_Game_StateHandler : Handler<C2G_Game_State>
+	{
+		protected override void Run(ServerSession session, C2G_Game_State message)
+		{
+			M2C_Game_State push = new M2C_Game_State();
+			foreach (EServerGameId gameId in Enum.GetValues(typeof(EServerGameId)))
+			{
+				push.GameStates.Add(new M_Game_State { GameId = (int) gameId, Num = 0, State = 0 });
+			}
+			session.Send(push);
+		}
+	}
+}
