@@ -57,11 +57,11 @@ namespace ETHotfix
             // closed, it asks to open it, and otherwise to close it.
             if (UserInfoComponent.Instance.UserInfo.GiftOpenFirstLoginVerify == (int)EPayCodeVerifyState.CloseOnceVerify)
             {
-                this.RequestType = ERequestChangeType.CloseOnceVerify;
+                this.RequestType = ERequestChangeType.OpenOnceVerify;
             }
             else
             {
-                this.RequestType = ERequestChangeType.OpenOnceVerify;
+                this.RequestType = ERequestChangeType.CloseOnceVerify;
             }
             Game.Scene.GetComponent<FUIVerifyPayCodeComponent>().ShowView((ERequestChangeType)this.RequestType);
         }

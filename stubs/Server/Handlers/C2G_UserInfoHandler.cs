@@ -8,6 +8,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2G_UserInfo request, G2C_UserInfo response)
 		{
 			response.Info = new UserInfo { NPlayerId = session.AccountId, SName = session.Account ?? "" };
+			session.Server.FillSocial(response.Info, session.AccountId);
 		}
 	}
 }

@@ -1,0 +1,23 @@
+// Stand-in for the game server: what the player has, asked at login so that the client fetches
+// only lists that are not empty: friends, blacklist, friend requests and gifts waiting.
+using System.Linq;
+using ETHotfix;
+
+namespace Server
+{
+	public class C2MH_Login_QueryHandler : Handler<C2MH_Login_Query, MH2C_Login_Query>
+	{
+		protected override void Run(ServerSession session, C2MH_Login_Query request, MH2C_Login_Query response)
+		{
+			SocialPlayer player = session.Server.SocialOf(session.AccountId);
+			if (player == null)
+			{
+				return;
+			}
+			response.FriendList = player.Friends.Count > 0;
+			response.FriendBlacklist = player.Blacklist.Count > 0;
+			response.FriendApplyList = player.Applicants.Count > 0;
+			response.LargessRecord = session.Server.Gifts.Values.Any(g => g.ReceiverId == player.AccountId && g.Record.Type == SocialGift.Untreated);
+		}
+	}
+}
