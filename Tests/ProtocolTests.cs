@@ -130,7 +130,7 @@ namespace Tests
 			G2C_UserInfo user = Wait<G2C_UserInfo>(gate.Call(new C2G_UserInfo(), true));
 			Assert.Equal(login.AccountId, user.Info.NPlayerId);
 			Assert.Equal("tester", user.Info.SName);
-			// No handler: the default answer is the paired response type with Error 0.
+			// The login query is answered with Error 0.
 			Assert.Equal(ErrorCode.OK, Wait<MH2C_Login_Query>(gate.Call(new C2MH_Login_Query(), true)).Error);
 			gate.Dispose();
 		}

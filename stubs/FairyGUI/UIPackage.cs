@@ -251,6 +251,10 @@ namespace FairyGUI
             {
                 obj.text = text;
             }
+            if (Text(element, "data") is string data)
+            {
+                obj.data = data;
+            }
             if (!(obj is GComponent com))
             {
                 return obj;
