@@ -142,6 +142,8 @@ namespace ETHotfix
 		None = -1,
 		Slots_Spine,
 		Slots_Spine_Over,
+		Slots_SpeedUp,
+		Slots_SpeedUp_Over,
 		Slots_Novice_Over = 4
 	}
 

@@ -9,5 +9,6 @@ namespace ETHotfix
         LockWithVip = 1,
         LockWithVipAndBind = 2,
         GoldNoEnough = 3,
+        Blank = 4,
     }
 }

@@ -114,7 +114,7 @@ namespace ETHotfix
         }
 #pragma warning disable
         //加载游戏音效资源
-        public List<ETTask> LoadGameAudioResources(string[] gameName)
+        public List<ETTask> LoadGameAudioResources(params string[] gameName)
         {
             // Bundle paths are the lowercased game name plus "/audio.unity3d", e.g. "Slots" gives
             // "slots/audio.unity3d". The tasks are returned without being awaited, so callers must

@@ -15,7 +15,7 @@ namespace ETModel
 		}
 
 		/// <summary>The values of a separated string: "15_30" with '_' gives [15, 30]; empty parts are skipped.</summary>
-		public static List<T> ToList<T>(string text, char[] separators)
+		public static List<T> ToList<T>(this string text, params char[] separators)
 		{
 			List<T> list = new List<T>();
 			foreach (string part in text.Split(separators, StringSplitOptions.RemoveEmptyEntries))
