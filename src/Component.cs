@@ -5,7 +5,9 @@ namespace ETHotfix
 {
 	/// <summary>
 	/// The base of every hotfix component: an instance id while alive (0 once disposed), a parent,
-	/// and an optional GameObject it stands for.
+	/// and the GameObject it stands for. A component not marked [HideInHierarchy] gets its own
+	/// GameObject (named after its type, under "Global", with a ComponentView) when it is first asked
+	/// for, and loses it when disposed; a [HideInHierarchy] one sets its GameObject itself.
 	/// </summary>
 	public abstract class Component : Object, IDisposable
 	{
@@ -17,7 +19,32 @@ namespace ETHotfix
 
 		public Component Parent { get; set; }
 
-		public GameObject GameObject { get; protected set; }
+		private GameObject gameObject;
+		private bool ownGameObject;
+
+		public GameObject GameObject
+		{
+			get
+			{
+				if (this.gameObject == null && !this.IsDisposed && !this.GetType().IsDefined(typeof (HideInHierarchy), true))
+				{
+					this.gameObject = new GameObject(this.GetType().Name);
+					GameObject global = GameObject.Find("/Global");
+					if (global != null)
+					{
+						this.gameObject.transform.SetParent(global.transform, false);
+					}
+					this.gameObject.AddComponent<ETModel.ComponentView>().Component = this;
+					this.ownGameObject = true;
+				}
+				return this.gameObject;
+			}
+			protected set
+			{
+				this.gameObject = value;
+				this.ownGameObject = false;
+			}
+		}
 
 		public bool IsDisposed => this.InstanceId == 0;
 
@@ -61,6 +88,12 @@ namespace ETHotfix
 				entity.Detach(this);
 			}
 			this.Parent = null;
+			if (this.ownGameObject)
+			{
+				UnityEngine.Object.Destroy(this.gameObject);
+				this.gameObject = null;
+				this.ownGameObject = false;
+			}
 			if (this.IsFromPool)
 			{
 				Game.ObjectPool.Recycle(this);

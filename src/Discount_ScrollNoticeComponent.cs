@@ -124,11 +124,11 @@ namespace ETHotfix
             {
                 // The price table depends on platform and language, keyed by the record's Type. A
                 // missing row gives null and throws.
-                content = ScrollNoticeLanguageId.GetPrice_EN((double)(Game.Scene.GetComponent<ConfigComponent>().Get(typeof(DisCountGiftBagConfig_IOS), (int)msg.Type) as DisCountGiftBagConfig_IOS).Price);
+                content = ScrollNoticeLanguageId.GetPrice_EN((Game.Scene.GetComponent<ConfigComponent>().Get(typeof(DisCountGiftBagConfig_IOS), (int)msg.Type) as DisCountGiftBagConfig_IOS).Price);
             }                
             else if (LanguageComponent.Instance.LanguageType == ELanguageType.EN)
             {
-                content = ScrollNoticeLanguageId.GetPrice_EN((double)(Game.Scene.GetComponent<ConfigComponent>().Get(typeof(DisCountGiftBagConfig_EN), (int)msg.Type) as DisCountGiftBagConfig_EN).Price);
+                content = ScrollNoticeLanguageId.GetPrice_EN((Game.Scene.GetComponent<ConfigComponent>().Get(typeof(DisCountGiftBagConfig_EN), (int)msg.Type) as DisCountGiftBagConfig_EN).Price);
             }                
             else
             {

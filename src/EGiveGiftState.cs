@@ -9,5 +9,10 @@ namespace ETHotfix
 		HaveRefuse,
 		HaveGet,
 		HavePastTime,
+		WaitForOpt = NoOpen,
+		Ing = NoOpen,
+		Refuse = HaveRefuse,
+		Play = HaveGet,
+		TimeOut = HavePastTime,
 	}
 }

@@ -9,5 +9,6 @@ namespace ETHotfix
         MarkRead = 1,
         AlreadyReceived = 2,
         AlreadyDeleted = 3,
+        UnKnow = Normal,
     }
 }

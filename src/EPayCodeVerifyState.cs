@@ -8,5 +8,7 @@ namespace ETHotfix
 		/// </summary>
 		CloseOnceVerify = 0,
 		OpenOnceVerify,
+		OncePass = OpenOnceVerify,
+		AllVerify = CloseOnceVerify,
 	}
 }

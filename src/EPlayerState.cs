@@ -17,5 +17,8 @@ namespace ETHotfix
         /// 保位成功
         /// </summary>
         Work = 2,
+        Normal = 0,
+        EpsConnected = 0,
+        Hide = 1,
     }
 }

@@ -7,5 +7,7 @@ namespace ETHotfix
         /// </summary>
         Common = 0,
         YouTube = 2,
+        Normal = Common,
+        EPlayerTypeLive = YouTube,
     }
 }

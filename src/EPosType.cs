@@ -10,5 +10,6 @@ namespace ETHotfix
         /// </summary>
         FishScreenPos = 0,
         FuiScreenPos,
+        Global,
     }
 }

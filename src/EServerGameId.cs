@@ -32,5 +32,6 @@ namespace ETHotfix
         Slots_SweetBonanza = 170,
         Slots_Gatot = 180,
         Slots_Mahjong = 190,
+        Fish_GoldenToad = 200,
     }
 }

@@ -14,5 +14,7 @@ namespace ETHotfix
 		Gold = 6,
 		Lv = 7,
 		Vip = 8,
+		WhatsAppno = WhatsApp,
+		Password = 9,
 	}
 }

@@ -52,7 +52,7 @@ namespace ETHotfix
 
         public override void Show()
         {
-            GiftBagHelper.RequestDiscountGiftBagInfoAsync().Coroutine();
+            GiftBagHelper.RequestDiscountGiftBagInfoAsync(0).Coroutine();
             OpenViewType = E_JumpViewType.None;
             scrollNoticeComponent.Init();
             base.Show();
@@ -64,7 +64,7 @@ namespace ETHotfix
         /// </summary>
         public void JumpShow(E_JumpViewType type)
         {
-            GiftBagHelper.RequestDiscountGiftBagInfoAsync().Coroutine();
+            GiftBagHelper.RequestDiscountGiftBagInfoAsync(0).Coroutine();
             OpenViewType = type;
             scrollNoticeComponent.Init();
             base.Show();

@@ -117,7 +117,7 @@ namespace ETHotfix
                 fuiLobby.MakeFullScreen();
             }
 
-            fuiComponent.Add(fuiLobby, autoLayout: true);
+            fuiComponent.Add(fuiLobby, true);
         }
         
         /// <summary>

@@ -42,7 +42,7 @@ namespace ETHotfix
             // Sorting order 2 draws the mask above the default layer of the lobby.
             lobbyMask.self.sortingOrder = 2;
 
-            fuiComponent.Add(lobbyMask, autoLayout: true);
+            fuiComponent.Add(lobbyMask, true);
         }
         #endregion
 

@@ -141,12 +141,12 @@ namespace ETHotfix
             MonthlyCard.Card_2_Complement.text=GiftBag_Discount.MiniGold.ToAbbreviationNumber(true);
             MonthlyCard.Card_2_ContinueTime.text=MonthlyCardLanguaged.MonthlyCard_Continue;
             MonthlyCard.Card_2_vipExp.text=("+"+GiftBag_Discount.VipExp.ToCommasNumber());
-            MonthlyCardConfig GiftBag_Discount1 =
+            MonthlyCardConfig GiftBag_Discount3 =
                     (MonthlyCardConfig) (object) Game.Scene.GetComponent<ConfigComponent>().Get(typeof(MonthlyCardConfig), 3);
-            MonthlyCard.Card_3_Gold.text=GiftBag_Discount1.Gold.ToAbbreviationNumberWithNullSpace();
-            MonthlyCard.Card_3_DayGold.text=GiftBag_Discount1.Gold_Daily.ToAbbreviationNumberWithNullSpace();
+            MonthlyCard.Card_3_Gold.text=GiftBag_Discount3.Gold.ToAbbreviationNumberWithNullSpace();
+            MonthlyCard.Card_3_DayGold.text=GiftBag_Discount3.Gold_Daily.ToAbbreviationNumberWithNullSpace();
             MonthlyCard.Card_3_ContinueTime.text=MonthlyCardLanguaged.WeekCard_Continue;
-            MonthlyCard.Card_3_vipExp.text=("+"+GiftBag_Discount1.VipExp.ToCommasNumber());
+            MonthlyCard.Card_3_vipExp.text=("+"+GiftBag_Discount3.VipExp.ToCommasNumber());
             SetMonthlyInfo();
             SetDailyAwardTipState();
         }

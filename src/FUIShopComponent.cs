@@ -1,3 +1,4 @@
+using ETModel;
 using UnityEngine;
 using FairyGUI;
 

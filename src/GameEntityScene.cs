@@ -61,7 +61,7 @@ namespace ETHotfix
             // Clears components left on GameScene before download and load panels are added.
             GameScene.RemoveAll();
             //检测是否该游戏的资源已经下载
-            if (gameEntityBase.State != GameEntityBase.GameState.正常)
+            if (gameEntityBase.State != EGameEntityState.Normal)
             {
                 // Download runs only when the game's resources are not in the 正常 state, and
                 // finishes before loading starts.

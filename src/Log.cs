@@ -29,5 +29,11 @@ namespace ETHotfix
 		{
 			ETModel.Log.Error(e);
 		}
+
+		/// <summary>The message formatted with the arguments (string.Format: arguments without a place are left out).</summary>
+		public static void Error(string message, params object[] args)
+		{
+			ETModel.Log.Error(string.Format(message, args));
+		}
 	}
 }

@@ -67,7 +67,7 @@ namespace ETHotfix
             {
                 if (WebConfigComponent.Instance.WebConfig.UpdateState == 1)
                 {
-                    FUIDialogComponent.Instance.ShowCancelSure(ETModel.DialogLanguageId.FindNewVersion, () =>
+                    FUIDialogComponent.Instance.ShowCancelSure(DialogLanguageId.FindNewVersion, () =>
                     {
                         if (WebConfigComponent.Instance.WebConfig.UpdateState == 1)
                         {

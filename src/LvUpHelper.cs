@@ -2,7 +2,7 @@ namespace ETHotfix
 {
     public static class LvUpHelper
     {
-        public static void PlayerLvUp(object[] obj)
+        public static void PlayerLvUp(params object[] obj)
         {
             if (GetPlayerLv() <= GetLimitLv(EPlayerLevelLimitFunction.NewPlayer) && (int) RoomHelper.CurrentRoomType == 0)
             {

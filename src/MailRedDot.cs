@@ -29,11 +29,11 @@ namespace ETHotfix
             {
                 if (MailHelper.MailList[i].Rewards.count > 0)
                 {
-                    if (MailHelper.MailList[i].State == (int) EMailState.Received) continue;
+                    if (MailHelper.MailList[i].State == (int) EMailState.AlreadyReceived) continue;
                 }
                 else
                 {
-                    if (MailHelper.MailList[i].State != (int) EMailState.NoRead) continue;
+                    if (MailHelper.MailList[i].State != (int) EMailState.Normal) continue;
                 }
                 isHave = true;
                 break;

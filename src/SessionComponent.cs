@@ -60,7 +60,7 @@ namespace ETHotfix
                 if (Game.Scene.GetComponent<GameSceneComponent>().CurrentGameScene == SceneType.Login || Game.Scene.GetComponent<GameSceneComponent>().CurrentGameScene==SceneType.Init)
                 {
                     Game.EventSystem.Run(EventIdType.HideWaiting);
-                    Game.Scene.GetComponent<FUIErrorCodeDialogComponent>().ShowView((int)DialogLanguageId.NetWrong);
+                    Game.Scene.GetComponent<FUIErrorCodeDialogComponent>().ShowView(DialogLanguageId.NetWrong);
                 }
                 else
                 {

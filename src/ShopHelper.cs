@@ -1,3 +1,4 @@
+using ETModel;
 namespace ETHotfix
 {
     using System;

@@ -54,7 +54,7 @@ namespace ETHotfix
 			Game.Scene.GetComponent<ActivePopupWindowComponent>().Hide(this);
 		}
 
-		public virtual void Show(object[] objs)
+		public virtual void Show(params object[] objs)
 		{
 
 		}
@@ -92,7 +92,7 @@ namespace ETHotfix
 		/// <summary>
 		/// Queued windows show one at a time; a window shows now only if the queue was empty.
 		/// </summary>
-		public void ShowInQueue(object[] objs = null)
+		public void ShowInQueue(params object[] objs)
 		{
 			Game.Scene.GetComponent<WindowQueueComponent>().Show(this, objs);
 		}
