@@ -30,6 +30,7 @@ namespace ETHotfix
 		{
 			collectKey = fuiCollectKey;
 			collectKey.AwardList.itemRenderer = RenderAwardItem;
+			collectKey.Btn_Help.onClick.Add(() => Game.Scene.GetComponent<FUICollectkey_HelpComponent>()?.Show());
 		}
 
 		/// <summary>
