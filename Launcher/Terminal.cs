@@ -13,7 +13,8 @@ namespace Launcher
 	/// text &lt;path&gt; &lt;value&gt;   types the value into the text field at the path
 	/// wait &lt;seconds&gt;        runs frames for that long before the next command
 	/// quit                  ends the program
-	/// Objects without a name (such as windows) are passed through in paths.
+	/// Objects without a name (such as windows) are passed through in paths; #n in a path is the
+	/// n-th visible child counted from 0 (list items, named by their ids).
 	/// </summary>
 	public static class Terminal
 	{
@@ -122,6 +123,11 @@ namespace Launcher
 
 		private static GObject FindChild(GComponent com, string name)
 		{
+			if (name.StartsWith("#") && int.TryParse(name.Substring(1), out int index))
+			{
+				GObject[] visible = Array.FindAll(com.GetChildren(), child => child.internalVisible);
+				return index >= 0 && index < visible.Length ? visible[index] : null;
+			}
 			foreach (GObject child in com.GetChildren())
 			{
 				if (!child.internalVisible)

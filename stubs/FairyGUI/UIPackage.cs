@@ -2,7 +2,8 @@
 // is a plain JSON description (an asset named "<name>_fui" in its bundle) of its items: components
 // with their type, controllers and their pages, transitions and their durations, and children by
 // name and type (a child made from another component names it by url; a list names its default
-// item). CreateObject builds blank objects of those types.
+// item; a text, a data string or a group where the package gives one). CreateObject builds blank
+// objects of those types.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -292,6 +293,10 @@ namespace FairyGUI
                     }
                     child = child ?? Build(c, Text(c, "type"));
                     child.name = c.GetProperty("name").GetString();
+                    if (Text(c, "data") is string data)
+                    {
+                        child.data = data;
+                    }
                     if (Text(c, "group") is string group)
                     {
                         groups.Add(child, group);

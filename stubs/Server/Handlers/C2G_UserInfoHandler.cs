@@ -1,4 +1,5 @@
-// Stand-in for the game server: the player's profile, made from the account logged in on the gate.
+// Stand-in for the game server: the player's profile, made from the account logged in on the gate
+// (LobbyPlayer keeps it; the lobby's requests change it).
 using ETHotfix;
 
 namespace Server
@@ -7,7 +8,7 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2G_UserInfo request, G2C_UserInfo response)
 		{
-			response.Info = new UserInfo { NPlayerId = session.AccountId, SName = session.Account ?? "" };
+			response.Info = session.Server.PlayerOf(session).Info;
 		}
 	}
 }
