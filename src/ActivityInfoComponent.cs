@@ -1,66 +1,91 @@
 using System.Collections.Generic;
+using ETModel;
 
 namespace ETHotfix
 {
 	/// <summary>
-	/// The collect-key event as the lobby and the games see it: its end time (server UTC ticks), the keys
-	/// collected so far and the awards already taken (their CollectKeysConfig ids). An award is ready
-	/// when the keys reach its id and it is not taken.
+	/// The key-collecting event as the server last told it: when it ends, how many keys the player
+	/// holds and which awards (row positions in CollectKeysConfig) are taken.
 	/// </summary>
 	public class CollectKeyInfo
 	{
 		public long EndTime;
 		public int TotalKeyCount;
 		public List<int> HaveGetIndex = new List<int>();
-		public readonly Dictionary<long, ECollectKeyState> States = new Dictionary<long, ECollectKeyState>();
+		/// <summary>One state a CollectKeysConfig row, worked out by CalcCollectKeyInfo.</summary>
+		public List<ECollectKeyState> States = new List<ECollectKeyState>();
 	}
 
+	/// <summary>
+	/// Activity state the lobby, the weal window and the game screens share. Added to Game.Scene on
+	/// first use.
+	/// </summary>
 	public class ActivityInfoComponent : Component
 	{
 		private static ActivityInfoComponent instance;
 
-		/// <summary>Made on first use; it keeps what the lobby and the key drops report.</summary>
 		public static ActivityInfoComponent Instance
 		{
 			get
 			{
 				if (instance == null || instance.IsDisposed)
 				{
-					instance = ComponentFactory.Create<ActivityInfoComponent>();
+					instance = Game.Scene.GetComponent<ActivityInfoComponent>() ?? Game.Scene.AddComponent<ActivityInfoComponent>();
 				}
 				return instance;
 			}
 		}
 
-		public CollectKeyInfo CollectKeyInfo { get; } = new CollectKeyInfo();
+		public CollectKeyInfo CollectKeyInfo = new CollectKeyInfo();
 
-		/// <summary>Works out each award's state from the keys and the awards taken.</summary>
+		/// <summary>
+		/// A CollectKeysConfig row's Id is the number of keys its award needs, its Gold the award.
+		/// </summary>
+		public static CollectKeysConfig[] GetCollectKeysConfigs()
+		{
+			IConfig[] configs = Game.Scene.GetComponent<ConfigComponent>().GetAll(typeof (CollectKeysConfig));
+			CollectKeysConfig[] rows = new CollectKeysConfig[configs.Length];
+			for (int i = 0; i < configs.Length; i++)
+			{
+				rows[i] = (CollectKeysConfig) configs[i];
+			}
+			return rows;
+		}
+
 		public void CalcCollectKeyInfo()
 		{
+			CollectKeysConfig[] rows = GetCollectKeysConfigs();
 			CollectKeyInfo.States.Clear();
-			foreach (IConfig config in Game.Scene.GetComponent<ConfigComponent>().GetAll(typeof(CollectKeysConfig)))
+			for (int i = 0; i < rows.Length; i++)
 			{
-				ECollectKeyState state;
-				if (CollectKeyInfo.HaveGetIndex.Contains((int) config.Id))
+				if (CollectKeyInfo.HaveGetIndex.Contains(i))
 				{
-					state = ECollectKeyState.HaveGet;
+					CollectKeyInfo.States.Add(ECollectKeyState.HaveGet);
+				}
+				else if (CollectKeyInfo.TotalKeyCount >= rows[i].Id)
+				{
+					CollectKeyInfo.States.Add(ECollectKeyState.CanGet);
 				}
 				else
 				{
-					state = CollectKeyInfo.TotalKeyCount >= config.Id ? ECollectKeyState.CanGet : ECollectKeyState.CantGet;
+					CollectKeyInfo.States.Add(ECollectKeyState.CantGet);
 				}
-				CollectKeyInfo.States[config.Id] = state;
 			}
 		}
 
-		/// <summary>Counts keys dropped in a game.</summary>
+		/// <summary>
+		/// Keys dropped in a game: counted, and the game screens told whether an award is ready.
+		/// </summary>
 		public void DropKey(int num)
 		{
 			CollectKeyInfo.TotalKeyCount += num;
 			CalcCollectKeyInfo();
+			Game.EventSystem.Run("DropKey", IsCollecyKeyRedDot());
 		}
 
-		/// <summary>True while the event runs and an award is ready.</summary>
+		/// <summary>
+		/// An award is ready and the event still runs (by the server's clock, once known).
+		/// </summary>
 		public bool IsCollecyKeyRedDot()
 		{
 			HeartBeatComponent heartBeat = Game.Scene.GetComponent<HeartBeatComponent>();
@@ -68,7 +93,17 @@ namespace ETHotfix
 			{
 				return false;
 			}
-			return CollectKeyInfo.States.ContainsValue(ECollectKeyState.CanGet);
+			return CollectKeyInfo.States.Contains(ECollectKeyState.CanGet);
+		}
+
+		public override void Dispose()
+		{
+			if (IsDisposed)
+			{
+				return;
+			}
+			base.Dispose();
+			CollectKeyInfo = new CollectKeyInfo();
 		}
 	}
 }

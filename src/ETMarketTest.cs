@@ -1,10 +1,11 @@
 namespace ETHotfix
 {
 	/// <summary>
-	/// WebConfig.TestOrder: 1 lets purchases go through the test order instead of the store.
+	/// WebConfig.TestOrder: 0 turns test orders on (the other screens compare it with 0).
 	/// </summary>
 	public enum ETMarketTest
 	{
-		TestOrderOpen = 1,
+		TestOrderOpen = 0,
+		TestOrderClose = 1,
 	}
 }

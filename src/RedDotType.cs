@@ -1,8 +1,8 @@
 namespace ETHotfix
 {
 	/// <summary>
-	/// Names of the red dots: each [RedDot] class is registered under one, and
-	/// RedDotComponent.RequestRedDot asks for it by the same string.
+	/// The red dot names: [RedDot] classes register under them, and RedDotComponent.RequestRedDot
+	/// is asked by the same strings.
 	/// </summary>
 	public static class RedDotType
 	{

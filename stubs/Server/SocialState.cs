@@ -1,8 +1,9 @@
 // Stand-in for the game server: what it keeps for chat, friends, gifting and the gift password.
-// Each account's social side (its gold for red packets and gifts, friends, friend requests,
-// blacklist, chat settings, private messages not yet acknowledged, gift password and security
-// answers), the world chat with its red packets, and the gift records. Every account starts with
-// OpeningGold and VIP 1 (OpeningVipExp), so that it can send red packets and gifts.
+// Each account's social side (friends, friend requests, blacklist, private messages not yet
+// acknowledged, the gift password and the security answers) beside its lobby profile (LobbyPlayer:
+// the gold red packets and gifts take and give, the VIP level, the chat settings and the password
+// state the client reads), the world chat with its red packets, and the gift records. An account
+// starts with OpeningGold and VIP 1 (OpeningVipExp), so that it can send red packets and gifts.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +16,6 @@ namespace Server
 		public const long OpeningGold = 10000000000L;
 		/// <summary>VIP 1 in the VIP table: the first level that may give gold.</summary>
 		public const long OpeningVipExp = 100;
-		public const int OpeningVip = 1;
 		/// <summary>Gold an account may give a day.</summary>
 		public const long DailyGiveGold = 10000000000L;
 		/// <summary>The gifting fee, per mille of the gift.</summary>
@@ -25,8 +25,11 @@ namespace Server
 		public const int MaxFriendCount = 100;
 
 		public long AccountId;
-		public string Name;
-		public long Gold = OpeningGold;
+		/// <summary>The lobby profile of the account (LobbyPlayer.Info), the client's UserInfo.</summary>
+		public UserInfo Profile;
+		public string Name => this.Profile.SName;
+		public long Gold { get => this.Profile.NGold; set => this.Profile.NGold = value; }
+		public int Vip => LobbyRules.VipLevel(this.Profile.VipExp);
 		public long GiveRemained = DailyGiveGold;
 		public readonly List<long> Friends = new List<long>();
 		/// <summary>Players who asked to be this one's friend, oldest first.</summary>
@@ -34,14 +37,23 @@ namespace Server
 		public readonly List<long> Blacklist = new List<long>();
 		/// <summary>Players this one gave gold to, the latest last.</summary>
 		public readonly List<long> GiftHistory = new List<long>();
-		public bool RejectStrangersMessage;
-		public bool RejectFriendApply;
+		public bool RejectStrangersMessage { get => this.Profile.IsRejectStrangersMessage; set => this.Profile.IsRejectStrangersMessage = value; }
+		public bool RejectFriendApply { get => this.Profile.IsRejectFriendApply; set => this.Profile.IsRejectFriendApply = value; }
 		/// <summary>Private messages to this player the client has not acknowledged.</summary>
 		public readonly List<M_PrivateChatMessage> NotAcked = new List<M_PrivateChatMessage>();
-		/// <summary>Six digits, or null while none is set.</summary>
-		public string GiftPassword;
+		private string giftPassword;
+		/// <summary>Six digits, or null while none is set (the profile's GiftPasswordState follows it).</summary>
+		public string GiftPassword
+		{
+			get => this.giftPassword;
+			set
+			{
+				this.giftPassword = value;
+				this.Profile.GiftPasswordState = value != null ? (int)ETPayCodeState.SetPassWord : (int)EPayCodeState.NoHave;
+			}
+		}
 		/// <summary>1: the password is asked once a login (EPayCodeVerifyState.OpenOnceVerify); 0: every gift.</summary>
-		public int GiftOpenFirstLoginVerify;
+		public int GiftOpenFirstLoginVerify { get => this.Profile.GiftOpenFirstLoginVerify; set => this.Profile.GiftOpenFirstLoginVerify = value; }
 		/// <summary>The gate session whose login has given the password once.</summary>
 		public ServerSession VerifiedSession;
 		/// <summary>Security question type -> answer.</summary>
@@ -89,7 +101,14 @@ namespace Server
 			{
 				return null;
 			}
-			player = new SocialPlayer { AccountId = accountId, Name = account };
+			if (!this.lobbyPlayers.TryGetValue(accountId, out LobbyPlayer lobbyPlayer))
+			{
+				lobbyPlayer = new LobbyPlayer(accountId, account);
+				this.lobbyPlayers.Add(accountId, lobbyPlayer);
+			}
+			player = new SocialPlayer { AccountId = accountId, Profile = lobbyPlayer.Info };
+			player.Gold += SocialPlayer.OpeningGold;
+			player.Profile.VipExp = Math.Max(player.Profile.VipExp, SocialPlayer.OpeningVipExp);
 			this.socialPlayers[accountId] = player;
 			return player;
 		}
@@ -116,8 +135,10 @@ namespace Server
 			{
 				Id = player.AccountId,
 				Name = player.Name,
-				Pic = "1",
-				Vip = SocialPlayer.OpeningVip,
+				Pic = player.Profile.SPic,
+				Vip = player.Vip,
+				PlayerType = player.Profile.PlayerType,
+				HeadFrame = player.Profile.HeadFrame,
 				// 0 offline, 1 in the lobby.
 				Postion = online ? 1 : 0,
 				OfflineTimeStamp = player.OfflineTime,
@@ -126,7 +147,11 @@ namespace Server
 
 		public M_ChatUser_Info ChatUserOf(SocialPlayer player)
 		{
-			return new M_ChatUser_Info { Id = player.AccountId, Name = player.Name, Pic = "1", Vip = SocialPlayer.OpeningVip };
+			return new M_ChatUser_Info
+			{
+				Id = player.AccountId, Name = player.Name, Pic = player.Profile.SPic, Vip = player.Vip, PlayerType = player.Profile.PlayerType,
+				HeadFrame = player.Profile.HeadFrame,
+			};
 		}
 
 		/// <summary>The profile another player sees: 0 not a friend, 1 asked, 2 friend; blacklisted 1 when the viewer blocks them.</summary>
@@ -250,23 +275,6 @@ namespace Server
 				this.Push(receiver.AccountId, new CHAT2C_PrivateChatMessage { AccountId = sender.AccountId, Message = message });
 			}
 			this.Push(sender.AccountId, new CHAT2C_PrivateChatMessage { AccountId = receiver.AccountId, Message = message });
-		}
-
-		/// <summary>The social side of the player's profile (C2G_UserInfo).</summary>
-		public void FillSocial(UserInfo info, long accountId)
-		{
-			SocialPlayer player = this.SocialOf(accountId);
-			if (player == null)
-			{
-				return;
-			}
-			info.NGold = player.Gold;
-			info.VipExp = SocialPlayer.OpeningVipExp;
-			info.GiftPasswordState = player.GiftPassword != null ? (int)ETPayCodeState.SetPassWord : (int)EPayCodeState.NoHave;
-			info.GiftOpenFirstLoginVerify = player.GiftOpenFirstLoginVerify;
-			info.IsAccountVerifyInfoSet = player.VerifyAnswers.Count > 0;
-			info.IsRejectStrangersMessage = player.RejectStrangersMessage;
-			info.IsRejectFriendApply = player.RejectFriendApply;
 		}
 
 		public void RemoveFriend(SocialPlayer player, SocialPlayer other)

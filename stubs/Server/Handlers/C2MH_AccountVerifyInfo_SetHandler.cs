@@ -1,6 +1,6 @@
 // Stand-in for the game server: the player's three security questions and answers, set once.
 // State 0: set; 1 they are set already (or not three different questions, or an answer is empty).
-// The profile (C2G_UserInfo) reports them set.
+// The profile (IsAccountVerifyInfoSet) says they are set.
 using System.Linq;
 using ETHotfix;
 
@@ -24,6 +24,7 @@ namespace Server
 			{
 				player.VerifyAnswers[types[i]] = answers[i].Trim();
 			}
+			player.Profile.IsAccountVerifyInfoSet = true;
 		}
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for the game server: the friend settings: Type 1 takes no messages from strangers,
-// Type 2 no friend requests (Value 1 on, 0 off). The profile (C2G_UserInfo) reports them.
+// Type 2 no friend requests (Value 1 on, 0 off), kept in the profile.
 using ETHotfix;
 
 namespace Server
