@@ -56,7 +56,7 @@ namespace ETHotfix
 		{
 			if (fishAnimator)
 			{
-				FishInfo fishInfo = this.GetParent<Fish>().FishInfo;
+				InfoFish fishInfo = this.GetParent<Fish>().FishInfo;
 				// Only Ids below 25 switch clip by name; the others keep the current clip.
 				if (fishInfo != null && fishInfo.FishBase.Id < 25)
 				{

@@ -78,7 +78,7 @@ namespace ETHotfix
             this.GetParent<Fish>().Transform.localPosition = pos;
         }
 
-        public void Play(string anim_name, bool isLoop, int trackIndex = 0, float timeScale = 1f)
+        public void Play(string anim_name, bool isLoop = true, int trackIndex = 0, float timeScale = 1f)
         {
             fish.SetActive(true);
             fish_Spine.timeScale = timeScale;

@@ -87,13 +87,13 @@ namespace ETHotfix
 
 			if (isNeedInvert)
 			{
-				isSelfOpposite = player.PlayerPosition <= EPlayerPosition.RightBottom &&
+				isSelfOpposite = player.PlayerPosition <= EPlayerPosition.right_bottom &&
 				                 !Game.Scene.GetComponent<PlayerComponent>()
 					                 .IsSelf(player.PlayerPosition);
 			}
 			else
 			{
-				isSelfOpposite = player.PlayerPosition > EPlayerPosition.RightBottom &&
+				isSelfOpposite = player.PlayerPosition > EPlayerPosition.right_bottom &&
 				                 !Game.Scene.GetComponent<PlayerComponent>()
 					                 .IsSelf(player.PlayerPosition);
 			}

@@ -55,13 +55,13 @@ namespace ETHotfix
             // of the table from the local player.
             if (player.InfoInGameUser.IsOtherPlayer)
             {
-                if (selfPos < EPlayerPosition.PlayerDown)
+                if (selfPos < EPlayerPosition.right_up)
                 {
-                    trans.localEulerAngles = position < EPlayerPosition.PlayerDown ? Vector3.zero : Vector3.forward * 180;
+                    trans.localEulerAngles = position < EPlayerPosition.right_up ? Vector3.zero : Vector3.forward * 180;
                 }
                 else
                 {
-                    trans.localEulerAngles = position >= EPlayerPosition.PlayerDown ? Vector3.zero : Vector3.forward * 180;
+                    trans.localEulerAngles = position >= EPlayerPosition.right_up ? Vector3.zero : Vector3.forward * 180;
                 }
             }
             else

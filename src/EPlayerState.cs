@@ -20,5 +20,6 @@ namespace ETHotfix
         Normal = 0,
         EpsConnected = 0,
         Hide = 1,
+            Protect = KeepTable,
     }
 }

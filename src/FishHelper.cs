@@ -173,7 +173,7 @@ namespace ETHotfix
             return ECoinType.silver;
         }
 
-        public static ECoinType GetCoinType(EPlayerPosition pos)
+        public static ECoinType GetCoinType(this EPlayerPosition pos)
         {
             PlayerComponent playerComponent = Game.Scene.GetComponent<PlayerComponent>();
             if (playerComponent != null)

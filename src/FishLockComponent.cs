@@ -75,7 +75,7 @@ namespace ETHotfix
 		}
 
 
-		public void OpenLockFish(int fishId, EFishArrayType fishArrayType)
+		public void OpenLockFish(int fishId, EFishArrayType fishArrayType = EFishArrayType.none)
 		{
 			// Clears any previous sight and target before switching to a new fish type.
 			StopLockSkill();

@@ -98,11 +98,11 @@ namespace ETHotfix
                 // 31 whirlwind, 32 to 40 lightning. Ids 18 and 19 fall through to the switch.
                 if (mainFish.FishInfo.FishBase.Id < 14)
                 {
-                    (mainFish.BaseCommonFishComponent as CommonFishComponent_Hw).FishDie(player.PlayerPosition, gold, isUseUserGold:false);
+                    (mainFish.BaseCommonFishComponent as CommonFishComponent_Hw).FishDie(player.PlayerPosition, gold, false);
                 }
                 else if (mainFish.FishInfo.FishBase.Id < 18)//18,19是boss鱼
                 {
-                    mainFish.GetComponent<BigFishComponent>().FishDie(player.PlayerPosition, gold, isUseUserGold: false);
+                    mainFish.GetComponent<BigFishComponent>().FishDie(player.PlayerPosition, gold, false);
                 }
                 // 漩涡对鱼 前端只做显示
                 else if (mainFish.FishInfo.FishBase.Id > 19 && mainFish.FishInfo.FishBase.Id < 32)
@@ -124,7 +124,7 @@ namespace ETHotfix
                     {
                         case (long)FormationFishType.GoldenDrum: // 通炸
                             mainFish.GetComponent<HugeFishComponent>().FishDie(player.PlayerPosition,
-                                gold, isUseUserGold:false);
+                                gold, false);
                             break;
                         case (long)FormationFishType.GoldenWhale: // 金色鲸鱼
                             mainFish.GetComponent<GoldenWhaleFishComponent>().FishDie(player.PlayerPosition,
@@ -233,7 +233,7 @@ namespace ETHotfix
                 ECoinShowType eCoinShowType = (ECoinShowType)mainFish.FishInfo.FishBase.coinShowType;
                 E_ShakeCamera_Type eShakeCamera_Type = (E_ShakeCamera_Type)mainFish.FishInfo.FishBase.shakeCameraType;
                 player.GetComponent<ShowFishDieBoomEffectComponent>().ShowEffect(mainFish.EffectPos, _dieBoomEffectType);
-                if (eShakeCamera_Type != E_ShakeCamera_Type.E_ShakeCamera_None)
+                if (eShakeCamera_Type != E_ShakeCamera_Type.None)
                 {
                     Game.Scene.GetComponent<FishShakeCameraComponent>().PlayShake(eShakeCamera_Type);
                 }
@@ -247,7 +247,7 @@ namespace ETHotfix
                     if (mainFish.FishInfo.FishBase.Id == (long) FormationFishType.GoldenPeacockBoss) //金玉
                     {
                         mainFish.GetComponent<JinyingFishComponent>().JinYingFishDie(selfPlayerPos, gold, info.Pb1B1, 
-                            isSwitchCannon: true);
+                            true);
                     }
                     else if (mainFish.FishInfo.FishBase.Id == (long) FormationFishType.GoldenPheonixBoss) // 金凤凰
                     {
@@ -498,7 +498,7 @@ namespace ETHotfix
             fish.FishDie(killPlayerId);
             var fishBase = fish.FishInfo.FishBase;
             // 只有几种鱼会周期性的掉虫子
-            if (fishBase.coinType != (int)ECoinType.None)
+            if (fishBase.coinType != (int)ECoinType.none)
             {
                 player.GetComponent<ShowCoinAndScoreComponent>()
                     .PlayForNormalFish(FishHelper.GetCoinType(killPlayerId), 
@@ -518,7 +518,7 @@ namespace ETHotfix
             var fishBase = fish.FishInfo.FishBase;
             fish.FishDie(killPlayerId);
             // 只有几种鱼会周期性的掉虫子
-            if (fishBase.coinType != (int)ECoinType.None)
+            if (fishBase.coinType != (int)ECoinType.none)
             {
                 Vector3 fishEffectPos = fish.Transform.position ;
                 Vector3 targetPos = Game.Scene.GetComponent<FishPrefabManagerComponent>().PlayerCoinTarget[pos];

@@ -114,9 +114,9 @@ namespace ETHotfix
             C2M_HitFish.MainFishId = 0;
             C2M_HitFish.BulletId = 0;
             C2M_HitFish.RoleId = player.InfoInGameUser.PlayerData.AccountID;
-            // Seats left_down and right_up use one target fish set, and the other two seats use
+            // Seats left_bottom and right_up use one target fish set, and the other two seats use
             // the other.
-            if (Game.Scene.GetComponent<PlayerComponent>().SelfPos == EPlayerPosition.left_down ||
+            if (Game.Scene.GetComponent<PlayerComponent>().SelfPos == EPlayerPosition.left_bottom ||
                 Game.Scene.GetComponent<PlayerComponent>().SelfPos == EPlayerPosition.right_up)
             {
                 C2M_HitFish.AuxiliaryFish.AddRange(Game.Scene.GetComponent<FishComponent>().GetActiveFishIdsByHuoniaogong_1_3());

@@ -59,14 +59,14 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// Pos1 plays the smaller effect at pos, scaled 1.3×, for 0.867 s. Any other value plays
+        /// Forward plays the smaller effect at pos, scaled 1.3×, for 0.867 s. Any other value plays
         /// the full effect at the origin, scaled 1.5×, for 1.6333 s. Only one of the two is visible
         /// at a time.
         /// </summary>
         public void Play(E_Bull_EffectPos type, Vector3 pos)
         {
             GameObject.SetActive(true);
-            if (type == E_Bull_EffectPos.Pos1)
+            if (type == E_Bull_EffectPos.Forward)
             {
                 spine_2.gameObject.SetActive(false);
                 spine_1.gameObject.SetActive(true);

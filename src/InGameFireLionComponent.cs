@@ -385,7 +385,7 @@ namespace ETHotfix
 				// Draws without replacement, so each of the 20 fire spots is used exactly once;
 				// fire_Pos needs at least 20 children.
 				int random = UnityEngine.Random.Range(0, index_list.Count);
-				FireLionEffect fireLionEffect = Game.Scene.GetComponent<Fire_Lion_EffectComponent>().GetEffect();
+				Fire_Lion_Effect fireLionEffect = Game.Scene.GetComponent<Fire_Lion_EffectComponent>().GetEffect();
 				fireLionEffect.Play(fire_Pos_List[index_list[random]], index_list[random], i);
 				index_list.RemoveAt(random);
 				yield return new WaitForSeconds(UnityEngine.Random.Range(0.05f,0.2f));

@@ -66,7 +66,7 @@ namespace ETHotfix
             // A player above the new-player level limit, or one outside RoomOne, is marked
             // finished and saved, so later loads skip the tutorial.
             if (LvUpHelper.GetPlayerLv() > LvUpHelper.GetLimitLv(EPlayerLevelLimitFunction.NewPlayer)
-                || RoomHelper.CurrentRoomType != ERoomType.RoomOne)
+                || RoomHelper.CurrentRoomType != ERoomType.NewPlayer)
             {
                 CurrentState = Novice_Fish_State.Fish_Novice_Over;
                 SaveState(CurrentState);
@@ -167,7 +167,7 @@ namespace ETHotfix
         {
             // State values outside these three cases pass the guard but change nothing, so a
             // request for such a state is silently dropped.
-            if (CurrentState != Novice_Fish_State.Fish_Novice_Over && CurrentState != Novice_Fish_State.None && RoomHelper.CurrentRoomType == ERoomType.RoomOne && state >= CurrentState)
+            if (CurrentState != Novice_Fish_State.Fish_Novice_Over && CurrentState != Novice_Fish_State.None && RoomHelper.CurrentRoomType == ERoomType.NewPlayer && state >= CurrentState)
             {
 
                 var mFUINoviceGuideComponent=  Game.Scene.GetComponent<FUINoviceGuideComponent>();

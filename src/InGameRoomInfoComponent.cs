@@ -80,7 +80,7 @@ namespace ETHotfix
             // is not a normal room. Without the mode, collect-key moves to 180 to fill the gap.
             if (Game.Scene.GetComponent<GameSceneComponent>().isNewBridGameContainHw)
             {
-                if (RoomHelper.CurrentRoomType == NewBirdRoomType.NormalBirdRoom)
+                if (RoomHelper.CurrentRoomType == ERoomType.Normal)
                 {
                     goldenWealth_Button.gameObject.SetActive(false);
                 }

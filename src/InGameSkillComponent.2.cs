@@ -178,7 +178,7 @@ namespace ETHotfix
         public void ShowTip()
         {
             // The tip is never shown in the novice hall.
-            if (RoomHelper.CurrentRoomType != ERoomType.NoviceHall)
+            if (RoomHelper.CurrentRoomType != ERoomType.NewPlayer)
             {
                 Tip_Obj.gameObject.SetActive(true);
             }
@@ -408,7 +408,7 @@ namespace ETHotfix
             // when player level reaches the DoubleCannon_Experience limit.
             if (VIPHelper.GetVipLv() < 1)
             {
-                if (RoomHelper.CurrentRoomType == ERoomType.NoviceHall)
+                if (RoomHelper.CurrentRoomType == ERoomType.NewPlayer)
                 {
                     if (LvUpHelper.GetPlayerLv() < LvUpHelper.GetLimitLv(EPlayerLevelLimitFunction.DoubleCannon_Experience))
                     {
@@ -457,7 +457,7 @@ namespace ETHotfix
             // it, at the RangeCannon_Experience level limit.
             if (VIPHelper.GetVipLv() < 2)
             {
-                if (RoomHelper.CurrentRoomType == ERoomType.NoviceHall)
+                if (RoomHelper.CurrentRoomType == ERoomType.NewPlayer)
                 {
                     if (LvUpHelper.GetPlayerLv() < LvUpHelper.GetLimitLv(EPlayerLevelLimitFunction.RangeCannon_Experience))
                     {

@@ -61,7 +61,7 @@ namespace ETHotfix
             Vector3 pos_coin = fish.Transform.position;
             // The coins fly from the fish's position at the time of death, captured before the
             // fish is recycled.
-            Game.Scene.GetComponent<PlayerComponent>().GetPlayerByPos(pos).GetComponent<ShowCoinAndScoreComponent>().PlayForNormalFish(FishHelper.GetCoinType(pos), pos_coin, pos, gold, (long)fishConfig.coinNum, pb, ECoinShowType.zhuanpan, EDie_FishType.Normal);
+            Game.Scene.GetComponent<PlayerComponent>().GetPlayerByPos(pos).GetComponent<ShowCoinAndScoreComponent>().PlayForNormalFish(FishHelper.GetCoinType(pos), pos_coin, pos, gold, fishConfig.coinNum, pb, ECoinShowType.zhuanpan, EDie_FishType.Normal);
 
             GetParent<Fish>().DealyRecycleFish();
         }

@@ -184,7 +184,7 @@ namespace ETHotfix
             FishConfig fishConfig = item.fish.FishInfo.FishBase;
             Vector3 item_pos = item.fish.Transform.position;
             // The coin type comes from KillPlayerId, but the coins fly to the seat at pos.
-            Game.Scene.GetComponent<PlayerComponent>().GetPlayerByPos(pos).GetComponent<ShowCoinAndScoreComponent>().PlayForBossKillFish(FishHelper.GetCoinType(KillPlayerId), item_pos, pos, item.gold, (long)fishConfig.coinNum, pb, ECoinFromType.SpeacialBrid);
+            Game.Scene.GetComponent<PlayerComponent>().GetPlayerByPos(pos).GetComponent<ShowCoinAndScoreComponent>().PlayForBossKillFish(FishHelper.GetCoinType(KillPlayerId), item_pos, pos, item.gold, fishConfig.coinNum, pb, ECoinFromType.SpeacialBrid);
         }
 
     }

@@ -80,7 +80,7 @@ namespace ETHotfix
         /// For the local player, a failed affordability check first tries to drop to a cheaper
         /// cannon rate and only then reports low gold.
         /// </summary>
-        public void UpdatePaoDirAndFire(Vector3 dir, bool isCanFire)
+        public void UpdatePaoDirAndFire(Vector3 dir, bool isCanFire = true)
         {
 
             if (isCanFire)

@@ -139,7 +139,7 @@ namespace ETHotfix
         public void CreateScore(ECoinType coinType,Vector3 from, long gold, int pb, ECoinFromType fromType)
         {
             // Any coin type but silver uses the gold score style.
-            EScoreType eScoreType = coinType == ECoinType.silver ? EScoreType.Silver : EScoreType.Gold;
+            EScoreType eScoreType = coinType == ECoinType.silver ? EScoreType.silver : EScoreType.gold;
             Score score = Game.Scene.GetComponent<ScoreComponent>().GetScore(eScoreType);
             // Normal catches show the multiplier pb; any other source uses the boss style with no
             // multiplier.

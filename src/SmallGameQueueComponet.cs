@@ -243,7 +243,7 @@ namespace ETHotfix
             // will take. The index is capped at the last position once the line is full.
             int nCountAll = visibleItems.Count + queue.Count;
 
-            ECoinType type = (info.type == ESmallGameItemType.GuaGuaKa ? ECoinType.ScratchCardIcon : ECoinType.Jindan);
+            ECoinType type = (info.type == ESmallGameItemType.GuaGuaKa ? ECoinType.guaguaka : ECoinType.jindan);
             Game.Scene.GetComponent<CoinComponent>().GetCoin(type).Play(
                 info.startPos,
                 positions[nCountAll < MaxItemCount ? nCountAll : MaxItemCount - 1].position, ECoinFromType.None);

@@ -126,9 +126,9 @@ namespace ETHotfix
             //外部保证能够运行到这个位置
             child.gameObject.SetActive(true);
             var pos = Game.Scene.GetComponent<PlayerComponent>().SelfPos;
-            // left_down and right_up share the pos_1 layout with the mBg background. Every other
+            // left_bottom and right_up share the pos_1 layout with the mBg background. Every other
             // seat uses pos_2 with mBg1. Exactly one background is active at a time.
-            if (pos == EPlayerPosition.left_down || pos == EPlayerPosition.right_up)
+            if (pos == EPlayerPosition.left_bottom || pos == EPlayerPosition.right_up)
             {
                 child.localPosition = pos_1.transform.localPosition;
                 mBg.SetActive(true);

@@ -69,11 +69,11 @@ namespace ETHotfix
                 // opposite the local player; otherwise the top-row seats do. The local player's
                 // own seat is never treated as opposite, so shots from opposite seats have their
                 // direction flipped before bullets are launched.
-                isSelfOpposite = playerPos < EPlayerPosition.top_left && !Game.Scene.GetComponent<PlayerComponent>().IsSelf(playerPos);
+                isSelfOpposite = playerPos < EPlayerPosition.right_up && !Game.Scene.GetComponent<PlayerComponent>().IsSelf(playerPos);
             }
             else
             {
-                isSelfOpposite = playerPos >= EPlayerPosition.top_left && !Game.Scene.GetComponent<PlayerComponent>().IsSelf(playerPos);
+                isSelfOpposite = playerPos >= EPlayerPosition.right_up && !Game.Scene.GetComponent<PlayerComponent>().IsSelf(playerPos);
             }
             FrontStar_Obj = GetParent<CannonShow>().Transform.Find("star_target").gameObject;
             paoAxis = trans.Find("axis");
@@ -221,7 +221,7 @@ namespace ETHotfix
             {
                 if (isNeedInvert)
                 {
-                    if (playerPos == EPlayerPosition.right_top || playerPos == EPlayerPosition.right_bottom)
+                    if (playerPos == EPlayerPosition.right_up || playerPos == EPlayerPosition.right_bottom)
                     {
                         cannonRate.transform.localEulerAngles = Vector3.forward * 180f;
                     }
@@ -235,7 +235,7 @@ namespace ETHotfix
             {
                 if (isNeedInvert)
                 {
-                    if (playerPos == EPlayerPosition.right_top || playerPos == EPlayerPosition.right_bottom)
+                    if (playerPos == EPlayerPosition.right_up || playerPos == EPlayerPosition.right_bottom)
                     {
                         if (GameSceneComponent.CurrentGameScene == EGameSceneName.Fish_SSS_Game.ToString())
                         {

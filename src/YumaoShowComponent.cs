@@ -142,11 +142,11 @@ namespace ETHotfix
             // Inversion flips which positions count as lower.
             if (invert)
             {
-                down = info.pos < EPlayerPosition.Left ;
+                down = info.pos < EPlayerPosition.right_up ;
             }
             else
             {
-                down = info.pos > EPlayerPosition.Right;
+                down = info.pos > EPlayerPosition.right_bottom;
             }
             if (down && !Game.Scene.GetComponent<PlayerComponent>().IsSelf(info.pos))
             {

@@ -88,7 +88,7 @@ namespace ETHotfix
             {
                 Game.Scene.GetComponent<ShowGoodsItemsComponent>().Play(GetParent<Fish>().EffectPos, pos, Items);
             }
-            Game.Scene.GetComponent<FishComponent>().CoroutineManager.StartCoroutine(Play(fishes,1));
+            Game.Scene.GetComponent<FishComponent>().CoroutineManager.StartCoroutine(Play(fishes,1,0));
 
         }
         bool isCanUpdate;
