@@ -543,7 +543,7 @@ namespace ETHotfix
 
         private void CreateView()
         {
-            var componet = ETModel.Game.Scene.GetComponent<FUIComponent>();
+            var componet = Game.Scene.GetComponent<FUIComponent>();
             FuiDFDCMain = FUIDFDCMain.CreateInstance();
             FuiDFDCMain.Name = "DFDCMain";
             FuiDFDCMain.MakeFullScreenAndCenter();
@@ -889,7 +889,7 @@ namespace ETHotfix
         /// <param name="UnLimit">true为无限次数 false为次数</param>
         /// <param name="times">如果为无限次数可以不关心这个参数</param>
         /// <param name="unitlBonus">true为直到奖金出现就停止设置</param>
-        public void SetAutoGameInfo(bool UnLimit, int times, bool unitlBonus)
+        public void SetAutoGameInfo(bool UnLimit, int times, bool unitlBonus = false)
         {
             switch (E_Bet_State)
             {

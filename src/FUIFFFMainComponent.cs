@@ -519,7 +519,7 @@ namespace ETHotfix
         /// Auto-spin starts only if the current bet can be placed. Otherwise the same pop-ups as
         /// for a single spin are shown and the settings are left as they were.
         /// </summary>
-        public void SetAutoGameInfo(bool UnLimit, int times, bool unitlBonus)
+        public void SetAutoGameInfo(bool UnLimit, int times, bool unitlBonus = false)
         {
             if (RoomHelper.CurrentRoomType == ERoomType.NewPlayer)
             {

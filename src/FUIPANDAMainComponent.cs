@@ -493,7 +493,7 @@ namespace ETHotfix
         }
 
 
-		public void SetAutoGameInfo(bool UnLimit, int times, bool unitlBonus)
+		public void SetAutoGameInfo(bool UnLimit, int times, bool unitlBonus = false)
         {
             this.autoGame_Info.UnLimit = UnLimit;
             this.autoGame_Info.Times = times;

@@ -990,7 +990,7 @@ namespace ETHotfix
         /// Auto play only starts when the current bet is playable; locked or unaffordable bets show
         /// the relevant popup instead.
         /// </summary>
-        public void SetAutoGameInfo(bool UnLimit, int times, bool unitlBonus)
+        public void SetAutoGameInfo(bool UnLimit, int times, bool unitlBonus = false)
         {
             switch (E_Bet_State)
             {

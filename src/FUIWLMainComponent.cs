@@ -543,7 +543,7 @@ namespace ETHotfix
 
 		#region 设置自动游戏信息
 
-		public void SetAutoGameInfo(bool UnLimit, int times, bool unitlBonus)
+		public void SetAutoGameInfo(bool UnLimit, int times, bool unitlBonus = false)
 		{
 			if (RoomHelper.CurrentRoomType == RoomTypeEnum.Novice)
 			{

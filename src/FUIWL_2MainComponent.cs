@@ -499,7 +499,7 @@ namespace ETHotfix
 		/// </summary>
 		public async ETVoid DelayOpenStop(long times)
 		{
-			await ETModel.SlotsHelper.Wait(times);
+			await SlotsHelper.Wait(times);
 
 			isDelayOver = true;
 			if (isCanStop)
@@ -559,7 +559,7 @@ namespace ETHotfix
 			this.SlotsScrollComponent.SetResult(this.SlotsInfo.Result);
 		}
 
-		public void SetAutoGameInfo(bool UnLimit, int times, bool unitlBonus)
+		public void SetAutoGameInfo(bool UnLimit, int times, bool unitlBonus = false)
 		{
 			this.autoGame_Info.UnLimit = UnLimit;
 			this.autoGame_Info.Times = times;
@@ -649,7 +649,7 @@ namespace ETHotfix
 					this.FuiWLMain.Slots_BottomMenu.TipText.visible = true;
 					this.FuiWLMain.Slots_BottomMenu.WinText.visible = false;
 					this.FuiWLMain.Slots_BottomMenu.winTip.visible = false;
-					this.FuiWLMain.Slots_BottomMenu.TipText.text = ETModel.SlotsHelper.GetTipString(state);
+					this.FuiWLMain.Slots_BottomMenu.TipText.text = SlotsHelper.GetTipString(state);
 					// The old idle loop is cancelled before a new token starts one, so only one
 					// loop alternates the text.
 					cancellationTokenSource_2?.Cancel();
@@ -664,7 +664,7 @@ namespace ETHotfix
 					this.FuiWLMain.Slots_BottomMenu.TipText.visible = true;
 					this.FuiWLMain.Slots_BottomMenu.WinText.visible = false;
 					this.FuiWLMain.Slots_BottomMenu.winTip.visible = false;
-					this.FuiWLMain.Slots_BottomMenu.TipText.text = ETModel.SlotsHelper.GetTipString(state);
+					this.FuiWLMain.Slots_BottomMenu.TipText.text = SlotsHelper.GetTipString(state);
 					break;
 				case E_Slots_TipState.Win:
 					cancellationTokenSource_2?.Cancel();
@@ -699,7 +699,7 @@ namespace ETHotfix
 					{
 						beginIndex = 0;
 					}
-					this.FuiWLMain.Slots_BottomMenu.TipText.text = ETModel.SlotsHelper.IdelStateTips[beginIndex];
+					this.FuiWLMain.Slots_BottomMenu.TipText.text = SlotsHelper.IdelStateTips[beginIndex];
 				}
 			}
 		}

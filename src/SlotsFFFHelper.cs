@@ -191,8 +191,8 @@ namespace ETHotfix
                         (int) E_FFF_CardType.card_Gril, (int) E_FFF_CardType.card_Boy,
                         (int) E_FFF_CardType.card_CaiShen_Blue, (int) E_FFF_CardType.card_CaiShen_Red,
                         (int) E_FFF_CardType.card_ShiZhi, (int) E_FFF_CardType.card_ShiZhi,
-                        (int) E_FFF_CardType.card_BaoTu, (int) E_FFF_CardType.card_BaoTu,
-                        (int) E_FFF_CardType.card_BaoGuang, (int) E_FFF_CardType.card_BaoGuang
+                        (int) E_FFF_CardType.card_Fa_Silver, (int) E_FFF_CardType.card_Fa_Silver,
+                        (int) E_FFF_CardType.card_Fa_Gold, (int) E_FFF_CardType.card_Fa_Gold
                     };
                     break;
                 case E_Slots_CardRandomType.Small_Prize:
@@ -204,8 +204,8 @@ namespace ETHotfix
                         (int) E_FFF_CardType.card_Gu, (int) E_FFF_CardType.card_Gu,
                         (int) E_FFF_CardType.card_Gril, (int) E_FFF_CardType.card_Boy,
                         (int) E_FFF_CardType.card_CaiShen_Blue, (int) E_FFF_CardType.card_CaiShen_Red,
-                        (int) E_FFF_CardType.card_ShiZhi, (int) E_FFF_CardType.card_BaoTu,
-                        (int) E_FFF_CardType.card_BaoGuang
+                        (int) E_FFF_CardType.card_ShiZhi, (int) E_FFF_CardType.card_Fa_Silver,
+                        (int) E_FFF_CardType.card_Fa_Gold
                     };
                     break;
                 //图标列轮换
@@ -216,8 +216,8 @@ namespace ETHotfix
                         (int) E_FFF_CardType.card_YuPei, (int) E_FFF_CardType.card_Gu,
                         (int) E_FFF_CardType.card_Gril, (int) E_FFF_CardType.card_Boy,
                         (int) E_FFF_CardType.card_CaiShen_Blue, (int) E_FFF_CardType.card_CaiShen_Red,
-                        (int) E_FFF_CardType.card_ShiZhi, (int) E_FFF_CardType.card_BaoTu,
-                        (int) E_FFF_CardType.card_BaoGuang
+                        (int) E_FFF_CardType.card_ShiZhi, (int) E_FFF_CardType.card_Fa_Silver,
+                        (int) E_FFF_CardType.card_Fa_Gold
                     };
                     break;
             }
@@ -227,7 +227,7 @@ namespace ETHotfix
             {
                 for (int i = RandomList.Count -1;i >=0 ;i--)
                 {
-                    if (RandomList[i] == (int) E_FFF_CardType.card_BaoGuang)
+                    if (RandomList[i] == (int) E_FFF_CardType.card_Fa_Gold)
                     {
                         RandomList.RemoveAt(i);
                     }
@@ -291,7 +291,7 @@ namespace ETHotfix
                 foreach (int index in checkIndexs)
                 {
                     //免费游戏里 金发图标会进入发光状态
-                    if (slotsFFFResult.finalResult[index] == (int)E_FFF_CardType.card_BaoGuang)
+                    if (slotsFFFResult.finalResult[index] == (int)E_FFF_CardType.card_Fa_Gold)
                     {
                         slotsFFFResult.Fa_Guang.Add(index);
                     }
@@ -300,7 +300,7 @@ namespace ETHotfix
 
             for (int i = 0; i < slotsFFFResult.finalResult.Count; i++)
             {
-                if (slotsFFFResult.finalResult[i] == (int) E_FFF_CardType.card_BaoGuang)
+                if (slotsFFFResult.finalResult[i] == (int) E_FFF_CardType.card_Fa_Gold)
                 {
                     // Only top-row cells (index % 3 == 0) start an expansion; i + 2 is that reel's
                     // bottom cell, so i + 2 never runs past 14.
@@ -311,7 +311,7 @@ namespace ETHotfix
                     else
                     {
                         //是否出现浮动图标 是则添加到替换List里
-                        if (slotsFFFResult.finalResult[i + 2] != (int)E_FFF_CardType.card_BaoGuang)
+                        if (slotsFFFResult.finalResult[i + 2] != (int)E_FFF_CardType.card_Fa_Gold)
                         {
                             slotsFFFResult.GoldFa.Add(i);
                         }
@@ -324,7 +324,7 @@ namespace ETHotfix
             {
                 for (int i = 0; i < slotsFFFResult.GoldFa.Count; i++)
                 {
-                    slotsFFFResult.finalResult[slotsFFFResult.GoldFa[i] + 1] = slotsFFFResult.finalResult[slotsFFFResult.GoldFa[i] + 2] = (int)E_FFF_CardType.card_BaoGuang;
+                    slotsFFFResult.finalResult[slotsFFFResult.GoldFa[i] + 1] = slotsFFFResult.finalResult[slotsFFFResult.GoldFa[i] + 2] = (int)E_FFF_CardType.card_Fa_Gold;
                 }
             }
 
@@ -350,14 +350,14 @@ namespace ETHotfix
                 {
                     int index = Lines[i][j];
                     //如果这是第1个图标 并且这是中奖图标 则是每轴的候选图标
-                    if (lastIndex == 0 && slotsFFFResult.finalResult[index] != (int)E_FFF_CardType.card_BaoGuang && slotsFFFResult.finalResult[index] != (int)E_FFF_CardType.card_BaoTu && slotsFFFResult.finalResult[index] != (int)E_FFF_CardType.card_ShiZhi)
+                    if (lastIndex == 0 && slotsFFFResult.finalResult[index] != (int)E_FFF_CardType.card_Fa_Gold && slotsFFFResult.finalResult[index] != (int)E_FFF_CardType.card_Fa_Silver && slotsFFFResult.finalResult[index] != (int)E_FFF_CardType.card_ShiZhi)
                     {
                         lastIndex = slotsFFFResult.finalResult[index];
                     }
                     if (slotsFFFResult.finalResult[index] != lastIndex)
                     {
-                        if (slotsFFFResult.finalResult[index] == (int)E_FFF_CardType.card_BaoGuang ||
-                            slotsFFFResult.finalResult[index] == (int)E_FFF_CardType.card_BaoTu)
+                        if (slotsFFFResult.finalResult[index] == (int)E_FFF_CardType.card_Fa_Gold ||
+                            slotsFFFResult.finalResult[index] == (int)E_FFF_CardType.card_Fa_Silver)
                         {
                             ResultIndex.Add(index);
                             continue;
@@ -390,13 +390,13 @@ namespace ETHotfix
                     for (int j = Lines[i].Count - 1; j >= 0; j--)
                     {
                         int index = Lines[i][j];
-                        if (lastIndex == 0 && slotsFFFResult.finalResult[index] != (int)E_FFF_CardType.card_BaoGuang && slotsFFFResult.finalResult[index] != (int)E_FFF_CardType.card_BaoTu && slotsFFFResult.finalResult[index] != (int)E_FFF_CardType.card_ShiZhi)
+                        if (lastIndex == 0 && slotsFFFResult.finalResult[index] != (int)E_FFF_CardType.card_Fa_Gold && slotsFFFResult.finalResult[index] != (int)E_FFF_CardType.card_Fa_Silver && slotsFFFResult.finalResult[index] != (int)E_FFF_CardType.card_ShiZhi)
                         {
                             lastIndex = slotsFFFResult.finalResult[index];
                         }
                         if (slotsFFFResult.finalResult[index] != lastIndex)
                         {
-                            if(slotsFFFResult.finalResult[index] == (int)E_FFF_CardType.card_BaoGuang || slotsFFFResult.finalResult[index] == (int)E_FFF_CardType.card_BaoTu)
+                            if(slotsFFFResult.finalResult[index] == (int)E_FFF_CardType.card_Fa_Gold || slotsFFFResult.finalResult[index] == (int)E_FFF_CardType.card_Fa_Silver)
                             {
                                 ResultIndex.Add(index);
                                 continue;
@@ -531,7 +531,7 @@ namespace ETHotfix
             E_FFF_CardType type = E_FFF_CardType.card_CaiShen_Red;
             for (int i = 0; i < list.Count; i++)
             {
-                if (result[list[i]] != (int) E_FFF_CardType.card_BaoGuang && result[list[i]] != (int)E_FFF_CardType.card_BaoTu)
+                if (result[list[i]] != (int) E_FFF_CardType.card_Fa_Gold && result[list[i]] != (int)E_FFF_CardType.card_Fa_Silver)
                 {
                     type = (E_FFF_CardType) result[list[i]];
                     break;

@@ -1,3 +1,4 @@
+using ETModel;
 using System.Threading;
 using DG.Tweening;
 
