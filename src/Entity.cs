@@ -24,12 +24,13 @@ namespace ETHotfix
 			{
 				return;
 			}
+			// Disposed first, so that a component that disposes its entity in turn finds it done.
+			base.Dispose();
 			foreach (Component component in this.components.Values.ToArray())
 			{
 				component.Dispose();
 			}
 			this.components.Clear();
-			base.Dispose();
 		}
 
 		internal void Detach(Component component)
