@@ -40,6 +40,7 @@ namespace ETHotfix
 				Game.Scene.AddComponent<FlyGoldTransformComponent>();
 				Game.Scene.AddComponent<JpInfoComponent>();
 				Game.Scene.AddComponent<PhotoManagerComponent>();
+				Game.Scene.AddComponent<HardKeyComponent>();
 
 				StartAsync().Coroutine();
 			}

@@ -253,8 +253,8 @@ namespace FairyGUI
         /// <summary>Set when the url names a component of a loaded package.</summary>
         public GComponent component { get; private set; }
 
-        /// <summary>Set when the url names a movie clip of a loaded package.</summary>
-        public MovieClip movieClip { get; private set; }
+        /// <summary>The loader's content, as in FairyGUI always there; it plays when the url names a movie clip.</summary>
+        public MovieClip movieClip { get; } = new MovieClip();
 
         public bool ignoreEngineTimeScale
         {
@@ -304,17 +304,12 @@ namespace FairyGUI
                 this._url = value;
                 this.component?.Dispose();
                 this.component = null;
-                this.movieClip = null;
                 PackageItem item = UIPackage.GetItemByURL(value);
                 if (item == null)
                 {
                     return;
                 }
-                if (item.type == PackageItemType.MovieClip)
-                {
-                    this.movieClip = new MovieClip();
-                }
-                else if (item.type == PackageItemType.Component)
+                if (item.type == PackageItemType.Component)
                 {
                     this.component = item.owner.CreateObject(item) as GComponent;
                 }
