@@ -1,3 +1,4 @@
+using System;
 using ETModel;
 using System.Threading;
 using DG.Tweening;
