@@ -5,6 +5,7 @@ namespace ETHotfix
         /// <summary>
         /// The values are explicit 0..8.
         /// </summary>
+        None = -1,
         Idel = 0,
         waitResult = 1,
         PlayCard = 2,   // 出牌

@@ -6,7 +6,7 @@ using ETModel;
 using FairyGUI;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using Debug = ETModel.Debug;
+using Debug = UnityEngine.Debug;
 
 namespace ETHotfix
 {

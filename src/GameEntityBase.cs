@@ -27,7 +27,7 @@ namespace ETHotfix
         {
         }
 
-        protected async ETTask Init(string[] downloadModules)
+        protected async ETTask Init(params string[] downloadModules)
         {
             state = EGameEntityState.Normal;
             if (Define.IsAsync)
