@@ -2,6 +2,7 @@ namespace ETHotfix
 {
     using System;
     using System.Collections.Generic;
+    using ETModel;
     using LitJson;
     using UnityEngine;
     using UnityEngine.Purchasing;
