@@ -11,6 +11,7 @@ namespace Launcher
 	/// tree                  prints the visible UI: type, name and text of each object
 	/// click &lt;path&gt;          touches and clicks the object at the slash-separated name path
 	/// text &lt;path&gt; &lt;value&gt;   types the value into the text field at the path
+	/// link &lt;path&gt; &lt;id&gt;      taps the link with that id in the rich text at the path
 	/// wait &lt;seconds&gt;        runs frames for that long before the next command
 	/// quit                  ends the program
 	/// Objects without a name (such as windows) are passed through in paths; #n in a path is the
@@ -69,6 +70,10 @@ namespace Launcher
 				case "text":
 					int space = rest.IndexOf(' ');
 					Type(space < 0 ? rest : rest.Substring(0, space), space < 0 ? "" : rest.Substring(space + 1));
+					break;
+				case "link":
+					int gap = rest.IndexOf(' ');
+					Link(gap < 0 ? rest : rest.Substring(0, gap), gap < 0 ? "" : rest.Substring(gap + 1));
 					break;
 				case "wait":
 					if (!float.TryParse(rest, NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds))
@@ -161,6 +166,15 @@ namespace Launcher
 			obj.onTouchBegin.BubbleCall();
 			obj.onTouchEnd.BubbleCall();
 			obj.onClick.BubbleCall();
+		}
+
+		private static void Link(string path, string id)
+		{
+			GObject obj = Find(path);
+			if (obj != null)
+			{
+				obj.onClickLink.Call(id);
+			}
 		}
 
 		private static void Type(string path, string value)

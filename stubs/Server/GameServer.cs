@@ -26,7 +26,8 @@ namespace Server
 		private readonly ConcurrentDictionary<long, long> gateKeys = new ConcurrentDictionary<long, long>();
 		private readonly ConcurrentDictionary<long, ServerSession> gateSessions = new ConcurrentDictionary<long, ServerSession>();
 		private readonly List<TcpListener> listeners = new List<TcpListener>();
-		private long lastAccountId = 100000;
+		// Player ids have 8 to 10 digits, as the ID login asks.
+		private long lastAccountId = 10000000;
 
 		public ServerSettings Settings { get; }
 

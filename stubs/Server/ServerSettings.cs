@@ -1,4 +1,6 @@
-// Stand-in for the game server: its setting (server.json beside it): where the realm and the gate listen.
+// Stand-in for the game server: its setting (server.json beside it): where the realm and the gate listen,
+// and the accounts banned (account: days; 1000 or more is for ever).
+using System.Collections.Generic;
 using System.IO;
 using ETModel;
 
@@ -9,6 +11,7 @@ namespace Server
 		public string Host;
 		public int RealmPort;
 		public int GatePort;
+		public Dictionary<string, int> Banned = new Dictionary<string, int>();
 
 		public static ServerSettings Load(string path)
 		{

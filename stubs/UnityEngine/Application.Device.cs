@@ -33,11 +33,16 @@ namespace UnityEngine
 
     public static partial class SystemInfo
     {
-        /// <summary>The same on every run of this machine, as a device's id is.</summary>
+        /// <summary>The same on every run of this machine, as a device's id is; DEVICE_ID (if set) names another device.</summary>
         public static string deviceUniqueIdentifier
         {
             get
             {
+                string other = System.Environment.GetEnvironmentVariable("DEVICE_ID");
+                if (!string.IsNullOrEmpty(other))
+                {
+                    return other;
+                }
                 byte[] hash = System.Security.Cryptography.SHA1.HashData(System.Text.Encoding.UTF8.GetBytes(System.Environment.MachineName));
                 return System.Convert.ToHexString(hash).ToLowerInvariant();
             }

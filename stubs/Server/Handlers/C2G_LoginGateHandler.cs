@@ -1,5 +1,7 @@
 // Stand-in for the game server: the gate login. Takes a key the realm handed out for that account;
-// the session then belongs to the account.
+// the session then belongs to the account, and a session the account was on before is told it logged
+// in elsewhere (RG2C_Kick type 2). A banned account (the setting's Banned) is told so (RG2C_Kick type
+// 1 with its days) and refused.
 using ETHotfix;
 
 namespace Server
@@ -14,6 +16,18 @@ namespace Server
 			{
 				response.Error = ERR_GateKeyRefused;
 				return;
+			}
+			int days = session.Server.BannedDays(session.Server.AccountOf(accountId));
+			if (days > 0)
+			{
+				session.Send(new RG2C_Kick { Type = 1, Days = days, AccountId = accountId });
+				response.Error = GameServer.ERR_AccountBanned;
+				return;
+			}
+			ServerSession before = session.Server.GateSessionOf(accountId);
+			if (before != null && before != session)
+			{
+				before.Send(new RG2C_Kick { Type = 2, AccountId = accountId });
 			}
 			session.Server.EnterGate(session, accountId);
 		}
