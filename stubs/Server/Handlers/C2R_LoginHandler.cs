@@ -1,7 +1,7 @@
-// Stand-in for the game server: the realm login. A guest, Facebook or Apple login needs an account; a
-// phone or ID login also a password: a phone account takes the password of its first login (or of a
-// login with the verify code sent to it, which registers it) and then asks for it; an ID login names
-// the player id of an account whose password is set. An account whose security answers are set and
+// Stand-in for the game server: the realm login. A guest, Facebook or Apple login needs an account;
+// any other (phone, ID) also a password: an account takes the password of its first login (or of a
+// login with the verify code sent to it, which registers a phone) and then asks for it; an ID login
+// names the player id of an account whose password is set. An account whose security answers are set and
 // that logs in from another device than its last is asked two of them (VerifyInfo, no key); else the
 // answer names the gate (its address from the setting) and a key it will take once.
 using ETHotfix;
@@ -16,7 +16,7 @@ namespace Server
 		{
 			GameServer server = session.Server;
 			M_Login_Info info = request.LoginInfo;
-			bool byPassword = info != null && (info.Opt == (int)LoginSdkType.MOBILE || info.Opt == (int)LoginSdkType.IDLOGIN);
+			bool byPassword = info != null && info.Opt != (int)LoginSdkType.GUEST && info.Opt != (int)LoginSdkType.FACEBOOK && info.Opt != (int)LoginSdkType.Apple;
 			if (info == null || string.IsNullOrEmpty(info.Account) || (byPassword && string.IsNullOrEmpty(info.Password)))
 			{
 				response.Error = ERR_AccountOrPasswordEmpty;

@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ETHotfix;
+using ETModel;
+using FairyGUI;
+using Server;
+using Xunit;
+using Session = ETHotfix.Session;
+
+namespace Tests
+{
+	/// <summary>
+	/// Start, sign-in and purchase (jobs 1 to 11): the realm's answers to the program's own login
+	/// messages, and the program's error dialog, auto login and store handler.
+	/// </summary>
+	public class LoginTests
+	{
+		private static GameServer server;
+
+		private static GameServer Server()
+		{
+			Player.Start();
+			if (server == null)
+			{
+				ServerSettings settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "server.json"));
+				settings.RealmPort = 0;
+				settings.GatePort = 0;
+				server = new GameServer(settings);
+				server.Start();
+				Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIErrorCodeDialogComponent>() != null, 30000);
+			}
+			return server;
+		}
+
+		private static Session Realm()
+		{
+			return ETHotfix.ComponentFactory.Create<Session, ETModel.Session>(ETModel.Game.Scene.GetComponent<NetOuterComponent>().Create(Server().RealmAddress));
+		}
+
+		private static T Wait<T>(ETTask<IResponse> call) where T : class
+		{
+			Player.RunUntil(() => call.IsCompleted);
+			return (T)call.GetResult();
+		}
+
+		private static R2C_Login Login(Session realm, string account, string pwd, LoginSdkType type, string code = "", string device = "d1")
+		{
+			return Wait<R2C_Login>(realm.Call(new C2R_Login
+			{
+				LoginInfo = new M_Login_Info { Account = account, Password = pwd, Opt = (int)type, SignCode = code, DeviceId = device }
+			}, false));
+		}
+
+		private static IEnumerable<GObject> Descendants(GComponent com)
+		{
+			foreach (GObject child in com.GetChildren())
+			{
+				yield return child;
+				if (child is GComponent c)
+				{
+					foreach (GObject o in Descendants(c))
+					{
+						yield return o;
+					}
+				}
+			}
+		}
+
+		private static string Shown(string window)
+		{
+			GComponent com = Descendants(GRoot.inst).OfType<GComponent>().LastOrDefault(c => c.name == window);
+			return com == null ? null : string.Join("|", Descendants(com).Where(o => o.name == "content").Select(o => o.text));
+		}
+
+		[Fact]
+		public void APasswordLoginTakesItsFirstPasswordAndThenAsksForIt()
+		{
+			Session realm = Realm();
+			R2C_Login first = Login(realm, "62-81230001", "secret123", LoginSdkType.MOBILE);
+			Assert.Equal(ErrorCode.OK, first.Error);
+			Assert.NotEqual(0, first.Key);
+			// Responses come from a pool: what is kept is read at once.
+			long id = first.AccountId;
+			Assert.Equal(GameServer.ERR_PasswordWrong, Login(realm, "62-81230001", "other1234", LoginSdkType.MOBILE).Error);
+			Assert.Equal(C2R_LoginHandler.ERR_AccountOrPasswordEmpty, Login(realm, "62-81230001", "", LoginSdkType.MOBILE).Error);
+			Assert.Equal(id, Login(realm, "62-81230001", "secret123", LoginSdkType.MOBILE).AccountId);
+			// A guest has no password.
+			Assert.Equal(ErrorCode.OK, Login(realm, "guest-1_0", "", LoginSdkType.GUEST).Error);
+			// The ID login names the player id; an id no account has, or an account with no password, is refused.
+			Assert.Equal(id, Login(realm, id.ToString(), "secret123", LoginSdkType.IDLOGIN).AccountId);
+			Assert.Equal(GameServer.ERR_AccountNotFound, Login(realm, "99999999", "secret123", LoginSdkType.IDLOGIN).Error);
+			Assert.Equal(GameServer.ERR_AccountNotFound, Login(realm, server.AccountIdOf("guest-1_0").ToString(), "secret123", LoginSdkType.IDLOGIN).Error);
+			realm.Dispose();
+		}
+
+		[Fact]
+		public void AVerifyCodeRegistersAPhoneAndResetsItsPassword()
+		{
+			Session realm = Realm();
+			const string phone = "62-81230002";
+			// Finding the password of a phone not registered is refused.
+			Assert.Equal(GameServer.ERR_AccountNotFound, Wait<R2C_Phone_Sign>(realm.Call(new C2R_Phone_Sign { PhoneNum = phone, Type = 3 }, false)).Error);
+			Assert.Equal(ErrorCode.OK, Wait<R2C_Phone_Sign>(realm.Call(new C2R_Phone_Sign { PhoneNum = phone, Type = 1 }, false)).Error);
+			string code = server.NewVerifyCode(phone);
+			Assert.Equal(GameServer.ERR_VerifyCodeWrong, Login(realm, phone, "secret123", LoginSdkType.MOBILE, "000000" == code ? "111111" : "000000").Error);
+			Assert.Equal(ErrorCode.OK, Login(realm, phone, "secret123", LoginSdkType.MOBILE, code).Error);
+			Assert.Equal(C2R_Phone_SignHandler.ERR_PhoneRegistered, Wait<R2C_Phone_Sign>(realm.Call(new C2R_Phone_Sign { PhoneNum = phone, Type = 1 }, false)).Error);
+
+			// A code is good once.
+			Assert.Equal(GameServer.ERR_VerifyCodeWrong, Wait<R2C_Reset_Pwd>(realm.Call(new C2R_Reset_Pwd { Account = phone, Password = "newpass12", SignCode = code }, false)).Error);
+			code = server.NewVerifyCode(phone);
+			Assert.Equal(ErrorCode.OK, Wait<R2C_Reset_Pwd>(realm.Call(new C2R_Reset_Pwd { Account = phone, Password = "newpass12", SignCode = code }, false)).Error);
+			Assert.Equal(GameServer.ERR_PasswordWrong, Login(realm, phone, "secret123", LoginSdkType.MOBILE).Error);
+			Assert.Equal(ErrorCode.OK, Login(realm, phone, "newpass12", LoginSdkType.MOBILE).Error);
+			realm.Dispose();
+		}
+
+		[Fact]
+		public void ALoginFromAnotherDeviceAsksTwoSecurityAnswersAndTheyResetTheIdsPassword()
+		{
+			Session realm = Realm();
+			long id = Login(realm, "62-81230003", "secret123", LoginSdkType.MOBILE, "", "phone-a").AccountId;
+			SocialPlayer player = server.SocialOf(id);
+			player.VerifyAnswers[1] = "rex";
+			player.VerifyAnswers[2] = "rice";
+			player.VerifyAnswers[3] = "bali";
+
+			Assert.NotEqual(0, Login(realm, "62-81230003", "secret123", LoginSdkType.MOBILE, "", "phone-a").Key);
+			R2C_Login other = Login(realm, "62-81230003", "secret123", LoginSdkType.MOBILE, "", "phone-b");
+			Assert.Equal(new[] { 1, 2 }, other.VerifyInfo.ToArray());
+			Assert.Equal(0, other.Key);
+			C2R_Login_Verify answers = new C2R_Login_Verify { AccountId = id, Type1 = 1, Info1 = "rex", Type2 = 2, Info2 = "bread", DeviceId = "phone-b" };
+			Assert.Equal(1, Wait<R2C_Login_Verify>(realm.Call(answers, false)).State);
+			answers.Info2 = " rice ";
+			Assert.Equal(0, Wait<R2C_Login_Verify>(realm.Call(answers, false)).State);
+			Assert.NotEqual(0, Login(realm, "62-81230003", "secret123", LoginSdkType.MOBILE, "", "phone-b").Key);
+
+			// Forgot the ID's password: its questions, then two answers and the new password.
+			Assert.Equal(1, Wait<R2C_AccountVerifyInfo_Request>(realm.Call(new C2R_AccountVerifyInfo_Request { AccountId = 99999999 }, false)).State);
+			Assert.Equal(new[] { 1, 2, 3 }, Wait<R2C_AccountVerifyInfo_Request>(realm.Call(new C2R_AccountVerifyInfo_Request { AccountId = id }, false)).Type.ToArray());
+			C2R_Reset_Pwd_ID reset = new C2R_Reset_Pwd_ID { AccountId = id, Type1 = 3, Info1 = "bali", Type2 = 2, Info2 = "rex", Pwd = "newpass12" };
+			Assert.Equal(1, Wait<R2C_Reset_Pwd_ID>(realm.Call(reset, false)).State);
+			reset.Info2 = "rice";
+			Assert.Equal(0, Wait<R2C_Reset_Pwd_ID>(realm.Call(reset, false)).State);
+			Assert.Equal(ErrorCode.OK, Login(realm, id.ToString(), "newpass12", LoginSdkType.IDLOGIN, "", "phone-b").Error);
+			realm.Dispose();
+		}
+
+		[Fact]
+		public void TheErrorCodeDialogShowsTheCodesTextOrTheCodeAlone()
+		{
+			Server();
+			// IsHavaParam 1: the code and its text; 0: the text alone; a code with no row: the code.
+			ErrorCodeHelper.ShowTipOrDialog(GameServer.ERR_PasswordWrong, "");
+			Assert.Equal("Error 200103: Wrong account or password", Shown("ErrorCodeDialog"));
+			ErrorCodeHelper.ShowTipOrDialog(GameServer.ERR_VerifyCodeWrong, "");
+			Assert.Equal("Wrong verification code", Shown("ErrorCodeDialog"));
+			ErrorCodeHelper.ShowTipOrDialog(123, "");
+			Assert.Equal("Server Error:123", Shown("ErrorCodeDialog"));
+			ETHotfix.Game.Scene.GetComponent<FUIErrorCodeDialogComponent>().Hide();
+		}
+
+		[Fact]
+		public void AutoLoginGivesUpAtOnceWithoutASavedLogin()
+		{
+			Server();
+			LoginSdkComponent sdk = ETHotfix.Game.Scene.GetComponent<LoginSdkComponent>();
+			LoginSaveInfo saved = sdk.LoginSaveInfo;
+			try
+			{
+				sdk.LoginSaveInfo = new LoginSaveInfo();
+				sdk.AutoLogin();
+				Assert.True(LoginHelper.AutoLoginTcs.Task.IsCompleted);
+				Assert.False(LoginHelper.AutoLoginTcs.Task.GetResult());
+			}
+			finally
+			{
+				sdk.LoginSaveInfo = saved;
+			}
+		}
+
+		[Fact]
+		public void TheStoreDeclinesAPurchaseAndThePlayerIsToldPaymentFailed()
+		{
+			Server();
+			if (UserInfoComponent.Instance.UserInfo == null)
+			{
+				UserInfoComponent.Instance.UserInfo = new UserInfo { NPlayerId = 10000001 };
+			}
+			GooglePaySDK pay = new GooglePaySDK();
+			pay.InitSDK();
+			Player.Frames(2);
+			IConfig[] products = ETHotfix.Game.Scene.GetComponent<ConfigComponent>().GetAll(
+				LanguageComponent.Instance.LanguageType == ELanguageType.EN ? typeof(GoogleShopConfig_EN) : typeof(GoogleShopConfig));
+			string product = LanguageComponent.Instance.LanguageType == ELanguageType.EN ? ((GoogleShopConfig_EN)products[0]).Point : ((GoogleShopConfig)products[0]).Point;
+
+			pay.Pay(product);
+			Player.Frames(3);
+			Assert.Contains("Payment failed", Shown("Tip"));
+		}
+	}
+}
