@@ -200,5 +200,52 @@ namespace Tests
 			Player.Frames(3);
 			Assert.Contains("Payment failed", Shown("Tip"));
 		}
+
+		[Fact]
+		public void TheBanNoticeTellsForeverMinutesOrDaysAndTheEndDate()
+		{
+			Server();
+			FUIAccountBannedComponent banned = ETHotfix.Game.Scene.GetComponent<FUIAccountBannedComponent>();
+			GComponent view = (GComponent)ETHotfix.Game.Scene.GetComponent<FUIComponent>().Get("AccountBanned").GObject;
+			DateTime end = new DateTime(2030, 5, 17, 12, 0, 0, DateTimeKind.Utc);
+
+			banned.SetContentInfo(new RG2C_Kick { Type = 1, AccountId = 10000007, Days = 1000, Minute = 30, ForbiddenTime = end.Ticks });
+			Assert.Equal("Account 10000007 is banned permanently", view.GetChild("contentText").text);
+			banned.SetContentInfo(new RG2C_Kick { Type = 1, AccountId = 10000007, Days = 3, Minute = 30, ForbiddenTime = end.Ticks });
+			Assert.Equal("Account 10000007 is banned for 30 minutes", view.GetChild("contentText").text);
+			banned.SetContentInfo(new RG2C_Kick { Type = 1, AccountId = 10000007, Days = 3, ForbiddenTime = end.Ticks });
+			Assert.Equal("Account 10000007 is banned for 3 days", view.GetChild("contentText").text);
+			DateTime local = end.ToLocalTime();
+			Assert.Equal($"{local.Year}-{local.Month:00}-{local.Day:00}", view.GetChild("dataText").text);
+		}
+
+		[Fact]
+		public void AKickSaysWhyByItsType()
+		{
+			Server();
+			Session realm = Realm();
+			MessageDispatcherComponent dispatcher = ETHotfix.Game.Scene.GetComponent<MessageDispatcherComponent>();
+			ushort opcode = ETHotfix.Game.Scene.GetComponent<OpcodeTypeComponent>().GetOpcode(typeof(RG2C_Kick));
+			dispatcher.Handle(realm, opcode, new RG2C_Kick { Type = 2 });
+			Assert.Equal("Your account logged in on another device", Shown("Dialog"));
+			// Another kind says its own message, after the dialog before it is closed.
+			dispatcher.Handle(realm, opcode, new RG2C_Kick { Type = 5, Msg = "bye" });
+			Assert.Equal("Your account logged in on another device", Shown("Dialog"));
+			GComponent dialog = Descendants(GRoot.inst).OfType<GComponent>().Last(c => c.name == "Dialog");
+			Descendants(dialog).First(o => o.name == "quickPlayButton").onClick.Call();
+			Player.RunUntil(() => Shown("Dialog") == "bye", 3000);
+			FUIHelper.CloseAllWindows();
+			realm.Dispose();
+		}
+
+		[Fact]
+		public void AReconnectionStateNoClassStandsForIsIgnored()
+		{
+			Server();
+			ReconnectionComponent reconnection = ETHotfix.Game.Scene.GetComponent<ReconnectionComponent>();
+			string before = reconnection.CurrentReconnectionState;
+			reconnection.EnterState("Lost");
+			Assert.Equal(before, reconnection.CurrentReconnectionState);
+		}
 	}
 }

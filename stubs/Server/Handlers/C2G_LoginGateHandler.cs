@@ -1,7 +1,8 @@
 // Stand-in for the game server: the gate login. Takes a key the realm handed out for that account;
 // the session then belongs to the account, and a session the account was on before is told it logged
 // in elsewhere (RG2C_Kick type 2). A banned account (the setting's Banned) is told so (RG2C_Kick type
-// 1 with its days) and refused.
+// 1 with its days and the time it ends, UTC ticks) and refused.
+using System;
 using ETHotfix;
 
 namespace Server
@@ -20,7 +21,7 @@ namespace Server
 			int days = session.Server.BannedDays(session.Server.AccountOf(accountId));
 			if (days > 0)
 			{
-				session.Send(new RG2C_Kick { Type = 1, Days = days, AccountId = accountId });
+				session.Send(new RG2C_Kick { Type = 1, Days = days, AccountId = accountId, ForbiddenTime = DateTime.UtcNow.AddDays(Math.Min(days, 36500)).Ticks });
 				response.Error = GameServer.ERR_AccountBanned;
 				return;
 			}
