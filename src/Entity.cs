@@ -24,12 +24,12 @@ namespace ETHotfix
 			{
 				return;
 			}
+			base.Dispose();
 			foreach (Component component in this.components.Values.ToArray())
 			{
 				component.Dispose();
 			}
 			this.components.Clear();
-			base.Dispose();
 		}
 
 		internal void Detach(Component component)

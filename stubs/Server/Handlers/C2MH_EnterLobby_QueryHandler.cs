@@ -1,5 +1,6 @@
 // Stand-in for the game server: what the lobby asks on entering; here, the gifting fee (per mille)
-// and the gold the player may still give today.
+// and the gold the player may still give today; the online reward's time and count and the keys
+// collected (LobbyFeatures).
 using ETHotfix;
 
 namespace Server
@@ -8,6 +9,12 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MH_EnterLobby_Query request, MH2C_EnterLobby_Query response)
 		{
+			LobbyFeatures features = session.Server.FeaturesOf(session);
+			response.OnlineAwardTime = features.OnlineAwardTime;
+			response.OnlineRemainTimes = features.OnlineRemained;
+			response.CollectKeyNum = features.KeyIndex.Count;
+			response.CollectKeyIndex.AddRange(features.KeyIndex);
+			response.CollectKeyEndTime = LobbyFeatures.Now + System.TimeSpan.FromDays(3).Ticks;
 			SocialPlayer player = session.Server.SocialOf(session.AccountId);
 			if (player == null)
 			{

@@ -1,5 +1,5 @@
 // Stand-in for the game server: what the player has, asked at login so that the client fetches
-// only lists that are not empty: friends, blacklist, friend requests and gifts waiting.
+// only lists that are not empty: friends, blacklist, friend requests, gifts and mails waiting.
 using System.Linq;
 using ETHotfix;
 
@@ -14,6 +14,7 @@ namespace Server
 			{
 				return;
 			}
+			response.MailList = session.Server.FeaturesOf(session).Mails.Count > 0;
 			response.FriendList = player.Friends.Count > 0;
 			response.FriendBlacklist = player.Blacklist.Count > 0;
 			response.FriendApplyList = player.Applicants.Count > 0;

@@ -1,0 +1,15 @@
+// Stand-in for the game server: the heartbeat, answered with the server's UTC time in ticks, from
+// which the client reckons the server's clock (the lobby's countdowns and expiry times).
+using System;
+using ETHotfix;
+
+namespace Server
+{
+	public class C2G_HeartBeatHandler : Handler<C2G_HeartBeat, G2C_HeartBeat>
+	{
+		protected override void Run(ServerSession session, C2G_HeartBeat request, G2C_HeartBeat response)
+		{
+			response.ServerTime = DateTime.UtcNow.Ticks;
+		}
+	}
+}

@@ -1,0 +1,13 @@
+// Stand-in for the game server: the biggest wins of the week (Type 1) or the month (2), of a game or of all (GameId 0).
+using ETHotfix;
+
+namespace Server
+{
+	public class C2MH_Rank_MaxWinHandler : Handler<C2MH_Rank_MaxWin, MH2C_Rank_Info>
+	{
+		protected override void Run(ServerSession session, C2MH_Rank_MaxWin request, MH2C_Rank_Info response)
+		{
+			LobbyFeatures.Rank(session.Server, session.Server.PlayerOf(session), response, p => p.Info.NGold / (request.Type == 1? 100 : 50), request.GameId);
+		}
+	}
+}
