@@ -1,4 +1,4 @@
-// Stand-in for the game server: a mail read (1), its gold received (2) or deleted (3); the answer carries the mail's new state.
+// Stand-in for the game server: a mail read (1), its gold received (2, once: again is an error) or deleted (3); the answer carries the mail's new state.
 using System.Linq;
 using ETHotfix;
 
@@ -25,11 +25,13 @@ namespace Server
 					}
 					break;
 				case 2:
-					if (mail.State != (int) EMailState.AlreadyReceived && mail.Rewards.Count > 0)
+					if (mail.State == (int) EMailState.AlreadyReceived || mail.Rewards.Count == 0)
 					{
-						mail.State = (int) EMailState.AlreadyReceived;
-						response.Rewards = LobbyFeatures.Give(player, RewardSourceType.Mail, mail.Rewards.Sum(r => r.DiffValue));
+						response.Error = LobbyFeatures.ERR_MailReceived;
+						return;
 					}
+					mail.State = (int) EMailState.AlreadyReceived;
+					response.Rewards = LobbyFeatures.Give(player, RewardSourceType.Mail, mail.Rewards.Sum(r => r.DiffValue));
 					break;
 				case 3:
 					features.Mails.Remove(mail);

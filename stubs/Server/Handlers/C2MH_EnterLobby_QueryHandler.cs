@@ -12,7 +12,7 @@ namespace Server
 			LobbyFeatures features = session.Server.FeaturesOf(session);
 			response.OnlineAwardTime = features.OnlineAwardTime;
 			response.OnlineRemainTimes = features.OnlineRemained;
-			response.CollectKeyNum = features.KeyIndex.Count;
+			response.CollectKeyNum = features.KeyCount;
 			response.CollectKeyIndex.AddRange(features.KeyIndex);
 			response.CollectKeyEndTime = LobbyFeatures.Now + System.TimeSpan.FromDays(3).Ticks;
 			SocialPlayer player = session.Server.SocialOf(session.AccountId);

@@ -1,4 +1,4 @@
-// Stand-in for the game server: the keys collected this week (their indexes), and when the week ends.
+// Stand-in for the game server: the keys collected this week, the awards taken (their indexes) and when the week ends.
 using System;
 using ETHotfix;
 
@@ -9,8 +9,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2MH_Info_CollectKeys request, MH2C_Info_CollectKeys response)
 		{
 			LobbyFeatures features = session.Server.FeaturesOf(session);
-			response.State = features.KeysGot? 1 : 0;
-			response.Num = features.KeyIndex.Count;
+			response.Num = features.KeyCount;
 			response.Index.AddRange(features.KeyIndex);
 			response.EndTime = LobbyFeatures.Now + TimeSpan.FromDays(3).Ticks;
 		}

@@ -23,6 +23,15 @@ namespace Server
 		/// <summary>A rename once the free ones are used up.</summary>
 		public const long RenameGold = 5000000000L;
 
+		/// <summary>A mail's gold asked for again.</summary>
+		public const int ERR_MailReceived = 200904;
+
+		/// <summary>Purchases of each discount gift bag.</summary>
+		public const int DiscountTimes = 5;
+
+		/// <summary>The gold of a free gift bag.</summary>
+		public const long FreeGiftBagGold = 100000;
+
 		/// <summary>Online rewards a day, and the wait between two.</summary>
 		public const int OnlineTimes = 3;
 
@@ -39,9 +48,10 @@ namespace Server
 
 		public readonly List<M_Mail> Mails = new List<M_Mail>();
 
-		public readonly List<int> KeyIndex = new List<int> { 1, 3 };
+		/// <summary>The keys collected this week in the games, and the indexes of the awards (CollectKeysConfig rows) taken.</summary>
+		public int KeyCount = 7;
 
-		public bool KeysGot;
+		public readonly List<int> KeyIndex = new List<int> { 0 };
 
 		public bool DailyCardGot;
 

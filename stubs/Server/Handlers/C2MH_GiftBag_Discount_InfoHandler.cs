@@ -1,0 +1,17 @@
+// Stand-in for the game server: the discount gift bags, one a DisCountGiftBagConfig row, each with
+// the purchases left of five (the store stand-in takes no payment, so none is ever used).
+using ETHotfix;
+
+namespace Server
+{
+	public class C2MH_GiftBag_Discount_InfoHandler : Handler<C2MH_GiftBag_Discount_Info, MH2C_GiftBag_Discount_Info>
+	{
+		protected override void Run(ServerSession session, C2MH_GiftBag_Discount_Info request, MH2C_GiftBag_Discount_Info response)
+		{
+			foreach (DisCountGiftBagConfig row in LobbyRules.Rows<DisCountGiftBagConfig>())
+			{
+				response.Info.Add(new M_GiftBag_Discount_Item { Type = (int) row.Id, Num = LobbyFeatures.DiscountTimes, TotalNum = LobbyFeatures.DiscountTimes });
+			}
+		}
+	}
+}
