@@ -1,4 +1,5 @@
-// Stand-in for the game server: the activity ranks running.
+// Stand-in for the game server: the activity ranks running: today's and yesterday's of two kinds
+// (Time "year-month-day", Type the kind from 1).
 using System;
 using ETHotfix;
 
@@ -8,9 +9,13 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MH_Rank_Activity_List request, MH2C_Rank_Activity_List response)
 		{
-			foreach (RankActivityType type in Enum.GetValues(typeof(RankActivityType)))
+			for (int day = 0; day < 2; day++)
 			{
-				response.RankActivityTypes.Add(type);
+				DateTime date = DateTime.UtcNow.AddDays(-day);
+				for (int type = 1; type <= 2; type++)
+				{
+					response.RankActivityTypes.Add(new RankActivityType { Time = $"{date.Year}-{date.Month}-{date.Day}", Type = type });
+				}
 			}
 		}
 	}
