@@ -48,6 +48,16 @@ namespace ETHotfix
 
 		public bool IsComponent => this.GObject is GComponent;
 
+		public void SetScale(float x, float y)
+		{
+			this.GObject.SetScale(x, y);
+		}
+
+		public void SetPosition(float x, float y)
+		{
+			this.GObject.SetPosition(x, y, this.GObject.z);
+		}
+
 		public void MakeFullScreen()
 		{
 			this.GObject.MakeFullScreen();

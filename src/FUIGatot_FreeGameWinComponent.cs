@@ -1,3 +1,4 @@
+using ETModel;
 using Spine.Unity;
 
 namespace ETHotfix
@@ -114,7 +115,7 @@ namespace ETHotfix
             // The transition opens 300 ms into the hide. The banner is hidden 540 ms later, after
             // the transition is already covering it.
             await SlotsHelper.Wait(300);
-            Game.Scene.GetComponent<FUIGatot_TransitionComponent>().ShowView();
+            Game.Scene.GetComponent<FUIGatot_TransitionComponent>().ShowView(false);
             await SlotsHelper.Wait(540);
             BoneFollowComponent.Finished();
             Hide();

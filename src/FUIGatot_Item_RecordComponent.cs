@@ -1,3 +1,4 @@
+using ETModel;
 using FairyGUI;
 
 namespace ETHotfix

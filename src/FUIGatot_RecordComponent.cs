@@ -1,3 +1,4 @@
+using ETModel;
 using System.Collections.Generic;
 using FairyGUI;
 

@@ -1,3 +1,4 @@
+using ETModel;
 using System;
 using System.Collections.Generic;
 using System.Threading;

@@ -70,7 +70,7 @@ namespace ETHotfix
         }
         public static FUIStarLightPrincess_Scroll_ItemComponent GetFromPool(GObject obj, Component parent, StarLightPrincess_ScrollColumnPoolComponent pool)
         {
-            var FUIStarLightPrincess_Scroll_Item = FUIStarLightPrincess_Scroll_Item.GetFromPool(obj);
+            FUIStarLightPrincess_Scroll_Item FUIStarLightPrincess_Scroll_Item = FUIStarLightPrincess_Scroll_Item.GetFromPool(obj);
             FUIStarLightPrincess_Scroll_Item.Parent = parent;
             var component = ItemPoolComponent<FUIStarLightPrincess_Scroll_ItemComponent>.GetFromPool(FUIStarLightPrincess_Scroll_Item);
             component.Init(pool);

@@ -80,7 +80,7 @@ namespace ETHotfix
         }
         public static FUIStarLightPrincess_Win_ItemComponent GetFromPool(GObject obj, Component parent)
         {
-            var FUIStarLightPrincess_Win_Item = FUIStarLightPrincess_Win_Item.GetFromPool(obj);
+            FUIStarLightPrincess_Win_Item FUIStarLightPrincess_Win_Item = FUIStarLightPrincess_Win_Item.GetFromPool(obj);
             FUIStarLightPrincess_Win_Item.Parent = parent;
             return ItemPoolComponent<FUIStarLightPrincess_Win_ItemComponent>.GetFromPool(FUIStarLightPrincess_Win_Item);
         }
@@ -146,7 +146,7 @@ namespace ETHotfix
         }
         public static FUIStarLightPrincess_Win_ScrollColumnComponent Create(GObject gObject, Component parent)
         {
-            var FUIStarLightPrincess_Win_ScrollColumn = FUIStarLightPrincess_Win_ScrollColumn.Create(gObject);
+            FUIStarLightPrincess_Win_ScrollColumn FUIStarLightPrincess_Win_ScrollColumn = FUIStarLightPrincess_Win_ScrollColumn.Create(gObject);
             FUIStarLightPrincess_Win_ScrollColumn.Parent = parent;
             var scollColumn = FUIStarLightPrincess_Win_ScrollColumn.AddComponent<FUIStarLightPrincess_Win_ScrollColumnComponent, GComponent>(FUIStarLightPrincess_Win_ScrollColumn.self);
             return scollColumn;

@@ -790,9 +790,9 @@ namespace ETHotfix
 		{
 			GoldHelper.SetGold(Main.Slots_BottomMenu.YaFenText, YaFen * Cost_Rate / 100);
 			Main.Left_Menu.Btn_BuyFree.gold.text =
-					GoldHelper.ToAbbreviationNumber(YaFen * BuyFree_Rate / 100, showZero: true);
+					GoldHelper.ToAbbreviationNumber(YaFen * BuyFree_Rate / 100, true);
 			Main.Left_Menu.Btn_UpFree.gold.text =
-					GoldHelper.ToAbbreviationNumber(YaFen * Up_Scatter_Rate / 100, showZero: true);
+					GoldHelper.ToAbbreviationNumber(YaFen * Up_Scatter_Rate / 100, true);
 		}
 
 		/// <summary>

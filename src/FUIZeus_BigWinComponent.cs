@@ -1,3 +1,4 @@
+using ETModel;
 using DG.Tweening;
 using FairyGUI;
 using System;

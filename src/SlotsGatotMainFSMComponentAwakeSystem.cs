@@ -1,6 +1,5 @@
 using FairyGUI;
 using ETModel;
-using ETModel.FSM;
 
 namespace ETHotfix
 {

@@ -650,7 +650,7 @@ namespace ETHotfix
                 if (param.Slots_Result.Multiple.Count > 0 &&
                     Main.SlotsInfo.Gold - param.Slots_Result.ScatterRate * Main.YaFen > 0)
                 {
-                    Main.SlotsScrollComponent.SetScrollState(EScrollState.Empty);
+                    Main.SlotsScrollComponent.SetScrollState(EScrollBlockState.Empty);
                     Main.TopInfoComponent.InitRate();
                     totalRate = 0;
 
