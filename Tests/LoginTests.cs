@@ -223,6 +223,7 @@ namespace Tests
 		public void AKickSaysWhyByItsType()
 		{
 			Server();
+			FUIHelper.CloseAllWindows();
 			Session realm = Realm();
 			MessageDispatcherComponent dispatcher = ETHotfix.Game.Scene.GetComponent<MessageDispatcherComponent>();
 			ushort opcode = ETHotfix.Game.Scene.GetComponent<OpcodeTypeComponent>().GetOpcode(typeof(RG2C_Kick));
