@@ -15,9 +15,10 @@ namespace Tests
 	/// Start, sign-in and purchase (jobs 1 to 11): the realm's answers to the program's own login
 	/// messages, and the program's error dialog, auto login and store handler.
 	/// </summary>
-	public class LoginTests
+	public class LoginTests : System.IDisposable
 	{
 		private static GameServer server;
+		private static string webUrl;
 
 		private static GameServer Server()
 		{
@@ -72,6 +73,200 @@ namespace Tests
 		{
 			GComponent com = Descendants(GRoot.inst).OfType<GComponent>().LastOrDefault(c => c.name == window);
 			return com == null ? null : string.Join("|", Descendants(com).Where(o => o.name == "content").Select(o => o.text));
+		}
+
+		private static string Scene => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene;
+
+		/// <summary>The visible object of that name in the window of that name shown last.</summary>
+		private static GObject Find(string window, string name)
+		{
+			GComponent com = Descendants(GRoot.inst).OfType<GComponent>().LastOrDefault(c => c.name == window && c.internalVisible);
+			GObject found = com == null ? null : Descendants(com).FirstOrDefault(o => o.name == name && o.internalVisible);
+			Assert.True(found != null, $"no {window}/{name}");
+			return found;
+		}
+
+		private static void Click(string window, string name)
+		{
+			Find(window, name).onClick.BubbleCall();
+		}
+
+		private static void Type(string window, string name, string text)
+		{
+			Find(window, name).text = text;
+		}
+
+		/// <summary>
+		/// The program at its login screen, its realm this server: the web settings it reads again at
+		/// each login are a copy of its own with this server's address.
+		/// </summary>
+		private static void AtLoginScreen()
+		{
+			Server();
+			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
+			string folder = Path.Combine(Path.GetTempPath(), "login-tests-web");
+			Directory.CreateDirectory(folder);
+			string text = File.ReadAllText(Path.Combine(UnityEngine.Application.dataPath, "Web", "WebConfig.txt"));
+			File.WriteAllText(Path.Combine(folder, "WebConfig.txt"), System.Text.RegularExpressions.Regex.Replace(text, "\"Address\": *\"[^\"]*\"", $"\"Address\": \"{server.RealmAddress}\""));
+			webUrl = webUrl ?? GlobalConfigComponent.Instance.GlobalProto.WebUrl;
+			GlobalConfigComponent.Instance.GlobalProto.WebUrl = "file://" + folder + "/";
+			ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
+			RealmSessionComponent.Instance.DisposeSession();
+			ToLoginScene();
+			Player.RunUntil(() => Scene == SceneType.Login && Descendants(GRoot.inst).Any(o => o.name == "guestButton" && o.internalVisible), 10000);
+			FUIHelper.CloseAllWindows();
+			Button("Login", "choseButton").selected = true;
+		}
+
+		private static void ToLoginScene()
+		{
+			if (Scene != SceneType.Login)
+			{
+				ETHotfix.Game.Scene.RemoveComponent<HeartBeatComponent>();
+				ETHotfix.SessionComponent.Instance.Session?.Dispose();
+				ETHotfix.Game.Scene.GetComponent<GameSceneComponent>().EnterSceneAsync(SceneType.Login).Coroutine();
+				Player.RunUntil(() => Scene == SceneType.Login, 10000);
+			}
+		}
+
+		/// <summary>A test that logged the program in leaves it at the login screen, with its own web settings.</summary>
+		public void Dispose()
+		{
+			if (webUrl != null)
+			{
+				GlobalConfigComponent.Instance.GlobalProto.WebUrl = webUrl;
+				webUrl = null;
+				FUIHelper.CloseAllWindows();
+				ToLoginScene();
+			}
+		}
+
+		private static GButton Button(string window, string name)
+		{
+			return (GButton)Find(window, name);
+		}
+
+		private static void InLobbyAs(long id)
+		{
+			Player.RunUntil(() => Scene == SceneType.Lobby && UserInfoComponent.Instance.UserInfo?.NPlayerId == id && server.GateSessionOf(id) != null, 10000);
+		}
+
+		[Fact]
+		public void APhoneLoginReachesTheLobbyAndAWrongPasswordIsTold()
+		{
+			AtLoginScreen();
+			const string phone = "81230010";
+			long id = server.AccountIdOf("62-" + phone);
+			server.SetPassword("62-" + phone, "secret123");
+			Click("Login", "accountButton");
+			Type("PhoneLogin", "inputPhoneNumText", phone);
+			Type("PhoneLogin", "inputPassWordText", phone);
+			Click("PhoneLogin", "sureButton");
+			Assert.Contains("The password can't be your phone number", Shown("Tip"));
+			Type("PhoneLogin", "inputPassWordText", "wrongpass1");
+			Click("PhoneLogin", "sureButton");
+			Player.RunUntil(() => Shown("ErrorCodeDialog") == "Error 200103: Wrong account or password");
+			Assert.Equal(SceneType.Login, Scene);
+
+			Type("PhoneLogin", "inputPassWordText", "secret123");
+			Click("PhoneLogin", "sureButton");
+			InLobbyAs(id);
+			LoginSdkComponent sdk = ETHotfix.Game.Scene.GetComponent<LoginSdkComponent>();
+			Assert.Equal("62-" + phone, sdk.playerAccountList.accountList[0]);
+			// The heartbeat keeps the server's clock.
+			HeartBeatComponent heartBeat = ETHotfix.Game.Scene.GetComponent<HeartBeatComponent>();
+			Player.RunUntil(() => Math.Abs(heartBeat.GetSeverUtcTicks() - DateTime.UtcNow.Ticks) < TimeSpan.TicksPerSecond);
+		}
+
+		[Fact]
+		public void AGuestLogsInAndFacebookWithNoUserFails()
+		{
+			AtLoginScreen();
+			Button("Login", "choseButton").selected = false;
+			Click("Login", "guestButton");
+			Assert.Contains("Please accept the terms of service first", Shown("Tip"));
+			Button("Login", "choseButton").selected = true;
+			Click("Login", "fackBookButton");
+			Player.RunUntil(() => Shown("Dialog") == "Facebook login failed");
+			FUIHelper.CloseAllWindows();
+
+			Click("Login", "guestButton");
+			string guest = ETHotfix.Game.Scene.GetComponent<PlayerPrefsComponent>().Load<string>("GuestId", null);
+			InLobbyAs(server.AccountIdOf(guest + "_0"));
+		}
+
+		[Fact]
+		public void AnIdLoginFromAnotherDeviceAnswersTheQuestionsFirst()
+		{
+			AtLoginScreen();
+			long id = server.AccountIdOf("62-81230011");
+			server.SetPassword("62-81230011", "secret123");
+			SocialPlayer player = server.SocialOf(id);
+			player.VerifyAnswers[4] = "rex";
+			player.VerifyAnswers[5] = "rex";
+			player.VerifyAnswers[6] = "rex";
+			server.SetLastDevice(id, "another-device");
+
+			Click("Login", "idLoginButton");
+			Type("IDLogin", "inputIDNumText", "123");
+			Type("IDLogin", "inputPassWordText", "secret123");
+			Click("IDLogin", "sureButton");
+			Assert.Contains("Invalid login ID", Shown("Tip"));
+			Type("IDLogin", "inputIDNumText", id.ToString());
+			Click("IDLogin", "sureButton");
+			Player.RunUntil(() => Descendants(GRoot.inst).Any(o => o.name == "QuestionVerify" && o.internalVisible));
+			Type("QuestionVerify", "setText", "cat");
+			Find("QuestionVerify", "Answer_2").asCom.GetChild("setText").text = "rex";
+			Click("QuestionVerify", "sureButton");
+			Player.RunUntil(() => Shown("Dialog") == "Wrong answer");
+			Type("QuestionVerify", "setText", "rex");
+			Click("QuestionVerify", "sureButton");
+			InLobbyAs(id);
+		}
+
+		[Fact]
+		public void AForgottenPhonePasswordIsSetAgainWithTheCodeSent()
+		{
+			AtLoginScreen();
+			server.SetPassword("62-81230012", "secret123");
+			Click("Login", "accountButton");
+			Find("PhoneLogin", "forgetPassWordRichText").onClickLink.Call("forget");
+			Type("ForgotPassword", "inputPhoneNumText", "81230012");
+			Click("ForgotPassword", "sendVerifyCodeButton");
+			Player.RunUntil(() => Shown("Tip")?.Contains("Verification code sent") == true);
+			string code = server.NewVerifyCode("62-81230012");
+			Type("ForgotPassword", "inputverifyCodeText", code == "123456" ? "654321" : "123456");
+			Type("ForgotPassword", "inputPassWordText", "newpass12");
+			Type("ForgotPassword", "surePassWordText", "newpass12");
+			Click("ForgotPassword", "findOverButton");
+			Player.RunUntil(() => Shown("ErrorCodeDialog") == "Wrong verification code");
+			Type("ForgotPassword", "inputverifyCodeText", code);
+			Click("ForgotPassword", "findOverButton");
+			Player.RunUntil(() => Shown("Tip")?.Contains("Password changed") == true);
+			Assert.Equal("newpass12", server.PasswordOf("62-81230012"));
+		}
+
+		[Fact]
+		public void ALostGateConnectionWaitsForThePlayerAndReconnects()
+		{
+			AtLoginScreen();
+			long id = server.AccountIdOf("62-81230013");
+			server.SetPassword("62-81230013", "secret123");
+			Click("Login", "accountButton");
+			Type("PhoneLogin", "inputPhoneNumText", "81230013");
+			Type("PhoneLogin", "inputPassWordText", "secret123");
+			Click("PhoneLogin", "sureButton");
+			InLobbyAs(id);
+			ServerSession lost = server.GateSessionOf(id);
+			ReconnectionComponent reconnection = ETHotfix.Game.Scene.GetComponent<ReconnectionComponent>();
+
+			lost.Close();
+			Player.RunUntil(() => reconnection.CurrentReconnectionState == "Wait" && Shown("Dialog") != null);
+			Assert.Null(ETHotfix.Game.Scene.GetComponent<HeartBeatComponent>());
+			Click("Dialog", "quickPlayButton");
+			Player.RunUntil(() => reconnection.CurrentReconnectionState == "Normal" && server.GateSessionOf(id) != lost, 10000);
+			InLobbyAs(id);
+			Assert.NotNull(ETHotfix.Game.Scene.GetComponent<HeartBeatComponent>());
 		}
 
 		[Fact]
