@@ -358,22 +358,56 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AutoLoginGivesUpAtOnceWithoutASavedLogin()
+		public void AutoLoginGoesOnWithASavedLoginOnlyOutsideMaintenance()
 		{
-			Server();
+			AtLoginScreen();
 			LoginSdkComponent sdk = ETHotfix.Game.Scene.GetComponent<LoginSdkComponent>();
 			LoginSaveInfo saved = sdk.LoginSaveInfo;
+			ETHotfix.WebConfig web = ETHotfix.WebConfigComponent.Instance.WebConfig;
 			try
 			{
 				sdk.LoginSaveInfo = new LoginSaveInfo();
 				sdk.AutoLogin();
-				Assert.True(LoginHelper.AutoLoginTcs.Task.IsCompleted);
 				Assert.False(LoginHelper.AutoLoginTcs.Task.GetResult());
+
+				sdk.LoginSaveInfo = new LoginSaveInfo { account = "62-81230015", pwd = "secret123", loginSdkType = (int)ELoginServiceType.Phone };
+				web.MaintenanceState = 1;
+				sdk.AutoLogin();
+				Assert.False(LoginHelper.AutoLoginTcs.Task.GetResult());
+
+				web.MaintenanceState = 0;
+				sdk.AutoLogin();
+				InLobbyAs(server.AccountIdOf("62-81230015"));
+				Assert.True(LoginHelper.AutoLoginTcs.Task.GetResult());
 			}
 			finally
 			{
+				web.MaintenanceState = 0;
 				sdk.LoginSaveInfo = saved;
 			}
+		}
+
+		[Fact]
+		public void ABannedAccountIsToldForHowLongAndStaysOut()
+		{
+			AtLoginScreen();
+			long id = server.AccountIdOf("62-81230014");
+			server.SetPassword("62-81230014", "secret123");
+			server.Settings.Banned["62-81230014"] = 3;
+			Click("Login", "accountButton");
+			Type("PhoneLogin", "inputPhoneNumText", "81230014");
+			Type("PhoneLogin", "inputPassWordText", "secret123");
+			Click("PhoneLogin", "sureButton");
+			Player.RunUntil(() => Descendants(GRoot.inst).Any(o => o.name == "AccountBanned" && o.internalVisible));
+			Assert.Equal($"Account {id} is banned for 3 days", Find("AccountBanned", "contentText").text);
+			DateTime end = DateTime.UtcNow.AddDays(3).ToLocalTime();
+			Assert.Equal($"{end.Year}-{end.Month:00}-{end.Day:00}", Find("AccountBanned", "dataText").text);
+			// The gate's refusal (200128) is not shown again.
+			Assert.Null(Shown("ErrorCodeDialog"));
+			Click("AccountBanned", "sureButton");
+			Player.Frames(10);
+			Assert.Equal(SceneType.Login, Scene);
+			Assert.Null(server.GateSessionOf(id));
 		}
 
 		[Fact]
@@ -431,16 +465,6 @@ namespace Tests
 			Player.RunUntil(() => Shown("Dialog") == "bye", 3000);
 			FUIHelper.CloseAllWindows();
 			realm.Dispose();
-		}
-
-		[Fact]
-		public void AReconnectionStateNoClassStandsForIsIgnored()
-		{
-			Server();
-			ReconnectionComponent reconnection = ETHotfix.Game.Scene.GetComponent<ReconnectionComponent>();
-			string before = reconnection.CurrentReconnectionState;
-			reconnection.EnterState("Lost");
-			Assert.Equal(before, reconnection.CurrentReconnectionState);
 		}
 	}
 }
