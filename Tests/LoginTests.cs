@@ -250,12 +250,8 @@ namespace Tests
 		public void ALostGateConnectionWaitsForThePlayerAndReconnects()
 		{
 			AtLoginScreen();
-			long id = server.AccountIdOf("62-81230013");
-			server.SetPassword("62-81230013", "secret123");
-			Click("Login", "accountButton");
-			Type("PhoneLogin", "inputPhoneNumText", "81230013");
-			Type("PhoneLogin", "inputPassWordText", "secret123");
-			Click("PhoneLogin", "sureButton");
+			Click("Login", "guestButton");
+			long id = server.AccountIdOf(ETHotfix.Game.Scene.GetComponent<PlayerPrefsComponent>().Load<string>("GuestId", null) + "_0");
 			InLobbyAs(id);
 			ServerSession lost = server.GateSessionOf(id);
 			ReconnectionComponent reconnection = ETHotfix.Game.Scene.GetComponent<ReconnectionComponent>();

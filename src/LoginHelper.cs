@@ -226,7 +226,7 @@ namespace ETHotfix
 				{
 					LoginInfo = new M_Login_Info
 					{
-						Account = info.account,
+						Account = AccountHandle(info, false),
 						Password = info.pwd,
 						Opt = info.loginSdkType,
 						DeviceId = DeviceHelper.GetDeviceId(),
