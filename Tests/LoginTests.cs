@@ -462,5 +462,52 @@ namespace Tests
 			FUIHelper.CloseAllWindows();
 			realm.Dispose();
 		}
+
+		private class StepLoader : ILoader
+		{
+			public int Progress;
+
+			public int GetProgress()
+			{
+				return this.Progress;
+			}
+
+			public bool IsFinished()
+			{
+				return this.Progress >= 100;
+			}
+
+			public ETTask LoadAsync()
+			{
+				return ETTask.CompletedTask;
+			}
+		}
+
+		[Fact]
+		public void TheLoadingScreenFollowsItsLoaderAndGoesWhenItIsDone()
+		{
+			Server();
+			// After the init loading screen (which ends the loader's wait too).
+			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIComponent>().Get("InitLoad") == null, 10000);
+			LoaderComponent loaders = ETHotfix.Game.Scene.GetComponent<LoaderComponent>();
+			loaders.Tcs = new ETTaskCompletionSource();
+			StepLoader loader = new StepLoader { Progress = 30 };
+			ETHotfix.Game.Scene.AddComponent<FUIGameLoadComponent, ILoader, string>(loader, SceneType.Room);
+			GComponent view = (GComponent)ETHotfix.Game.Scene.GetComponent<FUIComponent>().Get("GameLoad").GObject;
+			GProgressBar bar = (GProgressBar)view.GetChild("LoadingProgress");
+			// A tip of the scene's (here the common ones) shows while it loads.
+			Assert.Contains(view.GetChild("tip").text, GameLoadHelper.GetTipByGameScene(SceneType.Room));
+
+			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+			Player.RunUntil(() => clock.ElapsedMilliseconds > 3000, 4000);
+			Assert.InRange(bar.value, 1, 99.9);
+			Assert.False(loaders.Tcs.Task.IsCompleted);
+
+			loader.Progress = 100;
+			Player.RunUntil(() => loaders.Tcs.Task.IsCompleted, 5000);
+			Assert.Null(ETHotfix.Game.Scene.GetComponent<FUIGameLoadComponent>());
+			Assert.Null(ETHotfix.Game.Scene.GetComponent<FUIComponent>().Get("GameLoad"));
+		}
 	}
 }
