@@ -66,6 +66,9 @@ namespace Server
 			}
 		}
 
+		/// <summary>Whether the connection is still open (not closed by either side).</summary>
+		public bool Connected => this.client.Client != null && this.client.Connected;
+
 		public void Close()
 		{
 			this.client.Close();

@@ -1,5 +1,5 @@
 // Stand-in for the game server: the gate login. Takes a key the realm handed out for that account;
-// the session then belongs to the account, and a session the account was on before is told it logged
+// the session then belongs to the account, and a session the account is still on is told it logged
 // in elsewhere (RG2C_Kick type 2). A banned account (the setting's Banned) is told so (RG2C_Kick type
 // 1 with its days and the time it ends, UTC ticks) and refused.
 using System;
@@ -26,7 +26,7 @@ namespace Server
 				return;
 			}
 			ServerSession before = session.Server.GateSessionOf(accountId);
-			if (before != null && before != session)
+			if (before != null && before != session && before.Connected)
 			{
 				before.Send(new RG2C_Kick { Type = 2, AccountId = accountId });
 			}
