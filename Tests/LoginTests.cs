@@ -15,9 +15,10 @@ namespace Tests
 	/// Start, sign-in and purchase (jobs 1 to 11): the realm's answers to the program's own login
 	/// messages, and the program's error dialog, auto login and store handler.
 	/// </summary>
-	public class LoginTests
+	public class LoginTests : System.IDisposable
 	{
 		private static GameServer server;
+		private static string webUrl;
 
 		private static GameServer Server()
 		{
@@ -72,6 +73,196 @@ namespace Tests
 		{
 			GComponent com = Descendants(GRoot.inst).OfType<GComponent>().LastOrDefault(c => c.name == window);
 			return com == null ? null : string.Join("|", Descendants(com).Where(o => o.name == "content").Select(o => o.text));
+		}
+
+		private static string Scene => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene;
+
+		/// <summary>The visible object of that name in the window of that name shown last.</summary>
+		private static GObject Find(string window, string name)
+		{
+			GComponent com = Descendants(GRoot.inst).OfType<GComponent>().LastOrDefault(c => c.name == window && c.internalVisible);
+			GObject found = com == null ? null : Descendants(com).FirstOrDefault(o => o.name == name && o.internalVisible);
+			Assert.True(found != null, $"no {window}/{name}");
+			return found;
+		}
+
+		private static void Click(string window, string name)
+		{
+			Find(window, name).onClick.BubbleCall();
+		}
+
+		private static void Type(string window, string name, string text)
+		{
+			Find(window, name).text = text;
+		}
+
+		/// <summary>
+		/// The program at its login screen, its realm this server: the web settings it reads again at
+		/// each login are a copy of its own with this server's address.
+		/// </summary>
+		private static void AtLoginScreen()
+		{
+			Server();
+			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
+			string folder = Path.Combine(Path.GetTempPath(), "login-tests-web");
+			Directory.CreateDirectory(folder);
+			string text = File.ReadAllText(Path.Combine(UnityEngine.Application.dataPath, "Web", "WebConfig.txt"));
+			File.WriteAllText(Path.Combine(folder, "WebConfig.txt"), System.Text.RegularExpressions.Regex.Replace(text, "\"Address\": *\"[^\"]*\"", $"\"Address\": \"{server.RealmAddress}\""));
+			webUrl = webUrl ?? GlobalConfigComponent.Instance.GlobalProto.WebUrl;
+			GlobalConfigComponent.Instance.GlobalProto.WebUrl = "file://" + folder + "/";
+			ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
+			RealmSessionComponent.Instance.DisposeSession();
+			ToLoginScene();
+			Player.RunUntil(() => Scene == SceneType.Login && Descendants(GRoot.inst).Any(o => o.name == "guestButton" && o.internalVisible), 10000);
+			FUIHelper.CloseAllWindows();
+			Button("Login", "choseButton").selected = true;
+		}
+
+		private static void ToLoginScene()
+		{
+			if (Scene != SceneType.Login)
+			{
+				ETHotfix.Game.Scene.RemoveComponent<HeartBeatComponent>();
+				ETHotfix.SessionComponent.Instance.Session?.Dispose();
+				ETHotfix.Game.Scene.GetComponent<GameSceneComponent>().EnterSceneAsync(SceneType.Login).Coroutine();
+				Player.RunUntil(() => Scene == SceneType.Login, 10000);
+			}
+		}
+
+		/// <summary>A test that logged the program in leaves it at the login screen, with its own web settings.</summary>
+		public void Dispose()
+		{
+			if (webUrl != null)
+			{
+				GlobalConfigComponent.Instance.GlobalProto.WebUrl = webUrl;
+				webUrl = null;
+				FUIHelper.CloseAllWindows();
+				ToLoginScene();
+			}
+		}
+
+		private static GButton Button(string window, string name)
+		{
+			return (GButton)Find(window, name);
+		}
+
+		private static void InLobbyAs(long id)
+		{
+			Player.RunUntil(() => Scene == SceneType.Lobby && UserInfoComponent.Instance.UserInfo?.NPlayerId == id && server.GateSessionOf(id) != null, 10000);
+		}
+
+		[Fact]
+		public void APhoneLoginReachesTheLobbyAndAWrongPasswordIsTold()
+		{
+			AtLoginScreen();
+			const string phone = "81230010";
+			long id = server.AccountIdOf("62-" + phone);
+			server.SetPassword("62-" + phone, "secret123");
+			Click("Login", "accountButton");
+			Type("PhoneLogin", "inputPhoneNumText", phone);
+			Type("PhoneLogin", "inputPassWordText", phone);
+			Click("PhoneLogin", "sureButton");
+			Assert.Contains("The password can't be your phone number", Shown("Tip"));
+			Type("PhoneLogin", "inputPassWordText", "wrongpass1");
+			Click("PhoneLogin", "sureButton");
+			Player.RunUntil(() => Shown("ErrorCodeDialog") == "Error 200103: Wrong account or password");
+			Assert.Equal(SceneType.Login, Scene);
+
+			Type("PhoneLogin", "inputPassWordText", "secret123");
+			Click("PhoneLogin", "sureButton");
+			InLobbyAs(id);
+			LoginSdkComponent sdk = ETHotfix.Game.Scene.GetComponent<LoginSdkComponent>();
+			Assert.Equal("62-" + phone, sdk.playerAccountList.accountList[0]);
+			// The heartbeat keeps the server's clock.
+			HeartBeatComponent heartBeat = ETHotfix.Game.Scene.GetComponent<HeartBeatComponent>();
+			Player.RunUntil(() => Math.Abs(heartBeat.GetSeverUtcTicks() - DateTime.UtcNow.Ticks) < TimeSpan.TicksPerSecond);
+		}
+
+		[Fact]
+		public void AGuestLogsInAndFacebookWithNoUserFails()
+		{
+			AtLoginScreen();
+			Button("Login", "choseButton").selected = false;
+			Click("Login", "guestButton");
+			Assert.Contains("Please accept the terms of service first", Shown("Tip"));
+			Button("Login", "choseButton").selected = true;
+			Click("Login", "fackBookButton");
+			Player.RunUntil(() => Shown("Dialog") == "Facebook login failed");
+			FUIHelper.CloseAllWindows();
+
+			Click("Login", "guestButton");
+			string guest = ETHotfix.Game.Scene.GetComponent<PlayerPrefsComponent>().Load<string>("GuestId", null);
+			InLobbyAs(server.AccountIdOf(guest + "_0"));
+		}
+
+		[Fact]
+		public void AnIdLoginFromAnotherDeviceAnswersTheQuestionsFirst()
+		{
+			AtLoginScreen();
+			long id = server.AccountIdOf("62-81230011");
+			server.SetPassword("62-81230011", "secret123");
+			SocialPlayer player = server.SocialOf(id);
+			player.VerifyAnswers[4] = "rex";
+			player.VerifyAnswers[5] = "rex";
+			player.VerifyAnswers[6] = "rex";
+			server.SetLastDevice(id, "another-device");
+
+			Click("Login", "idLoginButton");
+			Type("IDLogin", "inputIDNumText", "123");
+			Type("IDLogin", "inputPassWordText", "secret123");
+			Click("IDLogin", "sureButton");
+			Assert.Contains("Invalid login ID", Shown("Tip"));
+			Type("IDLogin", "inputIDNumText", id.ToString());
+			Click("IDLogin", "sureButton");
+			Player.RunUntil(() => Descendants(GRoot.inst).Any(o => o.name == "QuestionVerify" && o.internalVisible));
+			Type("QuestionVerify", "setText", "cat");
+			Find("QuestionVerify", "Answer_2").asCom.GetChild("setText").text = "rex";
+			Click("QuestionVerify", "sureButton");
+			Player.RunUntil(() => Shown("Dialog") == "Wrong answer");
+			Type("QuestionVerify", "setText", "rex");
+			Click("QuestionVerify", "sureButton");
+			InLobbyAs(id);
+		}
+
+		[Fact]
+		public void AForgottenPhonePasswordIsSetAgainWithTheCodeSent()
+		{
+			AtLoginScreen();
+			server.SetPassword("62-81230012", "secret123");
+			Click("Login", "accountButton");
+			Find("PhoneLogin", "forgetPassWordRichText").onClickLink.Call("forget");
+			Type("ForgotPassword", "inputPhoneNumText", "81230012");
+			Click("ForgotPassword", "sendVerifyCodeButton");
+			Player.RunUntil(() => Shown("Tip")?.Contains("Verification code sent") == true);
+			string code = server.NewVerifyCode("62-81230012");
+			Type("ForgotPassword", "inputverifyCodeText", code == "123456" ? "654321" : "123456");
+			Type("ForgotPassword", "inputPassWordText", "newpass12");
+			Type("ForgotPassword", "surePassWordText", "newpass12");
+			Click("ForgotPassword", "findOverButton");
+			Player.RunUntil(() => Shown("ErrorCodeDialog") == "Wrong verification code");
+			Type("ForgotPassword", "inputverifyCodeText", code);
+			Click("ForgotPassword", "findOverButton");
+			Player.RunUntil(() => Shown("Tip")?.Contains("Password changed") == true);
+			Assert.Equal("newpass12", server.PasswordOf("62-81230012"));
+		}
+
+		[Fact]
+		public void ALostGateConnectionWaitsForThePlayerAndReconnects()
+		{
+			AtLoginScreen();
+			Click("Login", "guestButton");
+			long id = server.AccountIdOf(ETHotfix.Game.Scene.GetComponent<PlayerPrefsComponent>().Load<string>("GuestId", null) + "_0");
+			InLobbyAs(id);
+			ServerSession lost = server.GateSessionOf(id);
+			ReconnectionComponent reconnection = ETHotfix.Game.Scene.GetComponent<ReconnectionComponent>();
+
+			lost.Close();
+			Player.RunUntil(() => reconnection.CurrentReconnectionState == "Wait" && Shown("Dialog") != null);
+			Assert.Null(ETHotfix.Game.Scene.GetComponent<HeartBeatComponent>());
+			Click("Dialog", "quickPlayButton");
+			Player.RunUntil(() => reconnection.CurrentReconnectionState == "Normal" && server.GateSessionOf(id) != lost, 10000);
+			InLobbyAs(id);
+			Assert.NotNull(ETHotfix.Game.Scene.GetComponent<HeartBeatComponent>());
 		}
 
 		[Fact]
@@ -163,22 +354,56 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AutoLoginGivesUpAtOnceWithoutASavedLogin()
+		public void AutoLoginGoesOnWithASavedLoginOnlyOutsideMaintenance()
 		{
-			Server();
+			AtLoginScreen();
 			LoginSdkComponent sdk = ETHotfix.Game.Scene.GetComponent<LoginSdkComponent>();
 			LoginSaveInfo saved = sdk.LoginSaveInfo;
+			ETHotfix.WebConfig web = ETHotfix.WebConfigComponent.Instance.WebConfig;
 			try
 			{
 				sdk.LoginSaveInfo = new LoginSaveInfo();
 				sdk.AutoLogin();
-				Assert.True(LoginHelper.AutoLoginTcs.Task.IsCompleted);
 				Assert.False(LoginHelper.AutoLoginTcs.Task.GetResult());
+
+				sdk.LoginSaveInfo = new LoginSaveInfo { account = "62-81230015", pwd = "secret123", loginSdkType = (int)ELoginServiceType.Phone };
+				web.MaintenanceState = 1;
+				sdk.AutoLogin();
+				Assert.False(LoginHelper.AutoLoginTcs.Task.GetResult());
+
+				web.MaintenanceState = 0;
+				sdk.AutoLogin();
+				InLobbyAs(server.AccountIdOf("62-81230015"));
+				Assert.True(LoginHelper.AutoLoginTcs.Task.GetResult());
 			}
 			finally
 			{
+				web.MaintenanceState = 0;
 				sdk.LoginSaveInfo = saved;
 			}
+		}
+
+		[Fact]
+		public void ABannedAccountIsToldForHowLongAndStaysOut()
+		{
+			AtLoginScreen();
+			long id = server.AccountIdOf("62-81230014");
+			server.SetPassword("62-81230014", "secret123");
+			server.Settings.Banned["62-81230014"] = 3;
+			Click("Login", "accountButton");
+			Type("PhoneLogin", "inputPhoneNumText", "81230014");
+			Type("PhoneLogin", "inputPassWordText", "secret123");
+			Click("PhoneLogin", "sureButton");
+			Player.RunUntil(() => Descendants(GRoot.inst).Any(o => o.name == "AccountBanned" && o.internalVisible));
+			Assert.Equal($"Account {id} is banned for 3 days", Find("AccountBanned", "contentText").text);
+			DateTime end = DateTime.UtcNow.AddDays(3).ToLocalTime();
+			Assert.Equal($"{end.Year}-{end.Month:00}-{end.Day:00}", Find("AccountBanned", "dataText").text);
+			// The gate's refusal (200128) is not shown again.
+			Assert.Null(Shown("ErrorCodeDialog"));
+			Click("AccountBanned", "sureButton");
+			Player.Frames(10);
+			Assert.Equal(SceneType.Login, Scene);
+			Assert.Null(server.GateSessionOf(id));
 		}
 
 		[Fact]
@@ -239,14 +464,51 @@ namespace Tests
 			realm.Dispose();
 		}
 
+		private class StepLoader : ILoader
+		{
+			public int Progress;
+
+			public int GetProgress()
+			{
+				return this.Progress;
+			}
+
+			public bool IsFinished()
+			{
+				return this.Progress >= 100;
+			}
+
+			public ETTask LoadAsync()
+			{
+				return ETTask.CompletedTask;
+			}
+		}
+
 		[Fact]
-		public void AReconnectionStateNoClassStandsForIsIgnored()
+		public void TheLoadingScreenFollowsItsLoaderAndGoesWhenItIsDone()
 		{
 			Server();
-			ReconnectionComponent reconnection = ETHotfix.Game.Scene.GetComponent<ReconnectionComponent>();
-			string before = reconnection.CurrentReconnectionState;
-			reconnection.EnterState("Lost");
-			Assert.Equal(before, reconnection.CurrentReconnectionState);
+			// After the init loading screen (which ends the loader's wait too).
+			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIComponent>().Get("InitLoad") == null, 10000);
+			LoaderComponent loaders = ETHotfix.Game.Scene.GetComponent<LoaderComponent>();
+			loaders.Tcs = new ETTaskCompletionSource();
+			StepLoader loader = new StepLoader { Progress = 30 };
+			ETHotfix.Game.Scene.AddComponent<FUIGameLoadComponent, ILoader, string>(loader, SceneType.Room);
+			GComponent view = (GComponent)ETHotfix.Game.Scene.GetComponent<FUIComponent>().Get("GameLoad").GObject;
+			GProgressBar bar = (GProgressBar)view.GetChild("LoadingProgress");
+			// A tip of the scene's (here the common ones) shows while it loads.
+			Assert.Contains(view.GetChild("tip").text, GameLoadHelper.GetTipByGameScene(SceneType.Room));
+
+			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+			Player.RunUntil(() => clock.ElapsedMilliseconds > 3000, 4000);
+			Assert.InRange(bar.value, 1, 99.9);
+			Assert.False(loaders.Tcs.Task.IsCompleted);
+
+			loader.Progress = 100;
+			Player.RunUntil(() => loaders.Tcs.Task.IsCompleted, 5000);
+			Assert.Null(ETHotfix.Game.Scene.GetComponent<FUIGameLoadComponent>());
+			Assert.Null(ETHotfix.Game.Scene.GetComponent<FUIComponent>().Get("GameLoad"));
 		}
 	}
 }
