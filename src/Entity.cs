@@ -24,7 +24,6 @@ namespace ETHotfix
 			{
 				return;
 			}
-			// Disposed first, so that a component that disposes its entity in turn finds it done.
 			base.Dispose();
 			foreach (Component component in this.components.Values.ToArray())
 			{
