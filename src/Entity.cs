@@ -24,12 +24,15 @@ namespace ETHotfix
 			{
 				return;
 			}
-			foreach (Component component in this.components.Values.ToArray())
+			// Disposed first, so that a component disposing its entity in turn (an item view's
+			// component does) finds it disposed already.
+			Component[] held = this.components.Values.ToArray();
+			base.Dispose();
+			foreach (Component component in held)
 			{
 				component.Dispose();
 			}
 			this.components.Clear();
-			base.Dispose();
 		}
 
 		internal void Detach(Component component)
