@@ -54,7 +54,15 @@ namespace Server
 				byte[] packet;
 				while ((packet = await Packet.ReadAsync(this.stream)) != null)
 				{
-					this.Server.Handle(this, packet);
+					try
+					{
+						this.Server.Handle(this, packet);
+					}
+					catch (Exception e) when (!(e is System.IO.IOException || e is SocketException || e is ObjectDisposedException))
+					{
+						this.Server.Say($"{this.Name} failed: {e}");
+						throw;
+					}
 				}
 			}
 			catch (Exception e) when (e is System.IO.IOException || e is SocketException || e is ObjectDisposedException)
