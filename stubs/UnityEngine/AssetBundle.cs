@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.AssetBundle (Unity engine): a bundle is a folder, each file in it one asset
 // named by its file name without the extension. Text files (.txt, .json, .bytes) load as TextAsset,
-// .png and .jpg as Texture2D, a .prefab file (JSON: name, active, components, children) as a GameObject
+// .png and .jpg as Texture2D, a .prefab file (JSON: name, tag, active, components, children, blank) as a GameObject
 // tree; other stand-ins add loaders for their own kinds to AssetBundle.loaders.
 using System;
 using System.Collections.Generic;
@@ -108,6 +108,10 @@ namespace UnityEngine
             {
                 go.MakeAsset();
             }
+            if (element.TryGetProperty("tag", out JsonElement tag))
+            {
+                go.tag = tag.GetString();
+            }
             if (element.TryGetProperty("components", out JsonElement components))
             {
                 foreach (JsonElement component in components.EnumerateArray())
@@ -118,6 +122,10 @@ namespace UnityEngine
                         go.AddComponent(type);
                     }
                 }
+            }
+            if ((parent != null && parent.gameObject.blank) || (element.TryGetProperty("blank", out JsonElement blank) && blank.ValueKind == JsonValueKind.True))
+            {
+                go.blank = true;
             }
             if (element.TryGetProperty("children", out JsonElement children))
             {

@@ -38,6 +38,12 @@ namespace UnityEngine
         /// <summary>A loaded prefab: outside the scene, never active; Instantiate makes live copies.</summary>
         private bool asset;
 
+        /// <summary>
+        /// A blank placeholder for art that is absent (a prefab marked "blank"): it has any child the
+        /// code finds by name, and any component the code asks for, blank as well.
+        /// </summary>
+        internal bool blank;
+
         internal void MakeAsset()
         {
             this.asset = true;
@@ -126,6 +132,12 @@ namespace UnityEngine
                 {
                     return component;
                 }
+            }
+            if (this.blank && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && type.GetConstructor(
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic,
+                    null, Type.EmptyTypes, null) != null)
+            {
+                return this.AddComponent(type);
             }
             return null;
         }
@@ -221,7 +233,7 @@ namespace UnityEngine
 
         internal override Object CloneObject(Transform parent)
         {
-            GameObject copy = new GameObject(this.name) { layer = this.layer, tag = this.tag, active = this.active };
+            GameObject copy = new GameObject(this.name) { layer = this.layer, tag = this.tag, active = this.active, blank = this.blank };
             copy.transform.CopyFrom(this.transform);
             if (parent != null)
             {

@@ -84,6 +84,12 @@ namespace UnityEngine
                         break;
                     }
                 }
+                if (next == null && current.gameObject.blank)
+                {
+                    GameObject child = new GameObject(part) { blank = true };
+                    child.transform.SetParent(current, false);
+                    next = child.transform;
+                }
                 if (next == null)
                 {
                     return null;
