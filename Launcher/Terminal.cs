@@ -12,6 +12,7 @@ namespace Launcher
 	/// click &lt;path&gt;          touches and clicks the object at the slash-separated name path
 	/// text &lt;path&gt; &lt;value&gt;   types the value into the text field at the path
 	/// wait &lt;seconds&gt;        runs frames for that long before the next command
+	/// touch &lt;x&gt; &lt;y&gt; [s]     holds the touch screen (the mouse button) down at a screen point, 0.1 s or s seconds
 	/// quit                  ends the program
 	/// Objects without a name (such as windows) are passed through in paths; #n in a path is the
 	/// n-th visible child counted from 0 (list items, named by their ids).
@@ -82,6 +83,17 @@ namespace Launcher
 						runner.AddComponent<TerminalRunner>();
 					}
 					waitUntil = Time.unscaledTime + seconds;
+					break;
+				case "touch":
+					string[] at = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+					if (at.Length < 2 || !float.TryParse(at[0], NumberStyles.Float, CultureInfo.InvariantCulture, out float x)
+							|| !float.TryParse(at[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float y))
+					{
+						Console.WriteLine("usage: touch <x> <y> [seconds]");
+						break;
+					}
+					float hold = at.Length > 2 && float.TryParse(at[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float h) ? h : 0.1f;
+					Input.Touch(new Vector3(x, y, 0), hold);
 					break;
 				default:
 					Console.WriteLine($"unknown command: {words[0]}");

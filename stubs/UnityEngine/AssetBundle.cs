@@ -1,6 +1,6 @@
 // Stand-in for UnityEngine.AssetBundle (Unity engine): a bundle is a folder, each file in it one asset
 // named by its file name without the extension. Text files (.txt, .json, .bytes) load as TextAsset,
-// .png and .jpg as Texture2D, a .prefab file (JSON: name, tag, active, components, children, blank) as a GameObject
+// .png and .jpg as Texture2D, a .prefab file (JSON: name, tag, layer, position, active, components, children, blank) as a GameObject
 // tree; other stand-ins add loaders for their own kinds to AssetBundle.loaders.
 using System;
 using System.Collections.Generic;
@@ -97,6 +97,20 @@ namespace UnityEngine
             }
         }
 
+        private static Vector3 ReadVector(JsonElement array)
+        {
+            float[] v = new float[3];
+            int i = 0;
+            foreach (JsonElement n in array.EnumerateArray())
+            {
+                if (i < 3)
+                {
+                    v[i++] = n.GetSingle();
+                }
+            }
+            return new Vector3(v[0], v[1], v[2]);
+        }
+
         private static GameObject Build(JsonElement element, Transform parent)
         {
             GameObject go = new GameObject(element.TryGetProperty("name", out JsonElement name) ? name.GetString() : "GameObject");
@@ -108,6 +122,14 @@ namespace UnityEngine
             {
                 go.MakeAsset();
             }
+            if (element.TryGetProperty("layer", out JsonElement layer))
+            {
+                go.layer = layer.ValueKind == JsonValueKind.Number ? layer.GetInt32() : LayerMask.NameToLayer(layer.GetString());
+            }
+            if (element.TryGetProperty("position", out JsonElement position))
+            {
+                go.transform.localPosition = ReadVector(position);
+            }
             if (element.TryGetProperty("tag", out JsonElement tag))
             {
                 go.tag = tag.GetString();
@@ -116,10 +138,17 @@ namespace UnityEngine
             {
                 foreach (JsonElement component in components.EnumerateArray())
                 {
-                    Type type = Type.GetType(component.GetString()) ?? typeof(AssetBundle).Assembly.GetType(component.GetString());
+                    // A component is its type's name, or an object with its "type" and a box collider's "size" and "center".
+                    string typeName = component.ValueKind == JsonValueKind.Object ? component.GetProperty("type").GetString() : component.GetString();
+                    Type type = Type.GetType(typeName) ?? typeof(AssetBundle).Assembly.GetType(typeName);
                     if (type != null)
                     {
-                        go.AddComponent(type);
+                        Component added = go.AddComponent(type);
+                        if (added is BoxCollider box && component.ValueKind == JsonValueKind.Object)
+                        {
+                            box.size = component.TryGetProperty("size", out JsonElement size) ? ReadVector(size) : box.size;
+                            box.center = component.TryGetProperty("center", out JsonElement center) ? ReadVector(center) : box.center;
+                        }
                     }
                 }
             }

@@ -124,6 +124,19 @@ namespace UnityEngine
             return (T)(object)this.GetComponent(typeof(T));
         }
 
+        /// <summary>The component of that type the object holds, or null (a blank adds none here).</summary>
+        private Component Held(Type type)
+        {
+            foreach (Component component in this.components)
+            {
+                if (type.IsInstanceOfType(component) && !component.destroyed)
+                {
+                    return component;
+                }
+            }
+            return null;
+        }
+
         public Component GetComponent(Type type)
         {
             foreach (Component component in this.components)
@@ -158,7 +171,7 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive = false)
         {
             T[] all = this.GetComponentsInChildren<T>(includeInactive);
-            return all.Length > 0 ? all[0] : default;
+            return all.Length > 0 ? all[0] : this.blank ? this.GetComponent<T>() : default;
         }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
@@ -185,13 +198,13 @@ namespace UnityEngine
         {
             for (Transform t = this.transform; t != null; t = t.parent)
             {
-                T found = t.gameObject.GetComponent<T>();
+                T found = (T)(object)t.gameObject.Held(typeof(T));
                 if (found != null)
                 {
                     return found;
                 }
             }
-            return default;
+            return this.blank ? this.GetComponent<T>() : default;
         }
 
         /// <summary>Finds an active object by name, or by a path from a root ("a/b/c").</summary>

@@ -1,4 +1,6 @@
-// Not a Unity API: lets the tests stand for a new run of the player (PlayerPrefs.Reload).
+// Not a Unity API: lets the tests stand for a new run of the player (PlayerPrefs.Reload), and the
+// terminal of the Launcher touch the screen (Input.Touch).
 using System.Runtime.CompilerServices;
 
 [assembly: InternalsVisibleTo("Tests")]
+[assembly: InternalsVisibleTo("Launcher")]
