@@ -1,0 +1,143 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using ETHotfix;
+using ETModel;
+using FairyGUI;
+using Server;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// The fishing games (jobs 30 to 34): the program logged in to the server stand-in in this process,
+	/// a game entered from its lobby tile and the room's quick start, the screen held to fire, and the
+	/// fish hit dying with their reward; then the rules the shots and the rewards rest on.
+	/// </summary>
+	public class FishingTests
+	{
+		private const string Account = "62-81239010";
+
+		private static GameServer server;
+
+		private static void LogIn()
+		{
+			Player.Start();
+			if (server != null)
+			{
+				return;
+			}
+			ServerSettings settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "server.json"));
+			settings.RealmPort = 0;
+			settings.GatePort = 0;
+			server = new GameServer(settings);
+			server.Start();
+			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
+			ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
+			RealmSessionComponent.Instance.DisposeSession();
+			long id = server.AccountIdOf(Account);
+			LoginHelper.OnLoginAsync(new LoginSaveInfo { account = Account, pwd = "password1", loginSdkType = (int)ELoginServiceType.Phone }).Coroutine();
+			Player.RunUntil(() => UserInfoComponent.Instance.UserInfo?.NPlayerId == id && Scene == SceneType.Lobby, 30000);
+			Wait(1500);
+			FUIHelper.CloseAllWindows();
+		}
+
+		private static string Scene => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene;
+
+		private static void Wait(int ms)
+		{
+			Stopwatch clock = Stopwatch.StartNew();
+			Player.RunUntil(() => clock.ElapsedMilliseconds > ms, ms + 5000);
+		}
+
+		/// <summary>Touches and clicks the object at a name path, as the terminal does.</summary>
+		private static void Click(string path)
+		{
+			GObject obj = GRoot.inst;
+			foreach (string name in path.Split('/'))
+			{
+				obj = ((GComponent)obj).GetChildren().FirstOrDefault(c => c.name == name && c.visible)
+						?? ((GComponent)obj).GetChildren().Where(c => string.IsNullOrEmpty(c.name)).OfType<GComponent>()
+								.Select(c => c.GetChildren().FirstOrDefault(d => d.name == name)).FirstOrDefault(d => d != null);
+				Assert.True(obj != null, $"no {name} in {path}");
+			}
+			obj.onTouchBegin.BubbleCall();
+			obj.onTouchEnd.BubbleCall();
+			obj.onClick.BubbleCall();
+		}
+
+		private static LobbyPlayer Me => server.PlayerOf(server.GateSessionOf(server.AccountIdOf(Account)));
+
+		/// <summary>From the lobby tile of the game through the room's quick start to a seat at a fishing table with fish on it.</summary>
+		private static void EnterGame(string game)
+		{
+			LogIn();
+			if (Scene != SceneType.Lobby)
+			{
+				RoomHelper.LeaveRoomAsync().Coroutine();
+				Player.RunUntil(() => Scene == SceneType.Lobby, 30000);
+				Wait(500);
+				FUIHelper.CloseAllWindows();
+			}
+			Click($"Lobby/GameList/{game}/spine_GLoader");
+			Player.RunUntil(() => Scene == SceneType.Room, 30000);
+			Wait(500);
+			Click("Room/Btn_QuickGame");
+			Player.RunUntil(() => Scene == game + "_Game" && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>()?.IsEnterTableFinished == true, 30000);
+			Assert.Equal(game + "_Game", Scene);
+			Assert.NotEqual(0, Me.TableId);
+		}
+
+		[Theory]
+		[InlineData("Fish_BNCF")]
+		[InlineData("Fish_SSS")]
+		[InlineData("Fish_LW")]
+		[InlineData("Fish_Jurassic")]
+		[InlineData("Fish_Hw")]
+		public void HoldingTheScreenFiresAndTheFishHitDieWithTheirReward(string game)
+		{
+			EnterGame(game);
+			ETHotfix.Player self = ETHotfix.Game.Scene.GetComponent<PlayerComponent>().Self;
+			FishTable table = server.FishTableOf(Me);
+			int fish = table.Fish.Count;
+			Assert.True(fish > 0);
+			long before = Me.Info.NGold;
+
+			// Straight down from the cannon, across the fish paths; the shots bounce off the edges.
+			UnityEngine.Input.Touch(new UnityEngine.Vector3(960, 0, 0), 20);
+			Player.RunUntil(() => table.Fish.Count < fish, 25000);
+			UnityEngine.Input.Touch(UnityEngine.Vector3.zero, 0);
+			Wait(3000);
+
+			// Each shot cost its rate (1), each fish hit paid 1 times its own rate (at least 2) on the server;
+			// the client keeps the same gold once the coins have flown.
+			Assert.True(Me.Info.NGold > before - 200);
+			Stopwatch clock = Stopwatch.StartNew();
+			while ((long) self.InfoInGameUser.PlayerData.Gold != Me.Info.NGold && clock.ElapsedMilliseconds < 10000)
+			{
+				Player.Frames(1);
+				System.Threading.Thread.Sleep(10);
+			}
+			Assert.Equal(Me.Info.NGold - before, (long) self.InfoInGameUser.PlayerData.Gold - before);
+		}
+
+		[Fact]
+		public void AShotNeedsTheGoldOfItsRateAndNeverTakesGoldBelowZero()
+		{
+			InfoInGameUser user = new InfoInGameUser { PlayerData = new PlayerData { Gold = 10 }, CurCannonScore = 5 };
+			Assert.True(user.IsCanFire());
+			Assert.False(user.IsCanFire(3));
+			user.FireReduceScore();
+			user.FireReduceScore();
+			Assert.Equal(0, user.PlayerData.Gold);
+			Assert.False(user.IsCanFire());
+			user.FireReduceScore();
+			Assert.Equal(0, user.PlayerData.Gold);
+			user.AddScore(12.0);
+			user.FireReduceScore(20);
+			Assert.Equal(12, user.PlayerData.Gold);
+			Assert.False(new InfoInGameUser().IsCanFire());
+		}
+	}
+}
