@@ -150,7 +150,13 @@ namespace UnityEngine
                     System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic,
                     null, Type.EmptyTypes, null) != null)
             {
-                return this.AddComponent(type);
+                Component added = this.AddComponent(type);
+                if (added is global::UITweener tweener)
+                {
+                    // A blank tween waits to be played, as a tween on a prefab does.
+                    tweener.enabled = false;
+                }
+                return added;
             }
             return null;
         }
