@@ -24,8 +24,11 @@ namespace ETHotfix
 			{
 				return;
 			}
+			// Disposed first, so that a component disposing its entity in turn (an item view's
+			// component does) finds it disposed already.
+			Component[] held = this.components.Values.ToArray();
 			base.Dispose();
-			foreach (Component component in this.components.Values.ToArray())
+			foreach (Component component in held)
 			{
 				component.Dispose();
 			}

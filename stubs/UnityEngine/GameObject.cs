@@ -38,6 +38,12 @@ namespace UnityEngine
         /// <summary>A loaded prefab: outside the scene, never active; Instantiate makes live copies.</summary>
         private bool asset;
 
+        /// <summary>
+        /// A blank placeholder for art that is absent (a prefab marked "blank"): it has any child the
+        /// code finds by name, and any component the code asks for, blank as well.
+        /// </summary>
+        internal bool blank;
+
         internal void MakeAsset()
         {
             this.asset = true;
@@ -118,6 +124,19 @@ namespace UnityEngine
             return (T)(object)this.GetComponent(typeof(T));
         }
 
+        /// <summary>The component of that type the object holds, or null (a blank adds none here).</summary>
+        private Component Held(Type type)
+        {
+            foreach (Component component in this.components)
+            {
+                if (type.IsInstanceOfType(component) && !component.destroyed)
+                {
+                    return component;
+                }
+            }
+            return null;
+        }
+
         public Component GetComponent(Type type)
         {
             foreach (Component component in this.components)
@@ -126,6 +145,18 @@ namespace UnityEngine
                 {
                     return component;
                 }
+            }
+            if (this.blank && typeof(Component).IsAssignableFrom(type) && !type.IsAbstract && type.GetConstructor(
+                    System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic,
+                    null, Type.EmptyTypes, null) != null)
+            {
+                Component added = this.AddComponent(type);
+                if (added is global::UITweener tweener)
+                {
+                    // A blank tween waits to be played, as a tween on a prefab does.
+                    tweener.enabled = false;
+                }
+                return added;
             }
             return null;
         }
@@ -146,7 +177,7 @@ namespace UnityEngine
         public T GetComponentInChildren<T>(bool includeInactive = false)
         {
             T[] all = this.GetComponentsInChildren<T>(includeInactive);
-            return all.Length > 0 ? all[0] : default;
+            return all.Length > 0 ? all[0] : this.blank ? this.GetComponent<T>() : default;
         }
 
         public T[] GetComponentsInChildren<T>(bool includeInactive = false)
@@ -173,13 +204,13 @@ namespace UnityEngine
         {
             for (Transform t = this.transform; t != null; t = t.parent)
             {
-                T found = t.gameObject.GetComponent<T>();
+                T found = (T)(object)t.gameObject.Held(typeof(T));
                 if (found != null)
                 {
                     return found;
                 }
             }
-            return default;
+            return this.blank ? this.GetComponent<T>() : default;
         }
 
         /// <summary>Finds an active object by name, or by a path from a root ("a/b/c").</summary>
@@ -221,7 +252,7 @@ namespace UnityEngine
 
         internal override Object CloneObject(Transform parent)
         {
-            GameObject copy = new GameObject(this.name) { layer = this.layer, tag = this.tag, active = this.active };
+            GameObject copy = new GameObject(this.name) { layer = this.layer, tag = this.tag, active = this.active, blank = this.blank };
             copy.transform.CopyFrom(this.transform);
             if (parent != null)
             {
