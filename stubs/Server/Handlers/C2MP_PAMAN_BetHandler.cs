@@ -1,5 +1,5 @@
 // Stand-in for the game server: a stage's bet on the poker machine. The first deals the game; each
-// answers the cards the stage shows. More than the gold, or a fifth stage, is refused (State 1).
+// answers the cards the stage shows; the fourth opens the game. More than the gold, or a fifth stage, is refused (State 1).
 using ETHotfix;
 
 namespace Server
@@ -27,6 +27,10 @@ namespace Server
 				response.Cards.Add(machine.Cards[place]);
 			}
 			machine.Stage++;
+			if (machine.Stage == PamanRules.Shown.Length)
+			{
+				session.Server.SendAfterAnswer(session, session.Server.OpenPaman(player));
+			}
 		}
 	}
 }

@@ -3,7 +3,7 @@
 // in up to four stages of the chosen stake: the first stage shows cards 1 and 3 (card 2 stays
 // hidden), the second card 5 (card 4 hidden), the third card 6, the fourth card 7. Opening shows all
 // seven; the best five make the hand (EPAMAN_CardType 1 to 10, 0 none), paid the total staked times
-// the hand's pay; the three best hands also win the jackpot shown on the machine (stake x 40, 80,
+// the hand's pay (after the fourth stage the game opens by itself); the three best hands also win the jackpot shown on the machine (stake x 40, 80,
 // 200). The stakes are taken from and the wins given to the player's gold (the lobby's profile).
 using System;
 using System.Collections.Generic;
@@ -205,6 +205,18 @@ namespace Server
 				this.pamanMachines.Add(player.Info.NPlayerId, machine);
 			}
 			return machine;
+		}
+
+		/// <summary>Sends a push once the message being handled is answered (its answer goes first).</summary>
+		public void SendAfterAnswer(ServerSession session, ETHotfix.IMessage message)
+		{
+			System.Threading.Tasks.Task.Run(() =>
+			{
+				lock (this.handleLock)
+				{
+					session.Send(message);
+				}
+			});
 		}
 
 		/// <summary>Opens the game under way: the hand, its pay and the player's gold after it.</summary>
