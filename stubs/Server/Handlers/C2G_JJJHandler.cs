@@ -8,18 +8,16 @@ namespace Server
 		protected override void Run(ServerSession session, C2G_JJJ request, G2C_JJJ response)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			LobbyFeatures features = session.Server.FeaturesOf(session);
 			VipConfig row = LobbyRules.Vip(LobbyRules.VipLevel(player.Info.VipExp));
 			response.TotalNum = LobbyFeatures.ReliefTimes;
-			if (features.ReliefRemained <= 0 || player.Info.NGold >= row.reliefGoldLimit)
+			if (player.Info.JjjRemainedNum <= 0 || player.Info.NGold >= row.reliefGoldLimit)
 			{
 				response.Error = LobbyFeatures.ERR_ReliefRefused;
-				response.RemainedNum = features.ReliefRemained;
+				response.RemainedNum = player.Info.JjjRemainedNum;
 				return;
 			}
-			features.ReliefRemained--;
-			player.Info.JjjRemainedNum = features.ReliefRemained;
-			response.RemainedNum = features.ReliefRemained;
+			player.Info.JjjRemainedNum--;
+			response.RemainedNum = player.Info.JjjRemainedNum;
 			response.Rewards = LobbyFeatures.Give(player, RewardSourceType.Jjj, row.reliefGold);
 		}
 	}

@@ -8,8 +8,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2G_JJJ_INFO request, G2C_JJJ_INFO response)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			LobbyFeatures features = session.Server.FeaturesOf(session);
-			response.RemainedNum = features.ReliefRemained;
+			response.RemainedNum = player.Info.JjjRemainedNum;
 			response.TotalNum = LobbyFeatures.ReliefTimes;
 			response.GoldLimit = (int) LobbyRules.Vip(LobbyRules.VipLevel(player.Info.VipExp)).reliefGoldLimit;
 		}

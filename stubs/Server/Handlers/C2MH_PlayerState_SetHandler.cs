@@ -1,4 +1,5 @@
-// Stand-in for the game server: hiding the player's info: a few switches a day, State 1 when none is left.
+// Stand-in for the game server: hiding the player's info or showing it again: a few switches a day
+// (the profile's CanSwitchPlayerStateNum), State 1 when none is left.
 using ETHotfix;
 
 namespace Server
@@ -8,18 +9,16 @@ namespace Server
 		protected override void Run(ServerSession session, C2MH_PlayerState_Set request, MH2C_PlayerState_Set response)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			LobbyFeatures features = session.Server.FeaturesOf(session);
-			if (features.PlayerStateSwitches <= 0)
+			if (player.Info.CanSwitchPlayerStateNum <= 0)
 			{
 				response.State = 1;
 			}
 			else
 			{
-				features.PlayerStateSwitches--;
+				player.Info.CanSwitchPlayerStateNum--;
 				player.Info.PlayerState = request.PlayerState;
-				player.Info.CanSwitchPlayerStateNum = features.PlayerStateSwitches;
 			}
-			response.CanSwitchPlayerStateNum = features.PlayerStateSwitches;
+			response.CanSwitchPlayerStateNum = player.Info.CanSwitchPlayerStateNum;
 		}
 	}
 }

@@ -44,8 +44,6 @@ namespace Server
 
 		public long OnlineAwardTime;
 
-		public int ReliefRemained = ReliefTimes;
-
 		public readonly List<M_Mail> Mails = new List<M_Mail>();
 
 		/// <summary>The keys collected this week in the games, and the indexes of the awards (CollectKeysConfig rows) taken.</summary>
@@ -56,8 +54,6 @@ namespace Server
 		public bool DailyCardGot;
 
 		public bool MinimumFundGot;
-
-		public int PlayerStateSwitches = 3;
 
 		private static long nextMailId = 1;
 
