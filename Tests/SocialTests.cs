@@ -24,8 +24,11 @@ namespace Tests
 
 		private static long Me => UserInfoComponent.Instance.UserInfo.NPlayerId;
 
+		/// <summary>The server the program is logged in to (the lobby's tests share it).</summary>
+		internal static GameServer Server => server;
+
 		/// <summary>The program in the lobby, logged in to this server as a phone account; Other logged in too.</summary>
-		private static void LogIn()
+		internal static void LogIn()
 		{
 			Player.Start();
 			if (server != null)

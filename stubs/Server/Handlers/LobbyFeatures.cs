@@ -119,6 +119,13 @@ namespace Server
 
 		public IEnumerable<LobbyPlayer> LobbyPlayers => this.lobbyPlayers.Values;
 
+		/// <summary>The lobby state of an account, null before its first request.</summary>
+		public LobbyPlayer LobbyPlayerOf(long accountId)
+		{
+			this.lobbyPlayers.TryGetValue(accountId, out LobbyPlayer player);
+			return player;
+		}
+
 		public LobbyFeatures FeaturesOf(ServerSession session)
 		{
 			if (!this.lobbyFeatures.TryGetValue(session.AccountId, out LobbyFeatures features))
