@@ -1,6 +1,6 @@
 // Stand-in for the game server: what the lobby asks on entering; here, the gifting fee (per mille)
 // and the gold the player may still give today; the online reward's time and count and the keys
-// collected (LobbyFeatures).
+// collected, the discount boxes opened lately (LobbyFeatures).
 using ETHotfix;
 
 namespace Server
@@ -15,6 +15,7 @@ namespace Server
 			response.CollectKeyNum = features.KeyCount;
 			response.CollectKeyIndex.AddRange(features.KeyIndex);
 			response.CollectKeyEndTime = LobbyFeatures.Now + System.TimeSpan.FromDays(3).Ticks;
+			response.GiftBagDiscountRecordInfo.AddRange(LobbyFeatures.DiscountRecords(session.Server));
 			SocialPlayer player = session.Server.SocialOf(session.AccountId);
 			if (player == null)
 			{

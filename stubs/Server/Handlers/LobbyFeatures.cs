@@ -90,6 +90,21 @@ namespace Server
 			return rewardss;
 		}
 
+		/// <summary>The discount gift bag boxes opened lately, told in the lobby's scrolling notice: the known players' and a few more.</summary>
+		public static List<M_GiftBag_Discount_Record> DiscountRecords(GameServer server)
+		{
+			List<M_GiftBag_Discount_Record> records = new List<M_GiftBag_Discount_Record>();
+			List<string> names = server.LobbyPlayers.Select(p => p.Info.SName).Concat(new[] { "Player 1", "Player 2" }).ToList();
+			List<DisCountGiftBagConfig> rows = LobbyRules.Rows<DisCountGiftBagConfig>();
+			for (int i = 0; i < names.Count; i++)
+			{
+				DisCountGiftBagConfig row = rows[i % rows.Count];
+				long gold = row.BoxGoldList[i % row.BoxGoldList.Length];
+				records.Add(new M_GiftBag_Discount_Record { Name = names[i], Type = (int) row.Id, Gold = gold, Rate = (int) (gold * 100 / row.BaseGoldNum) });
+			}
+			return records;
+		}
+
 		/// <summary>A rank of the known players and a few made from the player's own score, best first.</summary>
 		public static void Rank(GameServer server, LobbyPlayer player, MH2C_Rank_Info response, Func<LobbyPlayer, long> score, int gameId)
 		{
