@@ -368,6 +368,34 @@ namespace Tests
 		}
 
 		[Fact]
+		public void APhoneIsBoundWithTheCodeGivenForItOnlyOnce()
+		{
+			LogIn();
+			string phone = "62-81277777";
+			BindHelper.RequestVerifyCodeAsync(phone, 2);
+			Player.RunUntil(() => server.FeaturesOf(Info.NPlayerId)?.PhoneCodes.ContainsKey(phone) == true);
+			BindHelper.RequestBindPhoneAsync(phone, "abcdefgh1", "000000").Coroutine();
+			Player.RunUntil(() => View("ErrorCodeDialog") != null);
+			Assert.Equal("The phone could not be bound", Child<GTextField>("ErrorCodeDialog", "content").text);
+			Assert.True(string.IsNullOrEmpty(Info.Phone));
+			FUIHelper.CloseAllWindows();
+			try
+			{
+				BindHelper.RequestBindPhoneAsync(phone, "abcdefgh1", "277777").Coroutine();
+				Player.RunUntil(() => Info.Phone == phone);
+				WaitTip(TipLanguageId.BindSuccess);
+				BindHelper.RequestBindPhoneAsync(phone, "abcdefgh1", "277777").Coroutine();
+				Player.RunUntil(() => View("ErrorCodeDialog") != null);
+			}
+			finally
+			{
+				// The social tests share the account.
+				server.LobbyPlayerOf(Info.NPlayerId).Info.Phone = Info.Phone = "";
+				FUIHelper.CloseAllWindows();
+			}
+		}
+
+		[Fact]
 		public void HidingTheInfoUsesASwitchUntilNoneIsLeft()
 		{
 			LogIn();

@@ -1,4 +1,4 @@
-// Stand-in for the game server: a phone bound to the account, with its first-bind gold; a code other than 6 digits or a phone bound already is refused.
+// Stand-in for the game server: a phone bound to the account, with its first-bind gold; a code other than the one given for the phone (C2G_Phone_Sign) or a phone bound already is refused.
 using ETHotfix;
 
 namespace Server
@@ -8,7 +8,8 @@ namespace Server
 		protected override void Run(ServerSession session, C2G_Binding_Phone request, G2C_Binding_Phone response)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			if (request.Yanzhengma == null || request.Yanzhengma.Length != 6 || !string.IsNullOrEmpty(player.Info.Phone))
+			LobbyFeatures features = session.Server.FeaturesOf(session);
+			if (!features.PhoneCodes.TryGetValue(request.StrPhone, out string code) || code != request.Yanzhengma || !string.IsNullOrEmpty(player.Info.Phone))
 			{
 				response.Error = LobbyFeatures.ERR_BindRefused;
 				return;

@@ -55,7 +55,17 @@ namespace Server
 
 		public bool MinimumFundGot;
 
+		/// <summary>The verification codes given, by phone.</summary>
+		public readonly Dictionary<string, string> PhoneCodes = new Dictionary<string, string>();
+
 		private static long nextMailId = 1;
+
+		/// <summary>A phone's verification code: its last six digits.</summary>
+		public static string CodeOf(string phone)
+		{
+			string digits = new string(phone.Where(char.IsDigit).ToArray()).PadLeft(6, '0');
+			return digits.Substring(digits.Length - 6);
+		}
 
 		public static long Now => DateTime.UtcNow.Ticks;
 
@@ -139,6 +149,13 @@ namespace Server
 		{
 			this.lobbyPlayers.TryGetValue(accountId, out LobbyPlayer player);
 			return player;
+		}
+
+		/// <summary>The lobby features' state of an account, null before its first request.</summary>
+		public LobbyFeatures FeaturesOf(long accountId)
+		{
+			this.lobbyFeatures.TryGetValue(accountId, out LobbyFeatures features);
+			return features;
 		}
 
 		public LobbyFeatures FeaturesOf(ServerSession session)
