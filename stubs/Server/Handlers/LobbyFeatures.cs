@@ -44,8 +44,6 @@ namespace Server
 
 		public long OnlineAwardTime;
 
-		public int ReliefRemained = ReliefTimes;
-
 		public readonly List<M_Mail> Mails = new List<M_Mail>();
 
 		/// <summary>The keys collected this week in the games, and the indexes of the awards (CollectKeysConfig rows) taken.</summary>
@@ -57,9 +55,17 @@ namespace Server
 
 		public bool MinimumFundGot;
 
-		public int PlayerStateSwitches = 3;
+		/// <summary>The verification codes given, by phone.</summary>
+		public readonly Dictionary<string, string> PhoneCodes = new Dictionary<string, string>();
 
 		private static long nextMailId = 1;
+
+		/// <summary>A phone's verification code: its last six digits.</summary>
+		public static string CodeOf(string phone)
+		{
+			string digits = new string(phone.Where(char.IsDigit).ToArray()).PadLeft(6, '0');
+			return digits.Substring(digits.Length - 6);
+		}
 
 		public static long Now => DateTime.UtcNow.Ticks;
 
@@ -94,6 +100,21 @@ namespace Server
 			return rewardss;
 		}
 
+		/// <summary>The discount gift bag boxes opened lately, told in the lobby's scrolling notice: the known players' and a few more.</summary>
+		public static List<M_GiftBag_Discount_Record> DiscountRecords(GameServer server)
+		{
+			List<M_GiftBag_Discount_Record> records = new List<M_GiftBag_Discount_Record>();
+			List<string> names = server.LobbyPlayers.Select(p => p.Info.SName).Concat(new[] { "Player 1", "Player 2" }).ToList();
+			List<DisCountGiftBagConfig> rows = LobbyRules.Rows<DisCountGiftBagConfig>();
+			for (int i = 0; i < names.Count; i++)
+			{
+				DisCountGiftBagConfig row = rows[i % rows.Count];
+				long gold = row.BoxGoldList[i % row.BoxGoldList.Length];
+				records.Add(new M_GiftBag_Discount_Record { Name = names[i], Type = (int) row.Id, Gold = gold, Rate = (int) (gold * 100 / row.BaseGoldNum) });
+			}
+			return records;
+		}
+
 		/// <summary>A rank of the known players and a few made from the player's own score, best first.</summary>
 		public static void Rank(GameServer server, LobbyPlayer player, MH2C_Rank_Info response, Func<LobbyPlayer, long> score, int gameId)
 		{
@@ -122,6 +143,20 @@ namespace Server
 		private readonly Dictionary<long, LobbyFeatures> lobbyFeatures = new Dictionary<long, LobbyFeatures>();
 
 		public IEnumerable<LobbyPlayer> LobbyPlayers => this.lobbyPlayers.Values;
+
+		/// <summary>The lobby state of an account, null before its first request.</summary>
+		public LobbyPlayer LobbyPlayerOf(long accountId)
+		{
+			this.lobbyPlayers.TryGetValue(accountId, out LobbyPlayer player);
+			return player;
+		}
+
+		/// <summary>The lobby features' state of an account, null before its first request.</summary>
+		public LobbyFeatures FeaturesOf(long accountId)
+		{
+			this.lobbyFeatures.TryGetValue(accountId, out LobbyFeatures features);
+			return features;
+		}
 
 		public LobbyFeatures FeaturesOf(ServerSession session)
 		{
