@@ -141,10 +141,14 @@ namespace Server
 					source[i].Add(this.RandomSymbol());
 				}
 			}
-			for (int i = 0; i < scatters; i++)
+			List<int> reels = new List<int>();
+			for (int i = 0; i < this.ReelCount; i++)
 			{
-				int reel = (i * 5 + Random.Next(0, 2)) % this.ReelCount;
-				source[reel][Random.Next(0, this.Rows)] = this.ScatterSymbol;
+				reels.Insert(Random.Next(0, reels.Count + 1), i);
+			}
+			for (int i = 0; i < scatters && i < this.ReelCount; i++)
+			{
+				source[reels[i]][Random.Next(0, this.Rows)] = this.ScatterSymbol;
 			}
 			long gold = this.IsMahjong? this.Mahjong_Cascade(source, bet, carriedRate < 0, out scatterCount, out rate) : this.Tumble(source, bet, carriedRate, out scatterCount, out rate);
 			M_Slots_Zeus_Info info = new M_Slots_Zeus_Info() { Gold = gold, Multiple = (int) (gold * 100 / bet) };
