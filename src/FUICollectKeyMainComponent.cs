@@ -3,7 +3,7 @@ using ETModel;
 namespace ETHotfix
 {
 	[ObjectSystem]
-	public class FUICollectKeyMainComponentAwakeSystem: AwakeSystem<FUICollectKeyMainComponent>
+	public class FUICollectKeyMainComponentAwakeSystem : AwakeSystem<FUICollectKeyMainComponent>
 	{
 		public override void Awake(FUICollectKeyMainComponent self)
 		{
@@ -12,22 +12,16 @@ namespace ETHotfix
 	}
 
 	/// <summary>
-	/// The key-collecting window a game scene opens from its tool menu: the page of
-	/// CollectKeyComponent in a window of its own.
+	/// The key-collecting page as a window of its own, opened from a game's menu: the page of
+	/// CollectKeyComponent in CollectKeyMain's frame.
 	/// </summary>
-	public class FUICollectKeyMainComponent: BaseWindow
+	public class FUICollectKeyMainComponent : BaseWindow
 	{
 		private FUICollectKeyMain Main;
 
-		public CollectKeyComponent CollectKeyComponent;
+		private CollectKeyComponent collectKeyComponent;
 
 		public void Awake()
-		{
-			CreateView();
-			CollectKeyComponent = Main.AddComponent<CollectKeyComponent, FUICollectKey>(Main.Main);
-		}
-
-		private void CreateView()
 		{
 			FUIComponent uiComponent = Game.Scene.GetComponent<FUIComponent>();
 			Main = FUICollectKeyMain.CreateInstance();
@@ -36,6 +30,7 @@ namespace ETHotfix
 			Window = Main.AddComponent<FUIWindowComponent>();
 			IsAnim = true;
 			uiComponent.Add(Main);
+			collectKeyComponent = Main.AddComponent<CollectKeyComponent, FUICollectKey>(Main.Main);
 		}
 
 		public override void SetBaseWindow()
@@ -45,13 +40,13 @@ namespace ETHotfix
 
 		public override void Show()
 		{
-			CollectKeyComponent.Init(true);
+			collectKeyComponent.Init(true);
 			base.Show();
 		}
 
 		public override void Hide()
 		{
-			CollectKeyComponent.Stop();
+			collectKeyComponent.Stop();
 			base.Hide();
 		}
 
@@ -62,7 +57,8 @@ namespace ETHotfix
 				return;
 			}
 			base.Dispose();
-			Game.Scene.GetComponent<FUIComponent>()?.Remove(Main.Name);
+			Main?.Dispose();
+			Main = null;
 		}
 	}
 }

@@ -1,3 +1,5 @@
+using System;
+using ETModel;
 using System.Threading;
 using DG.Tweening;
 
