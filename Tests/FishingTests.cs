@@ -15,25 +15,26 @@ namespace Tests
 	/// a game entered from its lobby tile and the room's quick start, the screen held to fire, and the
 	/// fish hit dying with their reward; then the rules the shots and the rewards rest on.
 	/// </summary>
-	public class FishingTests
+	public class FishingTests : System.IDisposable
 	{
 		private const string Account = "62-81239010";
 
 		private static GameServer server;
 
+		/// <summary>The program logged in to this server, from the login screen (logged out first if it is in a lobby).</summary>
 		private static void LogIn()
 		{
 			Player.Start();
-			if (server != null)
+			if (server == null)
 			{
-				return;
+				ServerSettings settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "server.json"));
+				settings.RealmPort = 0;
+				settings.GatePort = 0;
+				server = new GameServer(settings);
+				server.Start();
 			}
-			ServerSettings settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "server.json"));
-			settings.RealmPort = 0;
-			settings.GatePort = 0;
-			server = new GameServer(settings);
-			server.Start();
 			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
+			LogOut();
 			ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
 			RealmSessionComponent.Instance.DisposeSession();
 			long id = server.AccountIdOf(Account);
@@ -41,6 +42,19 @@ namespace Tests
 			Player.RunUntil(() => UserInfoComponent.Instance.UserInfo?.NPlayerId == id && Scene == SceneType.Lobby, 30000);
 			Wait(1500);
 			FUIHelper.CloseAllWindows();
+		}
+
+		/// <summary>From the lobby to the login screen, as LoginSdkComponent.Logout does (less the sign-in SDK's part).</summary>
+		private static void LogOut()
+		{
+			if (Scene == SceneType.Lobby)
+			{
+				ETHotfix.Game.Scene.RemoveComponent<HeartBeatComponent>();
+				ETHotfix.SessionComponent.Instance.Session.Dispose();
+				ETHotfix.Game.Scene.GetComponent<GameSceneComponent>().EnterSceneAsync(SceneType.Login).Coroutine();
+				Player.RunUntil(() => Scene == SceneType.Login, 30000);
+				FUIHelper.CloseAllWindows();
+			}
 		}
 
 		private static string Scene => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene;
@@ -73,13 +87,6 @@ namespace Tests
 		private static void EnterGame(string game)
 		{
 			LogIn();
-			if (Scene != SceneType.Lobby)
-			{
-				RoomHelper.LeaveRoomAsync().Coroutine();
-				Player.RunUntil(() => Scene == SceneType.Lobby, 30000);
-				Wait(500);
-				FUIHelper.CloseAllWindows();
-			}
 			Click($"Lobby/GameList/{game}/spine_GLoader");
 			Player.RunUntil(() => Scene == SceneType.Room, 30000);
 			Wait(500);
@@ -87,6 +94,23 @@ namespace Tests
 			Player.RunUntil(() => Scene == game + "_Game" && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>()?.IsEnterTableFinished == true, 30000);
 			Assert.Equal(game + "_Game", Scene);
 			Assert.NotEqual(0, Me.TableId);
+		}
+
+		/// <summary>Back to the lobby and logged out after each test, where the other tests log in.</summary>
+		public void Dispose()
+		{
+			UnityEngine.Input.Touch(UnityEngine.Vector3.zero, 0);
+			if (server != null && Scene != null && Scene.EndsWith("_Game"))
+			{
+				RoomHelper.LeaveRoomAsync().Coroutine();
+				Player.RunUntil(() => Scene == SceneType.Lobby, 30000);
+				Wait(500);
+				FUIHelper.CloseAllWindows();
+			}
+			if (server != null)
+			{
+				LogOut();
+			}
 		}
 
 		[Theory]
@@ -120,6 +144,38 @@ namespace Tests
 				System.Threading.Thread.Sleep(10);
 			}
 			Assert.Equal(Me.Info.NGold - before, (long) self.InfoInGameUser.PlayerData.Gold - before);
+		}
+
+		[Fact]
+		public void TheAutoButtonNeedsTheGoldOfTheLeastRateThenFiresWithoutATouchUntilTurnedOff()
+		{
+			EnterGame("Fish_LW");
+			ETHotfix.Player self = ETHotfix.Game.Scene.GetComponent<PlayerComponent>().Self;
+			Lw_UserSkillComponent skills = ETHotfix.Game.Scene.GetComponent<InGameToolComponent>().GetComponent<Lw_UserSkillComponent>();
+			UnityEngine.GameObject button = skills.GameObject.transform.Find("auto_skill/button").gameObject;
+			ExtUIEventListener auto = ExtUIEventListener.Get(button);
+			double gold = self.InfoInGameUser.PlayerData.Gold;
+
+			self.InfoInGameUser.PlayerData.Gold = 0;
+			auto.onMaskClick(button);
+			Assert.False(self.InfoInGameUser.IsAutoFireOpen);
+
+			// Aimed once by a touch; auto fire keeps the cannon's direction.
+			self.InfoInGameUser.PlayerData.Gold = gold;
+			UnityEngine.Input.Touch(new UnityEngine.Vector3(960, 0, 0), 0.05f);
+			Wait(1000);
+			FishTable table = server.FishTableOf(Me);
+			int shots = table.Shots;
+			auto.onMaskClick(button);
+			Assert.True(self.InfoInGameUser.IsAutoFireOpen);
+			Player.RunUntil(() => table.Shots > shots, 5000);
+
+			auto.onMaskClick(button);
+			Assert.False(self.InfoInGameUser.IsAutoFireOpen);
+			Wait(500);
+			shots = table.Shots;
+			Wait(1500);
+			Assert.Equal(shots, table.Shots);
 		}
 
 		[Fact]

@@ -15,7 +15,9 @@ namespace Server
 				return;
 			}
 			player.Info.NGold -= bullet.Pb1B1;
-			session.Server.FishTableOf(player).Bullets[(player.Info.NPlayerId, bullet.Id)] = bullet.Pb1B1;
+			FishTable table = session.Server.FishTableOf(player);
+			table.Bullets[(player.Info.NPlayerId, bullet.Id)] = bullet.Pb1B1;
+			++table.Shots;
 			foreach (ServerSession other in session.Server.OthersAtTable(player))
 			{
 				other.Send(new M2C_Fire

@@ -20,6 +20,9 @@ namespace Server
 		public readonly Dictionary<(long, int), int> Bullets = new Dictionary<(long, int), int>();
 
 		public readonly List<M_FishLine> Lines = new List<M_FishLine>();
+
+		/// <summary>The shots fired at the table.</summary>
+		public int Shots;
 	}
 
 	public sealed partial class GameServer
