@@ -7,9 +7,24 @@ using ETModel;
 using FairyGUI;
 using Server;
 using Xunit;
+using Xunit.Abstractions;
+
+[assembly: TestCollectionOrderer("Tests.FishingTestsLast", "Tests")]
 
 namespace Tests
 {
+	/// <summary>
+	/// The fishing tests log in and out again and again; a login after another one does not fetch the
+	/// lobby's chat and friend lists again, which the social tests wait for: so they run last.
+	/// </summary>
+	public class FishingTestsLast : ITestCollectionOrderer
+	{
+		public System.Collections.Generic.IEnumerable<ITestCollection> OrderTestCollections(System.Collections.Generic.IEnumerable<ITestCollection> collections)
+		{
+			return collections.OrderBy(c => c.DisplayName.Contains(nameof(FishingTests)) ? 1 : 0);
+		}
+	}
+
 	/// <summary>
 	/// The fishing games (jobs 30 to 34): the program logged in to the server stand-in in this process,
 	/// a game entered from its lobby tile and the room's quick start, the screen held to fire, and the
