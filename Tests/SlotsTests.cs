@@ -1,0 +1,330 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ETHotfix;
+using ETModel;
+using FairyGUI;
+using Server;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// Slots games I (jobs 35 to 41): each game entered from its lobby tile and the room's quick start,
+	/// a spin answered by the server stand-in, and back to the lobby; then the rules the games' screens
+	/// rest on (win lines, wilds, scatters, free-game counts, the bet levels, the FSM's states).
+	/// </summary>
+	public class SlotsTests
+	{
+		private const string Account = "62-81239111";
+
+		private static GameServer server;
+
+		private static string Scene => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene;
+
+		private static void LogIn()
+		{
+			Player.Start();
+			if (server != null)
+			{
+				return;
+			}
+			ServerSettings settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "server.json"));
+			settings.RealmPort = 0;
+			settings.GatePort = 0;
+			server = new GameServer(settings);
+			server.Start();
+			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
+			ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
+			RealmSessionComponent.Instance.DisposeSession();
+			long id = server.AccountIdOf(Account);
+			LoginHelper.OnLoginAsync(new LoginSaveInfo { account = Account, pwd = "password1", loginSdkType = (int)ELoginServiceType.Phone }).Coroutine();
+			Player.RunUntil(() => UserInfoComponent.Instance.UserInfo?.NPlayerId == id && Scene == SceneType.Lobby, 30000);
+			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+			Player.RunUntil(() => clock.ElapsedMilliseconds > 1500);
+			FUIHelper.CloseAllWindows();
+		}
+
+		private static GObject Find(string path)
+		{
+			GObject at = GRoot.inst;
+			foreach (string name in path.Split('/'))
+			{
+				at = Children(at).FirstOrDefault(c => c.name == name && c.visible);
+				if (at == null)
+				{
+					return null;
+				}
+			}
+			return at;
+		}
+
+		/// <summary>The named children of an object, looking through unnamed windows and components.</summary>
+		private static IEnumerable<GObject> Children(GObject parent)
+		{
+			if (!(parent is GComponent com))
+			{
+				yield break;
+			}
+			foreach (GObject child in com.GetChildren())
+			{
+				if (string.IsNullOrEmpty(child.name) || child is GWindow)
+				{
+					foreach (GObject inner in Children(child))
+					{
+						yield return inner;
+					}
+				}
+				yield return child;
+			}
+		}
+
+		private static void Click(string path)
+		{
+			Player.RunUntil(() => Find(path) != null, 10000);
+			Find(path).onClick.Call();
+		}
+
+		/// <summary>Lobby tile -> room -> quick start, until the game's main screen has its table info.</summary>
+		private static dynamic Enter(string tile, string scene, Func<dynamic> main)
+		{
+			LogIn();
+			if (Scene != SceneType.Lobby)
+			{
+				Leave();
+			}
+			Click($"Lobby/GameList/{tile}/spine_GLoader");
+			Player.RunUntil(() => Scene == SceneType.Room, 10000);
+			Click("Room/Btn_QuickGame");
+			Player.RunUntil(() => Scene == scene && main() != null && (long)main().SelfGold > 0, 20000);
+			return main();
+		}
+
+		/// <summary>Back to the room, then to the lobby, as the player would.</summary>
+		private static void Leave()
+		{
+			if (Scene != SceneType.Room)
+			{
+				InGameToolHelper.LeaveGame();
+				Player.RunUntil(() => Scene == SceneType.Room, 10000);
+			}
+			Click("Room/closeButton");
+			Player.RunUntil(() => Scene == SceneType.Lobby, 10000);
+			// The lobby's popups come back with it; closed as the player would.
+			Pause(1500);
+			FUIHelper.CloseAllWindows();
+		}
+
+		/// <summary>Whether the game's FSM is in its Idle state, waiting for a spin.</summary>
+		private static bool Idle(dynamic main)
+		{
+			object fsmComponent = main.FSMComponent;
+			object fsm = fsmComponent.GetType().GetField("fsm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fsmComponent);
+			return fsm.GetType().GetProperty("m_State").GetValue(fsm) == (object)main.FSMComponent.Idle_State;
+		}
+
+		private static void Pause(int ms)
+		{
+			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+			Player.RunUntil(() => clock.ElapsedMilliseconds > ms);
+		}
+
+		private static string StateName(dynamic main)
+		{
+			object fsmComponent = main.FSMComponent;
+			object fsm = fsmComponent.GetType().GetField("fsm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fsmComponent);
+			return fsm.GetType().GetProperty("m_State").GetValue(fsm)?.GetType().Name ?? "";
+		}
+
+		private static void WaitIdle(dynamic main, int timeoutMs)
+		{
+			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+			while (!Idle(main))
+			{
+				object fsmComponent = main.FSMComponent;
+				object fsm = fsmComponent.GetType().GetField("fsm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fsmComponent);
+				Assert.True(clock.ElapsedMilliseconds < timeoutMs, "still in " + fsm.GetType().GetProperty("m_State").GetValue(fsm));
+				Pause(10);
+			}
+		}
+
+		/// <summary>One spin from the begin button: the bet comes off, the server's reels come back and the game waits for the next spin.</summary>
+		private static void Spin(string screen, dynamic main, int lastSymbol, bool keepsItsState = true)
+		{
+			long gold = main.SelfGold;
+			long bet = main.YaFen;
+			Assert.True(bet > 0);
+			object before = main.SlotsInfo;
+			if (keepsItsState)
+			{
+				WaitIdle(main, 10000);
+			}
+			Pause(200);
+			Click($"{screen}/Slots_BottomMenu/begin");
+			// The bet comes off as the reels start; a win is paid when they have stopped.
+			Player.RunUntil(() => (long)main.SelfGold == gold - bet, 10000);
+			Player.RunUntil(() => main.SlotsInfo != before, 30000);
+			IList<int> reels = main.SlotsInfo.Result;
+			Assert.Equal(15, reels.Count);
+			Assert.All(reels, s => Assert.InRange(s, 1, lastSymbol));
+			if (keepsItsState)
+			{
+				// The reels may start a free game, which waits for the player: the spin is over
+				// when it is offered.
+				System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+				while (!Idle(main) && !StateName(main).Contains("FreeGame"))
+				{
+					Assert.True(clock.ElapsedMilliseconds < 60000, "still in " + StateName(main));
+					Pause(10);
+				}
+			}
+		}
+
+		[Fact]
+		public void DFDC_SpinsAtEachBetLevelAndALockedLevelDoesNotSpin()
+		{
+			dynamic main = Enter("Slots_DFDC", "Slots_DFDC_Game", () => ETHotfix.Game.Scene.GetComponent<FUIDFDCMainComponent>());
+			Assert.Equal(100, (long)main.CurrentGoldRate);
+			Spin("DFDCMain", main, 17);
+			long bet = main.YaFen;
+			Player.RunUntil(() => !(bool)main.FSMComponent.isRunState, 60000);
+			Pause(200);
+			Click("DFDCMain/Slots_BottomMenu/Btn_Add");
+			Assert.Equal(bet * 2, (long)main.YaFen);
+			Spin("DFDCMain", main, 17);
+			Player.RunUntil(() => !(bool)main.FSMComponent.isRunState, 60000);
+			Pause(200);
+			Click("DFDCMain/Slots_BottomMenu/Btn_Reduce");
+			Assert.Equal(bet, (long)main.YaFen);
+			// Below the first level comes the top one, which asks for VIP 4 and a bound account: the
+			// begin button offers the gift bag instead of spinning.
+			Pause(200);
+			Click("DFDCMain/Slots_BottomMenu/Btn_Reduce");
+			Assert.Equal(E_Bet_State.LockWithVipAndBind, (E_Bet_State)main.E_Bet_State);
+			long gold = main.SelfGold;
+			Pause(200);
+			Click("DFDCMain/Slots_BottomMenu/begin");
+			Assert.True(Idle(main));
+			Assert.Equal(gold, (long)main.SelfGold);
+			FUIHelper.CloseAllWindows();
+			Leave();
+		}
+
+		[Fact]
+		public void DFDC_2_Spins()
+		{
+			dynamic main = Enter("Slots_DFDC_2", "Slots_DFDC_2_Game", () => ETHotfix.Game.Scene.GetComponent<FUIDFDC_2MainComponent>());
+			Spin("DFDC_2Main", main, 17);
+			Leave();
+		}
+
+		[Fact]
+		public void FFF_Spins()
+		{
+			dynamic main = Enter("Slots_FFF", "Slots_FFF_Game", () => ETHotfix.Game.Scene.GetComponent<FUIFFFMainComponent>());
+			Spin("FFFMain", main, 11);
+			Leave();
+		}
+
+		[Fact]
+		public void WL_Spins()
+		{
+			dynamic main = Enter("Slots_WL", "Slots_WL_Game", () => ETHotfix.Game.Scene.GetComponent<FUIWLMainComponent>());
+			Spin("WLMain", main, 12);
+			Leave();
+		}
+
+		[Fact]
+		public void WL_2_Spins()
+		{
+			dynamic main = Enter("Slots_WL_2", "Slots_WL_2_Game", () => ETHotfix.Game.Scene.GetComponent<FUIWL_2MainComponent>());
+			Spin("WL_2Main", main, 13);
+			Leave();
+		}
+
+		[Fact]
+		public void PANDA_Spins()
+		{
+			dynamic main = Enter("Slots_PANDA", "Slots_PANDA_Game", () => ETHotfix.Game.Scene.GetComponent<FUIPANDAMainComponent>());
+			Spin("PANDAMain", main, 12, false);
+			Leave();
+		}
+
+		[Fact]
+		public void PigBank_Spins()
+		{
+			dynamic main = Enter("Slots_PigBank", "Slots_PigBank_Game", () => ETHotfix.Game.Scene.GetComponent<FUIPigBankMainComponent>());
+			Spin("PigBank_Main", main, 12);
+			Leave();
+		}
+
+		/// <summary>Reels are given row by row: five a row, three rows (as the server sends them).</summary>
+		private static List<int> Rows(params int[] rows)
+		{
+			return rows.ToList();
+		}
+
+		[Fact]
+		public void WL_LinesRunFromTheLeftWithDragonsAsWildsAndCoinsAndRedPacketsPayApart()
+		{
+			// Row 0: 1 1 dragon 1 5; coins (12) at reels 1, 3 and 4 of row 1; red packets (7) on both outer reels.
+			SlotsWLResult result = SlotsWLHelper.Calculate(Rows(
+				1, 1, 15, 1, 5,
+				7, 12, 2, 12, 12,
+				3, 4, 6, 8, 7), false);
+			// 1 runs over four reels (the dragon stands in for it), the coins make a group of three.
+			Assert.Contains(new List<int> { 0, 3, 6, 9 }, result.result);
+			Assert.Contains(new List<int> { 4, 10, 13 }, result.result);
+			Assert.Equal(new[] { 1, 14 }, result.HongBao);
+			// A line of only two reels pays nothing.
+			Assert.Empty(SlotsWLHelper.Calculate(Rows(1, 1, 2, 3, 4, 5, 6, 2, 3, 4, 8, 9, 10, 11, 3), false).result);
+			// The free game the player picks: its dragon joins the reels' symbols.
+			Assert.Equal(new[] { 10, 13, 15, 20, 25 }, SlotsWLHelper.GetFreeGameTimes());
+			Assert.Contains(18, SlotsWLHelper.GetFreeGameSlotsItem(E_WL_LongType.Long_0, 2));
+			Assert.DoesNotContain(18, SlotsWLHelper.GetFreeGameSlotsItem(E_WL_LongType.Long_0, 0));
+		}
+
+		[Fact]
+		public void PANDA_TheWildFillsALineAndThreeScattersMarkTheReelsAfterThem()
+		{
+			SlotsPANDAResult result = SlotsPANDAHelper.Calculate(Rows(
+				2, 11, 2, 2, 2,
+				12, 3, 12, 4, 12,
+				5, 6, 7, 8, 9));
+			Assert.True(result.isHaveFive);
+			Assert.Equal(3, result.TaiJi.Count);
+			Assert.Equal(new[] { 3, 4 }, result.PlayKuangList);
+			// The wild never stands on the outer reels.
+			Assert.DoesNotContain((int)E_Panda_Icon.Acacia, SlotsPANDAHelper.GetNormalSlotsItem(0));
+			Assert.Contains((int)E_Panda_Icon.Acacia, SlotsPANDAHelper.GetNormalSlotsItem(2));
+		}
+
+		[Fact]
+		public void PigBank_BanksGiveBonusAndFreeGamesAndTheTopSymbolPaysFromTwoReels()
+		{
+			SlotsPigBankResult three = SlotsPigBankHelper.Calculate(Rows(
+				12, 1, 12, 2, 12,
+				3, 4, 5, 6, 7,
+				8, 1, 2, 3, 4));
+			Assert.Equal(3, three.bank.Count);
+			Assert.Equal(5, three.BonusGameCount);
+			Assert.Equal(10, three.FreeGameCount);
+			SlotsPigBankResult five = SlotsPigBankHelper.Calculate(Rows(
+				12, 12, 12, 12, 12,
+				3, 4, 5, 6, 7,
+				8, 1, 2, 3, 4));
+			Assert.Equal(25, five.FreeGameCount);
+			SlotsPigBankResult none = SlotsPigBankHelper.Calculate(Rows(
+				9, 9, 1, 2, 3,
+				4, 5, 6, 7, 8,
+				1, 2, 3, 4, 5));
+			Assert.Equal(0, none.FreeGameCount);
+			Assert.Contains(none.result_Dic.Values, line => line.Count == 2);
+			// Outside free games no gold column moves; in one a full column moves up.
+			Assert.All(SlotsPigBankHelper.GetGoldTweenType(new List<E_ThreeGoldPosType> { E_ThreeGoldPosType.Center }, false), t => Assert.Equal(E_ThreeGoldTweenPosType.None, t));
+			Assert.NotEqual(E_ThreeGoldTweenPosType.None, SlotsPigBankHelper.GetGoldTweenType(new List<E_ThreeGoldPosType> { E_ThreeGoldPosType.Center }, true)[0]);
+			Assert.Equal(E_ThreeGoldPosType.Center, SlotsPigBankHelper.GetGoldTypeForFreeGame(new[] { 10, 10, 10 }));
+		}
+	}
+}
