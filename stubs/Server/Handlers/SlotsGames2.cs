@@ -31,6 +31,8 @@ namespace Server
 		public readonly int MaxSymbol;
 		public readonly int ReelCount;
 		public readonly int Rows;
+		/// <summary>The symbols a reel holds at least: its shown rows, and in Mahjong the two its column keeps beyond them (6 items).</summary>
+		public readonly int Depth;
 		public readonly int ScatterSymbol;
 		public readonly long BuyFreeRate;
 
@@ -45,6 +47,7 @@ namespace Server
 			this.MaxSymbol = maxSymbol;
 			this.ReelCount = isMahjong? 5 : 6;
 			this.Rows = isMahjong? 4 : 5;
+			this.Depth = isMahjong? 6 : 5;
 			this.ScatterSymbol = isMahjong? 9 : 10;
 			this.BuyFreeRate = isMahjong? 5000 : 10000;
 		}
@@ -136,7 +139,7 @@ namespace Server
 			for (int i = 0; i < this.ReelCount; i++)
 			{
 				source.Add(new List<int>());
-				for (int j = 0; j < this.Rows; j++)
+				for (int j = 0; j < this.Depth; j++)
 				{
 					source[i].Add(this.RandomSymbol());
 				}
@@ -226,7 +229,7 @@ namespace Server
 							reels[i].RemoveAt(j);
 						}
 					}
-					while (reels[i].Count < this.Rows)
+					while (reels[i].Count < this.Depth)
 					{
 						int symbol = this.RandomSymbol();
 						reels[i].Add(symbol);
@@ -347,7 +350,7 @@ namespace Server
 							reels[i].RemoveAt(j);
 						}
 					}
-					while (reels[i].Count < this.Rows)
+					while (reels[i].Count < this.Depth)
 					{
 						int symbol = this.RandomSymbol();
 						reels[i].Add(symbol);
