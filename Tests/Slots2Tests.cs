@@ -1,18 +1,154 @@
+using System;
 using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
 using System.Linq;
 using ETHotfix;
+using ETModel;
+using FairyGUI;
+using Server;
 using Xunit;
 
 namespace Tests
 {
 	/// <summary>
-	/// Slots games II (jobs 42 to 46): the tumbling rules the Zeus, StarLightPrincess, SweetBonanza and
-	/// Gatot screens rest on (SlotsHelperComponent): what a 6 x 5 grid holds and how winners fall away.
-	/// The games' own screens wait for FUIInGameToolComponent (see the README), so their jobs are not
-	/// driven here yet.
+	/// Slots games II (jobs 42 to 46): each game entered from its lobby tile and the room's quick
+	/// start, a spin settled by the server stand-in in this process; then the tumbling rules the
+	/// Zeus, StarLightPrincess, SweetBonanza and Gatot screens rest on (SlotsHelperComponent).
 	/// </summary>
 	public class Slots2Tests
 	{
+		private const string Account = "62-81239012";
+
+		private static GameServer server;
+
+		private static string Scene => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene;
+
+		private static void Wait(int ms)
+		{
+			Stopwatch clock = Stopwatch.StartNew();
+			Player.RunUntil(() => clock.ElapsedMilliseconds > ms, ms + 5000);
+		}
+
+		/// <summary>The program in the lobby, logged in to this server as a phone account.</summary>
+		private static void InLobby()
+		{
+			Player.Start();
+			if (server == null)
+			{
+				ServerSettings settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "server.json"));
+				settings.RealmPort = 0;
+				settings.GatePort = 0;
+				server = new GameServer(settings);
+				server.Start();
+				Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
+				ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
+				RealmSessionComponent.Instance.DisposeSession();
+				long id = server.AccountIdOf(Account);
+				LoginHelper.OnLoginAsync(new LoginSaveInfo { account = Account, pwd = "password1", loginSdkType = (int)ELoginServiceType.Phone }).Coroutine();
+				Player.RunUntil(() => UserInfoComponent.Instance.UserInfo?.NPlayerId == id && Scene == SceneType.Lobby, 30000);
+			}
+			if (Scene != SceneType.Lobby && Scene != SceneType.Room)
+			{
+				InGameToolHelper.LeaveGame();
+				Player.RunUntil(() => Scene == SceneType.Room, 30000);
+			}
+			if (Scene == SceneType.Room)
+			{
+				// The room's close button, once the room is up again.
+				Stopwatch clock = Stopwatch.StartNew();
+				Player.RunUntil(() =>
+				{
+					if (clock.ElapsedMilliseconds > 1000)
+					{
+						clock.Restart();
+						Launcher.Terminal.Run("click Room/closeButton");
+					}
+					return Scene == SceneType.Lobby;
+				}, 30000);
+			}
+			Wait(1500);
+			FUIHelper.CloseAllWindows();
+		}
+
+		/// <summary>The lobby tile, then the room's quick start, until the game's screen has its table.</summary>
+		private static T Enter<T>(string tile) where T : ETHotfix.Component
+		{
+			InLobby();
+			Launcher.Terminal.Run($"click Lobby/GameList/{tile}/spine_GLoader");
+			Player.RunUntil(() => Scene == SceneType.Room, 30000);
+			Wait(500);
+			Launcher.Terminal.Run("click Room/Btn_QuickGame");
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<T>() != null && Scene == tile + "_Game", 30000);
+			Wait(2000);
+			return ETHotfix.Game.Scene.GetComponent<T>();
+		}
+
+		private static bool Shown(string window)
+		{
+			return GRoot.inst.GetChildren().OfType<GComponent>().Any(c => c.visible && (c.name == window || c.GetChildren().Any(o => o.name == window && o.visible)));
+		}
+
+		/// <summary>A spin from the spin button: the result comes back for the bet shown, in the game's reels, and the FSM goes back to idle.</summary>
+		private static void Spin(string root, Func<M_Slots_Zeus_Info> info, Func<long> bet, Func<bool> running, int reels, int rows)
+		{
+			Launcher.Terminal.Run($"click {root}/Slots_BottomMenu/begin");
+			Player.RunUntil(() => info() != null, 15000);
+			M_Slots_Zeus_Info result = info();
+			Assert.Equal(reels, result.Result.Count);
+			Assert.All(result.Result, reel => Assert.True(reel.Result.Count >= rows));
+			Assert.Equal(result.Gold * 100 / bet(), result.Multiple);
+			Player.RunUntil(() => !running(), 60000);
+		}
+
+		[Fact]
+		public void Zeus_ALockedBetAsksForTheBindingThenALowerBetSpins()
+		{
+			FUIZeusMainComponent zeus = Enter<FUIZeusMainComponent>("Slots_Zeus");
+			// The normal room opens at the highest bet, which wants VIP 1 and a bound account.
+			Assert.Equal(20000, zeus.YaFen);
+			Launcher.Terminal.Run("click ZeusMain/Slots_BottomMenu/begin");
+			Player.RunUntil(() => Shown("BindFaceBook"), 5000);
+			Assert.Null(zeus.SlotsInfo);
+			FUIHelper.CloseAllWindows();
+			for (int i = 0; i < 4; i++)
+			{
+				Wait(300);
+				Launcher.Terminal.Run("click ZeusMain/Slots_BottomMenu/Btn_Reduce");
+			}
+			Wait(300);
+			Assert.Equal(1000, zeus.YaFen);
+			Spin("ZeusMain", () => zeus.SlotsInfo, () => zeus.YaFen, () => zeus.FSMComponent.isRunState, 6, 5);
+		}
+
+		[Fact]
+		public void StarLightPrincess_SpinsAtTheBetTheServerReports()
+		{
+			FUIStarLightPrincessMainComponent game = Enter<FUIStarLightPrincessMainComponent>("Slots_StarLightPrincess");
+			Assert.Equal(100, game.YaFen);
+			Spin("StarLightPrincessMain", () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 6, 5);
+		}
+
+		[Fact]
+		public void SweetBonanza_Spins()
+		{
+			FUISweetBonanzaMainComponent game = Enter<FUISweetBonanzaMainComponent>("Slots_SweetBonanza");
+			Spin("SweetBonanzaMain", () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 6, 5);
+		}
+
+		[Fact]
+		public void Gatot_Spins()
+		{
+			FUIGatotMainComponent game = Enter<FUIGatotMainComponent>("Slots_Gatot");
+			Spin("GatotMain", () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 6, 5);
+		}
+
+		[Fact]
+		public void Mahjong_SpinsOnFiveReelsThatKeepSixSymbols()
+		{
+			FUIMahjong_MainComponent game = Enter<FUIMahjong_MainComponent>("Slots_Mahjong");
+			Spin("Mahjong_Main", () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 5, 6);
+		}
 		private static List<Slots_Item> Reels(params int[][] reels)
 		{
 			return reels.Select(r => new Slots_Item { Result = r.ToList() }).ToList();
