@@ -99,6 +99,7 @@ namespace Tests
 			Assert.All(result.Result, reel => Assert.True(reel.Result.Count >= rows));
 			Assert.Equal(result.Gold * 100 / bet(), result.Multiple);
 			Player.RunUntil(() => !running(), 60000);
+			InLobby();
 		}
 
 		[Fact]
@@ -119,6 +120,46 @@ namespace Tests
 			Wait(300);
 			Assert.Equal(1000, zeus.YaFen);
 			Spin("ZeusMain", () => zeus.SlotsInfo, () => zeus.YaFen, () => zeus.FSMComponent.isRunState, 6, 5);
+		}
+
+		[Fact]
+		public void Zeus_BoughtFreeSpinsAreOfferedAgainOnComingBackAndPlayedOn()
+		{
+			FUIZeusMainComponent zeus = Enter<FUIZeusMainComponent>("Slots_Zeus");
+			for (int i = 0; i < 4; i++)
+			{
+				Wait(300);
+				Launcher.Terminal.Run("click ZeusMain/Slots_BottomMenu/Btn_Reduce");
+			}
+			Wait(300);
+			Launcher.Terminal.Run("click ZeusMain/Left_Menu/Btn_BuyFree");
+			Player.RunUntil(() => Shown("Zeus_BuyFree_Dialog"), 5000);
+			Launcher.Terminal.Run("click Zeus_BuyFree_Dialog/Btn_Sure");
+			// Bought spins land with the scatters that start 15 free spins.
+			Player.RunUntil(() => zeus.FSMComponent.TotalFreeGameCount == 15, 30000);
+			Assert.True(zeus.SlotsInfo.Gold * 100 / 1000 == zeus.SlotsInfo.Multiple);
+			long id = server.AccountIdOf(Account);
+			Assert.Equal(15, SlotsGame2.Zeus.FreeGameOf(id).Total);
+
+			// Left before playing them, the game offers them again with the bet they were bought at.
+			FUIZeusMainComponent again = Enter<FUIZeusMainComponent>("Slots_Zeus");
+			Player.RunUntil(() => Shown("Dialog"), 5000);
+			Assert.True(again.isReconnectFreeGame);
+			Assert.Equal(1000, again.YaFen);
+			Launcher.Terminal.Run("click Dialog/quickPlayButton");
+			Player.RunUntil(() => again.FSMComponent.TotalFreeGameCount == 15 && Shown("Zeus_FreeGameAdd"), 10000);
+			Stopwatch clock = Stopwatch.StartNew();
+			Player.RunUntil(() =>
+			{
+				if (clock.ElapsedMilliseconds > 1000 && Shown("Zeus_FreeGameAdd"))
+				{
+					clock.Restart();
+					Launcher.Terminal.Run("click Zeus_FreeGameAdd/Btn_Skin");
+				}
+				return SlotsGame2.Zeus.FreeGameOf(id).Used > 0;
+			}, 60000);
+			Player.RunUntil(() => again.FSMComponent.FreeGameUseNum > 0, 30000);
+			InLobby();
 		}
 
 		[Fact]
