@@ -101,8 +101,8 @@ namespace Server
 
 		private long lastMmjlRound;
 
-		/// <summary>Draws the pocket of a round (a test may set it to choose the result).</summary>
-		public Func<int> MmjlPocket;
+		/// <summary>Draws the pocket of a round and the numbers it lights (a test may set it to choose the result).</summary>
+		public Func<(int Pocket, List<int> Lights)> MmjlDraw;
 
 		public readonly Random Random = new Random();
 
@@ -123,7 +123,8 @@ namespace Server
 			{
 				return round;
 			}
-			round = new MmjlRound { Id = ++this.lastMmjlRound, StartTime = now, EndTime = now + MmjlRules.BetTicks };
+			// Started a second before: a client whose clock runs a little behind still sees it begun.
+			round = new MmjlRound { Id = ++this.lastMmjlRound, StartTime = now - TimeSpan.TicksPerSecond, EndTime = now + MmjlRules.BetTicks };
 			this.mmjlRounds[tableId] = round;
 			MmjlRound started = round;
 			round.Timer = new Timer(_ =>
@@ -176,8 +177,12 @@ namespace Server
 				return;
 			}
 			round.Settled = true;
-			int pocket = this.MmjlPocket?.Invoke() ?? this.Random.Next(MmjlRules.Pockets);
+			int pocket = this.Random.Next(MmjlRules.Pockets);
 			List<int> lights = MmjlRules.LightsOf(pocket, this.Random);
+			if (this.MmjlDraw != null)
+			{
+				(pocket, lights) = this.MmjlDraw();
+			}
 			M2C_JLJS result = new M2C_JLJS { NId = pocket, NYPPos = pocket };
 			result.ALights.AddRange(lights);
 			List<NKNV> history = this.MmjlHistoryOf(tableId);

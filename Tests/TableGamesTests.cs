@@ -1,0 +1,261 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using ETHotfix;
+using FairyGUI;
+using Server;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// The roulette table and the poker machine (jobs 47 and 48): the program logged in to the server
+	/// stand-in in this process, each game entered from the lobby's tile and a seat, as a player does.
+	/// </summary>
+	public class TableGamesTests
+	{
+		private const string Account = "62-81239013";
+
+		private static GameServer server;
+
+		private static LobbyPlayer Me => server.PlayerOf(server.GateSessionOf(UserInfoComponent.Instance.UserInfo.NPlayerId));
+
+		private static void LogIn()
+		{
+			Player.Start();
+			if (server == null)
+			{
+				ServerSettings settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "server.json"));
+				settings.RealmPort = 0;
+				settings.GatePort = 0;
+				server = new GameServer(settings);
+				server.Start();
+			}
+			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby || Scene == SceneType.Room || Scene.EndsWith("_Game"), 30000);
+			long id = server.AccountIdOf(Account);
+			if (UserInfoComponent.Instance.UserInfo?.NPlayerId != id || server.GateSessionOf(id) == null)
+			{
+				ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
+				RealmSessionComponent.Instance.DisposeSession();
+				LoginHelper.OnLoginAsync(new LoginSaveInfo { account = Account, pwd = "password1", loginSdkType = (int)ELoginServiceType.Phone }).Coroutine();
+				Player.RunUntil(() => UserInfoComponent.Instance.UserInfo?.NPlayerId == id && UserInfoComponent.Instance.EnterLobbyQuery != null, 30000);
+				Wait(1500);
+			}
+			if (Scene != SceneType.Lobby)
+			{
+				if (Scene != SceneType.Room)
+				{
+					ETHotfix.Game.Scene.GetComponent<GameSceneComponent>().LeaveSceneAsync().Coroutine();
+					Player.RunUntil(() => Scene == SceneType.Room, 10000);
+				}
+				Player.RunUntil(() => Find("Room/closeButton") != null, 10000);
+				Wait(1000);
+				Click("Room/closeButton");
+				Player.RunUntil(() => Scene == SceneType.Lobby, 15000);
+			}
+			FUIHelper.CloseAllWindows();
+		}
+
+		private static void Wait(int ms)
+		{
+			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+			Player.RunUntil(() => clock.ElapsedMilliseconds > ms, ms + 1000);
+		}
+
+		private static string Scene => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene ?? "";
+
+		private static void Click(string path)
+		{
+			Launcher.Terminal.Run("click " + path);
+			Player.Frames(2);
+		}
+
+		/// <summary>The lobby tile of the game, then the seat of the table list.</summary>
+		private static void Sit(string game, string seat)
+		{
+			Click($"Lobby/GameList/{game}/spine_GLoader");
+			Player.RunUntil(() => Scene == SceneType.Room && Find(seat.Split('/')[0]) != null, 10000);
+			Player.Frames(5);
+			Click(seat);
+			Player.RunUntil(() => Scene == game + "_Game" && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished, 15000);
+		}
+
+		private static GObject Find(string path)
+		{
+			GObject at = GRoot.inst;
+			foreach (string name in path.Split('/'))
+			{
+				at = Descendants(at).FirstOrDefault(o => o != at && o.name == name && o.visible);
+				if (at == null)
+				{
+					return null;
+				}
+			}
+			return at;
+		}
+
+		private static IEnumerable<GObject> Descendants(GObject o)
+		{
+			yield return o;
+			if (o is GComponent com)
+			{
+				foreach (GObject child in com.GetChildren())
+				{
+					foreach (GObject d in Descendants(child))
+					{
+						yield return d;
+					}
+				}
+			}
+		}
+
+		private static List<string> Tips()
+		{
+			return Descendants(GRoot.inst).Where(o => o.name == "content" && o.parent?.name == "Tip").Select(o => o.text).ToList();
+		}
+
+		private static string Lamp(int spot)
+		{
+			return ((GButton)Find($"MMJL_MainView/MainBet/bet_{spot}")).GetController("button_state").selectedIndex.ToString();
+		}
+
+		[Fact]
+		public void BetsOnTheRouletteTableArePaidByTheNumberTheWheelLights()
+		{
+			LogIn();
+			server.MmjlDraw = () => (6, new List<int> { 6 });
+			Sit("MMJL", "Table_8/TableList/#0/seat_2");
+			FUIMainViewComponent view = ETHotfix.Game.Scene.GetComponent<FUIMainViewComponent>();
+			Player.RunUntil(() => view.isCanBetting, 10000);
+			long gold = Me.Info.NGold;
+			Assert.Equal(gold, view.ScoreTotal);
+
+			// 100 on the number 6, on even and on the number 1.
+			Click("MMJL_MainView/MainBet/bet_6");
+			Click("MMJL_MainView/MainBet/bet_14");
+			Click("MMJL_MainView/MainBet/bet_1");
+			Assert.Equal(gold - 300, view.ScoreTotal);
+			Player.RunUntil(() => Me.Info.NGold == gold - 300, 5000);
+
+			// 6 lights its number (12 times the stake), even (twice), 4-6 and 5-8; the 1 is lost.
+			Player.RunUntil(() => view.ScoreWin == 1400, 60000);
+			Assert.Equal(gold + 1100, Me.Info.NGold);
+			// The lit spots are on, the rest are off for the settlement.
+			Assert.Equal(new[] { "1", "1", "1", "1", "2", "2" }, new[] { 6, 14, 16, 20, 1, 13 }.Select(Lamp));
+			Player.RunUntil(() => view.ScoreTotal == gold + 1100, 10000);
+		}
+
+		[Fact]
+		public void TheCupLightsTwoNumbersWithOneOddOrEvenAndTheHistoryKeepsTheNewestTwenty()
+		{
+			LogIn();
+			long table = (long)GameServer.GameMapOf((int)EServerMapId.MMJL_Room_1) * 10000 + 2;
+			List<NKNV> history = server.MmjlHistoryOf(table);
+			history.Clear();
+			history.AddRange(Enumerable.Range(1, 25).Select(i => new NKNV { Key = i % 12 + 1 }));
+			server.MmjlDraw = () => (13, new List<int> { 3, 8 });
+			Sit("MMJL", "Table_8/TableList/#1/seat_1");
+			FUIMainViewComponent view = ETHotfix.Game.Scene.GetComponent<FUIMainViewComponent>();
+			Player.RunUntil(() => view.isCanBetting, 10000);
+			List<string> Balls() => Enumerable.Range(0, 20).Select(i => ((GLoader)Find($"MMJL_MainView/HistoryTop/history_{i}/bet")).url).ToList();
+			// Of 25 lit numbers the newest 20 show, oldest first (even numbers with a leading 0).
+			Assert.Equal("ui://mmjl@MmjlGame/qiu_7", Balls()[0]);
+			Assert.Equal("ui://mmjl@MmjlGame/qiu_02", Balls()[19]);
+
+			Click("MMJL_MainView/MainBet/bet_3");
+			Click("MMJL_MainView/MainBet/bet_8");
+			Click("MMJL_MainView/MainBet/bet_13");
+			Click("MMJL_MainView/MainBet/bet_14");
+			long gold = view.ScoreTotal;
+
+			// 3 and 8 are lit with their threes and fours; of odd and even only even stays, the
+			// second number being even: 1200 + 1200 + 200.
+			Player.RunUntil(() => view.ScoreWin == 2600, 60000);
+			Assert.Equal(new[] { "1", "1", "1", "1", "1", "1", "1", "2" }, new[] { 3, 8, 14, 15, 19, 17, 20, 13 }.Select(Lamp));
+			Player.RunUntil(() => view.ScoreTotal == gold + 2600, 10000);
+			Assert.Equal("ui://mmjl@MmjlGame/qiu_3", Balls()[18]);
+			Assert.Equal("ui://mmjl@MmjlGame/qiu_08", Balls()[19]);
+			Assert.Equal("ui://mmjl@MmjlGame/qiu_9", Balls()[0]);
+		}
+
+		[Fact]
+		public void ABetAboveASpotsLimitIsCappedAndRefusedWithTheVipTip()
+		{
+			LogIn();
+			Sit("MMJL", "Table_8/TableList/#2/seat_2");
+			FUIMainViewComponent view = ETHotfix.Game.Scene.GetComponent<FUIMainViewComponent>();
+			Player.RunUntil(() => view.isCanBetting, 10000);
+			// The largest stake, 10000, on the number 5 until its limit (VIP 1: 300,000).
+			for (int i = 0; i < 4; i++)
+			{
+				Click("MMJL_MainView/MainBet/changeRate_Button");
+			}
+			Assert.Equal(10000, view.Rate);
+			long gold = view.ScoreTotal;
+			for (int i = 0; i < 31; i++)
+			{
+				Click("MMJL_MainView/MainBet/bet_5");
+			}
+			Assert.Equal("300,000", ((GTextField)Find("MMJL_MainView/MainBet/bet_5/score_text")).text);
+			Assert.Equal(gold - 300000, view.ScoreTotal);
+			Assert.Contains(Tips(), t => t.Contains("VIP"));
+			Player.RunUntil(() => Me.Info.NGold == gold - 300000, 5000);
+		}
+
+		[Fact]
+		public void APokerMachineGameIsBetInStagesAndPaysItsBestFive()
+		{
+			LogIn();
+			// Three 5s and two 9s among the seven: a full house.
+			server.PamanDeal = () => new List<int> { 105, 402, 205, 109, 209, 305, 413 };
+			Sit("Card_PAMAN", "Table_1/TableList/#0/seat_1");
+			FUIPAMAN_MainComponent machine = ETHotfix.Game.Scene.GetComponent<FUIPAMAN_MainComponent>();
+			Player.RunUntil(() => machine.SelfGold == Me.Info.NGold && Find("PAMAN_Main/Btn_bet").enabled, 10000);
+			long gold = machine.SelfGold;
+
+			Click("PAMAN_Main/Btn_bet");
+			Player.RunUntil(() => Find("PAMAN_Main/Btn_bet").enabled, 10000);
+			Click("PAMAN_Main/Btn_bet");
+			Player.RunUntil(() => Find("PAMAN_Main/Btn_AllOpen").enabled, 10000);
+			Assert.Equal(gold - 200, machine.SelfGold);
+			Click("PAMAN_Main/Btn_AllOpen");
+			Player.RunUntil(() => machine.ResultInfo.Result.Count == 7 && Find("PAMAN_Main/Btn_Score").enabled, 15000);
+
+			Assert.Equal((int)EPAMAN_CardType.Gourd, machine.ResultInfo.CardType);
+			Assert.Equal(1400, machine.ResultInfo.BaseGold);
+			// The two cards outside the hand are marked as discarded.
+			IEnumerable<int> Discarded() => Enumerable.Range(0, 7).Where(i => ((GLabel)Find($"PAMAN_Main/Item{i + 1}")).GetController("state").selectedIndex == (int)EPAWAN_CardState.Discard_State);
+			Player.RunUntil(() => Discarded().Any(), 10000);
+			Assert.Equal(new[] { 1, 6 }, Discarded());
+			// The machine waits for the score button once the hand is shown.
+			Wait(2500);
+			Click("PAMAN_Main/Btn_Score");
+			Player.RunUntil(() => machine.SelfGold == gold + 1200, 20000);
+			Assert.Equal(gold + 1200, Me.Info.NGold);
+		}
+
+		[Fact]
+		public void AutoPlayBetsTheChosenStagesOpensAndScoresByItselfUntilStopped()
+		{
+			LogIn();
+			server.PamanDeal = () => new List<int> { 102, 203, 307, 409, 111, 212, 313 };
+			Sit("Card_PAMAN", "Table_1/TableList/#1/seat_1");
+			FUIPAMAN_MainComponent machine = ETHotfix.Game.Scene.GetComponent<FUIPAMAN_MainComponent>();
+			Player.RunUntil(() => machine.SelfGold == Me.Info.NGold && Find("PAMAN_Main/Btn_bet").enabled, 10000);
+			long gold = machine.SelfGold;
+
+			machine.OnBeginAutoGame();
+			Click("PAMAN_Main/PAMAN_AI/YaFenTime_List/item1");
+			Click("PAMAN_Main/PAMAN_AI/Btn_Start");
+			Assert.Equal(2, machine.PAMAN_AI.YaFenTimes);
+			Assert.True(machine.isAutoGame);
+			// Two stages a game: the first is opened and scored by itself (no hand, nothing paid) and the next bet.
+			Player.RunUntil(() => Me.Info.NGold <= gold - 400, 40000);
+			Click("PAMAN_Main/Btn_stop");
+			Player.RunUntil(() => !machine.isAutoGame && Find("PAMAN_Main/Btn_bet").enabled, 20000);
+			Assert.Equal(Me.Info.NGold, machine.SelfGold);
+			Assert.Equal(0, (Me.Info.NGold - gold) % 200);
+		}
+	}
+}
