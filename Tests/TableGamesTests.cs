@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using agora_gaming_rtc;
 using ETHotfix;
 using FairyGUI;
 using Server;
@@ -13,7 +14,7 @@ namespace Tests
 	/// The roulette table and the poker machine (jobs 47 and 48): the program logged in to the server
 	/// stand-in in this process, each game entered from the lobby's tile and a seat, as a player does.
 	/// </summary>
-	public class TableGamesTests
+	public class TableGamesTests : System.IDisposable
 	{
 		private const string Account = "62-81239013";
 
@@ -42,6 +43,13 @@ namespace Tests
 				Player.RunUntil(() => UserInfoComponent.Instance.UserInfo?.NPlayerId == id && UserInfoComponent.Instance.EnterLobbyQuery != null, 30000);
 				Wait(1500);
 			}
+			ToLobby();
+			FUIHelper.CloseAllWindows();
+		}
+
+		/// <summary>Out of the game and its room, back to the lobby, as the next test expects to find the program.</summary>
+		private static void ToLobby()
+		{
 			if (Scene != SceneType.Lobby)
 			{
 				if (Scene != SceneType.Room)
@@ -54,7 +62,15 @@ namespace Tests
 				Click("Room/closeButton");
 				Player.RunUntil(() => Scene == SceneType.Lobby, 15000);
 			}
-			FUIHelper.CloseAllWindows();
+		}
+
+		public void Dispose()
+		{
+			if (server != null && Scene != SceneType.Login)
+			{
+				ToLobby();
+				FUIHelper.CloseAllWindows();
+			}
 		}
 
 		private static void Wait(int ms)
@@ -112,7 +128,7 @@ namespace Tests
 
 		private static List<string> Tips()
 		{
-			return Descendants(GRoot.inst).Where(o => o.name == "content" && o.parent?.name == "Tip").Select(o => o.text).ToList();
+			return Descendants(GRoot.inst).Where(o => o.name == "Tip").SelectMany(Descendants).Where(o => o.name == "content").Select(o => o.text).ToList();
 		}
 
 		private static string Lamp(int spot)
@@ -130,6 +146,15 @@ namespace Tests
 			Player.RunUntil(() => view.isCanBetting, 10000);
 			long gold = Me.Info.NGold;
 			Assert.Equal(gold, view.ScoreTotal);
+
+			// Voice: a seated player speaking shows at their seat; the player's own seat starts muted.
+			M_Role_Show_Info[] seats = server.SeatsAt(Me.TableId);
+			int other = Array.FindIndex(seats, s => s != null && s.Id != Me.Info.NPlayerId);
+			AudioVolumeInfo Speaker(long id) => new AudioVolumeInfo { uid = (uint)id, volume = 80 };
+			ETHotfix.Game.EventSystem.Run("SpeakingFromOther", new AgoraInfo(new[] { Speaker(seats[other].Id), Speaker(Me.Info.NPlayerId) }, 2, 160));
+			int Voice(int pos) => ((GComponent)Find($"MMJL_MainView/player_{pos}/voiceMain")).GetController("state").selectedIndex;
+			Assert.Equal((int)EPlayerVoiceState.Speak, Voice(other));
+			Assert.Equal((int)EPlayerVoiceState.Mute, Voice(Me.Pos));
 
 			// 100 on the number 6, on even and on the number 1.
 			Click("MMJL_MainView/MainBet/bet_6");

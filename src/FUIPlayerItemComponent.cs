@@ -305,6 +305,8 @@ namespace ETHotfix
 			}
 			
 			base.Dispose();
+			this.cancellationTokenSource?.Cancel();
+			this.cancellationTokenSource = null;
 			this.playerItem.Dispose();
 			this.playerItem = null;
 			this.mInfo = null;
@@ -313,8 +315,6 @@ namespace ETHotfix
 			this.AccountId = 0;
 			this.gold = 0;
 			this.coroutineManager.StopAllCoroutines();
-			this.cancellationTokenSource?.Cancel();
-			this.cancellationTokenSource = null;
 		}
 	}
 }
