@@ -535,6 +535,11 @@ namespace ETHotfix
 				this.OpenAll();
 				return;
 			}
+			// After the fourth stage the hidden cards are shown from the result too.
+			for (int i = 0; i < result.Result.Count; i++)
+			{
+				Item_Cards[i].SetCardContent(result.Result[i]);
+			}
 			FSMComponent.SetState(FSMComponent.OpenAward_State);
 		}
 
