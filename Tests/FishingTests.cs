@@ -15,7 +15,7 @@ namespace Tests
 	/// a game entered from its lobby tile and the room's quick start, the screen held to fire, and the
 	/// fish hit dying with their reward; then the rules the shots and the rewards rest on.
 	/// </summary>
-	public class FishingTests
+	public class FishingTests : System.IDisposable
 	{
 		private const string Account = "62-81239010";
 
@@ -24,16 +24,16 @@ namespace Tests
 		private static void LogIn()
 		{
 			Player.Start();
-			if (server != null)
+			if (server == null)
 			{
-				return;
+				ServerSettings settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "server.json"));
+				settings.RealmPort = 0;
+				settings.GatePort = 0;
+				server = new GameServer(settings);
+				server.Start();
 			}
-			ServerSettings settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "server.json"));
-			settings.RealmPort = 0;
-			settings.GatePort = 0;
-			server = new GameServer(settings);
-			server.Start();
 			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
+			Player.LogOut();
 			ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
 			RealmSessionComponent.Instance.DisposeSession();
 			long id = server.AccountIdOf(Account);
@@ -75,13 +75,6 @@ namespace Tests
 		private static void EnterGame(string game)
 		{
 			LogIn();
-			if (Scene != SceneType.Lobby)
-			{
-				RoomHelper.LeaveRoomAsync().Coroutine();
-				Player.RunUntil(() => Scene == SceneType.Lobby, 30000);
-				Wait(500);
-				FUIHelper.CloseAllWindows();
-			}
 			Click($"Lobby/GameList/{game}/spine_GLoader");
 			Player.RunUntil(() => Scene == SceneType.Room, 30000);
 			Wait(500);
@@ -89,6 +82,20 @@ namespace Tests
 			Player.RunUntil(() => Scene == game + "_Game" && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>()?.IsEnterTableFinished == true, 30000);
 			Assert.Equal(game + "_Game", Scene);
 			Assert.NotEqual(0, Me.TableId);
+		}
+
+		/// <summary>A test that entered a game leaves it for the lobby and logs out.</summary>
+		public void Dispose()
+		{
+			if (server != null && Scene != SceneType.Login && Scene != SceneType.Lobby)
+			{
+				RoomHelper.LeaveRoomAsync().Coroutine();
+				Player.RunUntil(() => Scene == SceneType.Lobby, 30000);
+			}
+			if (server != null)
+			{
+				Player.LogOut();
+			}
 		}
 
 		[Theory]

@@ -33,6 +33,22 @@ namespace Tests
 			}
 		}
 
+		/// <summary>
+		/// The program at its login screen, logged out as the lobby's logout does: no window, no heartbeat, the
+		/// gate session closed. A test class that logs in starts from there, so no other class's login is left on.
+		/// </summary>
+		public static void LogOut()
+		{
+			ETHotfix.FUIHelper.CloseAllWindows();
+			if (ETHotfix.Game.Scene.GetComponent<ETHotfix.GameSceneComponent>().CurrentGameScene != ETHotfix.SceneType.Login)
+			{
+				ETHotfix.Game.Scene.RemoveComponent<ETHotfix.HeartBeatComponent>();
+				ETHotfix.SessionComponent.Instance.Session?.Dispose();
+				ETHotfix.Game.Scene.GetComponent<ETHotfix.GameSceneComponent>().EnterSceneAsync(ETHotfix.SceneType.Login).Coroutine();
+				RunUntil(() => ETHotfix.Game.Scene.GetComponent<ETHotfix.GameSceneComponent>().CurrentGameScene == ETHotfix.SceneType.Login, 10000);
+			}
+		}
+
 		/// <summary>Runs frames of real time until done says so, or fails after the timeout.</summary>
 		public static void RunUntil(Func<bool> done, int timeoutMs = 5000)
 		{

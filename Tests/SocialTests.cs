@@ -31,22 +31,27 @@ namespace Tests
 		internal static void LogIn()
 		{
 			Player.Start();
-			if (server != null)
+			if (server == null)
+			{
+				ServerSettings settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "server.json"));
+				settings.RealmPort = 0;
+				settings.GatePort = 0;
+				server = new GameServer(settings);
+				server.Start();
+				other = new Other(server, "other");
+			}
+			long id = server.AccountIdOf(Account);
+			if (ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Lobby && UserInfoComponent.Instance.UserInfo?.NPlayerId == id
+					&& server.GateSessionOf(id)?.Connected == true)
 			{
 				return;
 			}
-			ServerSettings settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "server.json"));
-			settings.RealmPort = 0;
-			settings.GatePort = 0;
-			server = new GameServer(settings);
-			server.Start();
-			other = new Other(server, "other");
 
 			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Login
 					|| ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Lobby, 30000);
+			Player.LogOut();
 			ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
 			RealmSessionComponent.Instance.DisposeSession();
-			long id = server.AccountIdOf(Account);
 			LoginHelper.OnLoginAsync(new LoginSaveInfo { account = Account, pwd = "password1", loginSdkType = (int)ELoginServiceType.Phone }).Coroutine();
 			Player.RunUntil(() => UserInfoComponent.Instance.UserInfo?.NPlayerId == id && UserInfoComponent.Instance.EnterLobbyQuery != null
 					&& ChatHelper.PublicChatList != null && Friend_Helper.Friend_List != null && Friend_Helper.BlackPlayer_List != null, 30000);
