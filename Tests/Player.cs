@@ -34,7 +34,7 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// The program at its login screen, logged out as the lobby's logout does: no window, no heartbeat, the
+		/// The program at its login screen (its loading screen gone), logged out as the lobby's logout does: no window, no heartbeat, the
 		/// gate session closed. A test class that logs in starts from there, so no other class's login is left on.
 		/// </summary>
 		public static void LogOut()
@@ -45,7 +45,8 @@ namespace Tests
 				ETHotfix.Game.Scene.RemoveComponent<ETHotfix.HeartBeatComponent>();
 				ETHotfix.SessionComponent.Instance.Session?.Dispose();
 				ETHotfix.Game.Scene.GetComponent<ETHotfix.GameSceneComponent>().EnterSceneAsync(ETHotfix.SceneType.Login).Coroutine();
-				RunUntil(() => ETHotfix.Game.Scene.GetComponent<ETHotfix.GameSceneComponent>().CurrentGameScene == ETHotfix.SceneType.Login, 10000);
+				RunUntil(() => ETHotfix.Game.Scene.GetComponent<ETHotfix.GameSceneComponent>().CurrentGameScene == ETHotfix.SceneType.Login
+						&& ETHotfix.Game.Scene.GetComponent<ETHotfix.FUIGameLoadComponent>() == null, 10000);
 			}
 		}
 
