@@ -49,27 +49,16 @@ namespace Tests
 				server.Start();
 			}
 			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
-			LogOut();
+			Player.LogOut();
 			ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
 			RealmSessionComponent.Instance.DisposeSession();
 			long id = server.AccountIdOf(Account);
+			// An established player: a new one may enter only the novice games.
+			server.SocialOf(id).Profile.IsNewPlayer = false;
 			LoginHelper.OnLoginAsync(new LoginSaveInfo { account = Account, pwd = "password1", loginSdkType = (int)ELoginServiceType.Phone }).Coroutine();
 			Player.RunUntil(() => UserInfoComponent.Instance.UserInfo?.NPlayerId == id && Scene == SceneType.Lobby, 30000);
 			Wait(1500);
 			FUIHelper.CloseAllWindows();
-		}
-
-		/// <summary>From the lobby to the login screen, as LoginSdkComponent.Logout does (less the sign-in SDK's part).</summary>
-		private static void LogOut()
-		{
-			if (Scene == SceneType.Lobby)
-			{
-				ETHotfix.Game.Scene.RemoveComponent<HeartBeatComponent>();
-				ETHotfix.SessionComponent.Instance.Session.Dispose();
-				ETHotfix.Game.Scene.GetComponent<GameSceneComponent>().EnterSceneAsync(SceneType.Login).Coroutine();
-				Player.RunUntil(() => Scene == SceneType.Login, 30000);
-				FUIHelper.CloseAllWindows();
-			}
 		}
 
 		private static string Scene => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene;
@@ -124,7 +113,7 @@ namespace Tests
 			}
 			if (server != null)
 			{
-				LogOut();
+				Player.LogOut();
 			}
 		}
 
