@@ -89,6 +89,21 @@ namespace Tests
 			return GRoot.inst.GetChildren().OfType<GComponent>().Any(c => c.visible && (c.name == window || c.GetChildren().Any(o => o.name == window && o.visible)));
 		}
 
+		private static IEnumerable<GObject> Visible(GComponent com)
+		{
+			foreach (GObject child in com.GetChildren().Where(c => c.visible))
+			{
+				yield return child;
+				if (child is GComponent c)
+				{
+					foreach (GObject o in Visible(c))
+					{
+						yield return o;
+					}
+				}
+			}
+		}
+
 		/// <summary>A spin from the spin button: the result comes back for the bet shown, in the game's reels, and the FSM goes back to idle.</summary>
 		private static void Spin(string root, Func<M_Slots_Zeus_Info> info, Func<long> bet, Func<bool> running, int reels, int rows)
 		{
@@ -159,6 +174,37 @@ namespace Tests
 				return SlotsGame2.Zeus.FreeGameOf(id).Used > 0;
 			}, 60000);
 			Player.RunUntil(() => again.FSMComponent.FreeGameUseNum > 0, 30000);
+			InLobby();
+		}
+
+		[Fact]
+		public void Zeus_ARecordedSpinFromTheRankIsReplayedWithItsOwnReels()
+		{
+			InLobby();
+			M_Slots_Zeus_Info spin = SlotsGame2.Zeus.Spin(100, 0, 0, out _, out _);
+			M_Slots_Info record = new M_Slots_Info();
+			foreach (M_Slots_Zeus_Item reel in spin.Result)
+			{
+				M_Slots_Item item = new M_Slots_Item();
+				item.Result.AddRange(reel.Result);
+				record.Result.Add(item);
+			}
+			M_RankItem rank = new M_RankItem
+			{
+				GameId = (int)EServerGameId.Slots_Zeus,
+				Player = new M_Role_Show_Info { Id = 900001, Name = "Player 1", Pic = "1" },
+				Info = new M_Rank_Info { Bet = 100 },
+			};
+			rank.Info.Info.Add(record);
+
+			RoomHelper.EnterGamePlayBackAsync(rank).Coroutine();
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIZeusMainComponent>()?.SlotsInfo != null, 30000);
+			FUIZeusMainComponent zeus = ETHotfix.Game.Scene.GetComponent<FUIZeusMainComponent>();
+			Assert.NotNull(ETHotfix.Game.Scene.GetComponent<SlotsGamePlayBackComponent>());
+			Assert.Equal(spin.Result.Select(r => r.Result.ToList()), zeus.SlotsInfo.Result.Select(r => r.Result.ToList()));
+			Assert.Equal(100, zeus.YaFen);
+			// The replay ends offering to see it again.
+			Player.RunUntil(() => Visible(GRoot.inst).Any(o => o.name == "SeeAgain"), 60000);
 			InLobby();
 		}
 
