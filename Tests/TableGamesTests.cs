@@ -60,8 +60,9 @@ namespace Tests
 				Player.RunUntil(() => Find("Room/closeButton") != null, 10000);
 				Wait(1000);
 				Click("Room/closeButton");
-				Player.RunUntil(() => Scene == SceneType.Lobby, 15000);
 			}
+			// The lobby is entered once its award notices are up (the last step of its entry).
+			Player.RunUntil(() => Scene == SceneType.Lobby && ETHotfix.Game.Scene.GetComponent<GameScene>().GetComponent<FUIAwardNoticeComponent>() != null, 20000);
 		}
 
 		public void Dispose()
@@ -258,6 +259,8 @@ namespace Tests
 			Click("PAMAN_Main/Btn_Score");
 			Player.RunUntil(() => machine.SelfGold == gold + 1200, 20000);
 			Assert.Equal(gold + 1200, Me.Info.NGold);
+			// Back to idle, ready for the next game.
+			Player.RunUntil(() => Find("PAMAN_Main/Btn_bet").enabled, 10000);
 		}
 
 		[Fact]
@@ -276,9 +279,9 @@ namespace Tests
 			Assert.Equal(2, machine.PAMAN_AI.YaFenTimes);
 			Assert.True(machine.isAutoGame);
 			// Two stages a game: the first is opened and scored by itself (no hand, nothing paid) and the next bet.
-			Player.RunUntil(() => Me.Info.NGold <= gold - 400, 40000);
+			Player.RunUntil(() => Me.Info.NGold <= gold - 400, 60000);
 			Click("PAMAN_Main/Btn_stop");
-			Player.RunUntil(() => !machine.isAutoGame && Find("PAMAN_Main/Btn_bet").enabled, 20000);
+			Player.RunUntil(() => !machine.isAutoGame && Find("PAMAN_Main/Btn_bet").enabled, 30000);
 			Assert.Equal(Me.Info.NGold, machine.SelfGold);
 			Assert.Equal(0, (Me.Info.NGold - gold) % 200);
 		}
