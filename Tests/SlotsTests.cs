@@ -1,18 +1,292 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using ETHotfix;
+using ETModel;
+using FairyGUI;
+using Server;
 using Xunit;
 
 namespace Tests
 {
 	/// <summary>
-	/// Slots games I (jobs 35 to 41): the rules the games' screens rest on (win lines, wilds, scatters,
-	/// free-game and bonus counts, the gold column's moves). The games themselves were driven from the
-	/// Launcher (see the README).
+	/// Slots games I (jobs 35 to 41): each game entered from its lobby tile and the room's quick start,
+	/// a spin answered by the server stand-in, and back to the lobby; then the rules the games' screens
+	/// rest on (win lines, wilds, scatters, free-game counts, the bet levels, the FSM's states).
 	/// </summary>
-	public class SlotsTests
+	public class SlotsTests : System.IDisposable
 	{
+
+		private static GameServer server;
+
+		private static string Scene => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene;
+
+		private static void LogIn(string account)
+		{
+			Player.Start();
+			if (server == null)
+			{
+				ServerSettings settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "server.json"));
+				settings.RealmPort = 0;
+				settings.GatePort = 0;
+				server = new GameServer(settings);
+				server.Start();
+			}
+			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
+			long id = server.AccountIdOf(account);
+			if (Scene == SceneType.Lobby && UserInfoComponent.Instance.UserInfo?.NPlayerId == id)
+			{
+				return;
+			}
+			Player.LogOut();
+			// An established player: a new one may enter only the novice games.
+			server.SocialOf(id).Profile.IsNewPlayer = false;
+			ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
+			RealmSessionComponent.Instance.DisposeSession();
+			LoginHelper.OnLoginAsync(new LoginSaveInfo { account = account, pwd = "password1", loginSdkType = (int)ELoginServiceType.Phone }).Coroutine();
+			Player.RunUntil(() => UserInfoComponent.Instance.UserInfo?.NPlayerId == id && Scene == SceneType.Lobby, 30000);
+			Pause(1500);
+			FUIHelper.CloseAllWindows();
+		}
+
+		/// <summary>Each test leaves the program at the login screen, as the other parts' tests do.</summary>
+		public void Dispose()
+		{
+			if (server != null)
+			{
+				Player.LogOut();
+			}
+		}
+
+		private static GObject Find(string path)
+		{
+			GObject at = GRoot.inst;
+			foreach (string name in path.Split('/'))
+			{
+				at = Children(at).FirstOrDefault(c => c.name == name && c.visible);
+				if (at == null)
+				{
+					return null;
+				}
+			}
+			return at;
+		}
+
+		/// <summary>The named children of an object, looking through unnamed windows and components.</summary>
+		private static IEnumerable<GObject> Children(GObject parent)
+		{
+			if (!(parent is GComponent com))
+			{
+				yield break;
+			}
+			foreach (GObject child in com.GetChildren())
+			{
+				if (string.IsNullOrEmpty(child.name) || child is GWindow)
+				{
+					foreach (GObject inner in Children(child))
+					{
+						yield return inner;
+					}
+				}
+				yield return child;
+			}
+		}
+
+		private static void Click(string path)
+		{
+			Player.RunUntil(() => Find(path) != null, 10000);
+			Find(path).onClick.Call();
+		}
+
+		/// <summary>Lobby tile -> room -> quick start, until the game's main screen has its table info.</summary>
+		private static dynamic Enter(string tile, string scene, Func<dynamic> main)
+		{
+			LogIn("62-81239111");
+			// A player logging in again while seated goes back to the room of the last game.
+			Player.RunUntil(() => Find($"Lobby/GameList/{tile}/spine_GLoader") != null || Find("Room/closeButton") != null, 10000);
+			if (Find("Room/closeButton") != null)
+			{
+				Click("Room/closeButton");
+				Pause(1500);
+				FUIHelper.CloseAllWindows();
+			}
+			Click($"Lobby/GameList/{tile}/spine_GLoader");
+			Player.RunUntil(() => Scene == SceneType.Room, 10000);
+			Click("Room/Btn_QuickGame");
+			Player.RunUntil(() => Scene == scene && main() != null && (long)main().SelfGold > 0, 20000);
+			return main();
+		}
+
+		/// <summary>Back to the room, then to the lobby, as the player would.</summary>
+		private static void Leave()
+		{
+			if (Scene != SceneType.Room)
+			{
+				InGameToolHelper.LeaveGame();
+				Player.RunUntil(() => Scene == SceneType.Room, 10000);
+			}
+			// The room's entry ends with its award notice; the lobby's entry would meet it.
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIAwardNoticeComponent>() != null, 10000);
+			Click("Room/closeButton");
+			Player.RunUntil(() => Scene == SceneType.Lobby, 10000);
+			// The lobby's popups come back with it; closed as the player would.
+			Pause(1500);
+			FUIHelper.CloseAllWindows();
+		}
+
+		/// <summary>Whether the game's FSM is in its Idle state, waiting for a spin.</summary>
+		private static bool Idle(dynamic main)
+		{
+			object fsmComponent = main.FSMComponent;
+			object fsm = fsmComponent.GetType().GetField("fsm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fsmComponent);
+			return fsm.GetType().GetProperty("m_State").GetValue(fsm) == (object)main.FSMComponent.Idle_State;
+		}
+
+		private static void Pause(int ms)
+		{
+			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+			Player.RunUntil(() => clock.ElapsedMilliseconds > ms);
+		}
+
+		private static string StateName(dynamic main)
+		{
+			object fsmComponent = main.FSMComponent;
+			object fsm = fsmComponent.GetType().GetField("fsm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fsmComponent);
+			return fsm.GetType().GetProperty("m_State").GetValue(fsm)?.GetType().Name ?? "";
+		}
+
+		private static void WaitIdle(dynamic main, int timeoutMs)
+		{
+			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+			while (!Idle(main))
+			{
+				object fsmComponent = main.FSMComponent;
+				object fsm = fsmComponent.GetType().GetField("fsm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fsmComponent);
+				Assert.True(clock.ElapsedMilliseconds < timeoutMs, "still in " + fsm.GetType().GetProperty("m_State").GetValue(fsm));
+				Pause(10);
+			}
+		}
+
+		/// <summary>One spin from the begin button: the bet comes off, the server's reels come back and the game waits for the next spin.</summary>
+		private static void Spin(string screen, dynamic main, int lastSymbol, bool keepsItsState = true)
+		{
+			long gold = main.SelfGold;
+			long bet = main.YaFen;
+			Assert.True(bet > 0);
+			object before = main.SlotsInfo;
+			if (keepsItsState)
+			{
+				WaitIdle(main, 10000);
+			}
+			Pause(200);
+			Click($"{screen}/Slots_BottomMenu/begin");
+			// The bet comes off as the reels start; a win is paid when they have stopped.
+			Player.RunUntil(() => (long)main.SelfGold == gold - bet, 10000);
+			Player.RunUntil(() => main.SlotsInfo != before, 30000);
+			IList<int> reels = main.SlotsInfo.Result;
+			Assert.Equal(15, reels.Count);
+			Assert.All(reels, s => Assert.InRange(s, 1, lastSymbol));
+			if (keepsItsState)
+			{
+				// The reels may start a free game, which waits for the player: the spin is over
+				// when it is offered.
+				System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+				while (!Idle(main) && !StateName(main).Contains("FreeGame"))
+				{
+					Assert.True(clock.ElapsedMilliseconds < 60000, "still in " + StateName(main));
+					Pause(10);
+				}
+			}
+		}
+
+		private static void DFDC()
+		{
+			dynamic main = Enter("Slots_DFDC", "Slots_DFDC_Game", () => ETHotfix.Game.Scene.GetComponent<FUIDFDCMainComponent>());
+			Assert.Equal(100, (long)main.CurrentGoldRate);
+			Spin("DFDCMain", main, 17);
+			long bet = main.YaFen;
+			Player.RunUntil(() => !(bool)main.FSMComponent.isRunState, 60000);
+			Pause(200);
+			Click("DFDCMain/Slots_BottomMenu/Btn_Add");
+			Assert.Equal(bet * 2, (long)main.YaFen);
+			Spin("DFDCMain", main, 17);
+			Player.RunUntil(() => !(bool)main.FSMComponent.isRunState, 60000);
+			Pause(200);
+			Click("DFDCMain/Slots_BottomMenu/Btn_Reduce");
+			Assert.Equal(bet, (long)main.YaFen);
+			// Below the first level comes the top one, which asks for VIP 4 and a bound account: the
+			// begin button offers the gift bag instead of spinning.
+			Pause(200);
+			Click("DFDCMain/Slots_BottomMenu/Btn_Reduce");
+			Assert.Equal(E_Bet_State.LockWithVipAndBind, (E_Bet_State)main.E_Bet_State);
+			long gold = main.SelfGold;
+			Pause(200);
+			Click("DFDCMain/Slots_BottomMenu/begin");
+			Assert.True(Idle(main));
+			Assert.Equal(gold, (long)main.SelfGold);
+			FUIHelper.CloseAllWindows();
+			Leave();
+		}
+
+		private static void DFDC_2()
+		{
+			dynamic main = Enter("Slots_DFDC_2", "Slots_DFDC_2_Game", () => ETHotfix.Game.Scene.GetComponent<FUIDFDC_2MainComponent>());
+			Spin("DFDC_2Main", main, 17);
+			Leave();
+		}
+
+		private static void FFF()
+		{
+			dynamic main = Enter("Slots_FFF", "Slots_FFF_Game", () => ETHotfix.Game.Scene.GetComponent<FUIFFFMainComponent>());
+			Spin("FFFMain", main, 11);
+			Leave();
+		}
+
+		private static void WL()
+		{
+			dynamic main = Enter("Slots_WL", "Slots_WL_Game", () => ETHotfix.Game.Scene.GetComponent<FUIWLMainComponent>());
+			Spin("WLMain", main, 12);
+			Leave();
+		}
+
+		private static void WL_2()
+		{
+			dynamic main = Enter("Slots_WL_2", "Slots_WL_2_Game", () => ETHotfix.Game.Scene.GetComponent<FUIWL_2MainComponent>());
+			Spin("WL_2Main", main, 13);
+			Leave();
+		}
+
+		private static void PANDA()
+		{
+			dynamic main = Enter("Slots_PANDA", "Slots_PANDA_Game", () => ETHotfix.Game.Scene.GetComponent<FUIPANDAMainComponent>());
+			Spin("PANDAMain", main, 12, false);
+			Leave();
+		}
+
+		private static void PigBank()
+		{
+			dynamic main = Enter("Slots_PigBank", "Slots_PigBank_Game", () => ETHotfix.Game.Scene.GetComponent<FUIPigBankMainComponent>());
+			Spin("PigBank_Main", main, 12);
+			Leave();
+		}
+
+		/// <summary>
+		/// The seven games one after the other in one login (jobs 35 to 41), from the lobby tile to a
+		/// spin and back to the lobby; DFDC also through its bet levels and a locked level.
+		/// </summary>
+		[Fact]
+		public void EachGameIsEnteredFromItsTileAndSpins()
+		{
+			DFDC();
+			DFDC_2();
+			FFF();
+			WL();
+			WL_2();
+			PANDA();
+			PigBank();
+		}
+
 		/// <summary>Reels are given row by row: five a row, three rows (as the server sends them).</summary>
 		private static List<int> Rows(params int[] rows)
 		{

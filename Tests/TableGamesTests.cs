@@ -37,6 +37,9 @@ namespace Tests
 			long id = server.AccountIdOf(Account);
 			if (UserInfoComponent.Instance.UserInfo?.NPlayerId != id || server.GateSessionOf(id) == null)
 			{
+				Player.LogOut();
+				// An established player: a new one may enter only the novice games.
+				server.SocialOf(id).Profile.IsNewPlayer = false;
 				ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
 				RealmSessionComponent.Instance.DisposeSession();
 				LoginHelper.OnLoginAsync(new LoginSaveInfo { account = Account, pwd = "password1", loginSdkType = (int)ELoginServiceType.Phone }).Coroutine();

@@ -87,7 +87,6 @@ namespace ETHotfix
 			{
 				entity.Detach(this);
 			}
-			this.Parent = null;
 			if (this.ownGameObject)
 			{
 				UnityEngine.Object.Destroy(this.gameObject);
