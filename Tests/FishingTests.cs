@@ -42,21 +42,10 @@ namespace Tests
 			Player.Start();
 			if (server == null)
 			{
-				ServerSettings settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "server.json"));
-				settings.RealmPort = 0;
-				settings.GatePort = 0;
-				server = new GameServer(settings);
-				server.Start();
+				server = Player.NewServer();
 			}
 			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
-			Player.LogOut();
-			ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
-			RealmSessionComponent.Instance.DisposeSession();
-			long id = server.AccountIdOf(Account);
-			// An established player: a new one may enter only the novice games.
-			server.SocialOf(id).Profile.IsNewPlayer = false;
-			LoginHelper.OnLoginAsync(new LoginSaveInfo { account = Account, pwd = "password1", loginSdkType = (int)ELoginServiceType.Phone }).Coroutine();
-			Player.RunUntil(() => UserInfoComponent.Instance.UserInfo?.NPlayerId == id && Scene == SceneType.Lobby, 30000);
+			Player.LogInEstablished(server, Account);
 			Wait(1500);
 			FUIHelper.CloseAllWindows();
 		}

@@ -25,11 +25,7 @@ namespace Tests
 			Player.Start();
 			if (server == null)
 			{
-				ServerSettings settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "server.json"));
-				settings.RealmPort = 0;
-				settings.GatePort = 0;
-				server = new GameServer(settings);
-				server.Start();
+				server = Player.NewServer();
 				Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIErrorCodeDialogComponent>() != null, 30000);
 			}
 			return server;

@@ -25,6 +25,34 @@ namespace Tests
 			Frames(2);
 		}
 
+		/// <summary>A server stand-in of this process, on ports of its own (server.json's, made free ones).</summary>
+		public static Server.GameServer NewServer()
+		{
+			Server.ServerSettings settings = Server.ServerSettings.Load(System.IO.Path.Combine(AppContext.BaseDirectory, "server.json"));
+			settings.RealmPort = 0;
+			settings.GatePort = 0;
+			Server.GameServer server = new Server.GameServer(settings);
+			server.Start();
+			return server;
+		}
+
+		/// <summary>
+		/// Logs the program out and in again, to the lobby, as an established phone account of the server (a new player may
+		/// enter only the novice games).
+		/// </summary>
+		public static long LogInEstablished(Server.GameServer server, string account)
+		{
+			LogOut();
+			long id = server.AccountIdOf(account);
+			server.SocialOf(id).Profile.IsNewPlayer = false;
+			ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
+			ETHotfix.RealmSessionComponent.Instance.DisposeSession();
+			ETHotfix.LoginHelper.OnLoginAsync(new ETHotfix.LoginSaveInfo { account = account, pwd = "password1", loginSdkType = (int)ETHotfix.ELoginServiceType.Phone }).Coroutine();
+			RunUntil(() => ETHotfix.UserInfoComponent.Instance.UserInfo?.NPlayerId == id && ETHotfix.UserInfoComponent.Instance.EnterLobbyQuery != null
+					&& ETHotfix.Game.Scene.GetComponent<ETHotfix.GameSceneComponent>().CurrentGameScene == ETHotfix.SceneType.Lobby, 30000);
+			return id;
+		}
+
 		public static void Frames(int count)
 		{
 			for (int i = 0; i < count; ++i)

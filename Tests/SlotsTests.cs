@@ -27,11 +27,7 @@ namespace Tests
 			Player.Start();
 			if (server == null)
 			{
-				ServerSettings settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "server.json"));
-				settings.RealmPort = 0;
-				settings.GatePort = 0;
-				server = new GameServer(settings);
-				server.Start();
+				server = Player.NewServer();
 			}
 			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
 			long id = server.AccountIdOf(account);
@@ -39,13 +35,7 @@ namespace Tests
 			{
 				return;
 			}
-			Player.LogOut();
-			// An established player: a new one may enter only the novice games.
-			server.SocialOf(id).Profile.IsNewPlayer = false;
-			ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
-			RealmSessionComponent.Instance.DisposeSession();
-			LoginHelper.OnLoginAsync(new LoginSaveInfo { account = account, pwd = "password1", loginSdkType = (int)ELoginServiceType.Phone }).Coroutine();
-			Player.RunUntil(() => UserInfoComponent.Instance.UserInfo?.NPlayerId == id && Scene == SceneType.Lobby, 30000);
+			Player.LogInEstablished(server, account);
 			Pause(1500);
 			FUIHelper.CloseAllWindows();
 		}

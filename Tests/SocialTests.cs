@@ -33,11 +33,7 @@ namespace Tests
 			Player.Start();
 			if (server == null)
 			{
-				ServerSettings settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "server.json"));
-				settings.RealmPort = 0;
-				settings.GatePort = 0;
-				server = new GameServer(settings);
-				server.Start();
+				server = Player.NewServer();
 				other = new Other(server, "other");
 			}
 			long id = server.AccountIdOf(Account);

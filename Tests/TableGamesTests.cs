@@ -27,23 +27,13 @@ namespace Tests
 			Player.Start();
 			if (server == null)
 			{
-				ServerSettings settings = ServerSettings.Load(Path.Combine(AppContext.BaseDirectory, "server.json"));
-				settings.RealmPort = 0;
-				settings.GatePort = 0;
-				server = new GameServer(settings);
-				server.Start();
+				server = Player.NewServer();
 			}
 			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby || Scene == SceneType.Room || Scene.EndsWith("_Game"), 30000);
 			long id = server.AccountIdOf(Account);
 			if (UserInfoComponent.Instance.UserInfo?.NPlayerId != id || server.GateSessionOf(id) == null)
 			{
-				Player.LogOut();
-				// An established player: a new one may enter only the novice games.
-				server.SocialOf(id).Profile.IsNewPlayer = false;
-				ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
-				RealmSessionComponent.Instance.DisposeSession();
-				LoginHelper.OnLoginAsync(new LoginSaveInfo { account = Account, pwd = "password1", loginSdkType = (int)ELoginServiceType.Phone }).Coroutine();
-				Player.RunUntil(() => UserInfoComponent.Instance.UserInfo?.NPlayerId == id && UserInfoComponent.Instance.EnterLobbyQuery != null, 30000);
+				Player.LogInEstablished(server, Account);
 				Wait(1500);
 			}
 			ToLobby();
