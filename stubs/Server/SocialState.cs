@@ -103,7 +103,7 @@ namespace Server
 			}
 			if (!this.lobbyPlayers.TryGetValue(accountId, out LobbyPlayer lobbyPlayer))
 			{
-				lobbyPlayer = new LobbyPlayer(accountId, account);
+				lobbyPlayer = new LobbyPlayer(accountId, account) { Server = this };
 				this.lobbyPlayers.Add(accountId, lobbyPlayer);
 			}
 			player = new SocialPlayer { AccountId = accountId, Profile = lobbyPlayer.Info };

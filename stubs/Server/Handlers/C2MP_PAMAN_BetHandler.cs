@@ -20,7 +20,7 @@ namespace Server
 			{
 				machine.Cards = session.Server.PamanDeal?.Invoke() ?? PamanRules.Deal(session.Server.Random);
 			}
-			player.Info.NGold -= machine.Bet;
+			session.Server.TakeBet(player, machine.Bet);
 			machine.Staked += machine.Bet;
 			foreach (int place in PamanRules.Shown[machine.Stage])
 			{

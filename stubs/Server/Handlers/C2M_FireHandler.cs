@@ -14,7 +14,7 @@ namespace Server
 			{
 				return;
 			}
-			player.Info.NGold -= bullet.Pb1B1;
+			session.Server.TakeBet(player, bullet.Pb1B1);
 			FishTable table = session.Server.FishTableOf(player);
 			table.Bullets[(player.Info.NPlayerId, bullet.Id)] = bullet.Pb1B1;
 			++table.Shots;

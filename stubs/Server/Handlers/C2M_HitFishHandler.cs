@@ -17,7 +17,7 @@ namespace Server
 				return;
 			}
 			long gold = (long) rate * fish.Rate;
-			player.Info.NGold += gold;
+			session.Server.PayWin(player, rate, gold);
 			M2C_FishDie die = new M2C_FishDie
 			{
 				BulletId = message.BulletId, MainFishId = message.MainFishId, FishType = (int) EGunType.Gun_500,

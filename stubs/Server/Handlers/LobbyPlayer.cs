@@ -19,6 +19,9 @@ namespace Server
 
 		public int Pos = -1;
 
+		/// <summary>The server the account is on.</summary>
+		public GameServer Server;
+
 		public LobbyPlayer(long accountId, string account)
 		{
 			this.Info = new UserInfo { NPlayerId = accountId, SName = account ?? "", SPic = "1", ModifyNameRemainedNum = 1, CanSwitchPlayerStateNum = 3,
@@ -46,7 +49,7 @@ namespace Server
 		{
 			if (!this.lobbyPlayers.TryGetValue(session.AccountId, out LobbyPlayer player))
 			{
-				player = new LobbyPlayer(session.AccountId, session.Account);
+				player = new LobbyPlayer(session.AccountId, session.Account) { Server = this };
 				this.lobbyPlayers.Add(session.AccountId, player);
 			}
 			return player;

@@ -152,11 +152,10 @@ namespace Server
 			}
 			round.Stakes.TryGetValue(player.Info.NPlayerId, out long[] old);
 			long more = stakes.Sum() - (old?.Sum() ?? 0);
-			if (more > player.Info.NGold)
+			if (!this.TakeBet(player, more))
 			{
 				return false;
 			}
-			player.Info.NGold -= more;
 			round.Stakes[player.Info.NPlayerId] = stakes.ToArray();
 			return true;
 		}
@@ -196,7 +195,7 @@ namespace Server
 			{
 				round.Stakes.TryGetValue(player.Info.NPlayerId, out long[] stakes);
 				long win = stakes == null ? 0 : MmjlRules.Payout(stakes, lights);
-				player.Info.NGold += win;
+				this.PayWin(player, stakes?.Sum() ?? 0, win);
 				result.Roles.Add(new JsRole { RoleId = player.Info.NPlayerId, DiffGold = win, Gold = player.Info.NGold });
 			}
 			this.Say($"MMJL table {tableId} round {round.Id}: pocket {pocket}, lights {string.Join(",", lights)}");

@@ -234,7 +234,7 @@ namespace Server
 			};
 			settle.Result.AddRange(machine.Cards);
 			settle.FinalResult.AddRange(type > 0 ? five : new List<int>());
-			player.Info.NGold += settle.BaseGold + settle.CardTypeBonus;
+			this.PayWin(player, machine.Staked, settle.BaseGold + settle.CardTypeBonus);
 			settle.FinalGold = player.Info.NGold;
 			machine.Stage = 0;
 			machine.Staked = 0;

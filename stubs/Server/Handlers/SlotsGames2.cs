@@ -78,10 +78,10 @@ namespace Server
 			{
 				return null;
 			}
-			player.Info.NGold -= cost;
+			player.Server.TakeBet(player, cost);
 			int scatters = type == BuyFree? this.FreeTrigger : type == UpScatter? Random.Next(0, this.FreeTrigger + 1) : 0;
 			M_Slots_Zeus_Info info = this.Spin(bet, scatters, 0, out int scatterCount, out int rate);
-			player.Info.NGold += info.Gold;
+			player.Server.PayWin(player, bet, info.Gold);
 			if (scatterCount >= this.FreeTrigger)
 			{
 				isFreeGame = true;
@@ -108,7 +108,7 @@ namespace Server
 			}
 			freeGame.Gold += info.Gold;
 			freeGame.Last = info;
-			player.Info.NGold += info.Gold;
+			player.Server.PayWin(player, freeGame.Bet, info.Gold);
 			remaining = freeGame.Total - freeGame.Used;
 			if (remaining <= 0)
 			{

@@ -1,0 +1,24 @@
+// Stand-in for the game server: a game's bet taken and its win paid. Every game takes its bets and
+// pays its wins here, so that what follows from play hangs on one place.
+namespace Server
+{
+	public sealed partial class GameServer
+	{
+		/// <summary>Takes the bet from the player's gold; false, and nothing taken, where the gold does not cover it.</summary>
+		public bool TakeBet(LobbyPlayer player, long bet)
+		{
+			if (bet > player.Info.NGold)
+			{
+				return false;
+			}
+			player.Info.NGold -= bet;
+			return true;
+		}
+
+		/// <summary>Pays the player a game's win on the bet.</summary>
+		public void PayWin(LobbyPlayer player, long bet, long win)
+		{
+			player.Info.NGold += win;
+		}
+	}
+}
