@@ -22,6 +22,9 @@ namespace Server
 		/// <summary>The server the account is on.</summary>
 		public GameServer Server;
 
+		/// <summary>The shop products (their config ids) the server credited to the account, the latest last.</summary>
+		public readonly List<int> Bought = new List<int>();
+
 		public LobbyPlayer(long accountId, string account)
 		{
 			this.Info = new UserInfo { NPlayerId = accountId, SName = account ?? "", SPic = "1", ModifyNameRemainedNum = 1, CanSwitchPlayerStateNum = 3,
