@@ -135,6 +135,9 @@ namespace Tests
 		{
 			LogIn();
 			server.MmjlDraw = () => (6, new List<int> { 6 });
+			// Another player sits at the table first, as a second device does.
+			long other = server.SocialOf(server.AccountIdOf("62-81239014")).AccountId;
+			server.Sit(server.LobbyPlayerOf(other), (long)GameServer.GameMapOf((int)EServerMapId.MMJL_Room_1) * 10000 + 1, 5);
 			Sit("MMJL", "Table_8/TableList/#0/seat_2");
 			FUIMainViewComponent view = ETHotfix.Game.Scene.GetComponent<FUIMainViewComponent>();
 			Player.RunUntil(() => view.isCanBetting, 10000);
@@ -142,12 +145,10 @@ namespace Tests
 			Assert.Equal(gold, view.ScoreTotal);
 
 			// Voice: a seated player speaking shows at their seat; the player's own seat starts muted.
-			M_Role_Show_Info[] seats = server.SeatsAt(Me.TableId);
-			int other = Array.FindIndex(seats, s => s != null && s.Id != Me.Info.NPlayerId);
 			AudioVolumeInfo Speaker(long id) => new AudioVolumeInfo { uid = (uint)id, volume = 80 };
-			ETHotfix.Game.EventSystem.Run("SpeakingFromOther", new AgoraInfo(new[] { Speaker(seats[other].Id), Speaker(Me.Info.NPlayerId) }, 2, 160));
+			ETHotfix.Game.EventSystem.Run("SpeakingFromOther", new AgoraInfo(new[] { Speaker(other), Speaker(Me.Info.NPlayerId) }, 2, 160));
 			int Voice(int pos) => ((GComponent)Find($"MMJL_MainView/player_{pos}/voiceMain")).GetController("state").selectedIndex;
-			Assert.Equal((int)EPlayerVoiceState.Speak, Voice(other));
+			Assert.Equal((int)EPlayerVoiceState.Speak, Voice(5));
 			Assert.Equal((int)EPlayerVoiceState.Mute, Voice(Me.Pos));
 
 			// 100 on the number 6, on even and on the number 1.

@@ -15,8 +15,8 @@ namespace ETHotfix
 	}
 
 	/// <summary>
-	/// The key-collecting page: one row an award of CollectKeysConfig with its state, the keys
-	/// held, and the time left until the event ends.
+	/// The key-collecting page: one row an award of CollectKeysConfig with its state and its get
+	/// button, the keys held, and the time left until the event ends.
 	/// </summary>
 	public class CollectKeyComponent : Component
 	{
@@ -64,6 +64,30 @@ namespace ETHotfix
 			item.Award.Gold.text = GoldHelper.ToCommasNumber(rows[index].Gold);
 			item.Condition.text = ActivityLanguageId.CollectKeyCondition(info.TotalKeyCount, (int) rows[index].Id);
 			item.State.selectedIndex = index < info.States.Count? (int) info.States[index] : (int) ECollectKeyState.CantGet;
+			item.Btn_Get.onClick.Set(() => GetAwardAsync(index).Coroutine());
+		}
+
+		/// <summary>
+		/// Takes an award whose keys are held (C2MH_CollectKeys_Get): the gold comes as the server's
+		/// reward push; the row then shows taken.
+		/// </summary>
+		private async ETVoid GetAwardAsync(int index)
+		{
+			MusicSoundComponent.Instance.PlayButtonClickSound();
+			MH2C_CollectKeys_Get response = (MH2C_CollectKeys_Get) await SessionComponent.Instance.Session.Call(new C2MH_CollectKeys_Get { Index = index });
+			if (response.Error != 0 || IsDisposed)
+			{
+				return;
+			}
+			if (response.State != 0)
+			{
+				FUITipComponent.Instance.ShowView(TreasureLanguageId.FailCondition);
+				return;
+			}
+			ActivityInfoComponent.Instance.CollectKeyInfo.HaveGetIndex.Add(index);
+			ActivityInfoComponent.Instance.CalcCollectKeyInfo();
+			SetData(true);
+			Game.EventSystem.Run("DropKey", ActivityInfoComponent.Instance.IsCollecyKeyRedDot());
 		}
 
 		/// <summary>

@@ -69,6 +69,7 @@ namespace Server
 		{
 			this.RealmPort = this.Listen(this.Settings.RealmPort, "realm");
 			this.GatePort = this.Listen(this.Settings.GatePort, "gate");
+			this.StartClock();
 			this.Say($"realm {this.RealmAddress}, gate {this.GateAddress}");
 		}
 
@@ -119,6 +120,11 @@ namespace Server
 				if (!this.types.TryGetValue(opcode, out Type type))
 				{
 					this.Say($"{session.Name} unknown opcode {opcode}");
+					return;
+				}
+				if (session.AccountId != 0 && this.GateSessionOf(session.AccountId) != session)
+				{
+					this.Say($"{session.Name} {type.Name}: dropped, the account logged in again elsewhere");
 					return;
 				}
 				object message = ProtobufHelper.FromBytes(Activator.CreateInstance(type), packet, Packet.OpcodeLength, packet.Length - Packet.OpcodeLength);
@@ -193,6 +199,7 @@ namespace Server
 
 		public void Dispose()
 		{
+			this.clock?.Cancel();
 			foreach (TcpListener listener in this.listeners)
 			{
 				listener.Stop();

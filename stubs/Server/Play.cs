@@ -1,5 +1,6 @@
 // Stand-in for the game server: a game's bet taken and its win paid. Every game takes its bets and
-// pays its wins here, so that what follows from play hangs on one place.
+// pays its wins here, so that what follows from play hangs on one place (the totals kept, the idle
+// time, keys and big wins: PlayTotals.cs).
 namespace Server
 {
 	public sealed partial class GameServer
@@ -12,6 +13,7 @@ namespace Server
 				return false;
 			}
 			player.Info.NGold -= bet;
+			this.BetTaken(player, bet);
 			return true;
 		}
 
@@ -19,6 +21,7 @@ namespace Server
 		public void PayWin(LobbyPlayer player, long bet, long win)
 		{
 			player.Info.NGold += win;
+			this.WinPaid(player, bet, win);
 		}
 	}
 }

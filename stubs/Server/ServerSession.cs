@@ -81,5 +81,17 @@ namespace Server
 		{
 			this.client.Close();
 		}
+
+		/// <summary>Ends the sending side once what was sent has gone: the client reads to the end and closes.</summary>
+		public void Shutdown()
+		{
+			try
+			{
+				this.client.Client.Shutdown(SocketShutdown.Send);
+			}
+			catch (Exception e) when (e is SocketException || e is ObjectDisposedException)
+			{
+			}
+		}
 	}
 }

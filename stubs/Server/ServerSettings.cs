@@ -1,5 +1,6 @@
 // Stand-in for the game server: its setting (server.json beside it): where the realm and the gate listen,
-// and the accounts banned (account: days; 1000 or more is for ever).
+// the accounts banned (account: days; 1000 or more is for ever), and the timing of the server's own
+// pushes: the length of its day, the idle time at a table, the big win and the wins a key drops after.
 using System.Collections.Generic;
 using System.IO;
 using ETModel;
@@ -12,6 +13,15 @@ namespace Server
 		public int RealmPort;
 		public int GatePort;
 		public Dictionary<string, int> Banned = new Dictionary<string, int>();
+		/// <summary>The server's day in seconds: its days, weeks and months count from the year 1 in days of this length.</summary>
+		public int DaySeconds = 86400;
+		/// <summary>Seconds at a game table without a bet before the idle tip (MP2C_KickRoom_Tip), and then before the player is taken out.</summary>
+		public int IdleSeconds = 300;
+		public int KickSeconds = 10;
+		/// <summary>A win of at least this many times its bet is announced to every player (M2C_TableAnnouncement).</summary>
+		public int BigWinOdds = 30;
+		/// <summary>A key drops in a game at every this many wins (M2C_Game_DropItem).</summary>
+		public int KeyWins = 5;
 
 		public static ServerSettings Load(string path)
 		{

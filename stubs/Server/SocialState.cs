@@ -169,27 +169,11 @@ namespace Server
 			return new M_Role_Info
 			{
 				BaseInfo = this.RoleOf(player),
-				PlayerRecord = Filled<M_PlayerRecord>(),
+				PlayerRecord = this.RecordOf(this.lobbyPlayers[player.AccountId]),
 				Gold = player.Gold,
 				FriendState = friendState,
 				BlacklistState = viewer != null && viewer.Blacklist.Contains(player.AccountId) ? 1 : 0,
 			};
-		}
-
-		/// <summary>A message whose message fields are all set (empty), as the client reads them without checks.</summary>
-		private static T Filled<T>() where T : new()
-		{
-			T message = new T();
-			foreach (System.Reflection.PropertyInfo property in typeof(T).GetProperties())
-			{
-				if (property.CanWrite && typeof(Google.Protobuf.IMessage).IsAssignableFrom(property.PropertyType) && property.GetValue(message) == null)
-				{
-					object value = typeof(GameServer).GetMethod(nameof(Filled), System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static)
-							.MakeGenericMethod(property.PropertyType).Invoke(null, null);
-					property.SetValue(message, value);
-				}
-			}
-			return message;
 		}
 
 		public void AddWorldChat(M_ChatMessage_Public message)

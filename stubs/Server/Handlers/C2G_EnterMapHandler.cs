@@ -1,6 +1,8 @@
 // Stand-in for the game server: moving between the lobby (map 1), a room (EServerMapId *_Room_*) and
 // a seat at a game's table (*_Game_*, with TableId and Pos). Entering a room pushes its table ids
-// (M2C_Server_Tables); a seat someone else has is refused.
+// (M2C_Server_Tables); a player in its novice period coming into a game that has a novice room
+// (*_Room_0) is placed there, the room the answer names. A seat someone else has is refused.
+using System;
 using ETHotfix;
 
 namespace Server
@@ -19,9 +21,15 @@ namespace Server
 			}
 			if (request.MapType < GameServer.GameMapOf(0))
 			{
+				int novice = GameServer.GameOfRoom(request.MapType) + 9;
+				if (GameServer.GameOfRoom(player.RoomId) != GameServer.GameOfRoom(request.MapType) && LobbyRules.IsNovice(player) && Enum.IsDefined(typeof(EServerMapId), novice))
+				{
+					response.MapType = novice;
+					session.Server.Say($"{session.Name} novice: placed in {(EServerMapId) novice}");
+				}
 				session.Server.StandUp(player);
-				player.RoomId = request.MapType;
-				session.Send(new M2C_Server_Tables { Ids = { session.Server.TablesOf(request.MapType) } });
+				player.RoomId = response.MapType;
+				session.Send(new M2C_Server_Tables { Ids = { session.Server.TablesOf(player.RoomId) } });
 				return;
 			}
 			if (!session.Server.Sit(player, request.TableId, request.Pos))

@@ -1,7 +1,8 @@
 // Stand-in for the game server: the gate login. Takes a key the realm handed out for that account;
 // the session then belongs to the account, and a session the account is still on is told it logged
-// in elsewhere (RG2C_Kick type 2). A banned account (the setting's Banned) is told so (RG2C_Kick type
-// 1 with its days and the time it ends, UTC ticks) and refused.
+// in elsewhere (RG2C_Kick type 2) and closed (the server takes no more requests from it); the
+// player starts in the lobby, out of any seat it had. A banned account (the setting's Banned) is
+// told so (RG2C_Kick type 1 with its days and the time it ends, UTC ticks) and refused.
 using System;
 using ETHotfix;
 
@@ -29,8 +30,16 @@ namespace Server
 			if (before != null && before != session && before.Connected)
 			{
 				before.Send(new RG2C_Kick { Type = 2, AccountId = accountId });
+				before.Shutdown();
 			}
 			session.Server.EnterGate(session, accountId);
+			// The client starts in the lobby: a seat kept from a session before is left.
+			LobbyPlayer player = session.Server.LobbyPlayerOf(accountId);
+			if (player != null)
+			{
+				session.Server.StandUp(player);
+				player.RoomId = 0;
+			}
 		}
 	}
 }

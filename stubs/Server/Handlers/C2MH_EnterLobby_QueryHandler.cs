@@ -14,7 +14,7 @@ namespace Server
 			response.OnlineRemainTimes = features.OnlineRemained;
 			response.CollectKeyNum = features.KeyCount;
 			response.CollectKeyIndex.AddRange(features.KeyIndex);
-			response.CollectKeyEndTime = LobbyFeatures.Now + System.TimeSpan.FromDays(3).Ticks;
+			response.CollectKeyEndTime = session.Server.WeekEnd;
 			response.GiftBagDiscountRecordInfo.AddRange(LobbyFeatures.DiscountRecords(session.Server));
 			SocialPlayer player = session.Server.SocialOf(session.AccountId);
 			if (player == null)

@@ -1,4 +1,7 @@
-// Stand-in for the game server: whether a gift bag or card may be bought: 0 yes (the payment is then the store's), 1 no.
+// Stand-in for the game server: whether a gift bag or card may be bought: 0 yes (the payment is then
+// the store's), 1 no: no product named, or a gift bag (its GiftBagConfig row, by the product of any
+// of the client's three price tables) the account bought already (LobbyPlayer.Bought).
+using System.Linq;
 using ETHotfix;
 
 namespace Server
@@ -8,7 +11,10 @@ namespace Server
 		protected override void Run(ServerSession session, C2MH_GiftBag_Query request, MH2C_GiftBag_Query response)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			response.State = string.IsNullOrEmpty(request.ProductId)? 1 : 0;
+			long id = LobbyRules.Rows<GiftBagConfig>().Where(row => row.Point == request.ProductId).Select(row => row.Id)
+					.Concat(LobbyRules.Rows<GiftBagConfig_EN>().Where(row => row.Point == request.ProductId).Select(row => row.Id))
+					.Concat(LobbyRules.Rows<GiftBagConfig_IOS>().Where(row => row.Point == request.ProductId).Select(row => row.Id)).FirstOrDefault();
+			response.State = string.IsNullOrEmpty(request.ProductId) || player.Bought.Contains((int) id)? 1 : 0;
 		}
 	}
 }

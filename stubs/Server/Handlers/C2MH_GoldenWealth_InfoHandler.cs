@@ -1,6 +1,7 @@
-// Stand-in for the game server: the golden wealth activity: running (State 0), its three jackpots,
-// the week's wins (the known players' and a few made from the player's gold) and the biggest.
-using System;
+// Stand-in for the game server: the golden wealth activity: running (State 0), its three jackpots, and
+// the week's wins in its game (the one its Go enters, C2MH_Enter_GoldenWealth_Game): each player's
+// biggest win there this server week, with the jackpot of the room it was won in (its rate index:
+// 1 x10, 2 x100, 3 x1000) and when; the biggest of them.
 using System.Linq;
 using ETHotfix;
 
@@ -10,21 +11,21 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MH_GoldenWealth_Info request, MH2C_GoldenWealth_Info response)
 		{
-			LobbyPlayer player = session.Server.PlayerOf(session);
 			response.JP.Add(10000000);
 			response.JP.Add(75000000);
 			response.JP.Add(500000000);
-			long gold = Math.Max(player.Info.NGold, 1000);
-			for (int i = 0; i < 4; i++)
+			foreach (LobbyPlayer player in session.Server.LobbyPlayers)
 			{
-				M_Role_Show_Info shown = i == 0? player.ShowInfo() : new M_Role_Show_Info { Id = 900000 + i, Name = $"Player {i}", Pic = (i + 1).ToString(), Vip = i };
-				response.List.Add(new M_GoldenWealth_Item
+				WinRecord win = session.Server.BestWin(player, true, GameServer.GameOfRoom(C2MH_Enter_GoldenWealth_GameHandler.Room));
+				if (win != null)
 				{
-					Player = shown, JPType = i % 3 + 1, GoldenWealthCount = i + 1, WinScore = gold / (10 * (i + 1)),
-					TimeStamp = LobbyFeatures.Now - TimeSpan.FromHours(i * 5).Ticks,
-				});
+					response.List.Add(new M_GoldenWealth_Item
+					{
+						Player = player.ShowInfo(), JPType = LobbyRules.Row<RoomConfig>(win.RoomId).RoomRateIndex, WinScore = win.Win, TimeStamp = win.Time,
+					});
+				}
 			}
-			response.WeekMost = response.List.OrderByDescending(item => item.WinScore).First();
+			response.WeekMost = response.List.OrderByDescending(item => item.WinScore).FirstOrDefault();
 		}
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for the game server: the keys collected this week, the awards taken (their indexes) and when the week ends.
-using System;
+// Stand-in for the game server: the keys collected this week (dropped in the games, PlayTotals), the
+// awards taken (their indexes) and when the server's week ends.
 using ETHotfix;
 
 namespace Server
@@ -11,7 +11,7 @@ namespace Server
 			LobbyFeatures features = session.Server.FeaturesOf(session);
 			response.Num = features.KeyCount;
 			response.Index.AddRange(features.KeyIndex);
-			response.EndTime = LobbyFeatures.Now + TimeSpan.FromDays(3).Ticks;
+			response.EndTime = session.Server.WeekEnd;
 		}
 	}
 }

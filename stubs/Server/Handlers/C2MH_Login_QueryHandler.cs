@@ -1,5 +1,6 @@
 // Stand-in for the game server: what the player has, asked at login so that the client fetches
-// only lists that are not empty: friends, blacklist, friend requests, gifts and mails waiting.
+// only lists that are not empty: friends, blacklist, friend requests, gifts and mails waiting; and
+// the daily free gold not yet taken today (EDailyAward_Type 1 to 4).
 using System.Linq;
 using ETHotfix;
 
@@ -14,7 +15,9 @@ namespace Server
 			{
 				return;
 			}
-			response.MailList = session.Server.FeaturesOf(session).Mails.Count > 0;
+			LobbyFeatures features = session.Server.FeaturesOf(session);
+			response.MailList = features.Mails.Count > 0;
+			response.DailyRewardTipInfo.AddRange(Enumerable.Range(1, 4).Except(features.FreeGoldTaken));
 			response.FriendList = player.Friends.Count > 0;
 			response.FriendBlacklist = player.Blacklist.Count > 0;
 			response.FriendApplyList = player.Applicants.Count > 0;

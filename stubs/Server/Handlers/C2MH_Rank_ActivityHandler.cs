@@ -1,4 +1,7 @@
-// Stand-in for the game server: an activity's rank.
+// Stand-in for the game server: an activity's rank: the players' wins on the server day it names
+// (Time "year-month-day") in its kind of games (Type 1 fishing, 2 the others).
+using System;
+using System.Globalization;
 using ETHotfix;
 
 namespace Server
@@ -7,7 +10,13 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MH_Rank_Activity request, MH2C_Rank_Info response)
 		{
-			LobbyFeatures.Rank(session.Server, session.Server.PlayerOf(session), response, p => p.Info.NGold / 20, 0);
+			bool dated = DateTime.TryParseExact(request.Type?.Time, "yyyy-M-d", CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime date);
+			(long, int) key = (session.Server.DayOf(date), request.Type?.Type ?? 0);
+			LobbyFeatures.Rank(session.Server, session.Server.PlayerOf(session), response, p =>
+			{
+				session.Server.TotalsOf(p).DayWins.TryGetValue(key, out long won);
+				return !dated || won == 0 ? null : new M_RankItem { Player = p.ShowInfo(), Score = won, TimeStamp = LobbyFeatures.Now };
+			}, 0);
 		}
 	}
 }

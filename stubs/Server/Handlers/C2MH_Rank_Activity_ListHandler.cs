@@ -1,5 +1,5 @@
-// Stand-in for the game server: the activity ranks running: today's and yesterday's of two kinds
-// (Time "year-month-day", Type the kind from 1).
+// Stand-in for the game server: the activity ranks running: the server day's and the day before's of
+// two kinds (Time "year-month-day", Type 1 fishing, 2 the other games).
 using System;
 using ETHotfix;
 
@@ -11,7 +11,7 @@ namespace Server
 		{
 			for (int day = 0; day < 2; day++)
 			{
-				DateTime date = DateTime.UtcNow.AddDays(-day);
+				DateTime date = session.Server.DateOf(session.Server.Today - day);
 				for (int type = 1; type <= 2; type++)
 				{
 					response.RankActivityTypes.Add(new RankActivityType { Time = $"{date.Year}-{date.Month}-{date.Day}", Type = type });

@@ -1,4 +1,4 @@
-// Stand-in for the game server: the richest players.
+// Stand-in for the game server: the richest players: the known players by their gold.
 using ETHotfix;
 
 namespace Server
@@ -7,7 +7,8 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MH_Rank_Gold request, MH2C_Rank_Info response)
 		{
-			LobbyFeatures.Rank(session.Server, session.Server.PlayerOf(session), response, p => p.Info.NGold, 0);
+			LobbyFeatures.Rank(session.Server, session.Server.PlayerOf(session), response,
+				p => new M_RankItem { Player = p.ShowInfo(), Score = p.Info.NGold, TimeStamp = LobbyFeatures.Now }, 0);
 		}
 	}
 }

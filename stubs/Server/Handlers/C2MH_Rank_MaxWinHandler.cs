@@ -1,4 +1,6 @@
-// Stand-in for the game server: the biggest wins of the week (Type 1) or the month (2), of a game or of all (GameId 0).
+// Stand-in for the game server: the biggest wins of the week (Type 1) or the month (2), of a game or of
+// all (GameId 0): each player's biggest win of the server's week or month, with its game, time and
+// times its bet.
 using ETHotfix;
 
 namespace Server
@@ -7,7 +9,8 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MH_Rank_MaxWin request, MH2C_Rank_Info response)
 		{
-			LobbyFeatures.Rank(session.Server, session.Server.PlayerOf(session), response, p => p.Info.NGold / (request.Type == 1? 100 : 50), request.GameId);
+			LobbyFeatures.Rank(session.Server, session.Server.PlayerOf(session), response,
+				p => GameServer.WinItem(p, session.Server.BestWin(p, request.Type == 1, request.GameId)), request.GameId);
 		}
 	}
 }

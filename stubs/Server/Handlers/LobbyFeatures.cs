@@ -1,7 +1,8 @@
 // Stand-in for the game server: the lobby features' side of a player (sign-in, online rewards, relief
-// gold, monthly cards, VIP gift bags, mails, the collected keys), made from the player's profile at
-// its first request, and how rewards are given: the gold goes into the profile and the client is
-// told what it got (M_Rewardss).
+// gold, monthly cards, VIP gift bags, mails, the collected keys, the daily free gold taken), made from
+// the player's profile at its first request, and how rewards are given: the gold goes into the
+// profile and the client is told what it got (M_Rewardss). What is counted a day or a week starts
+// again as the server's day turns (NewDay).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -47,9 +48,12 @@ namespace Server
 		public readonly List<M_Mail> Mails = new List<M_Mail>();
 
 		/// <summary>The keys collected this week in the games, and the indexes of the awards (CollectKeysConfig rows) taken.</summary>
-		public int KeyCount = 7;
+		public int KeyCount;
 
-		public readonly List<int> KeyIndex = new List<int> { 0 };
+		public readonly List<int> KeyIndex = new List<int>();
+
+		/// <summary>The daily free gold (EDailyAward_Type) taken today.</summary>
+		public readonly List<int> FreeGoldTaken = new List<int>();
 
 		public bool DailyCardGot;
 
@@ -89,6 +93,33 @@ namespace Server
 			}
 		}
 
+		/// <summary>A new day: the online rewards, the monthly card's gold and the free gold again; a new week: no keys.</summary>
+		public void NewDay(bool newWeek)
+		{
+			this.OnlineRemained = OnlineTimes;
+			this.OnlineAwardTime = 0;
+			this.DailyCardGot = false;
+			this.FreeGoldTaken.Clear();
+			if (newWeek)
+			{
+				this.KeyCount = 0;
+				this.KeyIndex.Clear();
+			}
+		}
+
+		/// <summary>Gives the player a mail with gold, told to it at once (G2C_Mail_Add) if it is online.</summary>
+		public void GiveMail(GameServer server, long accountId, string title, string content, long gold)
+		{
+			M_Mail mail = new M_Mail
+			{
+				Id = nextMailId++, Sender = new M_Role_Show_Info { Id = 1, Name = "System", Pic = "1" }, CreateTime = Now,
+				EndTime = Now + TimeSpan.FromDays(7).Ticks, Title = title, Content = content,
+			};
+			mail.Rewards.Add(new M_Reward { Type = EGoodType.EGold, DiffValue = gold });
+			this.Mails.Add(mail);
+			server.Push(accountId, new G2C_Mail_Add { Mail = mail });
+		}
+
 		/// <summary>Adds the gold to the profile and says so, as one reward of the source.</summary>
 		public static M_Rewardss Give(LobbyPlayer player, RewardSourceType source, long gold)
 		{
@@ -115,24 +146,16 @@ namespace Server
 			return records;
 		}
 
-		/// <summary>A rank of the known players and a few made from the player's own score, best first.</summary>
-		public static void Rank(GameServer server, LobbyPlayer player, MH2C_Rank_Info response, Func<LobbyPlayer, long> score, int gameId)
+		/// <summary>A rank of the known players that have an item in it (itemOf gives null else), best first.</summary>
+		public static void Rank(GameServer server, LobbyPlayer player, MH2C_Rank_Info response, Func<LobbyPlayer, M_RankItem> itemOf, int gameId)
 		{
-			List<M_RankItem> items = new List<M_RankItem>();
-			foreach (LobbyPlayer other in server.LobbyPlayers)
-			{
-				items.Add(new M_RankItem { Player = other.ShowInfo(), Score = score(other), GameId = gameId, TimeStamp = Now });
-			}
-			long own = Math.Max(score(player), 1000);
-			for (int i = 1; i <= 4; i++)
-			{
-				M_Role_Show_Info shown = new M_Role_Show_Info { Id = 900000 + i, Name = $"Player {i}", Pic = (i % 4 + 1).ToString(), Vip = i, FGold = own * (6 - i) / 3 };
-				items.Add(new M_RankItem { Player = shown, Score = own * (6 - i) / 3, GameId = gameId, TimeStamp = Now, Odds = i * 10 });
-			}
-			items = items.OrderByDescending(item => item.Score).ToList();
+			List<M_RankItem> items = server.LobbyPlayers.Select(itemOf).Where(item => item != null).OrderByDescending(item => item.Score).ToList();
 			response.Items.AddRange(items);
 			response.SelfRank = items.FindIndex(item => item.Player.Id == player.Info.NPlayerId) + 1;
-			response.SelfScore = score(player);
+			M_RankItem self = response.SelfRank > 0 ? items[response.SelfRank - 1] : null;
+			response.SelfScore = self?.Score ?? 0;
+			response.SelfTimeStamp = self?.TimeStamp ?? 0;
+			response.SelfOdds = self?.Odds ?? 0;
 			response.GameId = gameId;
 			response.LastResetTime = Now;
 		}

@@ -50,6 +50,19 @@ namespace Server
 			return 0;
 		}
 
+		/// <summary>The level of an experience, as the client works it out (LvUpHelper.GetPlayerLv).</summary>
+		public static int Level(double exp)
+		{
+			PlayerLevelConfig row = Rows<PlayerLevelConfig>().FindLast(r => r.exp <= exp);
+			return row != null ? (int) row.Id : 1;
+		}
+
+		/// <summary>Whether the player is in its novice period, as the client reads it (UserInfoComponent.GetIsNewPlayer).</summary>
+		public static bool IsNovice(LobbyPlayer player)
+		{
+			return player.Info.IsNewPlayer && Level(player.Info.Exp) < Row<PlayerLevelLimitFunction>((int) EPlayerLevelLimitFunction.NewPlayer).UnLockLv;
+		}
+
 		/// <summary>The VIP row of a level (level n is row n + 1).</summary>
 		public static VipConfig Vip(int level)
 		{

@@ -1,9 +1,11 @@
 // Stand-in for the game server: the tables of the rooms. A room (EServerMapId *_Room_*, its game
 // id the tens of it) has TablesPerRoom tables; table n of a room is (100000 + room) * 10000 + n,
 // the number the client shows is n (the room screen counts on two pages of tables at least). A
-// fishing table has 4 seats, a roulette table 8, the other games 1. Some seats are taken by other
-// players, the same ones every time; the player takes a free seat.
+// fishing table has 4 seats, a roulette table 8, the other games 1. A seat is taken by the player
+// who sat there: taking or leaving it is told to the room's other players (M2C_Other_Enter_Map,
+// M2C_Other_Leave_Map) and to the table's (M2C_Other_Enter_Room, M2C_Other_Leave_Room).
 using System.Collections.Generic;
+using System.Linq;
 using ETHotfix;
 
 namespace Server
@@ -52,30 +54,21 @@ namespace Server
 			return ids;
 		}
 
-		/// <summary>The seats of a table; a table is set up with its other players when first asked for.</summary>
+		/// <summary>The seats of a table, all free when first asked for.</summary>
 		public M_Role_Show_Info[] SeatsAt(long tableId)
 		{
 			if (!this.tables.TryGetValue(tableId, out M_Role_Show_Info[] seats))
 			{
-				int roomId = RoomOfGameMap((int) (tableId / 10000));
-				int n = (int) (tableId % 10000);
-				seats = new M_Role_Show_Info[SeatsOf(roomId)];
-				for (int pos = 0; pos < seats.Length; pos++)
-				{
-					// Every third seat, counted over the room, is taken.
-					if ((n + pos) % 3 == 0)
-					{
-						long id = 900000 + n * 10 + pos;
-						seats[pos] = new M_Role_Show_Info
-						{
-							Id = id, Name = $"Player{id % 10000}", Pic = (1 + id % 6).ToString(), FGold = 50000 * (n + pos),
-							Vip = n % 4, PlayerState = n % 5 == 0 ? 1 : 0,
-						};
-					}
-				}
+				seats = new M_Role_Show_Info[SeatsOf(RoomOfGameMap((int) (tableId / 10000)))];
 				this.tables.Add(tableId, seats);
 			}
 			return seats;
+		}
+
+		/// <summary>The players seated in each game (EServerGameId).</summary>
+		public int SeatedIn(int gameId)
+		{
+			return this.tables.Where(table => GameOfRoom(RoomOfGameMap((int) (table.Key / 10000))) == gameId).Sum(table => table.Value.Count(seat => seat != null));
 		}
 
 		public M_Table_Detail TableDetail(long tableId)
@@ -106,6 +99,15 @@ namespace Server
 			player.Pos = pos;
 			player.RoomId = RoomOfGameMap((int) (tableId / 10000));
 			player.Info.RecentEnterGameId = GameOfRoom(player.RoomId);
+			this.Seated(player);
+			foreach (LobbyPlayer other in this.LobbyPlayers.Where(other => other != player && other.RoomId == player.RoomId))
+			{
+				this.Push(other.Info.NPlayerId, new M2C_Other_Enter_Map { TableId = tableId, Pos = pos, PlayerId = player.Info.NPlayerId, Info = seats[pos] });
+				if (other.TableId == tableId)
+				{
+					this.Push(other.Info.NPlayerId, new M2C_Other_Enter_Room { Pos = pos, PlayerId = player.Info.NPlayerId, ShowInfo = seats[pos], Nb1Pb = 1 });
+				}
+			}
 			return true;
 		}
 
@@ -128,12 +130,27 @@ namespace Server
 
 		public void StandUp(LobbyPlayer player)
 		{
-			if (player.TableId != 0 && this.tables.TryGetValue(player.TableId, out M_Role_Show_Info[] seats))
+			if (player.TableId == 0)
 			{
-				seats[player.Pos] = null;
+				return;
+			}
+			long tableId = player.TableId;
+			int pos = player.Pos;
+			if (this.tables.TryGetValue(tableId, out M_Role_Show_Info[] seats))
+			{
+				seats[pos] = null;
 			}
 			player.TableId = 0;
 			player.Pos = -1;
+			this.Unseated(player);
+			foreach (LobbyPlayer other in this.LobbyPlayers.Where(other => other != player && other.RoomId == player.RoomId))
+			{
+				if (other.TableId == tableId)
+				{
+					this.Push(other.Info.NPlayerId, new M2C_Other_Leave_Room { Pos = pos });
+				}
+				this.Push(other.Info.NPlayerId, new M2C_Other_Leave_Map { TableId = tableId, Pos = pos });
+			}
 		}
 	}
 }
