@@ -236,6 +236,11 @@ namespace Tests
 		public void TheCollectKeyAwardsReadTheKeysCollectedAndTaken()
 		{
 			LogIn();
+			// Seven keys collected in the games this week, the first award taken.
+			LobbyFeatures features = server.FeaturesOf(Info.NPlayerId);
+			features.KeyCount = 7;
+			features.KeyIndex.Clear();
+			features.KeyIndex.Add(0);
 			ActivityHelper.RequestCollectKeyInfoAsync().Coroutine();
 			Player.RunUntil(() => ActivityInfoComponent.Instance.CollectKeyInfo.TotalKeyCount == 7);
 			List<ECollectKeyState> states = ActivityInfoComponent.Instance.CollectKeyInfo.States;
@@ -308,15 +313,23 @@ namespace Tests
 			RankHelper.RequestRankRichAsync().Coroutine();
 			Player.RunUntil(() => Child<GList>("Rank", "RankList").numItems > 0);
 			GList list = Child<GList>("Rank", "RankList");
-			Assert.True(list.numItems >= 5);
 			List<string> names = Descendants(list).Where(o => o.name == "playerName" && !string.IsNullOrEmpty(o.text)).Select(o => o.text).ToList();
 			Assert.Contains(Info.SName, names);
+			Assert.Equal(server.LobbyPlayers.Count(), list.numItems);
 
+			// The biggest wins come from the wins the server paid: one of 2,500 on 100 in Zeus, none in DFDC.
+			LobbyPlayer me = server.LobbyPlayerOf(Info.NPlayerId);
+			me.RoomId = (int) EServerMapId.Slots_Zeus_Room_1;
+			server.PayWin(me, 100, 2500);
+			me.RoomId = 0;
 			RankHelper.RequestWeekRankWinAsync(0).Coroutine();
-			Player.RunUntil(() => View("Waiting") == null);
-			RankHelper.RequestMonthRankWinAsync((int) EServerGameId.Slots_Zeus).Coroutine();
-			Player.RunUntil(() => View("Waiting") == null);
-			Assert.True(Child<GList>("Rank", "RankList").numItems >= 5);
+			Player.RunUntil(() => View("Waiting") == null && Child<GList>("Rank", "RankList").numItems == 1);
+			List<GObject> item = Descendants(Child<GList>("Rank", "RankList").GetChildAt(0).asCom).ToList();
+			Assert.Equal("2,500", ((GComponent) item.First(o => o.name == "Gold")).GetChild("title").text);
+			Assert.Equal("x25", item.First(o => o.name == "Rate").text);
+			Assert.Equal("ui://Common_NoCompression/Slots_Zeus", ((GLoader) item.First(o => o.name == "GameIcon")).url);
+			RankHelper.RequestMonthRankWinAsync((int) EServerGameId.Slots_DFDC).Coroutine();
+			Player.RunUntil(() => View("Waiting") == null && Child<GList>("Rank", "RankList").numItems == 0);
 			FUIHelper.CloseAllWindows();
 		}
 
@@ -326,12 +339,18 @@ namespace Tests
 			LogIn();
 			FUIActivityComponent activity = ETHotfix.Game.Scene.GetComponent<FUIActivityComponent>();
 			activity.Show();
+			// A win in golden wealth's game (Fish_BNCF), in its VIP room: the week's list and today's fishing rank have it.
+			LobbyPlayer me = server.LobbyPlayerOf(Info.NPlayerId);
+			me.RoomId = (int) EServerMapId.Fish_BNCF_Room_2;
+			server.PayWin(me, 10, 300);
+			me.RoomId = 0;
 			ActivityHelper.RequestGoldenWealthInfoAsync().Coroutine();
-			Player.RunUntil(() => Child<GList>("GoldenWealth_Component", "RankList").numItems == 4);
+			Player.RunUntil(() => Child<GList>("GoldenWealth_Component", "RankList").numItems == 1);
 			Assert.Equal(Info.SName, Descendants(Child<GComponent>("GoldenWealth_Component", "WeekMost")).First(o => o.name == "playerName").text);
+			Assert.Equal("ui://GoldenWealth/PB_2", Descendants(Child<GComponent>("GoldenWealth_Component", "WeekMost")).First(o => o.name == "cannon").icon);
 			ActivityHelper.RequestRankActivityListAsync().Coroutine();
 			Player.RunUntil(() => Child<GList>("Rank_Component", "RankTabList").numItems == 4);
-			Player.RunUntil(() => Child<GList>("Rank_Component", "RankList").numItems >= 5);
+			Player.RunUntil(() => Child<GList>("Rank_Component", "RankList").numItems == 1);
 			FUIHelper.CloseAllWindows();
 		}
 

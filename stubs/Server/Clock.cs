@@ -71,7 +71,14 @@ namespace Server
 					await Task.Delay(250);
 					lock (this.handleLock)
 					{
-						this.Tick();
+						try
+						{
+							this.Tick();
+						}
+						catch (Exception e)
+						{
+							this.Say($"clock: {e}");
+						}
 					}
 				}
 			});

@@ -117,6 +117,7 @@ namespace Server
 			};
 			mail.Rewards.Add(new M_Reward { Type = EGoodType.EGold, DiffValue = gold });
 			this.Mails.Add(mail);
+			server.Say($"{accountId}: mail \"{title}\" with {gold} gold");
 			server.Push(accountId, new G2C_Mail_Add { Mail = mail });
 		}
 

@@ -129,6 +129,7 @@ namespace Server
 			if (features != null && this.Settings.KeyWins > 0 && totals.Wins % this.Settings.KeyWins == 0)
 			{
 				features.KeyCount++;
+				this.Say($"{player.Info.NPlayerId}: a key dropped ({features.KeyCount} this week)");
 				M2C_Game_DropItem drop = new M2C_Game_DropItem();
 				drop.Items.Add(new M_Good_Item { Num = 1 });
 				this.Push(player.Info.NPlayerId, drop);
@@ -141,6 +142,7 @@ namespace Server
 					Type = GameMapOf(player.RoomId), Name = shown.Name, DeskName = (player.TableId % 10000).ToString(), SubDeskId = (int) (player.TableId % 10000),
 					Jinbi = win, Multiple = win / bet, AccountId = shown.Id, Icon = shown.Pic, Vip = shown.Vip, PlayerState = shown.PlayerState, HeadFrame = shown.HeadFrame,
 				};
+				this.Say($"{player.Info.NPlayerId}: big win {win} on {bet} announced");
 				foreach (LobbyPlayer other in this.LobbyPlayers)
 				{
 					this.Push(other.Info.NPlayerId, new M2C_TableAnnouncement { Announcement = announcement });

@@ -2,8 +2,9 @@
 // id the tens of it) has TablesPerRoom tables; table n of a room is (100000 + room) * 10000 + n,
 // the number the client shows is n (the room screen counts on two pages of tables at least). A
 // fishing table has 4 seats, a roulette table 8, the other games 1. A seat is taken by the player
-// who sat there: taking or leaving it is told to the room's other players (M2C_Other_Enter_Map,
-// M2C_Other_Leave_Map) and to the table's (M2C_Other_Enter_Room, M2C_Other_Leave_Room).
+// who sat there: taking or leaving it is told to the room's other players at its table list
+// (M2C_Other_Enter_Map, M2C_Other_Leave_Map) and to the table's (M2C_Other_Enter_Room,
+// M2C_Other_Leave_Room).
 using System.Collections.Generic;
 using System.Linq;
 using ETHotfix;
@@ -102,8 +103,11 @@ namespace Server
 			this.Seated(player);
 			foreach (LobbyPlayer other in this.LobbyPlayers.Where(other => other != player && other.RoomId == player.RoomId))
 			{
-				this.Push(other.Info.NPlayerId, new M2C_Other_Enter_Map { TableId = tableId, Pos = pos, PlayerId = player.Info.NPlayerId, Info = seats[pos] });
-				if (other.TableId == tableId)
+				if (other.TableId == 0)
+				{
+					this.Push(other.Info.NPlayerId, new M2C_Other_Enter_Map { TableId = tableId, Pos = pos, PlayerId = player.Info.NPlayerId, Info = seats[pos] });
+				}
+				else if (other.TableId == tableId)
 				{
 					this.Push(other.Info.NPlayerId, new M2C_Other_Enter_Room { Pos = pos, PlayerId = player.Info.NPlayerId, ShowInfo = seats[pos], Nb1Pb = 1 });
 				}
@@ -145,11 +149,14 @@ namespace Server
 			this.Unseated(player);
 			foreach (LobbyPlayer other in this.LobbyPlayers.Where(other => other != player && other.RoomId == player.RoomId))
 			{
-				if (other.TableId == tableId)
+				if (other.TableId == 0)
+				{
+					this.Push(other.Info.NPlayerId, new M2C_Other_Leave_Map { TableId = tableId, Pos = pos });
+				}
+				else if (other.TableId == tableId)
 				{
 					this.Push(other.Info.NPlayerId, new M2C_Other_Leave_Room { Pos = pos });
 				}
-				this.Push(other.Info.NPlayerId, new M2C_Other_Leave_Map { TableId = tableId, Pos = pos });
 			}
 		}
 	}
