@@ -4,8 +4,8 @@
 // the lock the messages are handled in, it turns the day when a new one has begun (the daily counts
 // start again and the players online are told, C_ResetDailyInfo; the day's activity ranks are
 // awarded by mail; a new week takes the keys collected) and takes out who sits idle at a table: no
-// bet for IdleSeconds gets the idle tip (MP2C_KickRoom_Tip), KickSeconds more stands the player up
-// and moves it to the room (M2C_Server_Tables, G2C_EnterMap_Actor_Msg).
+// bet or win settled for IdleSeconds gets the idle tip (MP2C_KickRoom_Tip), KickSeconds more stands
+// the player up and moves it to the room (M2C_Server_Tables, G2C_EnterMap_Actor_Msg).
 using System;
 using System.Linq;
 using System.Threading;
@@ -122,7 +122,7 @@ namespace Server
 			foreach (LobbyPlayer player in this.LobbyPlayers.Where(p => p.TableId != 0).ToList())
 			{
 				PlayTotals totals = this.TotalsOf(player);
-				if (totals.IdleTipAt == 0 && now - totals.LastBet >= this.Settings.IdleSeconds * TimeSpan.TicksPerSecond)
+				if (totals.IdleTipAt == 0 && now - totals.LastPlay >= this.Settings.IdleSeconds * TimeSpan.TicksPerSecond)
 				{
 					totals.IdleTipAt = now;
 					this.Push(player.Info.NPlayerId, new MP2C_KickRoom_Tip());

@@ -2,9 +2,9 @@
 // wins it pays (Play.cs): the gold bet and won, each game's rounds settled, wins and biggest win, the
 // biggest wins of the week and of the month, the day's wins by kind of game (1 fishing, 2 the others)
 // and the time seated at tables. The ranks, the golden wealth list and the player's record are made
-// from them. What follows from play at once is here too: a bet starts the idle time again, a key
-// drops at every KeyWins-th win (M2C_Game_DropItem), and a win of BigWinOdds times its bet or more is
-// announced to every player online (M2C_TableAnnouncement).
+// from them. What follows from play at once is here too: a bet or a win settled (a free game's too)
+// starts the idle time again, a key drops at every KeyWins-th win (M2C_Game_DropItem), and a win of
+// BigWinOdds times its bet or more is announced to every player online (M2C_TableAnnouncement).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -37,9 +37,9 @@ namespace Server
 		public int Wins;
 		public long MaxWin;
 		public long SeatedTicks;
-		/// <summary>When the seat was taken (UTC ticks), the last bet since, and the idle tip sent since (0: none).</summary>
+		/// <summary>When the seat was taken (UTC ticks), the last bet or win settled since, and the idle tip sent since (0: none).</summary>
 		public long SeatedSince;
-		public long LastBet;
+		public long LastPlay;
 		public long IdleTipAt;
 		public readonly Dictionary<int, GameTotals> Games = new Dictionary<int, GameTotals>();
 		/// <summary>The biggest win of the week and of the month, by game id (0: all games).</summary>
@@ -74,7 +74,7 @@ namespace Server
 		private void Seated(LobbyPlayer player)
 		{
 			PlayTotals totals = this.TotalsOf(player);
-			totals.SeatedSince = totals.LastBet = DateTime.UtcNow.Ticks;
+			totals.SeatedSince = totals.LastPlay = DateTime.UtcNow.Ticks;
 			totals.IdleTipAt = 0;
 		}
 
@@ -96,7 +96,7 @@ namespace Server
 		{
 			PlayTotals totals = this.TotalsOf(player);
 			totals.Bet += bet;
-			totals.LastBet = DateTime.UtcNow.Ticks;
+			totals.LastPlay = DateTime.UtcNow.Ticks;
 			totals.IdleTipAt = 0;
 		}
 
@@ -106,6 +106,8 @@ namespace Server
 			int gameId = player.RoomId != 0 ? GameOfRoom(player.RoomId) : 0;
 			GameTotals game = totals.Game(gameId);
 			totals.Won += win;
+			totals.LastPlay = DateTime.UtcNow.Ticks;
+			totals.IdleTipAt = 0;
 			game.Rounds++;
 			if (win <= 0)
 			{
