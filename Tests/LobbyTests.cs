@@ -128,7 +128,7 @@ namespace Tests
 			long gold = ServerGold;
 			GiftBagHelper.RequestGiftBagGetAsync(EGiftBagType.Bind).Coroutine();
 			Player.RunUntil(() => UserInfoComponent.Instance.GetGiftBagState(EGiftBagType.Bind));
-			Assert.Equal(gold + LobbyFeatures.FreeGiftBagGold, ServerGold);
+			Assert.Equal(gold + LobbyRules.Row<GiftBagConfig>((long) EGiftBagType.Bind).NowGoldNum, ServerGold);
 			Player.RunUntil(() => View("Award") != null);
 			FUIHelper.CloseAllWindows();
 			GiftBagHelper.RequestGiftBagGetAsync(EGiftBagType.Bind).Coroutine();
@@ -341,6 +341,7 @@ namespace Tests
 			LogIn();
 			string before = Info.SName;
 			long beforeGold = ServerGold;
+			long lobbyGold = Info.NGold;
 			string name = "Lucky" + DateTime.UtcNow.Ticks % 1000;
 			Assert.Equal(1, Info.ModifyNameRemainedNum);
 			try
@@ -354,6 +355,8 @@ namespace Tests
 				PersonalDetailsHelper.RequestUpdateUserInfoAsync(new C2G_Modify_Info { Type = (long) ModifyInfoType.EModifyName, Value = name + "b" }).Coroutine();
 				Player.RunUntil(() => Info.SName == name + "b");
 				Assert.Equal(beforeGold - 5000000000L, ServerGold);
+				// The lobby is told of the gold taken.
+				Player.RunUntil(() => Info.NGold == lobbyGold - 5000000000L);
 
 				PersonalDetailsHelper.RequestUpdateUserInfoAsync(new C2G_Modify_Info { Type = (long) ModifyInfoType.EModifySignature, Value = "hello" }).Coroutine();
 				Player.RunUntil(() => Info.Signature == "hello");

@@ -40,6 +40,8 @@ namespace Tests
 			if (ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Lobby && UserInfoComponent.Instance.UserInfo?.NPlayerId == id
 					&& server.GateSessionOf(id)?.Connected == true)
 			{
+				// Awards pushed by an earlier test wait for a tap; the windows queued behind them too.
+				FUIHelper.CloseAllWindows();
 				return;
 			}
 
@@ -276,6 +278,46 @@ namespace Tests
 			Assert.Equal(0, taken.State);
 			Assert.Equal(GiveGiftHelper.lowerGiveNum, taken.Rewards.Rewardss.Single().Rewards.Single().DiffValue);
 			Assert.Equal(2, other.Call<G2C_Largess_Opt>(new C2G_Largess_Opt { RecordId = id, Opt = 1 }).State);
+		}
+
+		/// <summary>Waits for the award window and taps it once it takes a tap, as the player does: the lobby's gold changes then.</summary>
+		private static void TapAward(long gold)
+		{
+			Player.RunUntil(() => Descendants(GRoot.inst).Any(o => o.name == "Award" && o.visible));
+			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+			Player.RunUntil(() => clock.ElapsedMilliseconds > 1600);
+			Launcher.Terminal.Run("click Award/block");
+			Player.RunUntil(() => UserInfoComponent.Instance.UserInfo.NGold == gold);
+		}
+
+		[Fact]
+		public void GoldSentAwayOrGivenBackReachesTheSendersLobbyAndWhatMayBeGiven()
+		{
+			LogIn();
+			FUIGiveGiftComponent gifts = ETHotfix.Game.Scene.GetComponent<FUIGiveGiftComponent>();
+			gifts.Show();
+			// The lobby's gold (earlier tests' awards closed untapped left it behind the server's).
+			long gold = UserInfoComponent.Instance.UserInfo.NGold;
+
+			// A red packet of ten shares, as the chat's 5M button sends it, then a share of it.
+			ChatHelper.RequestSendRedPacker(ChatLanguageId.RedPackerTip, OutPutRedPackerComponent.RedPackerCount, 5000000L).Coroutine();
+			TapAward(gold -= 5000000L);
+			Player.RunUntil(() => ChatHelper.PublicChatList.LastOrDefault()?.chatMessage.RedPacket?.Sender?.Id == Me);
+			long before = server.SocialOf(Me).Gold;
+			ChatHelper.RequestOpenRedPacker(ChatHelper.PublicChatList.Last().chatMessage.RedPacket.Id).Coroutine();
+			Player.RunUntil(() => server.SocialOf(Me).Gold != before);
+			TapAward(gold += server.SocialOf(Me).Gold - before);
+			ETHotfix.Game.Scene.GetComponent<FUIRedPackerComponent>().Hide();
+
+			// A gift and its fee leave; what may still be given follows the gold.
+			long canSend = gifts.GiveGiftComponent.CanSendGold;
+			GiveGiftHelper.RequestSendAsync(GiveGiftHelper.lowerGiveNum, OtherInfo, "").Coroutine();
+			TapAward(gold -= GiveGiftHelper.lowerGiveNum * 105 / 100);
+			Assert.True(gifts.GiveGiftComponent.CanSendGold < canSend);
+			// Refused, it comes back.
+			Assert.Equal(0, other.Call<G2C_Largess_Opt>(new C2G_Largess_Opt { RecordId = server.Gifts.Keys.Max(), Opt = 1 }).State);
+			TapAward(gold += GiveGiftHelper.lowerGiveNum);
+			gifts.Hide();
 		}
 
 		[Fact]

@@ -12,6 +12,7 @@ namespace Server
 				return false;
 			}
 			player.Info.NGold -= bet;
+			this.GainExperience(player, bet);
 			return true;
 		}
 

@@ -1,5 +1,5 @@
 // Stand-in for the game server: opening a red packet gives the player one share of what is left
-// (to their gold). State 0: a share taken; 1: none left; 2: no such packet; 3: the player took one
+// (to their gold, told as a RedPacket reward). State 0: a share taken; 1: none left; 2: no such packet; 3: the player took one
 // before. The packet comes back as it is now.
 using ETHotfix;
 
@@ -37,7 +37,7 @@ namespace Server
 			info.RemainingCount -= 1;
 			info.RemainingGold -= share;
 			info.Infos.Add(new M_RedPacket_Role_Info { Info = session.Server.ChatUserOf(player), RedPacketGold = share });
-			player.Gold += share;
+			session.Send(new G2C_Rewardss_Actor_Message { Rewardss = LobbyFeatures.Give(session.Server.PlayerOf(session), RewardSourceType.RedPacket, share) });
 		}
 	}
 }

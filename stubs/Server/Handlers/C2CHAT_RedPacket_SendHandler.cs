@@ -1,5 +1,5 @@
-// Stand-in for the game server: a red packet to the world chat. Its gold leaves the sender's; it
-// goes out as a world chat message that carries it. State 1: the sender has not the gold (or asks
+// Stand-in for the game server: a red packet to the world chat. Its gold leaves the sender's, which
+// the sender is told (a RedPacket reward of less gold); it goes out as a world chat message that carries it. State 1: the sender has not the gold (or asks
 // for no gold or no shares).
 using ETHotfix;
 
@@ -17,7 +17,7 @@ namespace Server
 				response.State = LessKeepGold;
 				return;
 			}
-			player.Gold -= request.Gold;
+			session.Send(new G2C_Rewardss_Actor_Message { Rewardss = LobbyFeatures.Give(session.Server.PlayerOf(session), RewardSourceType.RedPacket, -request.Gold) });
 			M_RedPacket_Info info = session.Server.NewRedPacket(player, request.Description, request.Count, request.Gold);
 			session.Server.AddWorldChat(new M_ChatMessage_Public
 			{

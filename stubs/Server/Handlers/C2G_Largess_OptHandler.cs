@@ -1,5 +1,5 @@
 // Stand-in for the game server: the receiver takes (Opt 2: the gold is theirs, and comes as a
-// reward) or refuses (Opt 1: it goes back to the giver) a gift. State 0: done; else the state the
+// reward) or refuses (Opt 1: it goes back to the giver, told as a SongLiCancel reward if online) a gift. State 0: done; else the state the
 // gift already had (1 refused, 2 taken), or 2 for a gift that is not the player's to take.
 using ETHotfix;
 
@@ -45,7 +45,8 @@ namespace Server
 			else
 			{
 				gift.Record.Type = SocialGift.Refused;
-				session.Server.SocialOf(gift.SenderId).Gold += gift.Record.Count;
+				M_Rewardss back = LobbyFeatures.Give(session.Server.LobbyPlayerOf(gift.SenderId), RewardSourceType.SongLiCancel, gift.Record.Count);
+				session.Server.Push(gift.SenderId, new G2C_Rewardss_Actor_Message { Rewardss = back });
 			}
 		}
 	}

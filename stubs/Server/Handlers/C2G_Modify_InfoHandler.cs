@@ -1,4 +1,4 @@
-// Stand-in for the game server: a change of the profile: the name (free while renames are left, else 5,000,000,000 gold; not one another player has), the icon, the head frame, the signature or the WhatsApp number.
+// Stand-in for the game server: a change of the profile: the name (free while renames are left, else 5,000,000,000 gold, which is pushed as a Push reward of less gold; not one another player has), the icon, the head frame, the signature or the WhatsApp number.
 using System.Linq;
 using ETHotfix;
 
@@ -31,7 +31,7 @@ namespace Server
 					}
 					else
 					{
-						player.Info.NGold -= LobbyFeatures.RenameGold;
+						session.Send(new G2C_Rewardss_Actor_Message { Rewardss = LobbyFeatures.Give(player, RewardSourceType.Push, -LobbyFeatures.RenameGold) });
 					}
 					player.Info.SName = request.Value;
 					break;

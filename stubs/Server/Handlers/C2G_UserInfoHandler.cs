@@ -10,7 +10,9 @@ namespace Server
 		{
 			// The social side first: an account's opening gold and VIP (SocialState).
 			session.Server.SocialOf(session.AccountId);
-			response.Info = session.Server.PlayerOf(session).Info;
+			LobbyPlayer player = session.Server.PlayerOf(session);
+			player.Info.IsCanGetMinimumFund = C2MH_MinimumFund_GetHandler.CanGet(player, session.Server.FeaturesOf(session));
+			response.Info = player.Info;
 		}
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for the game server: the discount gift bags, one a DisCountGiftBagConfig row, each with
-// the purchases left of five (the store stand-in takes no payment, so none is ever used).
+// the purchases left of five (an order credited uses one: C2G_Order_Product).
 using ETHotfix;
 
 namespace Server
@@ -8,9 +8,11 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MH_GiftBag_Discount_Info request, MH2C_GiftBag_Discount_Info response)
 		{
+			LobbyFeatures features = session.Server.FeaturesOf(session);
 			foreach (DisCountGiftBagConfig row in LobbyRules.Rows<DisCountGiftBagConfig>())
 			{
-				response.Info.Add(new M_GiftBag_Discount_Item { Type = (int) row.Id, Num = LobbyFeatures.DiscountTimes, TotalNum = LobbyFeatures.DiscountTimes });
+				features.DiscountBought.TryGetValue((int) row.Id, out int bought);
+				response.Info.Add(new M_GiftBag_Discount_Item { Type = (int) row.Id, Num = LobbyFeatures.DiscountTimes - bought, TotalNum = LobbyFeatures.DiscountTimes });
 			}
 		}
 	}

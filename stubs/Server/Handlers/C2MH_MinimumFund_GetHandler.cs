@@ -10,7 +10,7 @@ namespace Server
 			LobbyPlayer player = session.Server.PlayerOf(session);
 			LobbyFeatures features = session.Server.FeaturesOf(session);
 			long gold = LobbyRules.Row<MonthlyCardConfig>(2).MiniGold;
-			if (player.Info.TimeStamp2 <= LobbyFeatures.Now || features.MinimumFundGot || player.Info.NGold >= gold)
+			if (!CanGet(player, features))
 			{
 				response.State = 1;
 				return;
@@ -19,6 +19,12 @@ namespace Server
 			player.Info.IsCanGetMinimumFund = false;
 			LobbyFeatures.Give(player, RewardSourceType.MinimumFund, gold - player.Info.NGold);
 			response.Gold = player.Info.NGold;
+		}
+
+		/// <summary>Whether the player holds the super card, has not had the fund today and is below its gold (the profile's IsCanGetMinimumFund at login).</summary>
+		public static bool CanGet(LobbyPlayer player, LobbyFeatures features)
+		{
+			return player.Info.TimeStamp2 > LobbyFeatures.Now && !features.MinimumFundGot && player.Info.NGold < LobbyRules.Row<MonthlyCardConfig>(2).MiniGold;
 		}
 	}
 }

@@ -1,4 +1,4 @@
-// Stand-in for the game server: the developer panel: adds gold (Type 1) or VIP experience (2), or sets the level experience (4), and tells the client the new values.
+// Stand-in for the game server: the developer panel: adds gold (Type 1) or VIP experience (2), or sets the level experience (4), and tells the client the new values (and a VIP level crossed, as the VIP reward).
 using ETHotfix;
 
 namespace Server
@@ -9,6 +9,8 @@ namespace Server
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
 			M_Rewards rewards = new M_Rewards { Type = RewardSourceType.TableBegin + 1 };
+			M_Rewardss rewardss = new M_Rewardss();
+			rewardss.Rewardss.Add(rewards);
 			switch (message.Type)
 			{
 				case 1:
@@ -16,7 +18,11 @@ namespace Server
 					rewards.Rewards.Add(new M_Reward { Type = EGoodType.EGold, DiffValue = message.Value, FinalValue = player.Info.NGold });
 					break;
 				case 2:
-					player.Info.VipExp += message.Value;
+					M_Rewards vipUp = Progress.AddVipExp(player, message.Value);
+					if (vipUp != null)
+					{
+						rewardss.Rewardss.Add(vipUp);
+					}
 					rewards.Rewards.Add(new M_Reward { Type = EGoodType.EVipExp, DiffValue = message.Value, FinalValue = player.Info.VipExp });
 					break;
 				case 4:
@@ -24,8 +30,6 @@ namespace Server
 					rewards.Rewards.Add(new M_Reward { Type = EGoodType.ELvExp, DiffValue = message.Value, FinalValue = message.Value });
 					break;
 			}
-			M_Rewardss rewardss = new M_Rewardss();
-			rewardss.Rewardss.Add(rewards);
 			session.Send(new G2C_Rewardss_Actor_Message { Rewardss = rewardss });
 		}
 	}

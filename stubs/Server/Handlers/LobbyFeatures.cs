@@ -29,9 +29,6 @@ namespace Server
 		/// <summary>Purchases of each discount gift bag.</summary>
 		public const int DiscountTimes = 5;
 
-		/// <summary>The gold of a free gift bag.</summary>
-		public const long FreeGiftBagGold = 100000;
-
 		/// <summary>Online rewards a day, and the wait between two.</summary>
 		public const int OnlineTimes = 3;
 
@@ -54,6 +51,9 @@ namespace Server
 		public bool DailyCardGot;
 
 		public bool MinimumFundGot;
+
+		/// <summary>The purchases made of each discount gift bag (by DisCountGiftBagConfig id), of DiscountTimes.</summary>
+		public readonly Dictionary<int, int> DiscountBought = new Dictionary<int, int>();
 
 		/// <summary>The verification codes given, by phone.</summary>
 		public readonly Dictionary<string, string> PhoneCodes = new Dictionary<string, string>();
@@ -100,19 +100,10 @@ namespace Server
 			return rewardss;
 		}
 
-		/// <summary>The discount gift bag boxes opened lately, told in the lobby's scrolling notice: the known players' and a few more.</summary>
+		/// <summary>The discount gift bags bought, told in the lobby's scrolling notice: the orders the server credited (C2G_Order_Product), oldest first.</summary>
 		public static List<M_GiftBag_Discount_Record> DiscountRecords(GameServer server)
 		{
-			List<M_GiftBag_Discount_Record> records = new List<M_GiftBag_Discount_Record>();
-			List<string> names = server.LobbyPlayers.Select(p => p.Info.SName).Concat(new[] { "Player 1", "Player 2" }).ToList();
-			List<DisCountGiftBagConfig> rows = LobbyRules.Rows<DisCountGiftBagConfig>();
-			for (int i = 0; i < names.Count; i++)
-			{
-				DisCountGiftBagConfig row = rows[i % rows.Count];
-				long gold = row.BoxGoldList[i % row.BoxGoldList.Length];
-				records.Add(new M_GiftBag_Discount_Record { Name = names[i], Type = (int) row.Id, Gold = gold, Rate = (int) (gold * 100 / row.BaseGoldNum) });
-			}
-			return records;
+			return server.DiscountOrders;
 		}
 
 		/// <summary>A rank of the known players and a few made from the player's own score, best first.</summary>
@@ -141,6 +132,8 @@ namespace Server
 	public sealed partial class GameServer
 	{
 		private readonly Dictionary<long, LobbyFeatures> lobbyFeatures = new Dictionary<long, LobbyFeatures>();
+
+		public readonly List<M_GiftBag_Discount_Record> DiscountOrders = new List<M_GiftBag_Discount_Record>();
 
 		public IEnumerable<LobbyPlayer> LobbyPlayers => this.lobbyPlayers.Values;
 
