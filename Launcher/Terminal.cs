@@ -14,6 +14,8 @@ namespace Launcher
 	/// link &lt;path&gt; &lt;id&gt;      taps the link with that id in the rich text at the path
 	/// wait &lt;seconds&gt;        runs frames for that long before the next command
 	/// touch &lt;x&gt; &lt;y&gt; [s]     holds the touch screen (the mouse button) down at a screen point, 0.1 s or s seconds
+	/// pressable             lists the game objects that take touches through a listener (the NGUI screens)
+	/// press &lt;path&gt;          touches the game object at the path of names from its root object (see Presses)
 	/// quit                  ends the program
 	/// Objects without a name (such as windows) are passed through in paths; #n in a path is the
 	/// n-th visible child counted from 0 (list items, named by their ids).
@@ -85,6 +87,7 @@ namespace Launcher
 					if (runner == null)
 					{
 						runner = new GameObject("Terminal");
+						UnityEngine.Object.DontDestroyOnLoad(runner);
 						runner.AddComponent<TerminalRunner>();
 					}
 					waitUntil = Time.unscaledTime + seconds;
@@ -99,6 +102,12 @@ namespace Launcher
 					}
 					float hold = at.Length > 2 && float.TryParse(at[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float h) ? h : 0.1f;
 					Input.Touch(new Vector3(x, y, 0), hold);
+					break;
+				case "pressable":
+					Presses.List();
+					break;
+				case "press":
+					Presses.Press(rest);
 					break;
 				default:
 					Console.WriteLine($"unknown command: {words[0]}");

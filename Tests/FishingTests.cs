@@ -117,13 +117,13 @@ namespace Tests
 			EnterGame(game);
 			ETHotfix.Player self = ETHotfix.Game.Scene.GetComponent<PlayerComponent>().Self;
 			FishTable table = server.FishTableOf(Me);
-			int fish = table.Fish.Count;
-			Assert.True(fish > 0);
+			Assert.True(table.Fish.Count > 0);
+			int kills = table.Kills;
 			long before = Me.Info.NGold;
 
 			// Straight down from the cannon, across the fish paths; the shots bounce off the edges.
 			UnityEngine.Input.Touch(new UnityEngine.Vector3(960, 0, 0), 20);
-			Player.RunUntil(() => table.Fish.Count < fish, 25000);
+			Player.RunUntil(() => table.Kills > kills, 25000);
 			UnityEngine.Input.Touch(UnityEngine.Vector3.zero, 0);
 			Wait(3000);
 

@@ -453,7 +453,19 @@ namespace FairyGUI
 
         public bool visible = true;
 
-        public GameObject gameObject => this._gameObject ?? (this._gameObject = new GameObject(this.GetType().Name));
+        /// <summary>Made when first asked for; it is part of the UI, which outlives the scenes (as under FairyGUI's stage).</summary>
+        public GameObject gameObject
+        {
+            get
+            {
+                if (this._gameObject == null)
+                {
+                    this._gameObject = new GameObject(this.GetType().Name);
+                    UnityEngine.Object.DontDestroyOnLoad(this._gameObject);
+                }
+                return this._gameObject;
+            }
+        }
 
         public Transform cachedTransform => this.gameObject.transform;
     }
@@ -461,7 +473,21 @@ namespace FairyGUI
     /// <summary>Shows a game object (an effect, a model) inside the UI.</summary>
     public class GoWrapper : DisplayObject
     {
-        public GameObject wrapTarget { get; set; }
+        private GameObject target;
+
+        /// <summary>The object shown; it becomes part of the UI, which outlives the scenes.</summary>
+        public GameObject wrapTarget
+        {
+            get { return this.target; }
+            set
+            {
+                this.target = value;
+                if (value != null)
+                {
+                    UnityEngine.Object.DontDestroyOnLoad(value);
+                }
+            }
+        }
 
         public GoWrapper()
         {

@@ -1,5 +1,6 @@
 // Stand-in for FairyGUI.GLoader3D's Spine side (FairyGUI UI library): the loader's skeleton
-// animation lives on a game object of its own, made when first asked for.
+// animation lives on a game object of its own, made when first asked for, part of the UI (it
+// outlives the scenes).
 using Spine.Unity;
 using UnityEngine;
 
@@ -16,6 +17,7 @@ namespace FairyGUI
                 if (this._spineAnimation == null)
                 {
                     this._spineAnimation = new GameObject("GLoader3D").AddComponent<SkeletonAnimation>();
+                    UnityEngine.Object.DontDestroyOnLoad(this._spineAnimation.gameObject);
                 }
                 return this._spineAnimation;
             }

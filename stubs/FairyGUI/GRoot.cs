@@ -351,6 +351,7 @@ namespace FairyGUI
                 if (_main == null)
                 {
                     _main = new GameObject("Stage Camera").AddComponent<Camera>();
+                    UnityEngine.Object.DontDestroyOnLoad(_main.gameObject);
                 }
                 return _main;
             }

@@ -44,6 +44,9 @@ namespace UnityEngine
         /// </summary>
         internal bool blank;
 
+        /// <summary>Marked with DontDestroyOnLoad: as a root object, it outlives the scene.</summary>
+        internal bool keptOnLoad;
+
         internal void MakeAsset()
         {
             this.asset = true;

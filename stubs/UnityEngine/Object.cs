@@ -58,8 +58,14 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Keeps the root object (or the root object of the component) when the next scene loads.</summary>
         public static void DontDestroyOnLoad(Object target)
         {
+            GameObject go = target as GameObject ?? (target as Component)?.gameObject;
+            if (go != null)
+            {
+                go.keptOnLoad = true;
+            }
         }
 
         public static T Instantiate<T>(T original) where T : Object

@@ -43,6 +43,38 @@ namespace UnityEngine
             return (c - half, c + half);
         }
 
+        /// <summary>The enabled colliders on live objects of the layers of the mask.</summary>
+        internal static List<BoxCollider> Hittable(int layerMask)
+        {
+            live.RemoveAll(c => c.destroyed);
+            return live.FindAll(c => c.Live && (layerMask & (1 << c.gameObject.layer)) != 0);
+        }
+
+        /// <summary>Whether the ray meets the box, and how far along it (0 from inside).</summary>
+        internal bool Meets(Ray ray, out float distance)
+        {
+            (Vector3 min, Vector3 max) = this.Box();
+            float near = 0f, far = float.MaxValue;
+            for (int axis = 0; axis < 3; axis++)
+            {
+                float origin = ray.origin[axis], direction = ray.direction[axis];
+                if (Mathf.Abs(direction) < 1e-6f)
+                {
+                    if (origin < min[axis] || origin > max[axis])
+                    {
+                        distance = 0f;
+                        return false;
+                    }
+                    continue;
+                }
+                float t1 = (min[axis] - origin) / direction, t2 = (max[axis] - origin) / direction;
+                near = Mathf.Max(near, Mathf.Min(t1, t2));
+                far = Mathf.Min(far, Mathf.Max(t1, t2));
+            }
+            distance = near;
+            return near <= far;
+        }
+
         private static bool Overlap(BoxCollider a, BoxCollider b)
         {
             (Vector3 amin, Vector3 amax) = a.Box();

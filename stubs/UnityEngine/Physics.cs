@@ -1,5 +1,6 @@
-// Stand-ins for Unity's physics types (Unity engine): colliders keep plain state; no physics runs,
-// so a raycast hits nothing.
+// Stand-ins for Unity's physics types (Unity engine): colliders keep plain state; no physics runs.
+// A raycast tests the ray against the boxes of the enabled box colliders on live objects of the
+// layers asked for (the boxes as the trigger messages see them: no rotation).
 namespace UnityEngine
 {
     public partial struct Ray
@@ -22,10 +23,20 @@ namespace UnityEngine
 
     public static partial class Physics
     {
+        /// <summary>The nearest collider the ray meets within maxDistance, on a layer of the mask.</summary>
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = default;
-            return false;
+            float nearest = maxDistance;
+            foreach (BoxCollider box in BoxCollider.Hittable(layerMask))
+            {
+                if (box.Meets(ray, out float distance) && distance <= nearest)
+                {
+                    nearest = distance;
+                    hitInfo.collider = box;
+                }
+            }
+            return hitInfo.collider != null;
         }
     }
 

@@ -1,6 +1,7 @@
 // Stand-in for the game server: a fishing table as the player sits down: who sits where with its
-// cannon rate, the background, and the fish lines on screen; then new fish are pushed onto paths
-// (M2C_FishLines).
+// cannon rate (the player with its gold, the small games it left unplayed paid first, and its
+// feathers: see FishSmallGames.cs), the background and the fish lines on screen. From then on the
+// table's new fish lines are pushed to the player (M2C_FishLines, see FishTables.cs).
 using ETHotfix;
 
 namespace Server
@@ -15,24 +16,23 @@ namespace Server
 				response.Error = GameServer.ERR_NotInRoom;
 				return;
 			}
+			session.Server.SettleSmallGames(player);
+			FishPlayer fishPlayer = session.Server.FishPlayerOf(player);
 			M_Role_Show_Info[] seats = session.Server.SeatsAt(player.TableId);
 			for (int pos = 0; pos < seats.Length; pos++)
 			{
 				if (seats[pos] != null)
 				{
-					response.Players.Add(new DeskFishRole { Pos = pos, ShowInfo = seats[pos], PbNB1 = 1 });
+					response.Players.Add(new DeskFishRole
+					{
+						Pos = pos, ShowInfo = pos == player.Pos ? player.ShowInfo() : seats[pos], PbNB1 = 1,
+						Yumao = pos == player.Pos ? fishPlayer.Feathers : 0,
+					});
 				}
 			}
 			response.Setting = new TableSetting { Bg = 0 };
-			FishTable table = session.Server.FishTableOf(player);
-			if (table.Lines.Count == 0)
-			{
-				session.Server.NewFishLines(player, 2);
-			}
-			response.Lines.AddRange(table.Lines);
-			M2C_FishLines push = new M2C_FishLines();
-			push.Lines.AddRange(session.Server.NewFishLines(player, 2));
-			session.Send(push);
+			response.Lines.AddRange(session.Server.FishLinesOnScreen(player));
+			session.Server.EnterFishTable(player);
 		}
 	}
 }

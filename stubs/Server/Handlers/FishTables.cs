@@ -1,11 +1,14 @@
 // Stand-in for the game server: the fishing tables. A table's fish come from the game's own tables
 // under Res/ (Res/Bundles/gameconfig.unity3d/Fish<Game>Config.txt for the fish and their rate,
-// Fish<Game>PathConfig.txt for the paths): each line puts a few fish of one kind on one path. A shot
-// costs the bullet's rate in gold; a hit kills the fish, and pays the bullet's rate times the fish's
-// rate; a fish already dead, or a bullet never fired, pays nothing.
+// Fish<Game>PathConfig.txt for the paths): each line puts a few fish of one kind on one path. While
+// players whose entry has ended sit at a table, it gets new lines every FishLineSeconds (server.json),
+// pushed to them (M2C_FishLines). A shot costs the bullet's rate in gold; a hit kills the fish, and
+// pays what the shot cost times the fish's rate; a fish already dead, or a bullet never fired, pays
+// nothing. The fish the configs name give more (FishSmallGames.cs): a scratch card, a golden egg.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Threading;
 using ETHotfix;
 using ETModel;
 
@@ -13,8 +16,8 @@ namespace Server
 {
 	public sealed class FishTable
 	{
-		/// <summary>Live fish: instance id -> (config id, rate).</summary>
-		public readonly Dictionary<long, (int ConfigId, int Rate)> Fish = new Dictionary<long, (int, int)>();
+		/// <summary>Live fish: instance id -> (config id, rate, the config's fishArrayType).</summary>
+		public readonly Dictionary<long, (int ConfigId, int Rate, int ArrayType)> Fish = new Dictionary<long, (int, int, int)>();
 
 		/// <summary>Bullets in flight: (player, bullet id) -> rate.</summary>
 		public readonly Dictionary<(long, int), int> Bullets = new Dictionary<(long, int), int>();
@@ -23,12 +26,24 @@ namespace Server
 
 		/// <summary>The shots fired at the table.</summary>
 		public int Shots;
+
+		/// <summary>The hits that paid, fish killed (or a feather dropped).</summary>
+		public int Kills;
+
+		/// <summary>The players whose entry to the table has ended (their sit-down answered): they are pushed new lines.</summary>
+		public readonly HashSet<long> Entered = new HashSet<long>();
+
+		/// <summary>Pushes new lines while players are in; none while the table is empty.</summary>
+		public Timer LineTimer;
 	}
 
 	public sealed partial class GameServer
 	{
 		/// <summary>How long a fish line stays on screen, in ticks (40 s).</summary>
 		public const long FishLineTicks = 40 * 10000000L;
+
+		/// <summary>The lines a table gets at a time.</summary>
+		public const int FishLinesEach = 2;
 
 		private readonly Dictionary<long, FishTable> fishTables = new Dictionary<long, FishTable>();
 
@@ -52,9 +67,14 @@ namespace Server
 
 		public FishTable FishTableOf(LobbyPlayer player)
 		{
-			if (!this.fishTables.TryGetValue(player.TableId, out FishTable table))
+			return this.FishTableAt(player.TableId);
+		}
+
+		private FishTable FishTableAt(long tableId)
+		{
+			if (!this.fishTables.TryGetValue(tableId, out FishTable table))
 			{
-				this.fishTables[player.TableId] = table = new FishTable();
+				this.fishTables[tableId] = table = new FishTable();
 			}
 			return table;
 		}
@@ -86,13 +106,13 @@ namespace Server
 		}
 
 		/// <summary>
-		/// New fish lines for the player's table: count lines, the n-th on path n of the game's paths and with
-		/// fish of kind n of its fish, three fish a line, one behind the other.
+		/// New fish lines for the table: count lines, the n-th on path n of the game's paths and with fish of
+		/// kind n of its fish, three fish a line, one behind the other. The lines and fish gone by drop out.
 		/// </summary>
-		public List<M_FishLine> NewFishLines(LobbyPlayer player, int count)
+		public List<M_FishLine> NewFishLines(long tableId, int count)
 		{
-			FishTable table = this.FishTableOf(player);
-			string name = FishTablesOf(GameOfRoom(player.RoomId));
+			FishTable table = this.FishTableAt(tableId);
+			string name = FishTablesOf(GameOfRoom(RoomOfGameMap((int) (tableId / 10000))));
 			List<M_FishLine> lines = new List<M_FishLine>();
 			if (name == null)
 			{
@@ -101,6 +121,14 @@ namespace Server
 			List<Dictionary<string, long>> fish = FishRows($"Fish{name}Config.txt");
 			List<Dictionary<string, long>> paths = FishRows($"Fish{name}PathConfig.txt");
 			long now = DateTime.UtcNow.Ticks;
+			foreach (M_FishLine gone in table.Lines.FindAll(line => line.EndTime < now))
+			{
+				foreach (M_FishPro pro in gone.Fishes)
+				{
+					table.Fish.Remove(pro.Id);
+				}
+				table.Lines.Remove(gone);
+			}
 			for (int n = 0; n < count; n++)
 			{
 				long index = this.fishLineIds++;
@@ -117,13 +145,72 @@ namespace Server
 					int configId = (int) kind["Id"];
 					int rate = (int) kind["rate"];
 					line.Fishes.Add(new M_FishPro { Id = id, ConfigId = configId, Odds = rate });
-					table.Fish[id] = (configId, rate);
+					table.Fish[id] = (configId, rate, kind.TryGetValue("fishArrayType", out long arrayType) ? (int) arrayType : 0);
 				}
 				table.Lines.Add(line);
 				lines.Add(line);
 			}
-			table.Lines.RemoveAll(line => line.EndTime < now);
 			return lines;
+		}
+
+		/// <summary>The lines on screen at the table as a player sits down: new ones where none is left.</summary>
+		public List<M_FishLine> FishLinesOnScreen(LobbyPlayer player)
+		{
+			FishTable table = this.FishTableOf(player);
+			long now = DateTime.UtcNow.Ticks;
+			if (!table.Lines.Exists(line => line.EndTime >= now))
+			{
+				this.NewFishLines(player.TableId, FishLinesEach);
+			}
+			return table.Lines.FindAll(line => line.EndTime >= now);
+		}
+
+		/// <summary>The player's entry to its table has ended: it is pushed the table's new lines from now on.</summary>
+		public void EnterFishTable(LobbyPlayer player)
+		{
+			FishTable table = this.FishTableOf(player);
+			table.Entered.Add(player.Info.NPlayerId);
+			if (table.LineTimer == null)
+			{
+				long tableId = player.TableId;
+				TimeSpan every = TimeSpan.FromSeconds(Math.Max(1, this.Settings.FishLineSeconds));
+				table.LineTimer = new Timer(_ =>
+				{
+					lock (this.handleLock)
+					{
+						this.PushFishLines(tableId);
+					}
+				}, null, every, every);
+			}
+		}
+
+		/// <summary>New lines for the players in at the table; the table's timer stops once none is left.</summary>
+		private void PushFishLines(long tableId)
+		{
+			FishTable table = this.FishTableAt(tableId);
+			List<ServerSession> sessions = new List<ServerSession>();
+			foreach (long id in new List<long>(table.Entered))
+			{
+				ServerSession session = this.GateSessionOf(id);
+				if (session == null || !this.lobbyPlayers.TryGetValue(id, out LobbyPlayer player) || player.TableId != tableId)
+				{
+					table.Entered.Remove(id);
+					continue;
+				}
+				sessions.Add(session);
+			}
+			if (sessions.Count == 0)
+			{
+				table.LineTimer?.Dispose();
+				table.LineTimer = null;
+				return;
+			}
+			M2C_FishLines push = new M2C_FishLines();
+			push.Lines.AddRange(this.NewFishLines(tableId, FishLinesEach));
+			foreach (ServerSession session in sessions)
+			{
+				session.Send(push);
+			}
 		}
 
 		/// <summary>The sessions of the other players online at the player's table.</summary>
@@ -139,6 +226,38 @@ namespace Server
 						yield return other;
 					}
 				}
+			}
+		}
+
+		/// <summary>
+		/// A hit of the player's on a fish, its cost already taken: the fish dies and pays the cost times its
+		/// rate (or gives the more that FishSmallGames.cs tells); the player and the others at the table are
+		/// told (M2C_FishDie). A fish not alive gives nothing.
+		/// </summary>
+		public void HitFish(ServerSession session, long fishId, int rate, long cost)
+		{
+			LobbyPlayer player = this.PlayerOf(session);
+			FishTable table = this.FishTableOf(player);
+			if (!table.Fish.TryGetValue(fishId, out (int ConfigId, int Rate, int ArrayType) fish))
+			{
+				return;
+			}
+			long gold = cost * fish.Rate;
+			M2C_FishDie die = new M2C_FishDie
+			{
+				MainFishId = fishId, FishType = (int) EGunType.Gun_500, PlayerId = player.Info.NPlayerId, SumGold = gold, Pb1B1 = rate,
+			};
+			die.Fishes.Add(new M_FishDieGold { Id = fishId, Gold = gold });
+			if (!this.GiveSmallGame(player, fish.ConfigId, fish.ArrayType, rate, die))
+			{
+				table.Fish.Remove(fishId);
+			}
+			++table.Kills;
+			this.PayWin(player, cost, gold);
+			session.Send(die);
+			foreach (ServerSession other in this.OthersAtTable(player))
+			{
+				other.Send(die);
 			}
 		}
 	}

@@ -1,7 +1,8 @@
 // Stand-in for UnityEngine.SceneManagement (Unity engine): scenes by name. A scene's objects come from
 // a file <name>.unity in a bundle folder under Res/Bundles (a JSON array of root objects in the
 // prefab form AssetBundle reads); a scene without a file is empty. Loading a scene ends on the next
-// frame and replaces the objects of the scene before it; objects made at run time stay.
+// frame and destroys every root object of the scene before it, those of its file and those made
+// while it was active, but the ones kept with DontDestroyOnLoad.
 using System.Collections.Generic;
 using System.IO;
 
@@ -15,7 +16,6 @@ namespace UnityEngine.SceneManagement
     public static partial class SceneManager
     {
         private static Scene active = new Scene { name = "Init" };
-        private static readonly List<GameObject> sceneObjects = new List<GameObject>();
 
         public static Scene GetActiveScene()
         {
@@ -36,16 +36,18 @@ namespace UnityEngine.SceneManagement
 
         private static void Load(string sceneName)
         {
-            foreach (GameObject go in sceneObjects)
+            foreach (GameObject go in LowLevel.PlayerLoop.gameObjects.ToArray())
             {
-                Object.DestroyImmediate(go);
+                if (go.transform.parent == null && !go.keptOnLoad)
+                {
+                    Object.DestroyImmediate(go);
+                }
             }
-            sceneObjects.Clear();
             string bundles = Application.dataPath == null ? null : Path.Combine(Application.dataPath, "Bundles");
             string[] files = bundles != null && Directory.Exists(bundles) ? Directory.GetFiles(bundles, sceneName + ".unity", SearchOption.AllDirectories) : new string[0];
             if (files.Length > 0)
             {
-                sceneObjects.AddRange(AssetBundle.LoadScene(files[0]));
+                AssetBundle.LoadScene(files[0]);
             }
             active = new Scene { name = sceneName };
         }
