@@ -7,7 +7,7 @@ namespace ETHotfix
         /// </summary>
         Bullet_Left = 0,
         Bullet_Right,
-            // The bullet of the pair that reports the hit and takes the refund.
+        // The bullet of the pair that reports the hit and takes the refund.
         Common = Bullet_Left,
     }
 }

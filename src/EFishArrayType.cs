@@ -71,7 +71,7 @@ namespace ETHotfix
         /// 通天塔鱼阵
         /// </summary>
         goldenWealth = 1000,
-            // A fish that kills the fish listed in its compose column, one that kills the fish of its
+        // A fish that kills the fish listed in its compose column, one that kills the fish of its
         // kind, and the SSS kill-all fish.
         Compose = 20,
         KillFish,

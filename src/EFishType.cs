@@ -10,7 +10,7 @@ namespace ETHotfix
         /// </summary>
         tk2d_Fish = 0,
         spine_Fish,
-            gold_Fish,
+        gold_Fish,
         // Fish ids of the lock targets the lock-skill screens pick.
         Y_jinfengghuang = 19,
         Y_jinying = 20,

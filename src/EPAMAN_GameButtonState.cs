@@ -2,10 +2,10 @@ namespace ETHotfix
 {
     public enum EPAMAN_GameButtonState
     {
+        None = -1,
         /// <summary>
         /// The values are explicit 0..8.
         /// </summary>
-        None = -1,
         Idel = 0,
         waitResult = 1,
         PlayCard = 2,   // 出牌

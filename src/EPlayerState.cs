@@ -20,6 +20,6 @@ namespace ETHotfix
         Normal = 0,
         EpsConnected = 0,
         Hide = 1,
-            Protect = KeepTable,
+        Protect = KeepTable,
     }
 }

@@ -9,6 +9,6 @@ namespace ETHotfix
         YouTube = 2,
         Normal = Common,
         EPlayerTypeLive = YouTube,
-            Persion = Common,
+        Persion = Common,
     }
 }

@@ -63,7 +63,7 @@ namespace ETHotfix
             //检测是否该游戏的资源已经下载
             if (gameEntityBase.State != EGameEntityState.Normal)
             {
-                // Download runs only when the game's resources are not in the 正常 state, and
+                // Download runs only when the game's resources are not in the Normal state, and
                 // finishes before loading starts.
                 await GameScene.AddComponent<FUIGameDownLoadComponent, GameEntityBase, string>(gameEntityBase, gameSceneType).StartDownLoad();
             }

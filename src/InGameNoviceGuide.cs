@@ -63,7 +63,7 @@ namespace ETHotfix
             // progress. When nothing is saved, the stored value is 0.
             CurrentState = (Novice_Fish_State)Game.Scene.GetComponent<PlayerPrefsComponent>().Load<int>("Fish_NoviceGuide_Infos" + UserInfoComponent.Instance.UserInfo.NPlayerId, 0);
 
-            // A player above the new-player level limit, or one outside RoomOne, is marked
+            // A player above the new-player level limit, or one outside the new-player room, is marked
             // finished and saved, so later loads skip the tutorial.
             if (LvUpHelper.GetPlayerLv() > LvUpHelper.GetLimitLv(EPlayerLevelLimitFunction.NewPlayer)
                 || RoomHelper.CurrentRoomType != ERoomType.NewPlayer)
@@ -160,7 +160,7 @@ namespace ETHotfix
 
 
         /// <summary>
-        /// Transitions only move forward (state &gt;= CurrentState), only in RoomOne, and never
+        /// Transitions only move forward (state &gt;= CurrentState), only in the new-player room, and never
         /// from None or Fish_Novice_Over. Every handled step is saved immediately.
         /// </summary>
         public static void SetState(Novice_Fish_State state)

@@ -169,7 +169,7 @@ namespace ETHotfix
                     MusicSoundComponent.Instance.PlaySound("sound_no_money");
                     if (FishHelper.IsShowShop)
                     {
-                        Game.EventSystem.Run("AutoPopupBrokeGiftBag");
+                        Game.EventSystem.Run("AutoPopupBrokeGiftBag",true);
                     }
                 }
             }

@@ -221,7 +221,7 @@ namespace ETHotfix
                     };
                     break;
             }
-            // Columns that are not a multiple of 3 drop card_BaoGuang entirely, so only those
+            // Columns that are not a multiple of 3 drop card_Fa_Gold entirely, so only those
             // columns can show it.
             if (cloumn % 3 != 0)
             {
@@ -328,7 +328,7 @@ namespace ETHotfix
                 }
             }
 
-            // ShiZhi are counted after expansion, but expansion writes only BaoGuang, so the count
+            // ShiZhi are counted after expansion, but expansion writes only Fa_Gold, so the count
             // is not affected by it.
             for (int i = 0; i < slotsFFFResult.finalResult.Count; i++)
             {

@@ -1,5 +1,6 @@
 using FairyGUI;
 using ETModel;
+using ETModel.FSM;
 
 namespace ETHotfix
 {

@@ -13,3 +13,11 @@ namespace ETModel.Module_Game.HallConfig
 	{
 	}
 }
+
+// The Gatot slots' FSM Awake system names this one in a using directive as well.
+namespace ETModel.FSM
+{
+	internal static class NamespaceMarker
+	{
+	}
+}
