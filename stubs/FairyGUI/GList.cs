@@ -1,6 +1,6 @@
 // Stand-in for FairyGUI.GList and ScrollPane (FairyGUI UI library): a list makes its items from its
 // default item through a pool, renders them with its item renderer, lays them out in a column or a
-// row, keeps a selection and tells onClickItem; the scroll pane keeps a scroll position over them.
+// row, keeps a selection (its buttons do not change state on a click of their own) and tells onClickItem; the scroll pane keeps a scroll position over them.
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -177,6 +177,10 @@ namespace FairyGUI
         public override GObject AddChildAt(GObject child, int index)
         {
             base.AddChildAt(child, index);
+            if (child is GButton button)
+            {
+                button.changeStateOnClick = false;
+            }
             if (!this.clickHandlers.ContainsKey(child))
             {
                 EventCallback1 handler = context => this.ItemClicked(child, context);
