@@ -5,5 +5,8 @@ namespace ETHotfix
 	{
 		public const int ERR_Success = 0;
 		public const int OK = 0;
+
+		/// <summary>The client's own: the session closed before the response came (a socket error gives its own code).</summary>
+		public const int ERR_SessionDisposed = 100001;
 	}
 }

@@ -10,5 +10,18 @@ namespace ETHotfix
 		public int Error { get; set; }
 		public string Message { get; set; }
 		public int RpcId { get; set; }
+
+		public void MergeFrom(Google.Protobuf.CodedInputStream input)
+		{
+		}
+
+		public void WriteTo(Google.Protobuf.CodedOutputStream output)
+		{
+		}
+
+		public int CalculateSize()
+		{
+			return 0;
+		}
 	}
 }

@@ -49,11 +49,6 @@ namespace ETHotfix
 
 			this.requestCallback[rpcId] = (response) =>
 			{
-				if (response == null)
-				{
-					tcs.SetException(new Exception($"session disposed before the response to {request.GetType().Name}"));
-					return;
-				}
 				if (response.Error != ErrorCode.ERR_Success && isErrorCodeCallBack)
 				{
 					this.ErrorCodeCallBack?.Invoke(response.Error, response.Message);
@@ -76,14 +71,16 @@ namespace ETHotfix
 			ETModel.Session closing = this.session;
 			this.session = null;
 			this.ErrorCodeCallBack = null;
-			Action<IResponse>[] pending = this.requestCallback.Values.ToArray();
+			KeyValuePair<int, Action<IResponse>>[] pending = this.requestCallback.ToArray();
 			this.requestCallback.Clear();
 
 			base.Dispose();
 
-			foreach (Action<IResponse> action in pending)
+			// A call still waiting is answered with the error: the socket's, else that the session closed.
+			int error = closing != null && closing.Error != 0 ? closing.Error : ErrorCode.ERR_SessionDisposed;
+			foreach (KeyValuePair<int, Action<IResponse>> pair in pending)
 			{
-				action(null);
+				pair.Value(new ResponseMessage { RpcId = pair.Key, Error = error });
 			}
 			closing?.Dispose();
 		}
