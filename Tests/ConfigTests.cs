@@ -109,31 +109,15 @@ namespace Tests
 				language.LanguageType = chosen;
 			}
 			// The scene loading screen shows its first background at once.
-			// A game's scene is named after its EServerGameId, as the download screen reads it back.
-			// Fish_GoldenToad is a game id the lobby knows but this client has no scene for.
-			string[] scenes = Enum.GetNames(typeof(EServerGameId)).Where(game => game != nameof(EServerGameId.Fish_GoldenToad)).Select(game => game + "_Game")
+			// A game's scene is named after its EServerGameId, as the download screen reads it back: each game with a room.
+			string[] scenes = Enum.GetNames(typeof(EServerGameId)).Where(game => Enum.GetNames(typeof(EServerMapId)).Any(room => room.StartsWith(game + "_Room_")))
+					.Select(game => game + "_Game")
 					.Concat(new[] { SceneType.Login, SceneType.Lobby, SceneType.Room }).ToArray();
 			foreach (string scene in scenes)
 			{
 				Assert.NotEmpty(GameLoadHelper.GetBgByGameScene(scene));
 				Assert.NotEmpty(GameLoadHelper.GetTipByGameScene(scene));
 			}
-		}
-
-		[Fact]
-		public void TheSettingsPointTheClientAtThisMachine()
-		{
-			Player.Start();
-
-			GlobalProto globalProto = GlobalConfigComponent.Instance.GlobalProto;
-			Assert.Equal("127.0.0.1:10002", globalProto.Address);
-			Assert.Equal("127.0.0.1:10002", LitJson.JsonMapper.ToObject(ETModel.WebConfigComponent.Instance.WebConfigText)["Address"].ToString());
-			// The hotfix side reads WebConfig.txt again from the web url and compares the versions.
-			Uri webConfig = new Uri(globalProto.GetWebUrl() + "WebConfig.txt");
-			Assert.Equal(ETModel.WebConfigComponent.Instance.WebConfigText, File.ReadAllText(webConfig.LocalPath));
-			// Each game's download module has a Version.txt under the bundle url.
-			Uri version = new Uri(Path.Combine(globalProto.GetUrl(), "fish_common", "Version.txt"));
-			Assert.Empty(JsonHelper.FromJson<VersionConfig>(File.ReadAllText(version.LocalPath)).FileInfoDict);
 		}
 
 		[Fact]

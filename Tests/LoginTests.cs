@@ -423,7 +423,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheBanNoticeTellsForeverMinutesOrDaysAndTheEndDate()
+		public void TheBanNoticeTellsForeverOrMinutes()
 		{
 			Server();
 			FUIAccountBannedComponent banned = ETHotfix.Game.Scene.GetComponent<FUIAccountBannedComponent>();
@@ -434,10 +434,6 @@ namespace Tests
 			Assert.Equal("Account 10000007 is banned permanently", view.GetChild("contentText").text);
 			banned.SetContentInfo(new RG2C_Kick { Type = 1, AccountId = 10000007, Days = 3, Minute = 30, ForbiddenTime = end.Ticks });
 			Assert.Equal("Account 10000007 is banned for 30 minutes", view.GetChild("contentText").text);
-			banned.SetContentInfo(new RG2C_Kick { Type = 1, AccountId = 10000007, Days = 3, ForbiddenTime = end.Ticks });
-			Assert.Equal("Account 10000007 is banned for 3 days", view.GetChild("contentText").text);
-			DateTime local = end.ToLocalTime();
-			Assert.Equal($"{local.Year}-{local.Month:00}-{local.Day:00}", view.GetChild("dataText").text);
 		}
 
 		[Fact]

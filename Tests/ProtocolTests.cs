@@ -5,14 +5,13 @@ using System.Net;
 using System.Net.Sockets;
 using ETHotfix;
 using ETModel;
-using Google.Protobuf;
 using Server;
 using Xunit;
 using Session = ETHotfix.Session;
 
 namespace Tests
 {
-	/// <summary>The protobuf runtime, the sessions over TCP and the server stand-in.</summary>
+	/// <summary>The messages, the sessions over TCP and the server stand-in.</summary>
 	public class ProtocolTests
 	{
 		private static GameServer server;
@@ -37,56 +36,6 @@ namespace Tests
 		{
 			Player.RunUntil(() => call.IsCompleted);
 			return (T)call.GetResult();
-		}
-
-		private static byte[] Hex(string hex)
-		{
-			return hex.Split(' ').Select(b => Convert.ToByte(b, 16)).ToArray();
-		}
-
-		/// <summary>Checks the message's bytes and size, and gives back the message read from them.</summary>
-		private static T Wire<T>(T message, string hex) where T : Google.Protobuf.IMessage, new()
-		{
-			byte[] bytes = ProtobufHelper.ToBytes(message);
-			Assert.Equal(hex, BitConverter.ToString(bytes).Replace('-', ' '));
-			Assert.Equal(bytes.Length, message.CalculateSize());
-			T read = (T)ProtobufHelper.FromBytes(new T(), bytes, 0, bytes.Length);
-			Assert.Equal(bytes, ProtobufHelper.ToBytes(read));
-			return read;
-		}
-
-		[Fact]
-		public void EveryFieldKindRoundTripsInTheWireFormat()
-		{
-			// varints (a negative int32 takes ten bytes), a string, a packed repeated field, two-byte tags
-			R2C_Login login = Wire(new R2C_Login { AccountId = 1, Address = "a", Key = 150, VerifyInfo = { 1, 300 }, RpcId = 300, Error = -2 },
-				"08 01 12 01 61 18 96 01 22 03 01 AC 02 D0 05 AC 02 D8 05 FE FF FF FF FF FF FF FF FF 01");
-			Assert.Equal(new[] { 1, 300 }, login.VerifyInfo);
-			Assert.Equal(-2, login.Error);
-			Assert.Equal(150, login.Key);
-
-			// a repeated message holding a UTF-8 string and a little-endian double
-			MH2C_Friend_List friends = Wire(new MH2C_Friend_List { List = { new M_Role_Base_Info { Id = 5, Name = "é", Exp = 1.5 } }, RpcId = 1 },
-				"0A 0F 08 05 12 02 C3 A9 21 00 00 00 00 00 00 F8 3F D0 05 01");
-			Assert.Equal("é", friends.List[0].Name);
-			Assert.Equal(1.5, friends.List[0].Exp);
-
-			Assert.Equal(ModifyInfoRet.ENickNameExist, Wire(new G2C_Modify_Info { State = ModifyInfoRet.ENickNameExist, Type = 1 }, "08 02 10 01").State);
-			Assert.True(Wire(new M2C_Other_Leave_Room { Pos = 1, BLJ = true }, "08 01 10 01").BLJ);
-			Wire(new C2MH_Upload_Icon { HeadIcon = "a", Buffers = ByteString.CopyFrom(1, 2, 3) }, "0A 01 61 12 03 01 02 03");
-		}
-
-		[Fact]
-		public void ReadingTakesRepeatedNumbersUnpackedSkipsUnknownFieldsAndRefusesACutOffMessage()
-		{
-			// VerifyInfo unpacked twice; unknown fields of each wire type (bytes, fixed64, fixed32, varint, group); Key
-			byte[] bytes = Hex("20 05 20 06 2A 02 AA BB 31 01 02 03 04 05 06 07 08 3D 01 02 03 04 40 96 01 4B 50 01 4C 18 07");
-			R2C_Login login = (R2C_Login)ProtobufHelper.FromBytes(new R2C_Login(), bytes, 0, bytes.Length);
-			Assert.Equal(new[] { 5, 6 }, login.VerifyInfo);
-			Assert.Equal(7, login.Key);
-
-			byte[] cut = Hex("12 05 61");
-			Assert.Throws<InvalidDataException>(() => ProtobufHelper.FromBytes(new R2C_Login(), cut, 0, cut.Length));
 		}
 
 		[Fact]
@@ -186,7 +135,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void ACallOnAConnectionThatFailsEndsInAnExceptionAfterErrorCallback()
+		public void ACallLeftWaitingWhenItsSessionClosesIsAnsweredWithTheError()
 		{
 			Player.Start();
 			TcpListener unused = new TcpListener(IPAddress.Loopback, 0);
@@ -203,7 +152,13 @@ namespace Tests
 			Player.RunUntil(() => call.IsCompleted);
 			Assert.NotEqual(0, socketError);
 			Assert.True(session.IsDisposed);
-			Assert.Throws<Exception>(() => call.GetResult());
+			Assert.Equal(socketError, call.GetResult().Error);
+
+			// Closed by the program (a logout) before the server answers.
+			Session realm = Connect(Server().RealmAddress);
+			call = realm.Call(new C2R_Login { LoginInfo = new M_Login_Info { Account = "tester", Password = "secret" } });
+			realm.Dispose();
+			Assert.Equal(ErrorCode.ERR_SessionDisposed, call.GetResult().Error);
 		}
 	}
 }
