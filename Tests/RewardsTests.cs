@@ -93,13 +93,16 @@ namespace Tests
 			return tip == null? new List<string>() : Descendants(tip).Where(o => o.name == "content").Select(o => o.text).ToList();
 		}
 
-		/// <summary>Waits for the award window and taps it once it takes a tap, as the player does.</summary>
+		/// <summary>Waits for the award window and taps it until it takes the tap (it does not at first, nor under another window), as the player does.</summary>
 		private static void TapAward()
 		{
-			Player.RunUntil(() => View("Award") != null);
-			Wait(1600);
-			Click("Award/block");
-			Player.RunUntil(() => View("Award") == null);
+			Player.RunUntil(() => View("Award") != null, 30000);
+			Player.RunUntil(() =>
+			{
+				Wait(500);
+				Click("Award/block");
+				return View("Award") == null;
+			}, 30000);
 		}
 
 		[Fact]
@@ -144,21 +147,141 @@ namespace Tests
 
 			InGameToolHelper.LeaveGame();
 			Player.RunUntil(() => Scene == SceneType.Room, 30000);
-			Player.RunUntil(() =>
-			{
-				Click("Room/closeButton");
-				Wait(500);
-				return Scene == SceneType.Lobby;
-			}, 30000);
+			LeaveRoom();
 			Settle();
 			Click("Lobby/GameList/MMJL/spine_GLoader");
 			Player.RunUntil(() => Scene == SceneType.Room, 30000);
+			LeaveRoom();
+		}
+
+		/// <summary>The room's close button once the room is up, to the lobby's end of entry (its award notices).</summary>
+		private static void LeaveRoom()
+		{
+			Player.RunUntil(() => View("Room") != null, 10000);
+			Wait(1000);
+			Click("Room/closeButton");
+			Player.RunUntil(() => Scene == SceneType.Lobby && ETHotfix.Game.Scene.GetComponent<GameScene>().GetComponent<FUIAwardNoticeComponent>() != null, 20000);
+		}
+
+		/// <summary>Sets the player's gold on the server, as the developer panel does.</summary>
+		private static void SetGold(long gold)
+		{
+			ETHotfix.SessionComponent.Instance.Session.Send(new C2MH_Test_Modify { Type = 1, Value = gold - Me.Info.NGold });
+			Player.RunUntil(() => Me.Info.NGold == gold);
+		}
+
+		[Fact]
+		public void ABoughtSuperCardCrossesAVipLevelRefreshesTheCardsAndItsMinimumFundTopsUpTheGold()
+		{
+			const string account = "62-81239172";
+			LogIn(account, true);
+			Settle();
+			int vip = VIPHelper.GetVipLv();
+			long gold = Info.NGold;
+			MonthlyCardConfig card = LobbyRules.Row<MonthlyCardConfig>(2);
+			ETHotfix.Game.Scene.GetComponent<FUIMonthlyCardComponent>().Show();
+			TestStore.ApprovePurchases = true;
+			try
+			{
+				Click("MonthlyCard/Btn_Buy_2");
+				// The card's gold and VIP experience come as the order's award, then the VIP level crossed.
+				TapAward();
+				Player.RunUntil(() => Info.NGold == gold + card.Gold);
+				Assert.Equal(SocialPlayer.OpeningVipExp + card.VipExp, Info.VipExp);
+				Player.RunUntil(() => View("VipUp") != null);
+				Assert.True(VIPHelper.GetVipLv() > vip);
+				Assert.Equal(VIPHelper.GetVipLv().ToString(), Text("VipUp", "VipLv_Text"));
+				// The shop's event has the cards asked for again.
+				Player.RunUntil(() => UserInfoComponent.Instance.GetIsHaveBuyMonthlyCard(EMonthltCardType.Super_Card));
+				Assert.Contains(6, Me.Bought);
+			}
+			finally
+			{
+				TestStore.ApprovePurchases = false;
+			}
+
+			// Below the card's minimum, the next login offers the fund, which tops the gold up to it.
+			SetGold(card.MiniGold / 2);
+			LogIn(account, true);
 			Player.RunUntil(() =>
 			{
-				Click("Room/closeButton");
-				Wait(500);
-				return Scene == SceneType.Lobby;
-			}, 30000);
+				ETHotfix.Game.Scene.GetComponent<FUIUpdateNoticeComponent>()?.Hide();
+				return View("MonthlyCardMiniMumFund") != null;
+			}, 10000);
+			Player.RunUntil(() => Me.Info.NGold == card.MiniGold);
+			Player.RunUntil(() => Descendants(View("MonthlyCardMiniMumFund")).Any(o => o.name == "block"), 10000);
+			Click("MonthlyCardMiniMumFund/block");
+			Player.RunUntil(() => Info.NGold == card.MiniGold);
+			Settle();
+		}
+
+		[Fact]
+		public void AStoreTransactionIsCreditedOnceAndAProductNoTableSellsNot()
+		{
+			LogIn("62-81239173", true);
+			Settle();
+			GoogleShopConfig_EN pack = LobbyRules.Rows<GoogleShopConfig_EN>()[1];
+			long gold = Me.Info.NGold;
+			// As the store listener hands a purchase on.
+			ShopHelper.ProductOrderAsync("GPA.test.1", UnityEngine.Application.identifier, "token", pack.Point, EPayChannel.Google).Coroutine();
+			TapAward();
+			Assert.Equal(gold += pack.GoldNum + pack.ExtraGoldNum, Me.Info.NGold);
+			// The store hands the same transaction on again (it stays pending until confirmed): nothing more.
+			ShopHelper.ProductOrderAsync("GPA.test.1", UnityEngine.Application.identifier, "token", pack.Point, EPayChannel.Google).Coroutine();
+			Player.RunUntil(() => Tips().Contains(TipLanguageId.RepeatOrder));
+			ShopHelper.ProductOrderAsync("GPA.test.2", UnityEngine.Application.identifier, "token", "gold_pack_none", EPayChannel.Google).Coroutine();
+			Player.RunUntil(() => View("ErrorCodeDialog") != null);
+			Assert.Equal("The order was not paid", Text("ErrorCodeDialog", "content"));
+			Assert.Equal(gold, Me.Info.NGold);
+			Assert.Equal(new[] { (int) pack.Id }, Me.Bought);
+			Settle();
+		}
+
+		[Fact]
+		public void ABoughtDiscountBoxOpensForItsGoldAndJoinsThePurchaseNotice()
+		{
+			LogIn("62-81239174", true);
+			Settle();
+			FUIDiscountGiftBagComponent discount = ETHotfix.Game.Scene.GetComponent<FUIDiscountGiftBagComponent>();
+			discount.Show();
+			// Tier 4 is selected first, none of its purchases used; no purchase to tell of.
+			Player.RunUntil(() => Text("DiscountGiftBag", "Times") == GiftBagLanguageId.GetDiscount_Times(0, 5));
+			Assert.Equal("", Text("DiscountGiftBag", "notcieText"));
+			long gold = Info.NGold;
+			TestStore.ApprovePurchases = true;
+			try
+			{
+				Click("DiscountGiftBag/Btn_Buy_Box");
+				Player.RunUntil(() => View("DiscountBox") != null);
+				Assert.Equal(GiftBagLanguageId.GetDiscount_Times(1, 5), Text("DiscountGiftBag", "Times"));
+			}
+			finally
+			{
+				TestStore.ApprovePurchases = false;
+			}
+			// The order's VIP experience, then the box's gold once it has counted up to it.
+			TapAward();
+			TapAward();
+			Player.RunUntil(() => Info.NGold == Me.Info.NGold);
+			Assert.True(Info.NGold > gold);
+
+			discount.Hide();
+			discount.Show();
+			Player.RunUntil(() => Text("DiscountGiftBag", "notcieText").StartsWith(Info.SName));
+			discount.Hide();
+		}
+
+		[Fact]
+		public void AVipPeriodThatRunsOutTakesTheVipAway()
+		{
+			LogIn("62-81239175", true);
+			Settle();
+			Assert.True(VIPHelper.GetVipLv() >= 1);
+			// The developer's VIP time: a period that ends a second from now.
+			ETHotfix.SessionComponent.Instance.Session.Send(new C2MH_Test_Modify_VipTime { Time = 1 });
+			Player.RunUntil(() => Info.VipExp == 0, 10000);
+			Assert.Equal(0, Me.Info.VipExp);
+			Assert.Equal(0, VIPHelper.GetVipLv());
 		}
 	}
 }

@@ -297,7 +297,7 @@ namespace ETHotfix
         {
             // Pushes the server's VIP experience into the stored user info; this handler does not
             // redraw an open VIP window.
-            UserInfoComponent.Instance.RefreshUserInfo(EUpdateInfoType.Vip, message.VipExp);
+            UserInfoComponent.Instance.RefreshUserInfo(EUpdateInfoType.Vip, (long)message.VipExp);
             return ETTask.CompletedTask;
         }
     }

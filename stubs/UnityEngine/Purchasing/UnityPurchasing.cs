@@ -236,7 +236,6 @@ namespace UnityEngine.Purchasing
     {
         private readonly IStoreListener listener;
         private readonly StoreConfiguration configuration;
-        private int orders;
 
         internal Store(IStoreListener listener, ConfigurationBuilder builder)
         {
@@ -271,7 +270,8 @@ namespace UnityEngine.Purchasing
                     this.listener.OnPurchaseFailed(product, PurchaseFailureReason.PaymentDeclined);
                     return false;
                 }
-                string orderId = "GPA.stand-in." + (++this.orders);
+                // An order id is the store's for good, as a server checks it.
+                string orderId = "GPA.stand-in." + Guid.NewGuid().ToString("N");
                 string purchase = JsonSerializer.Serialize(new Dictionary<string, string>
                 {
                     { "orderId", orderId },
