@@ -1,6 +1,6 @@
 // Stand-in for the game server: opening a red packet gives the player one share of what is left
-// (to their gold, told as a RedPacket reward). State 0: a share taken; 1: none left; 2: no such packet; 3: the player took one
-// before. The packet comes back as it is now.
+// (to their gold, told as a RedPacket reward). State 0: a share taken; 1: none left; 2: no such
+// packet; 3: the player took one before. The packet comes back as it is now.
 using ETHotfix;
 
 namespace Server

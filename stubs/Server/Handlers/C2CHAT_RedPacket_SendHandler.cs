@@ -1,6 +1,6 @@
 // Stand-in for the game server: a red packet to the world chat. Its gold leaves the sender's, which
-// the sender is told (a RedPacket reward of less gold); it goes out as a world chat message that carries it. State 1: the sender has not the gold (or asks
-// for no gold or no shares).
+// the sender is told (a RedPacket reward of less gold); it goes out as a world chat message that
+// carries it. State 1: the sender has not the gold (or asks for no gold or no shares).
 using ETHotfix;
 
 namespace Server

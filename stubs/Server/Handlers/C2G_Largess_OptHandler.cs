@@ -1,6 +1,7 @@
 // Stand-in for the game server: the receiver takes (Opt 2: the gold is theirs, and comes as a
-// reward) or refuses (Opt 1: it goes back to the giver, told as a SongLiCancel reward if online) a gift. State 0: done; else the state the
-// gift already had (1 refused, 2 taken), or 2 for a gift that is not the player's to take.
+// reward) or refuses (Opt 1: it goes back to the giver, told as a SongLiCancel reward if online) a
+// gift. State 0: done; else the state the gift already had (1 refused, 2 taken), or 2 for a gift that
+// is not the player's to take.
 using ETHotfix;
 
 namespace Server

@@ -1,6 +1,7 @@
 // Stand-in for the game server: giving gold to a player. The gold and the fee leave the giver's at
-// once (told as a SongLiSend reward of less gold) and the gift waits for the receiver (C2G_Largess_Opt). It needs the gift password when one is
-// set, unless it is asked once a login and this login gave it already. The receiver gets the record
+// once (told as a SongLiSend reward of less gold) and the gift waits for the receiver
+// (C2G_Largess_Opt). It needs the gift password when one is set, unless it is asked once a login and
+// this login gave it already. The receiver gets the record
 // (G2C_Largess_Received_Record) and both a private chat message telling of it. State 0: given;
 // 1: wrong password; 2: no such player (or the giver); 3: not that much gold to give, today or at
 // all.

@@ -64,11 +64,14 @@ namespace Server
 			{
 				order.Reward = LobbyFeatures.Give(player, RewardSourceType.Order, gold);
 			}
-			M_Rewards vipUp = Progress.AddVipExp(player, product.VipExp);
-			order.Reward.Rewardss[0].Rewards.Add(new M_Reward { Type = EGoodType.EVipExp, DiffValue = product.VipExp, FinalValue = player.Info.VipExp });
-			if (vipUp != null)
+			if (product.VipExp > 0)
 			{
-				order.Reward.Rewardss.Add(vipUp);
+				M_Rewards vipUp = Progress.AddVipExp(player, product.VipExp);
+				order.Reward.Rewardss[0].Rewards.Add(new M_Reward { Type = EGoodType.EVipExp, DiffValue = product.VipExp, FinalValue = player.Info.VipExp });
+				if (vipUp != null)
+				{
+					order.Reward.Rewardss.Add(vipUp);
+				}
 			}
 
 			long now = LobbyFeatures.Now;

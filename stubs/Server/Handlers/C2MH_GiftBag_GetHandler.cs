@@ -1,5 +1,6 @@
 // Stand-in for the game server: a free gift bag (the new player's, the bind's, the good review's),
-// once each (its bit in GiftBag), its gold the NowGoldNum of its GiftBagConfig row; State 1 when taken already.
+// once each (its bit in GiftBag), its gold the NowGoldNum of its GiftBagConfig row; State 1 when
+// taken already.
 using ETHotfix;
 
 namespace Server
