@@ -13,6 +13,7 @@ namespace Server
 				return false;
 			}
 			player.Info.NGold -= bet;
+			this.GainExperience(player, bet);
 			this.BetTaken(player, bet);
 			return true;
 		}

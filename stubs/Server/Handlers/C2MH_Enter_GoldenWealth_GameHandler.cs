@@ -14,7 +14,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2MH_Enter_GoldenWealth_Game request, MH2C_Enter_GoldenWealth_Game response)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			if (LobbyRules.Level(player.Info.Exp) < Level)
+			if (Progress.Level(player.Info.Exp) < Level)
 			{
 				response.State = 1;
 				return;
