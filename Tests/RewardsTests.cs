@@ -120,6 +120,10 @@ namespace Tests
 			// Zeus, a novice game: free spins bought at the highest bet not locked (100 bets, as many experience points).
 			Click("Lobby/GameList/Slots_Zeus/spine_GLoader");
 			Player.RunUntil(() => Scene == SceneType.Room, 30000);
+			// A novice comes into the game's novice room; its normal room has the higher bets.
+			Wait(500);
+			Click("Room/Btn_Normal");
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().RoomConfig.Id == (int)EServerMapId.Slots_Zeus_Room_1, 30000);
 			Wait(500);
 			Click("Room/Btn_QuickGame");
 			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIZeusMainComponent>() != null && Scene == "Slots_Zeus_Game", 30000);
