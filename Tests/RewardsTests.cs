@@ -197,7 +197,7 @@ namespace Tests
 				Assert.Equal(VIPHelper.GetVipLv().ToString(), Text("VipUp", "VipLv_Text"));
 				// The shop's event has the cards asked for again.
 				Player.RunUntil(() => UserInfoComponent.Instance.GetIsHaveBuyMonthlyCard(EMonthltCardType.Super_Card));
-				Assert.Contains(6, Me.Bought);
+				Assert.Contains(Me.Bought.Single(), new[] { LobbyRules.Row<GiftBagConfig>(6).Point, LobbyRules.Row<GiftBagConfig_EN>(6).Point, LobbyRules.Row<GiftBagConfig_IOS>(6).Point });
 			}
 			finally
 			{
@@ -237,7 +237,7 @@ namespace Tests
 			Player.RunUntil(() => View("ErrorCodeDialog") != null);
 			Assert.Equal("The order was not paid", Text("ErrorCodeDialog", "content"));
 			Assert.Equal(gold, Me.Info.NGold);
-			Assert.Equal(new[] { (int) pack.Id }, Me.Bought);
+			Assert.Equal(new[] { pack.Point }, Me.Bought);
 			Settle();
 		}
 

@@ -357,8 +357,9 @@ namespace Tests
 			FUIHelper.CloseAllWindows();
 
 			// A gift bag the account bought is not offered again.
-			Me.Bought.Add((int) EGiftBagType.FirstCharge);
-			GiftBagHelper.BuyGiftBag(LobbyRules.Row<GiftBagConfig>((int) EGiftBagType.FirstCharge).Point).Coroutine();
+			string firstCharge = LobbyRules.Row<GiftBagConfig>((int) EGiftBagType.FirstCharge).Point;
+			Me.Bought.Add(firstCharge);
+			GiftBagHelper.BuyGiftBag(firstCharge).Coroutine();
 			Player.RunUntil(() => Tipped(TipLanguageId.haveBuy));
 			Me.Bought.Clear();
 			FUIHelper.CloseAllWindows();

@@ -99,7 +99,7 @@ namespace Server
 					Name = player.Info.SName, Type = product.Id, Gold = gold, Rate = (int) (gold * 100 / product.DiscountBase),
 				});
 			}
-			player.Bought.Add(product.Id);
+			player.Bought.Add(request.ProductId);
 			session.Send(order);
 		}
 

@@ -18,7 +18,7 @@ namespace Server
 					.Concat(LobbyRules.Rows<GiftBagConfig_EN>().Where(row => row.Point == request.ProductId).Select(row => row.Id))
 					.Concat(LobbyRules.Rows<GiftBagConfig_IOS>().Where(row => row.Point == request.ProductId).Select(row => row.Id)).FirstOrDefault();
 			bool once = Enum.IsDefined(typeof(EGiftBagType), id);
-			response.State = string.IsNullOrEmpty(request.ProductId) || once && player.Bought.Contains(id)? 1 : 0;
+			response.State = string.IsNullOrEmpty(request.ProductId) || once && player.Bought.Contains(request.ProductId)? 1 : 0;
 		}
 	}
 }

@@ -22,8 +22,8 @@ namespace Server
 		/// <summary>The server the account is on.</summary>
 		public GameServer Server;
 
-		/// <summary>The shop products (their config ids) the server credited to the account, the latest last.</summary>
-		public readonly List<int> Bought = new List<int>();
+		/// <summary>The store products (their ids) the server credited to the account, the latest last.</summary>
+		public readonly List<string> Bought = new List<string>();
 
 		public LobbyPlayer(long accountId, string account)
 		{
