@@ -14,6 +14,8 @@ namespace Launcher
 	/// link &lt;path&gt; &lt;id&gt;      taps the link with that id in the rich text at the path
 	/// wait &lt;seconds&gt;        runs frames for that long before the next command
 	/// touch &lt;x&gt; &lt;y&gt; [s]     holds the touch screen (the mouse button) down at a screen point, 0.1 s or s seconds
+	/// hold &lt;path&gt; [s]       touches the object at the path, holds it 2 s or s seconds (a long press), then
+	///                       lifts the touch: a click follows unless the program cancelled it
 	/// quit                  ends the program
 	/// Objects without a name (such as windows) are passed through in paths; #n in a path is the
 	/// n-th visible child counted from 0 (list items, named by their ids).
@@ -23,6 +25,7 @@ namespace Launcher
 		private static readonly Queue<string> pending = new Queue<string>();
 		private static float waitUntil = -1;
 		private static GameObject runner;
+		private static Action release;
 
 		/// <summary>No command is still running or waiting to run.</summary>
 		public static bool Idle => pending.Count == 0 && waitUntil < 0;
@@ -45,6 +48,9 @@ namespace Launcher
 				return;
 			}
 			waitUntil = -1;
+			Action lift = release;
+			release = null;
+			lift?.Invoke();
 			while (pending.Count > 0 && waitUntil < 0)
 			{
 				Execute(pending.Dequeue());
@@ -99,6 +105,9 @@ namespace Launcher
 					}
 					float hold = at.Length > 2 && float.TryParse(at[2], NumberStyles.Float, CultureInfo.InvariantCulture, out float h) ? h : 0.1f;
 					Input.Touch(new Vector3(x, y, 0), hold);
+					break;
+				case "hold":
+					Hold(rest);
 					break;
 				default:
 					Console.WriteLine($"unknown command: {words[0]}");
@@ -205,6 +214,50 @@ namespace Launcher
 			input.text = "";
 			input.ReplaceSelection(value);
 			input.onFocusOut.Call();
+		}
+
+		/// <summary>Touches the object, lets the seconds run, then lifts the touch and clicks unless Stage.CancelClick was called.</summary>
+		private static void Hold(string rest)
+		{
+			int gap = rest.LastIndexOf(' ');
+			float seconds = 2;
+			string path = rest;
+			if (gap > 0 && float.TryParse(rest.Substring(gap + 1), NumberStyles.Float, CultureInfo.InvariantCulture, out float given))
+			{
+				path = rest.Substring(0, gap);
+				seconds = given;
+			}
+			if (path.Length == 0)
+			{
+				Console.WriteLine("usage: hold <path> [seconds]");
+				return;
+			}
+			GObject obj = Find(path);
+			if (obj == null)
+			{
+				return;
+			}
+			if (!obj.touchable)
+			{
+				Console.WriteLine($"{path} does not take touches");
+				return;
+			}
+			Stage.inst.clickCancelled = false;
+			obj.onTouchBegin.BubbleCall();
+			if (runner == null)
+			{
+				runner = new GameObject("Terminal");
+				runner.AddComponent<TerminalRunner>();
+			}
+			waitUntil = Time.unscaledTime + seconds;
+			release = () =>
+			{
+				obj.onTouchEnd.BubbleCall();
+				if (!Stage.inst.clickCancelled)
+				{
+					obj.onClick.BubbleCall();
+				}
+			};
 		}
 
 		private class TerminalRunner : MonoBehaviour

@@ -228,32 +228,51 @@ namespace Tests
 			LogIn();
 			// Three 5s and two 9s among the seven: a full house.
 			server.PamanDeal = () => new List<int> { 105, 402, 205, 109, 209, 305, 413 };
-			Sit("Card_PAMAN", "Table_1/TableList/#0/seat_1");
-			FUIPAMAN_MainComponent machine = ETHotfix.Game.Scene.GetComponent<FUIPAMAN_MainComponent>();
-			Player.RunUntil(() => machine.SelfGold == Me.Info.NGold && Find("PAMAN_Main/Btn_bet").enabled, 10000);
-			long gold = machine.SelfGold;
+			StringWriter output = new StringWriter();
+			TextWriter console = Console.Out;
+			Console.SetOut(output);
+			try
+			{
+				Sit("Card_PAMAN", "Table_1/TableList/#0/seat_1");
+				FUIPAMAN_MainComponent machine = ETHotfix.Game.Scene.GetComponent<FUIPAMAN_MainComponent>();
+				Player.RunUntil(() => machine.SelfGold == Me.Info.NGold && Find("PAMAN_Main/Btn_bet").enabled, 10000);
+				long gold = machine.SelfGold;
+				// Idle, the score button takes no touch; the jackpot is chosen between games.
+				Click("PAMAN_Main/Btn_Score");
+				Assert.False(machine.FSMComponent.IsScoreState);
+				Click("PAMAN_Main/Btn_ChangeJackPotNum");
+				Click("PAMAN_Main/JackPotNumChose/list/gourd_2");
+				Player.RunUntil(() => Find("PAMAN_Main/JackPotNum_Text").text == "2" && !Find("PAMAN_Main/JackPotNumChose").internalVisible, 5000);
+				Assert.Equal(2, server.PamanOf(Me).GourdType);
 
-			Click("PAMAN_Main/Btn_bet");
-			Player.RunUntil(() => Find("PAMAN_Main/Btn_bet").enabled, 10000);
-			Click("PAMAN_Main/Btn_bet");
-			Player.RunUntil(() => Find("PAMAN_Main/Btn_AllOpen").enabled, 10000);
-			Assert.Equal(gold - 200, machine.SelfGold);
-			Click("PAMAN_Main/Btn_AllOpen");
-			Player.RunUntil(() => machine.ResultInfo.Result.Count == 7 && Find("PAMAN_Main/Btn_Score").enabled, 15000);
+				Click("PAMAN_Main/Btn_bet");
+				Player.RunUntil(() => Find("PAMAN_Main/Btn_bet").enabled, 10000);
+				Click("PAMAN_Main/Btn_bet");
+				Player.RunUntil(() => Find("PAMAN_Main/Btn_AllOpen").enabled, 10000);
+				Assert.Equal(gold - 200, machine.SelfGold);
+				Click("PAMAN_Main/Btn_AllOpen");
+				Player.RunUntil(() => machine.ResultInfo.Result.Count == 7 && Find("PAMAN_Main/Btn_Score").enabled, 15000);
 
-			Assert.Equal((int)EPAMAN_CardType.Gourd, machine.ResultInfo.CardType);
-			Assert.Equal(1400, machine.ResultInfo.BaseGold);
-			// The two cards outside the hand are marked as discarded.
-			IEnumerable<int> Discarded() => Enumerable.Range(0, 7).Where(i => ((GLabel)Find($"PAMAN_Main/Item{i + 1}")).GetController("state").selectedIndex == (int)EPAWAN_CardState.Discard_State);
-			Player.RunUntil(() => Discarded().Any(), 10000);
-			Assert.Equal(new[] { 1, 6 }, Discarded());
-			// The machine waits for the score button once the hand is shown.
-			Wait(2500);
-			Click("PAMAN_Main/Btn_Score");
-			Player.RunUntil(() => machine.SelfGold == gold + 1200, 20000);
-			Assert.Equal(gold + 1200, Me.Info.NGold);
-			// Back to idle, ready for the next game.
-			Player.RunUntil(() => Find("PAMAN_Main/Btn_bet").enabled, 10000);
+				Assert.Equal((int)EPAMAN_CardType.Gourd, machine.ResultInfo.CardType);
+				Assert.Equal(1400, machine.ResultInfo.BaseGold);
+				// The two cards outside the hand are marked as discarded.
+				IEnumerable<int> Discarded() => Enumerable.Range(0, 7).Where(i => ((GLabel)Find($"PAMAN_Main/Item{i + 1}")).GetController("state").selectedIndex == (int)EPAWAN_CardState.Discard_State);
+				Player.RunUntil(() => Discarded().Any(), 10000);
+				Assert.Equal(new[] { 1, 6 }, Discarded());
+				// The machine waits for the score button once the hand is shown.
+				Wait(2500);
+				Click("PAMAN_Main/Btn_Score");
+				Player.RunUntil(() => machine.SelfGold == gold + 1200, 20000);
+				Assert.Equal(gold + 1200, Me.Info.NGold);
+				// Back to idle, ready for the next game.
+				Player.RunUntil(() => Find("PAMAN_Main/Btn_bet").enabled, 10000);
+			}
+			finally
+			{
+				Console.SetOut(console);
+			}
+			// Every sound and music the game played was found in its audio bundle.
+			Assert.DoesNotContain("AudioClip", output.ToString());
 		}
 
 		[Fact]
@@ -266,7 +285,11 @@ namespace Tests
 			Player.RunUntil(() => machine.SelfGold == Me.Info.NGold && Find("PAMAN_Main/Btn_bet").enabled, 10000);
 			long gold = machine.SelfGold;
 
-			machine.OnBeginAutoGame();
+			// A long press on the bet button opens the auto play settings, and bets nothing.
+			Launcher.Terminal.Run("hold PAMAN_Main/Btn_bet 2");
+			Player.RunUntil(() => Launcher.Terminal.Idle, 10000);
+			Assert.Equal(1, ((GComponent)Find("PAMAN_Main")).GetController("AIControl").selectedIndex);
+			Assert.Equal(gold, machine.SelfGold);
 			Click("PAMAN_Main/PAMAN_AI/YaFenTime_List/item1");
 			Click("PAMAN_Main/PAMAN_AI/Btn_Start");
 			Assert.Equal(2, machine.PAMAN_AI.YaFenTimes);

@@ -276,9 +276,13 @@ namespace FairyGUI
             }
         }
 
-        /// <summary>A touch ended elsewhere: no click is raised for it (no touch is pending here).</summary>
+        /// <summary>Set by CancelClick: the touch now held raises no click when it ends (the terminal's hold reads it).</summary>
+        internal bool clickCancelled;
+
+        /// <summary>The touch held (there is one, id 0) raises no click when it ends.</summary>
         public void CancelClick(int touchId)
         {
+            this.clickCancelled = true;
         }
     }
 

@@ -2,8 +2,8 @@
 // is a plain JSON description (an asset named "<name>_fui" in its bundle) of its items: components
 // with their type, controllers and their pages, transitions and their durations, and children by
 // name and type (a child made from another component names it by url; a list names its default
-// item; a text, a data string or a group where the package gives one). CreateObject builds blank
-// objects of those types.
+// item; a text, a data string, a group, "touchable": false or "visible": false where the package
+// gives one). CreateObject builds blank objects of those types.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -296,6 +296,14 @@ namespace FairyGUI
                     if (Text(c, "data") is string data)
                     {
                         child.data = data;
+                    }
+                    if (c.TryGetProperty("touchable", out JsonElement touchable))
+                    {
+                        child.touchable = touchable.GetBoolean();
+                    }
+                    if (c.TryGetProperty("visible", out JsonElement visible))
+                    {
+                        child.visible = visible.GetBoolean();
                     }
                     if (Text(c, "group") is string group)
                     {
