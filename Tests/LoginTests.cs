@@ -192,6 +192,33 @@ namespace Tests
 		}
 
 		[Fact]
+		public void OnIosTheLoginOffersAppleSignInWhichWithNoAppleUserLogsNoOneIn()
+		{
+			AtLoginScreen();
+			LoginSaveInfo saved = ETHotfix.Game.Scene.GetComponent<LoginSdkComponent>().LoginSaveInfo;
+			int sdkType = saved.loginSdkType;
+			Environment.SetEnvironmentVariable("PLATFORM", "ios");
+			try
+			{
+				ETHotfix.Game.Scene.GetComponent<GameSceneComponent>().EnterSceneAsync(SceneType.Login).Coroutine();
+				Player.RunUntil(() => Descendants(GRoot.inst).Any(o => o.name == "appleButton" && o.internalVisible), 10000);
+				Button("Login", "choseButton").selected = true;
+				Click("Login", "appleButton");
+				Player.Frames(5);
+				Assert.Equal((int)ELoginServiceType.Apple, saved.loginSdkType);
+				Assert.Equal(SceneType.Login, Scene);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PLATFORM", null);
+				saved.loginSdkType = sdkType;
+			}
+			ETHotfix.Game.Scene.GetComponent<GameSceneComponent>().EnterSceneAsync(SceneType.Login).Coroutine();
+			Player.RunUntil(() => Descendants(GRoot.inst).Any(o => o.name == "guestButton" && o.internalVisible), 10000);
+			Assert.DoesNotContain(Descendants(GRoot.inst), o => o.name == "appleButton" && o.internalVisible);
+		}
+
+		[Fact]
 		public void AnIdLoginFromAnotherDeviceAnswersTheQuestionsFirst()
 		{
 			AtLoginScreen();

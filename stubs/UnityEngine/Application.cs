@@ -1,5 +1,6 @@
-// Stand-in for UnityEngine.Application (Unity engine). The player stands for the Android build; its
-// data folder is the repository's Res/ (found upward from the program's folder).
+// Stand-in for UnityEngine.Application (Unity engine). The player stands for the Android build, or the
+// iOS one when PLATFORM is "ios"; its data folder is the repository's Res/ (found upward from the
+// program's folder).
 using System;
 using System.IO;
 
@@ -20,7 +21,9 @@ namespace UnityEngine
 
         public static bool isEditor => false;
 
-        public static RuntimePlatform platform => RuntimePlatform.Android;
+        /// <summary>Android, or iPhonePlayer when the environment's PLATFORM is "ios" (a setting of the start).</summary>
+        public static RuntimePlatform platform => string.Equals(Environment.GetEnvironmentVariable("PLATFORM"), "ios", StringComparison.OrdinalIgnoreCase)
+            ? RuntimePlatform.IPhonePlayer : RuntimePlatform.Android;
 
         /// <summary>The Res/ folder: the nearest one above the program's folder, or RES_DIR.</summary>
         public static string dataPath
