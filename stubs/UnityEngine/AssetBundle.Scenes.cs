@@ -15,7 +15,7 @@ namespace UnityEngine
             {
                 foreach (JsonElement element in document.RootElement.EnumerateArray())
                 {
-                    GameObject asset = Build(element, null);
+                    GameObject asset = Build(element, null, Path.GetDirectoryName(path));
                     GameObject live = Instantiate(asset);
                     DestroyImmediate(asset);
                     roots.Add(live);

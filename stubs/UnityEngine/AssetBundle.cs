@@ -1,10 +1,12 @@
 // Stand-in for UnityEngine.AssetBundle (Unity engine): a bundle is a folder, each file in it one asset
 // named by its file name without the extension. Text files (.txt, .json, .bytes) load as TextAsset,
 // .png and .jpg as Texture2D, a .prefab file (JSON: name, tag, layer, position, active, components, children, blank) as a GameObject
-// tree; other stand-ins add loaders for their own kinds to AssetBundle.loaders.
+// tree; other stand-ins add loaders for their own kinds to AssetBundle.loaders. A component's field that holds an asset names
+// another file of the prefab's folder ({"type": "ETModel.AudioData, Model", "audioClip": "blank"}).
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Text.Json;
 
 namespace UnityEngine
@@ -93,7 +95,30 @@ namespace UnityEngine
         {
             using (JsonDocument document = JsonDocument.Parse(File.ReadAllText(path)))
             {
-                return Build(document.RootElement, null);
+                return Build(document.RootElement, null, Path.GetDirectoryName(path));
+            }
+        }
+
+        /// <summary>Fills the component's asset fields named in its description with the files of that name in the folder.</summary>
+        private static void SetAssets(Component component, JsonElement description, string folder)
+        {
+            foreach (JsonProperty member in description.EnumerateObject())
+            {
+                FieldInfo field = component.GetType().GetField(member.Name);
+                if (field == null || !typeof(Object).IsAssignableFrom(field.FieldType) || member.Value.ValueKind != JsonValueKind.String)
+                {
+                    continue;
+                }
+                foreach (string file in Directory.GetFiles(folder, member.Value.GetString() + ".*"))
+                {
+                    if (loaders.TryGetValue(Path.GetExtension(file), out Func<string, Object> load))
+                    {
+                        Object asset = load(file);
+                        asset.name = member.Value.GetString();
+                        field.SetValue(component, asset);
+                        break;
+                    }
+                }
             }
         }
 
@@ -111,7 +136,7 @@ namespace UnityEngine
             return new Vector3(v[0], v[1], v[2]);
         }
 
-        private static GameObject Build(JsonElement element, Transform parent)
+        private static GameObject Build(JsonElement element, Transform parent, string folder)
         {
             GameObject go = new GameObject(element.TryGetProperty("name", out JsonElement name) ? name.GetString() : "GameObject");
             if (parent != null)
@@ -149,6 +174,10 @@ namespace UnityEngine
                             box.size = component.TryGetProperty("size", out JsonElement size) ? ReadVector(size) : box.size;
                             box.center = component.TryGetProperty("center", out JsonElement center) ? ReadVector(center) : box.center;
                         }
+                        else if (component.ValueKind == JsonValueKind.Object)
+                        {
+                            SetAssets(added, component, folder);
+                        }
                     }
                 }
             }
@@ -160,7 +189,7 @@ namespace UnityEngine
             {
                 foreach (JsonElement child in children.EnumerateArray())
                 {
-                    Build(child, go.transform);
+                    Build(child, go.transform, folder);
                 }
             }
             if (element.TryGetProperty("active", out JsonElement active) && active.ValueKind == JsonValueKind.False)
