@@ -86,6 +86,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheLobbyOffersTheGamesThatHaveARoomAndPlaysItsMusic()
+		{
+			LogIn();
+			string[] games = Enum.GetNames(typeof(EServerGameId)).Where(game => Enum.GetNames(typeof(EServerMapId)).Any(room => room.StartsWith(game + "_Room_"))).ToArray();
+			Assert.Equal(games, LobbyHelper.GameList.Select(state => ((EServerGameId)state.GameId).ToString()));
+			Assert.Equal(games, ((GList)Descendants(View("Lobby")).First(o => o.name == "GameList")).GetChildren().Where(tile => tile.visible).Select(tile => tile.name));
+			// The lobby's music, from the common audio bundle, plays its clip.
+			UnityEngine.AudioSource music = UnityEngine.GameObject.Find("Global").GetComponents<UnityEngine.AudioSource>()[0];
+			Assert.True(music.isPlaying && music.clip.length > 0);
+		}
+
+		[Fact]
 		public void TheLobbyShowsEachGamesJackpotAsPushed()
 		{
 			LogIn();
@@ -211,10 +223,14 @@ namespace Tests
 			Assert.False(Info.IsSignIn);
 			FUIWealComponent weal = ETHotfix.Game.Scene.GetComponent<FUIWealComponent>();
 			weal.ShowView(EWeal_View.SignIn);
+			// The page's seven days, none signed yet.
+			List<Controller> days = Enumerable.Range(1, 7).Select(day => Child<GComponent>("Weal", "day_" + day).GetController("state")).ToList();
+			Assert.All(days, day => Assert.Equal((int)E_SevenSignInState.NoSignIn, day.selectedIndex));
 			long gold = ServerGold;
 			WealHelper.RequestSignInAsync().Coroutine();
 			Player.RunUntil(() => Info.IsSignIn);
 			Assert.Equal(1, Info.SignInDays);
+			Assert.Equal((int)E_SevenSignInState.haveSignIn, days[0].selectedIndex);
 			Assert.Equal(gold + long.Parse(LobbyRules.Row<SevenSignInConfig>(1).AwardContent), ServerGold);
 			Player.RunUntil(() => View("Award") != null);
 			FUIHelper.CloseAllWindows();

@@ -1,5 +1,6 @@
 // Stand-in for the game server: the lobby's game list. C2G_Game_State gets no answer; the gate pushes
-// M2C_Game_State with every game the client knows (EServerGameId), in that order, no one playing.
+// M2C_Game_State with every game the client can enter (an EServerGameId with a room in EServerMapId),
+// in that order, no one playing.
 using System;
 using ETHotfix;
 
@@ -12,6 +13,10 @@ namespace Server
 			M2C_Game_State push = new M2C_Game_State();
 			foreach (EServerGameId gameId in Enum.GetValues(typeof(EServerGameId)))
 			{
+				if (!Array.Exists(Enum.GetNames(typeof(EServerMapId)), room => room.StartsWith(gameId + "_Room_")))
+				{
+					continue;
+				}
 				push.GameStates.Add(new M_Game_State { GameId = (int) gameId, Num = 0, State = 0 });
 			}
 			session.Send(push);
