@@ -59,20 +59,23 @@ namespace Tests
 					return Scene == SceneType.Lobby;
 				}, 30000);
 			}
-			Wait(1500);
+			// The lobby's entry has ended once its award notices are up, its popups shown.
+			Player.RunUntil(() => Scene == SceneType.Lobby && ETHotfix.Game.Scene.GetComponent<FUIAwardNoticeComponent>() != null, 30000);
 			FUIHelper.CloseAllWindows();
 		}
 
-		/// <summary>The lobby tile, then the room's quick start, until the game's screen has its table.</summary>
+		/// <summary>The lobby tile, then the room's quick start once the room is up, until the game's screen has its table.</summary>
 		private static T Enter<T>(string tile) where T : ETHotfix.Component
 		{
 			InLobby();
 			Launcher.Terminal.Run($"click Lobby/GameList/{tile}/spine_GLoader");
-			Player.RunUntil(() => Scene == SceneType.Room, 30000);
-			Wait(500);
+			// The room's entry has ended once the lobby it left is gone.
+			Player.RunUntil(() => Scene == SceneType.Room && ETHotfix.Game.Scene.GetComponent<FUIRoomComponent>() != null
+					&& ETHotfix.Game.Scene.GetComponent<FUILobbyComponent>() == null, 30000);
 			Launcher.Terminal.Run("click Room/Btn_QuickGame");
-			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<T>() != null && Scene == tile + "_Game", 30000);
-			Wait(2000);
+			// The game's entry has ended once its table has (the table's info and the free games left over asked for).
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<T>() != null && Scene == tile + "_Game"
+					&& ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished, 30000);
 			return ETHotfix.Game.Scene.GetComponent<T>();
 		}
 

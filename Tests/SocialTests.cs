@@ -37,23 +37,20 @@ namespace Tests
 				other = new Other(server, "other");
 			}
 			long id = server.AccountIdOf(Account);
-			if (ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Lobby && UserInfoComponent.Instance.UserInfo?.NPlayerId == id
-					&& server.GateSessionOf(id)?.Connected == true)
+			if (ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene != SceneType.Lobby || UserInfoComponent.Instance.UserInfo?.NPlayerId != id
+					|| server.GateSessionOf(id)?.Connected != true)
 			{
-				return;
+				Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Login
+						|| ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Lobby, 30000);
+				Player.LogOut();
+				ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
+				RealmSessionComponent.Instance.DisposeSession();
+				LoginHelper.OnLoginAsync(new LoginSaveInfo { account = Account, pwd = "password1", loginSdkType = (int)ELoginServiceType.Phone }).Coroutine();
 			}
-
-			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Login
-					|| ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Lobby, 30000);
-			Player.LogOut();
-			ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
-			RealmSessionComponent.Instance.DisposeSession();
-			LoginHelper.OnLoginAsync(new LoginSaveInfo { account = Account, pwd = "password1", loginSdkType = (int)ELoginServiceType.Phone }).Coroutine();
+			// The lobby's lists fetched and its entry ended: its award notices up, then its popups shown (closed as the player would).
 			Player.RunUntil(() => UserInfoComponent.Instance.UserInfo?.NPlayerId == id && UserInfoComponent.Instance.EnterLobbyQuery != null
-					&& ChatHelper.PublicChatList != null && Friend_Helper.Friend_List != null && Friend_Helper.BlackPlayer_List != null, 30000);
-			// The lobby's popups, closed as the player would.
-			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
-			Player.RunUntil(() => clock.ElapsedMilliseconds > 1500);
+					&& ChatHelper.PublicChatList != null && Friend_Helper.Friend_List != null && Friend_Helper.BlackPlayer_List != null
+					&& ETHotfix.Game.Scene.GetComponent<FUIAwardNoticeComponent>() != null, 60000);
 			FUIHelper.CloseAllWindows();
 		}
 
