@@ -152,6 +152,14 @@ namespace Tests
 			self.InfoInGameUser.PlayerData.Gold = 0;
 			auto.onMaskClick(button);
 			Assert.False(self.InfoInGameUser.IsAutoFireOpen);
+			// Nor does the lock switch on: the gift bag is offered (once no relief gold is left to show the shop).
+			UnityEngine.GameObject lockButton = ETHotfix.Game.Scene.GetComponent<InGameToolComponent>().SkillParent.Find("Input_Lock_skill/button").gameObject;
+			FishHelper.IsShowShop = true;
+			ExtUIEventListener.Get(lockButton).onMaskClick(lockButton);
+			FishHelper.IsShowShop = false;
+			Assert.NotEqual(ELockMode.InputLock, self.InfoInGameUser.LockMode);
+			Assert.True(ETHotfix.Game.Scene.GetComponent<FUIFirstChargeViewComponent>().Window.IsShowing);
+			FUIHelper.CloseAllWindows();
 
 			// Aimed once by a touch; auto fire keeps the cannon's direction.
 			self.InfoInGameUser.PlayerData.Gold = gold;

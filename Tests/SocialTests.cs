@@ -398,9 +398,18 @@ namespace Tests
 			LogIn();
 			if (!UserInfoComponent.Instance.UserInfo.IsAccountVerifyInfoSet)
 			{
-				QuestionHelper.RequestSetAccountVerifyInfoAsync(new AccountVerinfyInfo
-						{ Type_1 = 1, Info_1 = "tom", Type_2 = 2, Info_2 = "rice", Type_3 = 3, Info_3 = "dad" }).Coroutine();
+				// In the questions window, as the player sets them: each question picked from the list is the one asked.
+				ETHotfix.Game.Scene.GetComponent<FUIQuestionSetComponent>().Show();
+				string[] answers = { "tom", "rice", "dad" };
+				for (int slot = 1; slot <= 3; slot++)
+				{
+					Launcher.Terminal.Run($"click QuestionSet/Question_{slot}/Btn_OpenQuestion");
+					Launcher.Terminal.Run($"click QuestionSet/Question_List/{slot}");
+					Launcher.Terminal.Run($"text QuestionSet/Answer_{slot}/setText {answers[slot - 1]}");
+				}
+				Launcher.Terminal.Run("click QuestionSet/Btn_Sure");
 				Player.RunUntil(() => UserInfoComponent.Instance.UserInfo.IsAccountVerifyInfoSet);
+				FUIHelper.CloseAllWindows();
 			}
 			PayCodeHelper.RequestSetPayCodeAsync("111111").Coroutine();
 			Player.RunUntil(() => server.SocialOf(Me).GiftPassword == "111111");
