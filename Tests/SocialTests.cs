@@ -37,25 +37,20 @@ namespace Tests
 				other = new Other(server, "other");
 			}
 			long id = server.AccountIdOf(Account);
-			if (ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Lobby && UserInfoComponent.Instance.UserInfo?.NPlayerId == id
-					&& server.GateSessionOf(id)?.Connected == true)
+			if (ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene != SceneType.Lobby || UserInfoComponent.Instance.UserInfo?.NPlayerId != id
+					|| server.GateSessionOf(id)?.Connected != true)
 			{
-				// Awards pushed by an earlier test wait for a tap; the windows queued behind them too.
-				FUIHelper.CloseAllWindows();
-				return;
+				Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Login
+						|| ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Lobby, 30000);
+				Player.LogOut();
+				ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
+				RealmSessionComponent.Instance.DisposeSession();
+				LoginHelper.OnLoginAsync(new LoginSaveInfo { account = Account, pwd = "password1", loginSdkType = (int)ELoginServiceType.Phone }).Coroutine();
 			}
-
-			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Login
-					|| ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Lobby, 30000);
-			Player.LogOut();
-			ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
-			RealmSessionComponent.Instance.DisposeSession();
-			LoginHelper.OnLoginAsync(new LoginSaveInfo { account = Account, pwd = "password1", loginSdkType = (int)ELoginServiceType.Phone }).Coroutine();
+			// The lobby's lists fetched and its entry ended: its award notices up, then its popups shown (closed as the player would).
 			Player.RunUntil(() => UserInfoComponent.Instance.UserInfo?.NPlayerId == id && UserInfoComponent.Instance.EnterLobbyQuery != null
-					&& ChatHelper.PublicChatList != null && Friend_Helper.Friend_List != null && Friend_Helper.BlackPlayer_List != null, 30000);
-			// The lobby's popups, closed as the player would.
-			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
-			Player.RunUntil(() => clock.ElapsedMilliseconds > 1500);
+					&& ChatHelper.PublicChatList != null && Friend_Helper.Friend_List != null && Friend_Helper.BlackPlayer_List != null
+					&& ETHotfix.Game.Scene.GetComponent<FUIAwardNoticeComponent>() != null, 60000);
 			FUIHelper.CloseAllWindows();
 		}
 
@@ -443,9 +438,18 @@ namespace Tests
 			LogIn();
 			if (!UserInfoComponent.Instance.UserInfo.IsAccountVerifyInfoSet)
 			{
-				QuestionHelper.RequestSetAccountVerifyInfoAsync(new AccountVerinfyInfo
-						{ Type_1 = 1, Info_1 = "tom", Type_2 = 2, Info_2 = "rice", Type_3 = 3, Info_3 = "dad" }).Coroutine();
+				// In the questions window, as the player sets them: each question picked from the list is the one asked.
+				ETHotfix.Game.Scene.GetComponent<FUIQuestionSetComponent>().Show();
+				string[] answers = { "tom", "rice", "dad" };
+				for (int slot = 1; slot <= 3; slot++)
+				{
+					Launcher.Terminal.Run($"click QuestionSet/Question_{slot}/Btn_OpenQuestion");
+					Launcher.Terminal.Run($"click QuestionSet/Question_List/{slot}");
+					Launcher.Terminal.Run($"text QuestionSet/Answer_{slot}/setText {answers[slot - 1]}");
+				}
+				Launcher.Terminal.Run("click QuestionSet/Btn_Sure");
 				Player.RunUntil(() => UserInfoComponent.Instance.UserInfo.IsAccountVerifyInfoSet);
+				FUIHelper.CloseAllWindows();
 			}
 			PayCodeHelper.RequestSetPayCodeAsync("111111").Coroutine();
 			Player.RunUntil(() => server.SocialOf(Me).GiftPassword == "111111");
