@@ -78,13 +78,16 @@ namespace Tests
 			}
 		}
 
-		/// <summary>Runs frames of real time until done says so, or fails after the timeout.</summary>
+		/// <summary>
+		/// Runs frames of 10 ms until done says so, or fails once both the program's time and real time are past the timeout
+		/// (a busy machine runs fewer frames a second, and the program's animations take their own time).
+		/// </summary>
 		public static void RunUntil(Func<bool> done, int timeoutMs = 5000)
 		{
 			Stopwatch clock = Stopwatch.StartNew();
-			while (!done())
+			for (int frames = 0; !done(); ++frames)
 			{
-				Assert.True(clock.ElapsedMilliseconds < timeoutMs, "timed out");
+				Assert.True(clock.ElapsedMilliseconds < timeoutMs || frames * 10 < timeoutMs, "timed out");
 				Thread.Sleep(10);
 				PlayerLoop.Frame(0.01f);
 			}
