@@ -223,14 +223,17 @@ namespace Tests
 			Assert.False(Info.IsSignIn);
 			FUIWealComponent weal = ETHotfix.Game.Scene.GetComponent<FUIWealComponent>();
 			weal.ShowView(EWeal_View.SignIn);
-			// The page's seven days, none signed yet.
+			// The page's seven days: the first to sign, none signed yet.
 			List<Controller> days = Enumerable.Range(1, 7).Select(day => Child<GComponent>("Weal", "day_" + day).GetController("state")).ToList();
-			Assert.All(days, day => Assert.Equal((int)E_SevenSignInState.NoSignIn, day.selectedIndex));
+			Assert.Equal((int)E_SevenSignInState.canSignIn, days[0].selectedIndex);
+			Assert.All(days.Skip(1), day => Assert.Equal((int)E_SevenSignInState.NoSignIn, day.selectedIndex));
 			long gold = ServerGold;
 			WealHelper.RequestSignInAsync().Coroutine();
 			Player.RunUntil(() => Info.IsSignIn);
-			Assert.Equal(1, Info.SignInDays);
+			// Signed: the first day, the second next.
+			Assert.Equal(2, Info.SignInDays);
 			Assert.Equal((int)E_SevenSignInState.haveSignIn, days[0].selectedIndex);
+			Assert.All(days.Skip(1), day => Assert.Equal((int)E_SevenSignInState.NoSignIn, day.selectedIndex));
 			Assert.Equal(gold + long.Parse(LobbyRules.Row<SevenSignInConfig>(1).AwardContent), ServerGold);
 			Player.RunUntil(() => View("Award") != null);
 			FUIHelper.CloseAllWindows();

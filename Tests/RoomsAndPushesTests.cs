@@ -276,12 +276,14 @@ namespace Tests
 			server.PayWin(Me, 10, 200);
 			Me.RoomId = 0;
 
-			server.Settings.DaySeconds = 3600;
+			// Days of a minute: the day now is another one (but in the first minute after midnight, UTC).
+			server.Settings.DaySeconds = 60;
 			try
 			{
 				Player.RunUntil(() => !UserInfoComponent.Instance.UserInfo.IsSignIn, 5000);
 				Assert.Equal(LobbyFeatures.ReliefTimes, UserInfoComponent.Instance.UserInfo.JjjRemainedNum);
-				Assert.Equal(1, UserInfoComponent.Instance.UserInfo.SignInDays);
+				// The second day is the one to sign.
+				Assert.Equal(2, UserInfoComponent.Instance.UserInfo.SignInDays);
 				Player.RunUntil(() => MailHelper.MailList.Count == mails + 1);
 				M_Mail award = MailHelper.MailList[0];
 				Assert.Equal(LobbyRules.Row<ActivityAwardConfig>(1).award, award.Rewards.Single().DiffValue);

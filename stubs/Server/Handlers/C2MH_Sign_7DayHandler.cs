@@ -1,4 +1,6 @@
-// Stand-in for the game server: the seven-day sign-in: the next day's gold (SevenSignInConfig), State 1 when signed in today.
+// Stand-in for the game server: the seven-day sign-in, State 1 when signed in today. SignInDays is the
+// day to sign next, as the client's sign-in page reads it: signing gives that day's gold
+// (SevenSignInConfig) and moves it on a day as the client does (after day 7, day 1).
 using ETHotfix;
 
 namespace Server
@@ -14,8 +16,8 @@ namespace Server
 				return;
 			}
 			player.Info.IsSignIn = true;
-			player.Info.SignInDays = player.Info.SignInDays + 1 > 7? 1 : player.Info.SignInDays + 1;
 			long gold = long.Parse(LobbyRules.Row<SevenSignInConfig>(player.Info.SignInDays).AwardContent);
+			player.Info.SignInDays = player.Info.SignInDays + 1 > 7? 1 : player.Info.SignInDays + 1;
 			session.Send(new G2C_Rewardss_Actor_Message { Rewardss = LobbyFeatures.Give(player, RewardSourceType.SignIn, gold) });
 		}
 	}

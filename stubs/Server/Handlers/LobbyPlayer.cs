@@ -28,7 +28,7 @@ namespace Server
 		public LobbyPlayer(long accountId, string account)
 		{
 			this.Info = new UserInfo { NPlayerId = accountId, SName = account ?? "", SPic = "1", ModifyNameRemainedNum = 1, CanSwitchPlayerStateNum = 3,
-				JjjRemainedNum = LobbyFeatures.ReliefTimes, IsNewPlayer = true };
+				JjjRemainedNum = LobbyFeatures.ReliefTimes, IsNewPlayer = true, SignInDays = 1 };
 		}
 
 		/// <summary>How the player shows to others: at a table, in a rank.</summary>
