@@ -18,6 +18,7 @@ namespace Launcher
 	/// press &lt;path&gt;          touches the game object at the path of names from its root object (see Presses)
 	/// hold &lt;path&gt; [s]       touches the object at the path, holds it 2 s or s seconds (a long press), then
 	///                       lifts the touch: a click follows unless the program cancelled it
+	/// pages &lt;path&gt;          prints the selected page of each controller of the component at the path and in it
 	/// quit                  ends the program
 	/// Objects without a name (such as windows) are passed through in paths; #n in a path is the
 	/// n-th visible child counted from 0 (list items, named by their ids).
@@ -118,6 +119,9 @@ namespace Launcher
 				case "hold":
 					Hold(rest);
 					break;
+				case "pages":
+					Pages(Find(rest), rest);
+					break;
 				default:
 					Console.WriteLine($"unknown command: {words[0]}");
 					break;
@@ -135,6 +139,25 @@ namespace Launcher
 					if (child.internalVisible)
 					{
 						Print(child, depth + 1);
+					}
+				}
+			}
+		}
+
+		/// <summary>Prints the selected page of each controller of the component and of the visible components in it (what a state looks like on screen).</summary>
+		private static void Pages(GObject obj, string path)
+		{
+			if (obj is GComponent com)
+			{
+				foreach (Controller controller in com.Controllers)
+				{
+					Console.WriteLine($"{path} {controller.name}={controller.selectedIndex}");
+				}
+				foreach (GObject child in com.GetChildren())
+				{
+					if (child.internalVisible)
+					{
+						Pages(child, $"{path}/{child.name}");
 					}
 				}
 			}
