@@ -43,6 +43,8 @@ namespace Tests
 			if (server == null)
 			{
 				server = Player.NewServer();
+				// New fish lines every three seconds, so that the fish the tests look for come soon.
+				server.Settings.FishLineSeconds = 3;
 			}
 			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
 			Player.LogInEstablished(server, Account);
@@ -74,6 +76,44 @@ namespace Tests
 			obj.onClick.BubbleCall();
 		}
 
+		/// <summary>Touches the game object at a path from its root as the terminal's press does: pressed, released, clicked.</summary>
+		private static void Press(string path)
+		{
+			UnityEngine.GameObject go = UnityEngine.GameObject.Find("/" + path);
+			Assert.True(go != null, $"no active {path}");
+			foreach (ExtUIEventListener ext in go.GetComponents<ExtUIEventListener>())
+			{
+				ext.onPress?.Invoke(go, true);
+				ext.onPress?.Invoke(go, false);
+				ext.onClick?.Invoke(go);
+				ext.onMaskClick?.Invoke(go);
+			}
+			foreach (UIEventListener ngui in go.GetComponents<UIEventListener>())
+			{
+				ngui.onClick?.Invoke(go);
+			}
+		}
+
+		private static bool Shown(string path)
+		{
+			return UnityEngine.GameObject.Find("/" + path) != null;
+		}
+
+		private static ETHotfix.Player Self => ETHotfix.Game.Scene.GetComponent<PlayerComponent>().Self;
+
+		/// <summary>The client's gold at the table comes to the server's, once the coins have flown.</summary>
+		private static void AssertGoldsMeet()
+		{
+			Stopwatch clock = Stopwatch.StartNew();
+			while ((long) Math.Round(Self.InfoInGameUser.PlayerData.Gold) != Me.Info.NGold && clock.ElapsedMilliseconds < 15000)
+			{
+				Player.Frames(1);
+				System.Threading.Thread.Sleep(10);
+			}
+			// The client counts gold in doubles (a scratch card's gold comes in small steps).
+			Assert.Equal(Me.Info.NGold, (long) Math.Round(Self.InfoInGameUser.PlayerData.Gold));
+		}
+
 		private static LobbyPlayer Me => server.PlayerOf(server.GateSessionOf(server.AccountIdOf(Account)));
 
 		/// <summary>From the lobby tile of the game through the room's quick start to a seat at a fishing table with fish on it.</summary>
@@ -87,6 +127,10 @@ namespace Tests
 			Player.RunUntil(() => Scene == game + "_Game" && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>()?.IsEnterTableFinished == true, 30000);
 			Assert.Equal(game + "_Game", Scene);
 			Assert.NotEqual(0, Me.TableId);
+			// The rest of the game's screens come once its entry has ended, with the fish book's package.
+			string name = game.Substring(5);
+			Player.RunUntil(() => UIPackage.GetByName($"fish_{name.ToLower()}@{name[0]}{name.Substring(1).ToLower()}BaiKe") != null, 10000);
+			Player.Frames(2);
 		}
 
 		/// <summary>Back to the lobby and logged out after each test, where the other tests log in.</summary>
@@ -169,6 +213,203 @@ namespace Tests
 			shots = table.Shots;
 			Wait(1500);
 			Assert.Equal(shots, table.Shots);
+		}
+
+		[Fact]
+		public void TheMenuOpensTheFishBookWithTheRowsOfItsTableAndReturningLeavesNoGameScreenBehind()
+		{
+			EnterGame("Fish_LW");
+			Press("ui_ingame_tools/child/Container/tweener/help");
+			GComponent book = null;
+			Player.RunUntil(() => (book = GRoot.inst.GetChildren().OfType<GComponent>().Select(w => w.GetChild("LwBaiKe") as GComponent).FirstOrDefault(c => c != null)) != null);
+			GList rows = (GList) ((GComponent) book.GetChild("help")).GetChild("list");
+			IGameConfig[] table = ETHotfix.Game.Scene.GetComponent<GameConfigComponent>().GetAll(typeof(FishLwBaiKeConfig));
+			Assert.Equal(table.Length, rows.numChildren);
+			for (int i = 0; i < rows.numChildren; i++)
+			{
+				Assert.Equal(((FishLwBaiKeConfig) table[i]).nomal_rate, rows.GetChildAt(i).text);
+			}
+			FUIHelper.CloseAllWindows();
+
+			Return();
+			Player.RunUntil(() => !Shown("ui_ingame_tools") && !Shown("ui_ingame_cannon"), 5000);
+		}
+
+		[Fact]
+		public void NewFishLinesComeWhileThePlayerSitsAndStopOnceTheTableIsEmpty()
+		{
+			EnterGame("Fish_BNCF");
+			FishComponent fish = ETHotfix.Game.Scene.GetComponent<FishComponent>();
+			Func<long> newest = () => Enumerable.Range(1, 21).SelectMany(kind => fish.GetActiveFishIdsByType(kind)).DefaultIfEmpty(0).Max();
+			long atEntry = newest();
+			Player.RunUntil(() => newest() > atEntry, 15000);
+
+			FishTable table = server.FishTableOf(Me);
+			RoomHelper.LeaveRoomAsync().Coroutine();
+			Player.RunUntil(() => Scene == SceneType.Lobby, 30000);
+			Player.RunUntil(() => table.LineTimer == null, 10000);
+		}
+
+		[Theory]
+		[InlineData("Fish_LW", "ui_ingame_tools/child/lock_skill/button")]
+		[InlineData("Fish_Hw", "ui_ingame_skill/child/double")]
+		public void TheLightningLockAndTheDoubleCannonCostTheirShotsAndPayTheirKillsAsTheClientCounts(string game, string button)
+		{
+			EnterGame(game);
+			FishTable table = server.FishTableOf(Me);
+			int shots = table.Shots, kills = table.Kills;
+			Press(button);
+			Player.RunUntil(() => table.Shots > shots + 3 && table.Kills > kills, 30000);
+			Press(button);
+			Assert.Equal(ELockMode.None, Self.InfoInGameUser.LockMode);
+			AssertGoldsMeet();
+		}
+
+		[Fact]
+		public void TheRainbowPhoenixDropsFeathersAndTheFifthGivesAGoldenEggPaidWhenCrackedOrWhenThePlayerSitsDownAgain()
+		{
+			EnterGame("Fish_SSS");
+			FishPlayer me = server.FishPlayerOf(Me);
+			string skills = "ui_ingame_cannon/left_bottom/show/user_skill/";
+			// The lock picks the rainbow phoenix; auto fire shoots at it while it swims.
+			Press(skills + "suoding/suoding/lock/button");
+			Player.RunUntil(() => Shown("ui_lock_skill_select_fourBeast/child/type10"), 5000);
+			Press("ui_lock_skill_select_fourBeast/child/type10");
+			string auto = skills + "atuoFire/button";
+			// While the phoenix is away the shots hit other fish: a scratch card given then is played first.
+			Stopwatch clock = Stopwatch.StartNew();
+			while (true)
+			{
+				Assert.True(clock.ElapsedMilliseconds < 150000, "no golden egg");
+				Press(auto);
+				Player.RunUntil(() => me.Owed.Count > 0, 90000);
+				Press(auto);
+				if (me.Owed.Exists(o => o.Game.Type == (int) ESmallGameType.Jindan))
+				{
+					break;
+				}
+				PlaySmallGames(me);
+			}
+			(M_LittleGameMsg egg, int rate) = me.Owed.Find(o => o.Game.Type == (int) ESmallGameType.Jindan);
+			Assert.Single(egg.Bl);
+			Assert.Contains(egg.Bl[0], GameServer.EggMultipliers);
+			Assert.Equal(rate * egg.Bl[0], egg.Gold);
+			PlaySmallGames(me);
+			AssertGoldsMeet();
+
+			// A small game left unplayed is paid as the player sits down again, and the table shows the gold.
+			Press(auto);
+			Player.RunUntil(() => me.Owed.Count > 0, 90000);
+			Press(auto);
+			Return();
+			long owed = me.Owed.Sum(o => o.Game.Gold), left = Me.Info.NGold;
+			Wait(500);
+			Click("Room/Btn_QuickGame");
+			Player.RunUntil(() => Scene == "Fish_SSS_Game" && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>()?.IsEnterTableFinished == true, 30000);
+			Assert.Empty(me.Owed);
+			Assert.Equal(left + owed, Me.Info.NGold);
+			AssertGoldsMeet();
+		}
+
+		/// <summary>
+		/// Plays the small games the player is owed as they show, as a player does: a scratch card is scratched, an egg
+		/// picked and cracked; each pays its gold then.
+		/// </summary>
+		private static void PlaySmallGames(FishPlayer me)
+		{
+			string card = "ui_ingame_cannon/left_bottom/show/ui_scratch_card/Animation/ShadeMap";
+			string eggs = "ui_ingame_cannon/left_bottom/show/jindan/";
+			JindanShowComponent jindan = Self.CannonShow.GetComponent<JindanShowComponent>();
+			while (me.Owed.Count > 0)
+			{
+				Player.RunUntil(() => jindan.isCanSelect || Shown(card), 40000);
+				ESmallGameType type = jindan.isCanSelect ? ESmallGameType.Jindan : ESmallGameType.ScratchCard;
+				(M_LittleGameMsg game, int _) = me.Owed.Find(o => o.Game.Type == (int) type);
+				long before = Me.Info.NGold;
+				if (type == ESmallGameType.Jindan)
+				{
+					// An egg is picked (it shows picked), then cracked.
+					string egg = eggs + "jiandanItem (1)/dan";
+					Press(egg);
+					Player.RunUntil(() => UnityEngine.GameObject.Find("/" + egg).GetComponent<UISprite>().spriteName == "zd_02", 5000);
+					Press(egg);
+				}
+				Player.RunUntil(() =>
+				{
+					// The card takes a scratch once it has shown.
+					if (type == ESmallGameType.ScratchCard && Shown(card))
+					{
+						Press(card);
+					}
+					return !me.Owed.Exists(o => o.Game == game);
+				}, 20000);
+				Assert.Equal(before + game.Gold, Me.Info.NGold);
+				Player.RunUntil(() => !Shown(card) && !Shown(eggs + "jiandanItem/dan"), 30000);
+			}
+		}
+
+		/// <summary>Back to the room through the game's menu.</summary>
+		private static void Return()
+		{
+			if (Shown("ui_ingame_tools/child/Container/tweener/arrow"))
+			{
+				Press("ui_ingame_tools/child/Container/tweener/arrow");
+			}
+			Press("ui_ingame_tools/child/Container/tweener/return");
+			Player.RunUntil(() => Scene == SceneType.Room, 30000);
+		}
+
+		[Fact]
+		public void TappingAFishInTheInputLockLocksTheFishUnderTheTapAndTheCardFishGivesAScratchCardPaidWhenScratched()
+		{
+			EnterGame("Fish_LW");
+			FishPlayer me = server.FishPlayerOf(Me);
+			Press("ui_ingame_tools/child/Input_Lock_skill/button");
+			// The auto fire the lock turns on is turned off: only a tap locks a fish.
+			Press("ui_ingame_tools/child/Container/tweener/skills/auto_skill/button");
+			Assert.Equal(ELockMode.InputLock, Self.InfoInGameUser.LockMode);
+			Assert.False(Self.InfoInGameUser.IsAutoFireOpen);
+			FishLockComponent locks = Self.GetComponent<FishLockComponent>();
+			UnityEngine.Camera camera = UnityEngine.GameObject.FindGameObjectWithTag("MainCamera").GetComponent<UnityEngine.Camera>();
+
+			// The empty sea: nothing to lock.
+			UnityEngine.Input.Touch(new UnityEngine.Vector3(5, 5, 0), 0.05f);
+			Player.Frames(3);
+			Assert.Null(locks.LockedFish);
+
+			// A tap locks the fish under it: the card fish tapped, or one that swims in front of it; then another tap.
+			FishComponent fish = ETHotfix.Game.Scene.GetComponent<FishComponent>();
+			UserCanonComponent cannon = Self.CannonShow.GetComponent<UserCanonComponent>();
+			Stopwatch clock = Stopwatch.StartNew();
+			while (locks.LockedFish?.FishInfo.FishBase.Id != 20)
+			{
+				Assert.True(clock.ElapsedMilliseconds < 60000, "no card fish locked");
+				ETHotfix.Fish card = null;
+				Player.RunUntil(() => (card = fish.GetActiveFishIdsByType(20).Select(fish.GetActiveFish).FirstOrDefault(f => f.IsCanLock(cannon.FirePos))) != null, 60000);
+				UnityEngine.Vector3 tap = camera.WorldToScreenPoint(card.Transform.position);
+				UnityEngine.Input.Touch(tap, 0.05f);
+				Player.RunUntil(() => locks.LockedFish != null, 2000);
+				UnityEngine.Vector3 locked = camera.WorldToScreenPoint(locks.LockedFish.Transform.position);
+				Assert.True(Math.Abs(locked.x - tap.x) < 60 && Math.Abs(locked.y - tap.y) < 60, $"{locked} locked, {tap} tapped");
+				Player.RunUntil(() => !UnityEngine.Input.GetMouseButton(0));
+			}
+			// Tapped again and again, the locked fish is shot at until it dies.
+			Player.RunUntil(() =>
+			{
+				if (locks.LockedFish != null && !UnityEngine.Input.GetMouseButton(0))
+				{
+					UnityEngine.Input.Touch(camera.WorldToScreenPoint(locks.LockedFish.Transform.position), 0.05f);
+				}
+				return me.Owed.Exists(o => o.Game.Type == (int) ESmallGameType.ScratchCard);
+			}, 20000);
+
+			(M_LittleGameMsg scratch, int rate) = me.Owed.Find(o => o.Game.Type == (int) ESmallGameType.ScratchCard);
+			Assert.Equal(8, scratch.TenNum.Count);
+			Assert.Equal(3, scratch.Bl.Count);
+			Assert.All(scratch.Bl, n => Assert.Contains(n, scratch.TenNum));
+			Assert.Equal(rate * scratch.Bl.Sum(), scratch.Gold);
+			PlaySmallGames(me);
+			AssertGoldsMeet();
 		}
 
 		[Fact]

@@ -58,7 +58,7 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Keeps the root object (or the root object of the component) when the next scene loads.</summary>
+        /// <summary>Keeps the object (the component's object) when the next scene loads, where it is a root object.</summary>
         public static void DontDestroyOnLoad(Object target)
         {
             GameObject go = target as GameObject ?? (target as Component)?.gameObject;

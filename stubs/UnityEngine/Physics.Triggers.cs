@@ -1,7 +1,7 @@
 // Stand-in for Unity's trigger messages (Unity engine physics), plain: once a frame, each pair of
 // enabled box colliders on live objects whose boxes (position plus center, size times scale, no
 // rotation) overlap gets OnTriggerEnter on the frame they start to, and OnTriggerStay while they do,
-// on the MonoBehaviours of both objects.
+// on the MonoBehaviours of both objects. The same boxes are what a raycast (Physics.cs) meets.
 using System;
 using System.Collections.Generic;
 using System.Reflection;

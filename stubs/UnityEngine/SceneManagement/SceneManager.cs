@@ -3,7 +3,6 @@
 // prefab form AssetBundle reads); a scene without a file is empty. Loading a scene ends on the next
 // frame and destroys every root object of the scene before it, those of its file and those made
 // while it was active, but the ones kept with DontDestroyOnLoad.
-using System.Collections.Generic;
 using System.IO;
 
 namespace UnityEngine.SceneManagement
