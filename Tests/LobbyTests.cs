@@ -86,6 +86,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheLobbyOffersTheGamesThatHaveARoomAndPlaysItsMusic()
+		{
+			LogIn();
+			string[] games = Enum.GetNames(typeof(EServerGameId)).Where(game => Enum.GetNames(typeof(EServerMapId)).Any(room => room.StartsWith(game + "_Room_"))).ToArray();
+			Assert.Equal(games, LobbyHelper.GameList.Select(state => ((EServerGameId)state.GameId).ToString()));
+			Assert.Equal(games, ((GList)Descendants(View("Lobby")).First(o => o.name == "GameList")).GetChildren().Where(tile => tile.visible).Select(tile => tile.name));
+			// The lobby's music, from the common audio bundle, plays its clip.
+			UnityEngine.AudioSource music = UnityEngine.GameObject.Find("Global").GetComponents<UnityEngine.AudioSource>()[0];
+			Assert.True(music.isPlaying && music.clip.length > 0);
+		}
+
+		[Fact]
 		public void TheLobbyShowsEachGamesJackpotAsPushed()
 		{
 			LogIn();
@@ -128,7 +140,7 @@ namespace Tests
 			long gold = ServerGold;
 			GiftBagHelper.RequestGiftBagGetAsync(EGiftBagType.Bind).Coroutine();
 			Player.RunUntil(() => UserInfoComponent.Instance.GetGiftBagState(EGiftBagType.Bind));
-			Assert.Equal(gold + LobbyFeatures.FreeGiftBagGold, ServerGold);
+			Assert.Equal(gold + LobbyRules.Row<GiftBagConfig>((long) EGiftBagType.Bind).NowGoldNum, ServerGold);
 			Player.RunUntil(() => View("Award") != null);
 			FUIHelper.CloseAllWindows();
 			GiftBagHelper.RequestGiftBagGetAsync(EGiftBagType.Bind).Coroutine();
@@ -211,10 +223,17 @@ namespace Tests
 			Assert.False(Info.IsSignIn);
 			FUIWealComponent weal = ETHotfix.Game.Scene.GetComponent<FUIWealComponent>();
 			weal.ShowView(EWeal_View.SignIn);
+			// The page's seven days: the first to sign, none signed yet.
+			List<Controller> days = Enumerable.Range(1, 7).Select(day => Child<GComponent>("Weal", "day_" + day).GetController("state")).ToList();
+			Assert.Equal((int)E_SevenSignInState.canSignIn, days[0].selectedIndex);
+			Assert.All(days.Skip(1), day => Assert.Equal((int)E_SevenSignInState.NoSignIn, day.selectedIndex));
 			long gold = ServerGold;
 			WealHelper.RequestSignInAsync().Coroutine();
 			Player.RunUntil(() => Info.IsSignIn);
-			Assert.Equal(1, Info.SignInDays);
+			// Signed: the first day, the second next.
+			Assert.Equal(2, Info.SignInDays);
+			Assert.Equal((int)E_SevenSignInState.haveSignIn, days[0].selectedIndex);
+			Assert.All(days.Skip(1), day => Assert.Equal((int)E_SevenSignInState.NoSignIn, day.selectedIndex));
 			Assert.Equal(gold + long.Parse(LobbyRules.Row<SevenSignInConfig>(1).AwardContent), ServerGold);
 			Player.RunUntil(() => View("Award") != null);
 			FUIHelper.CloseAllWindows();
@@ -236,6 +255,11 @@ namespace Tests
 		public void TheCollectKeyAwardsReadTheKeysCollectedAndTaken()
 		{
 			LogIn();
+			// Seven keys collected in the games this week, the first award taken.
+			LobbyFeatures features = server.FeaturesOf(Info.NPlayerId);
+			features.KeyCount = 7;
+			features.KeyIndex.Clear();
+			features.KeyIndex.Add(0);
 			ActivityHelper.RequestCollectKeyInfoAsync().Coroutine();
 			Player.RunUntil(() => ActivityInfoComponent.Instance.CollectKeyInfo.TotalKeyCount == 7);
 			List<ECollectKeyState> states = ActivityInfoComponent.Instance.CollectKeyInfo.States;
@@ -308,15 +332,23 @@ namespace Tests
 			RankHelper.RequestRankRichAsync().Coroutine();
 			Player.RunUntil(() => Child<GList>("Rank", "RankList").numItems > 0);
 			GList list = Child<GList>("Rank", "RankList");
-			Assert.True(list.numItems >= 5);
 			List<string> names = Descendants(list).Where(o => o.name == "playerName" && !string.IsNullOrEmpty(o.text)).Select(o => o.text).ToList();
 			Assert.Contains(Info.SName, names);
+			Assert.Equal(server.LobbyPlayers.Count(), list.numItems);
 
+			// The biggest wins come from the wins the server paid: one of 2,500 on 100 in Zeus, none in DFDC.
+			LobbyPlayer me = server.LobbyPlayerOf(Info.NPlayerId);
+			me.RoomId = (int) EServerMapId.Slots_Zeus_Room_1;
+			server.PayWin(me, 100, 2500);
+			me.RoomId = 0;
 			RankHelper.RequestWeekRankWinAsync(0).Coroutine();
-			Player.RunUntil(() => View("Waiting") == null);
-			RankHelper.RequestMonthRankWinAsync((int) EServerGameId.Slots_Zeus).Coroutine();
-			Player.RunUntil(() => View("Waiting") == null);
-			Assert.True(Child<GList>("Rank", "RankList").numItems >= 5);
+			Player.RunUntil(() => View("Waiting") == null && Child<GList>("Rank", "RankList").numItems == 1);
+			List<GObject> item = Descendants(Child<GList>("Rank", "RankList").GetChildAt(0).asCom).ToList();
+			Assert.Equal("2,500", ((GComponent) item.First(o => o.name == "Gold")).GetChild("title").text);
+			Assert.Equal("x25", item.First(o => o.name == "Rate").text);
+			Assert.Equal("ui://Common_NoCompression/Slots_Zeus", ((GLoader) item.First(o => o.name == "GameIcon")).url);
+			RankHelper.RequestMonthRankWinAsync((int) EServerGameId.Slots_DFDC).Coroutine();
+			Player.RunUntil(() => View("Waiting") == null && Child<GList>("Rank", "RankList").numItems == 0);
 			FUIHelper.CloseAllWindows();
 		}
 
@@ -326,12 +358,18 @@ namespace Tests
 			LogIn();
 			FUIActivityComponent activity = ETHotfix.Game.Scene.GetComponent<FUIActivityComponent>();
 			activity.Show();
+			// A win in golden wealth's game (Fish_BNCF), in its VIP room: the week's list and today's fishing rank have it.
+			LobbyPlayer me = server.LobbyPlayerOf(Info.NPlayerId);
+			me.RoomId = (int) EServerMapId.Fish_BNCF_Room_2;
+			server.PayWin(me, 10, 300);
+			me.RoomId = 0;
 			ActivityHelper.RequestGoldenWealthInfoAsync().Coroutine();
-			Player.RunUntil(() => Child<GList>("GoldenWealth_Component", "RankList").numItems == 4);
+			Player.RunUntil(() => Child<GList>("GoldenWealth_Component", "RankList").numItems == 1);
 			Assert.Equal(Info.SName, Descendants(Child<GComponent>("GoldenWealth_Component", "WeekMost")).First(o => o.name == "playerName").text);
+			Assert.Equal("ui://GoldenWealth/PB_2", Descendants(Child<GComponent>("GoldenWealth_Component", "WeekMost")).First(o => o.name == "cannon").icon);
 			ActivityHelper.RequestRankActivityListAsync().Coroutine();
 			Player.RunUntil(() => Child<GList>("Rank_Component", "RankTabList").numItems == 4);
-			Player.RunUntil(() => Child<GList>("Rank_Component", "RankList").numItems >= 5);
+			Player.RunUntil(() => Child<GList>("Rank_Component", "RankList").numItems == 1);
 			FUIHelper.CloseAllWindows();
 		}
 
@@ -341,6 +379,7 @@ namespace Tests
 			LogIn();
 			string before = Info.SName;
 			long beforeGold = ServerGold;
+			long lobbyGold = Info.NGold;
 			string name = "Lucky" + DateTime.UtcNow.Ticks % 1000;
 			Assert.Equal(1, Info.ModifyNameRemainedNum);
 			try
@@ -354,6 +393,8 @@ namespace Tests
 				PersonalDetailsHelper.RequestUpdateUserInfoAsync(new C2G_Modify_Info { Type = (long) ModifyInfoType.EModifyName, Value = name + "b" }).Coroutine();
 				Player.RunUntil(() => Info.SName == name + "b");
 				Assert.Equal(beforeGold - 5000000000L, ServerGold);
+				// The lobby is told of the gold taken.
+				Player.RunUntil(() => Info.NGold == lobbyGold - 5000000000L);
 
 				PersonalDetailsHelper.RequestUpdateUserInfoAsync(new C2G_Modify_Info { Type = (long) ModifyInfoType.EModifySignature, Value = "hello" }).Coroutine();
 				Player.RunUntil(() => Info.Signature == "hello");

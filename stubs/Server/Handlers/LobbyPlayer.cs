@@ -22,13 +22,13 @@ namespace Server
 		/// <summary>The server the account is on.</summary>
 		public GameServer Server;
 
-		/// <summary>The shop products (their config ids) the server credited to the account, the latest last.</summary>
-		public readonly List<int> Bought = new List<int>();
+		/// <summary>The store products (their ids) the server credited to the account, the latest last.</summary>
+		public readonly List<string> Bought = new List<string>();
 
 		public LobbyPlayer(long accountId, string account)
 		{
 			this.Info = new UserInfo { NPlayerId = accountId, SName = account ?? "", SPic = "1", ModifyNameRemainedNum = 1, CanSwitchPlayerStateNum = 3,
-				JjjRemainedNum = LobbyFeatures.ReliefTimes, IsNewPlayer = true };
+				JjjRemainedNum = LobbyFeatures.ReliefTimes, IsNewPlayer = true, SignInDays = 1 };
 		}
 
 		/// <summary>How the player shows to others: at a table, in a rank.</summary>
