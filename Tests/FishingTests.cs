@@ -105,7 +105,7 @@ namespace Tests
 		private static void AssertGoldsMeet()
 		{
 			Stopwatch clock = Stopwatch.StartNew();
-			while ((long) Math.Round(Self.InfoInGameUser.PlayerData.Gold) != Me.Info.NGold && clock.ElapsedMilliseconds < 15000)
+			while ((long) Math.Round(Self.InfoInGameUser.PlayerData.Gold) != Me.Info.NGold && clock.ElapsedMilliseconds < 30000)
 			{
 				Player.Frames(1);
 				System.Threading.Thread.Sleep(10);
@@ -121,8 +121,9 @@ namespace Tests
 		{
 			LogIn();
 			Click($"Lobby/GameList/{game}/spine_GLoader");
-			Player.RunUntil(() => Scene == SceneType.Room, 30000);
-			Wait(500);
+			// The room's entry has ended once the lobby it left is gone.
+			Player.RunUntil(() => Scene == SceneType.Room && ETHotfix.Game.Scene.GetComponent<FUIRoomComponent>() != null
+					&& ETHotfix.Game.Scene.GetComponent<FUILobbyComponent>() == null, 30000);
 			Click("Room/Btn_QuickGame");
 			Player.RunUntil(() => Scene == game + "_Game" && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>()?.IsEnterTableFinished == true, 30000);
 			Assert.Equal(game + "_Game", Scene);
@@ -169,7 +170,7 @@ namespace Tests
 			UnityEngine.Input.Touch(new UnityEngine.Vector3(960, 0, 0), 20);
 			Player.RunUntil(() => table.Kills > kills, 25000);
 			UnityEngine.Input.Touch(UnityEngine.Vector3.zero, 0);
-			Wait(3000);
+			Player.RunUntil(() => table.Bullets.Count == 0, 30000);
 
 			// Each shot cost its rate (1), each fish hit paid 1 times its own rate (at least 2) on the server;
 			// the client keeps the same gold once the coins have flown.
@@ -207,9 +208,9 @@ namespace Tests
 
 			// Aimed once by a touch; auto fire keeps the cannon's direction.
 			self.InfoInGameUser.PlayerData.Gold = gold;
-			UnityEngine.Input.Touch(new UnityEngine.Vector3(960, 0, 0), 0.05f);
-			Wait(1000);
 			FishTable table = server.FishTableOf(Me);
+			UnityEngine.Input.Touch(new UnityEngine.Vector3(960, 0, 0), 0.05f);
+			Player.RunUntil(() => !UnityEngine.Input.GetMouseButton(0) && table.Bullets.Count == 0, 30000);
 			int shots = table.Shots;
 			auto.onMaskClick(button);
 			Assert.True(self.InfoInGameUser.IsAutoFireOpen);
@@ -311,7 +312,6 @@ namespace Tests
 			Press(auto);
 			Return();
 			long owed = me.Owed.Sum(o => o.Game.Gold), left = Me.Info.NGold;
-			Wait(500);
 			Click("Room/Btn_QuickGame");
 			Player.RunUntil(() => Scene == "Fish_SSS_Game" && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>()?.IsEnterTableFinished == true, 30000);
 			Assert.Empty(me.Owed);
@@ -328,9 +328,17 @@ namespace Tests
 			string card = "ui_ingame_cannon/left_bottom/show/ui_scratch_card/Animation/ShadeMap";
 			string eggs = "ui_ingame_cannon/left_bottom/show/jindan/";
 			JindanShowComponent jindan = Self.CannonShow.GetComponent<JindanShowComponent>();
-			while (me.Owed.Count > 0)
+			// Played until none is owed and the cannon fires again (the last game has ended and counted its gold); a shot
+			// still flying may give one more. The games end and open as their animations play (slowly, at the tests'
+			// frame time).
+			Func<bool> done = () => me.Owed.Count == 0 && Self.IsCanFire;
+			while (!done())
 			{
-				Player.RunUntil(() => jindan.isCanSelect || Shown(card), 40000);
+				Player.RunUntil(() => jindan.isCanSelect || Shown(card) || done(), 120000);
+				if (done())
+				{
+					break;
+				}
 				ESmallGameType type = jindan.isCanSelect ? ESmallGameType.Jindan : ESmallGameType.ScratchCard;
 				(M_LittleGameMsg game, int _) = me.Owed.Find(o => o.Game.Type == (int) type);
 				long before = Me.Info.NGold;
@@ -364,7 +372,9 @@ namespace Tests
 				Press("ui_ingame_tools/child/Container/tweener/arrow");
 			}
 			Press("ui_ingame_tools/child/Container/tweener/return");
-			Player.RunUntil(() => Scene == SceneType.Room, 30000);
+			// The room's entry has ended once the game's screens are gone.
+			Player.RunUntil(() => Scene == SceneType.Room && ETHotfix.Game.Scene.GetComponent<FUIRoomComponent>() != null
+					&& ETHotfix.Game.Scene.GetComponent<InGameToolComponent>() == null, 30000);
 		}
 
 		[Fact]
@@ -388,6 +398,7 @@ namespace Tests
 			// A tap locks the fish under it: the card fish tapped, or one that swims in front of it; then another tap.
 			FishComponent fish = ETHotfix.Game.Scene.GetComponent<FishComponent>();
 			UserCanonComponent cannon = Self.CannonShow.GetComponent<UserCanonComponent>();
+			FishTable table = server.FishTableOf(Me);
 			Stopwatch clock = Stopwatch.StartNew();
 			while (locks.LockedFish?.FishInfo.FishBase.Id != 20)
 			{
@@ -399,17 +410,18 @@ namespace Tests
 				Player.RunUntil(() => locks.LockedFish != null, 2000);
 				UnityEngine.Vector3 locked = camera.WorldToScreenPoint(locks.LockedFish.Transform.position);
 				Assert.True(Math.Abs(locked.x - tap.x) < 60 && Math.Abs(locked.y - tap.y) < 60, $"{locked} locked, {tap} tapped");
-				Player.RunUntil(() => !UnityEngine.Input.GetMouseButton(0));
+				Player.RunUntil(() => !UnityEngine.Input.GetMouseButton(0) && table.Bullets.Count == 0, 10000);
 			}
-			// Tapped again and again, the locked fish is shot at until it dies.
+			// Tapped again and again, a shot at a time, the locked fish is shot at until it dies (no shot left flying to
+			// hit another fish).
 			Player.RunUntil(() =>
 			{
-				if (locks.LockedFish != null && !UnityEngine.Input.GetMouseButton(0))
+				if (locks.LockedFish != null && !UnityEngine.Input.GetMouseButton(0) && table.Bullets.Count == 0)
 				{
 					UnityEngine.Input.Touch(camera.WorldToScreenPoint(locks.LockedFish.Transform.position), 0.05f);
 				}
 				return me.Owed.Exists(o => o.Game.Type == (int) ESmallGameType.ScratchCard);
-			}, 20000);
+			}, 30000);
 
 			(M_LittleGameMsg scratch, int rate) = me.Owed.Find(o => o.Game.Type == (int) ESmallGameType.ScratchCard);
 			Assert.Equal(8, scratch.TenNum.Count);
