@@ -48,7 +48,8 @@ namespace Tests
 			}
 			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
 			Player.LogInEstablished(server, Account);
-			Wait(1500);
+			// The lobby's entry ended (its award notices up, then its popups shown), closed as the player would.
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIAwardNoticeComponent>() != null, 30000);
 			FUIHelper.CloseAllWindows();
 		}
 
@@ -141,8 +142,7 @@ namespace Tests
 			if (server != null && Scene != null && Scene.EndsWith("_Game"))
 			{
 				RoomHelper.LeaveRoomAsync().Coroutine();
-				Player.RunUntil(() => Scene == SceneType.Lobby, 30000);
-				Wait(500);
+				Player.RunUntil(() => Scene == SceneType.Lobby && ETHotfix.Game.Scene.GetComponent<FUILobbyComponent>() != null, 30000);
 				FUIHelper.CloseAllWindows();
 			}
 			if (server != null)
