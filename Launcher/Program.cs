@@ -52,7 +52,15 @@ namespace Launcher
 				last = now;
 				while (lines.TryDequeue(out string line))
 				{
-					Terminal.Run(line);
+					// As the player logs an exception thrown in a touch's handler and goes on.
+					try
+					{
+						Terminal.Run(line);
+					}
+					catch (Exception e)
+					{
+						UnityEngine.Debug.LogException(e);
+					}
 				}
 				if (PlayerLoop.QuitRequested || (frames < 0 && inputEnded && lines.IsEmpty && Terminal.Idle))
 				{
