@@ -1,5 +1,7 @@
 // Stand-in for the game server: quick start seats the player at the first free seat of the room it
-// is in and answers the game's map, the table and the seat.
+// is in and answers the game's map, the table and the seat; a novice room (the game's + 9) only
+// while the player's novice period lasts (its end, at the client's novice dialog, leaves the game and
+// asks a quick start: refused, the player stays at the room screen to pick another room).
 using ETHotfix;
 
 namespace Server
@@ -10,6 +12,11 @@ namespace Server
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
 			if (player.RoomId == 0)
+			{
+				response.Error = GameServer.ERR_NotInRoom;
+				return;
+			}
+			if (player.RoomId % 10 == 9 && !LobbyRules.IsNovice(player))
 			{
 				response.Error = GameServer.ERR_NotInRoom;
 				return;
