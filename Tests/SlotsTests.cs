@@ -161,6 +161,11 @@ namespace Tests
 		/// <summary>One spin from the begin button: the bet comes off, the server's reels come back and the game waits for the next spin.</summary>
 		private static void Spin(string screen, dynamic main, int lastSymbol, bool keepsItsState = true)
 		{
+			// The last spin's win may still be counting up on the screen: the gold it ends at.
+			if (((object)main).GetType().GetField("totalGold") != null)
+			{
+				Player.RunUntil(() => (long)main.SelfGold == (long)main.totalGold, 5000);
+			}
 			long gold = main.SelfGold;
 			long bet = main.YaFen;
 			Assert.True(bet > 0);

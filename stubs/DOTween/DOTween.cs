@@ -1,7 +1,7 @@
 // Stand-in for DOTween (DG.Tweening), its entry points: DOTween.To and DOTween.Sequence, and
 // TweenParams. Live tweens step once a frame from the player loop by Time.deltaTime times their own
 // timeScale; a tween whose target object has been destroyed, or whose getter or setter throws, is
-// killed without completing.
+// killed without completing (with a warning, as DOTween's safe mode).
 using System;
 using System.Collections.Generic;
 using UnityEngine;
@@ -41,7 +41,8 @@ namespace DG.Tweening
                         }
                         catch (Exception e)
                         {
-                            Debug.LogException(e);
+                            // As DOTween's safe mode: a warning, not an error (the view it sets may be gone).
+                            Debug.LogWarning($"DOTween: a tween's getter or setter threw and the tween was killed: {e.Message}");
                             tween.KillNow();
                         }
                     }

@@ -1,5 +1,6 @@
 // Stand-in for FairyGUI.Controller and FairyGUI.Transition (FairyGUI UI library). A controller has
-// named pages and tells onChanged when its page changes. A transition plays for its duration from
+// named pages and tells onChanged when its page changes; its display gears show an object on some
+// pages only. A transition plays for its duration from
 // the player loop and then calls its completion callback; it animates nothing.
 using System;
 using System.Collections.Generic;
@@ -80,6 +81,19 @@ namespace FairyGUI
             }
             this._previousIndex = this._selectedIndex;
             this._selectedIndex = value;
+            foreach (KeyValuePair<GObject, int[]> gear in this.gears)
+            {
+                gear.Key.gearShown = Array.IndexOf(gear.Value, value) >= 0;
+            }
+        }
+
+        private readonly Dictionary<GObject, int[]> gears = new Dictionary<GObject, int[]>();
+
+        /// <summary>A display gear: the object is shown on these pages only (FairyGUI's GearDisplay).</summary>
+        internal void AddDisplayGear(GObject obj, int[] pages)
+        {
+            this.gears[obj] = pages;
+            obj.gearShown = Array.IndexOf(pages, this._selectedIndex) >= 0;
         }
 
         public string selectedPage

@@ -140,8 +140,11 @@ namespace FairyGUI
 
         public bool visible { get => this._visible; set => this._visible = value; }
 
-        /// <summary>Visible itself and not hidden by its group.</summary>
-        public bool internalVisible => this._visible && (this._group == null || this._group.internalVisible);
+        /// <summary>Shown by its display gear: on one of its controller's pages (true where it has none).</summary>
+        internal bool gearShown = true;
+
+        /// <summary>Visible itself, shown by its display gear and not hidden by its group.</summary>
+        public bool internalVisible => this._visible && this.gearShown && (this._group == null || this._group.internalVisible);
 
         public bool grayed { get => this._grayed; set => this._grayed = value; }
 

@@ -2,8 +2,8 @@
 // is a plain JSON description (an asset named "<name>_fui" in its bundle) of its items: components
 // with their type, controllers and their pages, transitions and their durations, and children by
 // name and type (a child made from another component names it by url; a list names its default
-// item; a text, a data string or a group where the package gives one). CreateObject builds blank
-// objects of those types.
+// item; a text, a data string, a group or a display gear (a controller and the pages it is shown
+// on) where the package gives one). CreateObject builds blank objects of those types.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -300,6 +300,15 @@ namespace FairyGUI
                     if (Text(c, "group") is string group)
                     {
                         groups.Add(child, group);
+                    }
+                    if (c.TryGetProperty("gear", out JsonElement gear))
+                    {
+                        List<int> shownOn = new List<int>();
+                        foreach (JsonElement page in gear.GetProperty("pages").EnumerateArray())
+                        {
+                            shownOn.Add(page.GetInt32());
+                        }
+                        com.GetController(gear.GetProperty("controller").GetString()).AddDisplayGear(child, shownOn.ToArray());
                     }
                     com.AddChild(child);
                 }

@@ -1,4 +1,4 @@
-// Stand-in for the game server: a DFDC_2 free game is a spin with random reels of symbols 1 to 17.
+// Stand-in for the game server: one DFDC_2 free game of the account's round (SlotsGame1); state 1 where none is owed.
 using ETHotfix;
 
 namespace Server
@@ -7,9 +7,13 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_FreeGame_SlotsDFDC2 request, MP2C_FreeGame_SlotsDFDC2 response)
 		{
-			response.State = 0;
-			response.FreeGame = new M_Slots_DFDC2Info { Result = { SlotsRules.Reels(1, 17) } };
-			response.TotalGold = SlotsRules.GoldOf(session);
+			LobbyPlayer player = session.Server.PlayerOf(session);
+			long bet = SlotsGame1.DFDC_2.RoundOf(session.AccountId)?.Bet ?? 0;
+			SlotsGame1.Spin spin = SlotsGame1.DFDC_2.PlayFree(player, session.AccountId, out int remaining);
+			response.State = spin == null? 1 : 0;
+			response.FreeGame = C2MP_Settle_SlotsDFDC2Handler.Info(spin, bet);
+			response.RemainingCount = remaining;
+			response.TotalGold = player.Info.NGold;
 		}
 	}
 }

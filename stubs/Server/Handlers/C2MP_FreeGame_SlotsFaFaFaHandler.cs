@@ -1,4 +1,4 @@
-// Stand-in for the game server: a FFF free game is a spin with random reels of symbols 1 to 11.
+// Stand-in for the game server: one FFF free game of the account's round (SlotsGame1); state 1 where none is owed.
 using ETHotfix;
 
 namespace Server
@@ -7,9 +7,12 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_FreeGame_SlotsFaFaFa request, MP2C_FreeGame_SlotsFaFaFa response)
 		{
-			response.State = 0;
-			response.FreeGame = new M_Slots_FFF_Info { Result = { SlotsRules.Reels(1, 11) } };
-			response.TotalGold = SlotsRules.GoldOf(session);
+			LobbyPlayer player = session.Server.PlayerOf(session);
+			SlotsGame1.Spin spin = SlotsGame1.FFF.PlayFree(player, session.AccountId, out int remaining);
+			response.State = spin == null? 1 : 0;
+			response.FreeGame = C2MP_Settle_SlotsFFFHandler.Info(spin);
+			response.RemainingCount = remaining;
+			response.TotalGold = player.Info.NGold;
 		}
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for the game server: a PigBank free game is a spin of Type 0 with random reels of
-// symbols 1 to 13 (13, the three-row gold column, comes in free games only).
+// Stand-in for the game server: one PigBank free game of the account's round (SlotsGame1), Type 1 with
+// its bonus game where six pigs start one; state 1 where none is owed.
 using ETHotfix;
 
 namespace Server
@@ -8,10 +8,14 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_FreeGame_SlotsPiggyBanker request, MP2C_FreeGame_SlotsPiggyBanker response)
 		{
-			response.State = 0;
-			response.Type = 0;
-			response.Info = new M_Slots_PiggyBanker_Info { Result = { SlotsRules.Reels(1, 13) } };
-			response.TotalGold = SlotsRules.GoldOf(session);
+			LobbyPlayer player = session.Server.PlayerOf(session);
+			SlotsGame1.Spin spin = SlotsGame1.PigBank.PlayFree(player, session.AccountId, out int remaining);
+			response.State = spin == null? 1 : 0;
+			response.Type = spin?.Type ?? 0;
+			response.Info = C2MP_Settle_SlotsPiggyBankerHandler.Info(spin);
+			response.BonusInfo = spin?.Bonus ?? new M_Slots_PiggyBanker_Bonus_Info();
+			response.RemainingCount = remaining;
+			response.TotalGold = player.Info.NGold;
 		}
 	}
 }

@@ -1,4 +1,5 @@
-// Stand-in for the game server: a WL_2 free game is a spin with random reels of symbols 1 to 13.
+// Stand-in for the game server: one WL_2 free game of the account's round, at the picked dragon's
+// multiple (SlotsGame1); state 1 where none is owed.
 using ETHotfix;
 
 namespace Server
@@ -7,9 +8,12 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_FreeGame_SlotsWL2 request, MP2C_FreeGame_SlotsWL2 response)
 		{
-			response.State = 0;
-			response.FreeGame = new M_Slots_WL2_Info { Result = { SlotsRules.Reels(1, 13) } };
-			response.TotalGold = SlotsRules.GoldOf(session);
+			LobbyPlayer player = session.Server.PlayerOf(session);
+			SlotsGame1.Spin spin = SlotsGame1.WL_2.PlayFree(player, session.AccountId, out int remaining);
+			response.State = spin == null? 1 : 0;
+			response.FreeGame = C2MP_Settle_SlotsWL2Handler.Info(spin);
+			response.RemainingCount = remaining;
+			response.TotalGold = player.Info.NGold;
 		}
 	}
 }

@@ -1,4 +1,5 @@
-// Stand-in for the game server: a WL free game is a spin with random reels of symbols 1 to 12.
+// Stand-in for the game server: one WL free game of the account's round, at the picked dragon's
+// multiple (SlotsGame1); state 1 where none is owed.
 using ETHotfix;
 
 namespace Server
@@ -7,9 +8,12 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_FreeGame_SlotsWL request, MP2C_FreeGame_SlotsWL response)
 		{
-			response.State = 0;
-			response.FreeGame = new M_Slots_WL_Info { Result = { SlotsRules.Reels(1, 12) } };
-			response.TotalGold = SlotsRules.GoldOf(session);
+			LobbyPlayer player = session.Server.PlayerOf(session);
+			SlotsGame1.Spin spin = SlotsGame1.WL.PlayFree(player, session.AccountId, out int remaining);
+			response.State = spin == null? 1 : 0;
+			response.FreeGame = C2MP_Settle_SlotsWLHandler.Info(spin);
+			response.RemainingCount = remaining;
+			response.TotalGold = player.Info.NGold;
 		}
 	}
 }

@@ -1,5 +1,7 @@
-// Stand-in for the game server: asked on entering a slots game whether a free game was left
-// unfinished; none is kept, so the answer is State 1 (State 0 would restore one).
+// Stand-in for the game server: asked on entering DFDC, DFDC_2, FFF, WL, WL_2, PANDA or PigBank (the
+// game of the player's room) whether free games were left unfinished: state 0 with the round kept
+// (SlotsGame1: its bet, count, games played, win so far, last reels, the dragon picked, whether the
+// turntable is still to turn), else state 1.
 using ETHotfix;
 
 namespace Server
@@ -8,7 +10,20 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_FreeGame_Slots_Reconnect request, MP2C_FreeGame_Slots_Reconnect response)
 		{
-			response.State = 1;
+			SlotsGame1 game = SlotsGame1.OfRoom(session.Server.PlayerOf(session).RoomId);
+			SlotsGame1.Round round = game?.RoundOf(session.AccountId);
+			if (round == null)
+			{
+				response.State = 1;
+				return;
+			}
+			response.Bet = round.Bet;
+			response.Symbol = round.LongType >= 0? 18 - round.LongType : 5;
+			response.CurrentTotalCount = round.Total;
+			response.UsedCount = round.Used;
+			response.Gold = round.Gold;
+			response.IsNeedSelectFreeGame = game == SlotsGame1.PANDA && round.Pending;
+			response.Result.AddRange(round.Last);
 		}
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for the game server: a DFDC_2 spin is pushed back as MP2C_Settle_SlotsDFDC2 with random reels of symbols
-// 1 to 17; nothing is won.
+// Stand-in for the game server: a DFDC_2 spin (SlotsGame1) is pushed back as MP2C_Settle_SlotsDFDC2 with
+// the bet's Grand jackpot after it; state 1 where the bet is refused.
 using ETHotfix;
 
 namespace Server
@@ -8,7 +8,22 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_Settle_SlotsDFDC2 message)
 		{
-			session.Send(new MP2C_Settle_SlotsDFDC2 { State = 0, Info = new M_Slots_DFDC2Info { Result = { SlotsRules.Reels(1, 17) } }, TotalGold = SlotsRules.GoldOf(session) });
+			LobbyPlayer player = session.Server.PlayerOf(session);
+			SlotsGame1.Spin spin = SlotsGame1.DFDC_2.Settle(player, session.AccountId, message.Bet);
+			session.Send(new MP2C_Settle_SlotsDFDC2 { State = spin == null? 1 : 0, Info = Info(spin, message.Bet), TotalGold = player.Info.NGold });
+		}
+
+		public static M_Slots_DFDC2Info Info(SlotsGame1.Spin spin, long bet)
+		{
+			M_Slots_DFDC2Info info = new M_Slots_DFDC2Info { GrandJp = SlotsGame1.DFDC_2.Jackpot(bet, 4) };
+			if (spin != null)
+			{
+				info.Result.AddRange(spin.Reels);
+				info.Gold = spin.Gold;
+				info.JPType = spin.JPType;
+				info.JPGold = spin.JPGold;
+			}
+			return info;
 		}
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for the game server: a DFDC spin is pushed back as MP2C_Settle_SlotsDFDC with random reels of symbols
-// 1 to 17; nothing is won.
+// Stand-in for the game server: a DFDC spin (SlotsGame1) is pushed back as MP2C_Settle_SlotsDFDC, state 1
+// where the bet is refused; then the bet's jackpot pools, grown by it (MP2C_SlotsDFDC_JP).
 using ETHotfix;
 
 namespace Server
@@ -8,7 +8,24 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_Settle_SlotsDFDC message)
 		{
-			session.Send(new MP2C_Settle_SlotsDFDC { State = 0, Info = new M_SlotsInfo { Result = { SlotsRules.Reels(1, 17) } }, TotalGold = SlotsRules.GoldOf(session) });
+			LobbyPlayer player = session.Server.PlayerOf(session);
+			SlotsGame1.Spin spin = SlotsGame1.DFDC.Settle(player, session.AccountId, message.Bet);
+			session.Send(new MP2C_Settle_SlotsDFDC { State = spin == null? 1 : 0, Info = Info(spin), TotalGold = player.Info.NGold });
+			MP2C_SlotsDFDC_Switch_Bet pools = C2MP_SlotsDFDC_Switch_BetHandler.Pools(message.Bet);
+			session.Send(new MP2C_SlotsDFDC_JP { Mini = pools.Mini, Minor = pools.Minor, Major = pools.Major, Grand = pools.Grand });
+		}
+
+		public static M_SlotsInfo Info(SlotsGame1.Spin spin)
+		{
+			M_SlotsInfo info = new M_SlotsInfo();
+			if (spin != null)
+			{
+				info.Result.AddRange(spin.Reels);
+				info.Gold = spin.Gold;
+				info.JPType = spin.JPType;
+				info.JPGold = spin.JPGold;
+			}
+			return info;
 		}
 	}
 }

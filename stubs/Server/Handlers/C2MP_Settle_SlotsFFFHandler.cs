@@ -1,5 +1,5 @@
-// Stand-in for the game server: a FFF spin is pushed back as MP2C_Settle_SlotsFFF with random reels of symbols
-// 1 to 11; nothing is won.
+// Stand-in for the game server: a FFF spin (SlotsGame1) is pushed back as MP2C_Settle_SlotsFFF; state 1
+// where the bet is refused.
 using ETHotfix;
 
 namespace Server
@@ -8,7 +8,21 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_Settle_SlotsFFF message)
 		{
-			session.Send(new MP2C_Settle_SlotsFFF { State = 0, Info = new M_Slots_FFF_Info { Result = { SlotsRules.Reels(1, 11) } }, TotalGold = SlotsRules.GoldOf(session) });
+			LobbyPlayer player = session.Server.PlayerOf(session);
+			SlotsGame1.Spin spin = SlotsGame1.FFF.Settle(player, session.AccountId, message.Bet);
+			session.Send(new MP2C_Settle_SlotsFFF { State = spin == null? 1 : 0, Info = Info(spin), TotalGold = player.Info.NGold });
+		}
+
+		public static M_Slots_FFF_Info Info(SlotsGame1.Spin spin)
+		{
+			M_Slots_FFF_Info info = new M_Slots_FFF_Info();
+			if (spin != null)
+			{
+				info.Result.AddRange(spin.Reels);
+				info.Gold = spin.Gold;
+				info.Overall = spin.Overall;
+			}
+			return info;
 		}
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for the game server: a PANDA spin is pushed back as MP2C_Settle_SlotsPanda with random reels of symbols
-// 1 to 12; nothing is won.
+// Stand-in for the game server: a PANDA spin (SlotsGame1) is pushed back as MP2C_Settle_SlotsPanda; state 1
+// where the bet is refused.
 using ETHotfix;
 
 namespace Server
@@ -8,7 +8,20 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_Settle_SlotsPanda message)
 		{
-			session.Send(new MP2C_Settle_SlotsPanda { State = 0, Info = new M_Slots_Panda_Info { Result = { SlotsRules.Reels(1, 12) } }, TotalGold = SlotsRules.GoldOf(session) });
+			LobbyPlayer player = session.Server.PlayerOf(session);
+			SlotsGame1.Spin spin = SlotsGame1.PANDA.Settle(player, session.AccountId, message.Bet);
+			session.Send(new MP2C_Settle_SlotsPanda { State = spin == null? 1 : 0, Info = Info(spin), TotalGold = player.Info.NGold });
+		}
+
+		public static M_Slots_Panda_Info Info(SlotsGame1.Spin spin)
+		{
+			M_Slots_Panda_Info info = new M_Slots_Panda_Info();
+			if (spin != null)
+			{
+				info.Result.AddRange(spin.Reels);
+				info.Gold = spin.Gold;
+			}
+			return info;
 		}
 	}
 }

@@ -1,5 +1,6 @@
-// Stand-in for the game server: a PigBank spin is pushed back as MP2C_Settle_SlotsPiggyBanker of
-// Type 0 (a plain spin) with random reels of symbols 1 to 12; nothing is won.
+// Stand-in for the game server: a PigBank spin (SlotsGame1) is pushed back as MP2C_Settle_SlotsPiggyBanker:
+// Type 1 with its bonus game where six pigs start one, Type 2 where three banks offer the choice, else 0;
+// state 1 where the bet is refused. Then the bet's Major and Grand, grown by it (MP2C_SlotsPiggyBanker_JP).
 using ETHotfix;
 
 namespace Server
@@ -8,7 +9,25 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_Settle_SlotsPiggyBanker message)
 		{
-			session.Send(new MP2C_Settle_SlotsPiggyBanker { State = 0, Type = 0, Info = new M_Slots_PiggyBanker_Info { Result = { SlotsRules.Reels(1, 12) } }, TotalGold = SlotsRules.GoldOf(session) });
+			LobbyPlayer player = session.Server.PlayerOf(session);
+			SlotsGame1.Spin spin = SlotsGame1.PigBank.Settle(player, session.AccountId, message.Bet);
+			session.Send(new MP2C_Settle_SlotsPiggyBanker
+			{
+				State = spin == null? 1 : 0, Type = spin?.Type ?? 0, Info = Info(spin), BonusInfo = spin?.Bonus ?? new M_Slots_PiggyBanker_Bonus_Info(),
+				TotalGold = player.Info.NGold,
+			});
+			session.Send(new MP2C_SlotsPiggyBanker_JP { Major = SlotsGame1.PigBank.Jackpot(message.Bet, 3), Grand = SlotsGame1.PigBank.Jackpot(message.Bet, 4) });
+		}
+
+		public static M_Slots_PiggyBanker_Info Info(SlotsGame1.Spin spin)
+		{
+			M_Slots_PiggyBanker_Info info = new M_Slots_PiggyBanker_Info();
+			if (spin != null)
+			{
+				info.Result.AddRange(spin.Reels);
+				info.Gold = spin.Type == 1? 0 : spin.Gold;
+			}
+			return info;
 		}
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for the game server: a WL_2 spin is pushed back as MP2C_Settle_SlotsWL2 with random reels of symbols
-// 1 to 13; nothing is won.
+// Stand-in for the game server: a WL_2 spin (SlotsGame1) is pushed back as MP2C_Settle_SlotsWL2; state 1
+// where the bet is refused.
 using ETHotfix;
 
 namespace Server
@@ -8,7 +8,23 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_Settle_SlotsWL2 message)
 		{
-			session.Send(new MP2C_Settle_SlotsWL2 { State = 0, Info = new M_Slots_WL2_Info { Result = { SlotsRules.Reels(1, 13) } }, TotalGold = SlotsRules.GoldOf(session) });
+			LobbyPlayer player = session.Server.PlayerOf(session);
+			SlotsGame1.Spin spin = SlotsGame1.WL_2.Settle(player, session.AccountId, message.Bet);
+			session.Send(new MP2C_Settle_SlotsWL2 { State = spin == null? 1 : 0, Info = Info(spin), TotalGold = player.Info.NGold });
+		}
+
+		public static M_Slots_WL2_Info Info(SlotsGame1.Spin spin)
+		{
+			M_Slots_WL2_Info info = new M_Slots_WL2_Info();
+			if (spin != null)
+			{
+				info.Result.AddRange(spin.Reels);
+				info.Gold = spin.Gold;
+				info.DragonOdds = spin.DragonOdds;
+				info.JPType = spin.JPType;
+				info.RedPacketGold = spin.RedPacketGold;
+			}
+			return info;
 		}
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for the game server: a WL spin is pushed back as MP2C_Settle_SlotsWL with random reels of symbols
-// 1 to 12; nothing is won.
+// Stand-in for the game server: a WL spin (SlotsGame1) is pushed back as MP2C_Settle_SlotsWL; state 1
+// where the bet is refused.
 using ETHotfix;
 
 namespace Server
@@ -8,7 +8,22 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_Settle_SlotsWL message)
 		{
-			session.Send(new MP2C_Settle_SlotsWL { State = 0, Info = new M_Slots_WL_Info { Result = { SlotsRules.Reels(1, 12) } }, TotalGold = SlotsRules.GoldOf(session) });
+			LobbyPlayer player = session.Server.PlayerOf(session);
+			SlotsGame1.Spin spin = SlotsGame1.WL.Settle(player, session.AccountId, message.Bet);
+			session.Send(new MP2C_Settle_SlotsWL { State = spin == null? 1 : 0, Info = Info(spin), TotalGold = player.Info.NGold });
+		}
+
+		public static M_Slots_WL_Info Info(SlotsGame1.Spin spin)
+		{
+			M_Slots_WL_Info info = new M_Slots_WL_Info();
+			if (spin != null)
+			{
+				info.Result.AddRange(spin.Reels);
+				info.Gold = spin.Gold;
+				info.DragonOdds = spin.DragonOdds;
+				info.RedOdds = spin.RedOdds;
+			}
+			return info;
 		}
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for the game server: sitting down at a DFDC_2 table answers the player's gold and the bet the
-// table starts at (the first row of the client's DFDC_2YaFenRateConfig).
+// Stand-in for the game server: sitting down at a DFDC_2 table answers the player's gold, the bet the
+// table starts at (the first row of the client's DFDC_2YaFenRateConfig) and that bet's Grand jackpot.
 using ETHotfix;
 
 namespace Server
@@ -11,6 +11,7 @@ namespace Server
 			response.Gold = SlotsRules.GoldOf(session);
 			response.Bet = SlotsRules.FirstRow("DFDC_2YaFenRateConfig", "rate");
 			response.Symbol = (int) SlotsRules.FirstRow("DFDC_2YaFenRateConfig", "symbol");
+			response.GrandJp = SlotsGame1.DFDC_2.Jackpot(response.Bet, 4);
 		}
 	}
 }

@@ -1,5 +1,5 @@
-// Stand-in for the game server: sitting down at a DFDC table answers the player's gold and the bet the
-// table starts at (the first row of the client's DFDCYaFenRateConfig).
+// Stand-in for the game server: sitting down at a DFDC table answers the player's gold, the bet the
+// table starts at (the first row of the client's DFDCYaFenRateConfig) and that bet's jackpots.
 using ETHotfix;
 
 namespace Server
@@ -11,6 +11,8 @@ namespace Server
 			response.Gold = SlotsRules.GoldOf(session);
 			response.Bet = SlotsRules.FirstRow("DFDCYaFenRateConfig", "rate");
 			response.Symbol = 5;
+			MP2C_SlotsDFDC_Switch_Bet pools = C2MP_SlotsDFDC_Switch_BetHandler.Pools(response.Bet);
+			(response.Mini, response.Minor, response.Major, response.Grand) = (pools.Mini, pools.Minor, pools.Major, pools.Grand);
 		}
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for the game server: sitting down at a PigBank table answers the player's gold and the bet
-// the table starts at (the first row of the client's PigBankYaFenRateConfig).
+// the table starts at (the first row of the client's PigBankYaFenRateConfig) and that bet's Major and Grand.
 using ETHotfix;
 
 namespace Server
@@ -10,6 +10,8 @@ namespace Server
 		{
 			response.Gold = SlotsRules.GoldOf(session);
 			response.Bet = SlotsRules.FirstRow("PigBankYaFenRateConfig", "rate");
+			response.Major = SlotsGame1.PigBank.Jackpot(response.Bet, 3);
+			response.Grand = SlotsGame1.PigBank.Jackpot(response.Bet, 4);
 		}
 	}
 }

@@ -7,6 +7,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using ETHotfix;
 using ETModel;
 
@@ -19,6 +20,10 @@ namespace Server
 		public static readonly SlotsGame2 SweetBonanza = new SlotsGame2("SweetBonanza", false, 23);
 		public static readonly SlotsGame2 Gatot = new SlotsGame2("Gatot", false, 25);
 		public static readonly SlotsGame2 Mahjong = new SlotsGame2("Mahjong", true, 18);
+
+		public static readonly SlotsGame2[] All = { Zeus, StarLightPrincess, SweetBonanza, Gatot, Mahjong };
+
+		public EServerGameId Id => (EServerGameId) Enum.Parse(typeof(EServerGameId), "Slots_" + this.Name);
 
 		/// <summary>Settle types of the client (E_Settle_Type): a bet, a bet with more scatters, bought free spins.</summary>
 		public const int Normal = 0, UpScatter = 1, BuyFree = 2;
@@ -61,6 +66,33 @@ namespace Server
 			public long Gold;
 			public int CarriedRate;
 			public M_Slots_Zeus_Info Last;
+			public Record Record;
+		}
+
+		/// <summary>A settled round of play: a paid spin and the free spins it started, for the ranks' play back.</summary>
+		public sealed class Record
+		{
+			public long AccountId;
+			public long Bet;
+			public long Win;
+			public long Time;
+			public readonly List<M_Slots_Zeus_Info> Spins = new List<M_Slots_Zeus_Info>();
+		}
+
+		/// <summary>The rounds that won, the biggest first (at most 100).</summary>
+		public readonly List<Record> Records = new List<Record>();
+
+		private void Keep(Record record)
+		{
+			if (record.Win > 0)
+			{
+				this.Records.Add(record);
+				this.Records.Sort((a, b) => b.Win.CompareTo(a.Win));
+				if (this.Records.Count > 100)
+				{
+					this.Records.RemoveAt(100);
+				}
+			}
 		}
 
 		public FreeGame FreeGameOf(long accountId)
@@ -82,10 +114,16 @@ namespace Server
 			int scatters = type == BuyFree? this.FreeTrigger : type == UpScatter? Random.Next(0, this.FreeTrigger + 1) : 0;
 			M_Slots_Zeus_Info info = this.Spin(bet, scatters, 0, out int scatterCount, out int rate);
 			player.Server.PayWin(player, bet, info.Gold);
+			Record record = new Record { AccountId = accountId, Bet = bet, Win = info.Gold, Time = LobbyFeatures.Now };
+			record.Spins.Add(info);
 			if (scatterCount >= this.FreeTrigger)
 			{
 				isFreeGame = true;
-				this.freeGames[accountId] = new FreeGame() { Bet = bet, Total = this.FreeCount(scatterCount, 0), Last = info };
+				this.freeGames[accountId] = new FreeGame() { Bet = bet, Total = this.FreeCount(scatterCount, 0), Last = info, Record = record };
+			}
+			else
+			{
+				this.Keep(record);
 			}
 			return info;
 		}
@@ -100,24 +138,27 @@ namespace Server
 				return null;
 			}
 			M_Slots_Zeus_Info info = this.Spin(freeGame.Bet, 0, this.IsMahjong? -1 : freeGame.CarriedRate, out int scatterCount, out int rate);
-			freeGame.CarriedRate = rate;
+			freeGame.CarriedRate = this == SweetBonanza? 0 : rate;
 			freeGame.Used++;
-			if (scatterCount >= this.FreeTrigger)
+			if (scatterCount >= 3)
 			{
 				freeGame.Total = this.FreeCount(scatterCount, freeGame.Total);
 			}
 			freeGame.Gold += info.Gold;
 			freeGame.Last = info;
+			freeGame.Record.Spins.Add(info);
+			freeGame.Record.Win += info.Gold;
 			player.Server.PayWin(player, freeGame.Bet, info.Gold);
 			remaining = freeGame.Total - freeGame.Used;
 			if (remaining <= 0)
 			{
 				this.freeGames.Remove(accountId);
+				this.Keep(freeGame.Record);
 			}
 			return info;
 		}
 
-		/// <summary>Scatters that start free spins: 4 in the tumbling games (ScatterCount > 3), 3 in Mahjong.</summary>
+		/// <summary>Scatters that start free spins: 4 in the tumbling games (ScatterCount > 3), 3 in Mahjong; in free spins 3 add more in all.</summary>
 		public int FreeTrigger => this.IsMahjong? 3 : 4;
 
 		public int FreeCount(int scatterCount, int total)
@@ -141,7 +182,7 @@ namespace Server
 				source.Add(new List<int>());
 				for (int j = 0; j < this.Depth; j++)
 				{
-					source[i].Add(this.RandomSymbol());
+					source[i].Add(this.RandomSymbol(i));
 				}
 			}
 			List<int> reels = new List<int>();
@@ -164,7 +205,8 @@ namespace Server
 			return info;
 		}
 
-		private int RandomSymbol()
+		/// <summary>A reel's next symbol; Mahjong's first reel has no wild or gold one (its first symbols start the ways, and have pays).</summary>
+		private int RandomSymbol(int reel)
 		{
 			int roll = Random.Next(0, 100);
 			if (roll < 4)
@@ -175,7 +217,7 @@ namespace Server
 			{
 				return Random.Next(11, this.MaxSymbol + 1);
 			}
-			if (this.IsMahjong && roll < 12)
+			if (this.IsMahjong && roll < 12 && reel > 0)
 			{
 				return Random.Next(10, this.MaxSymbol + 1);
 			}
@@ -186,7 +228,8 @@ namespace Server
 		/// SlotsHelperComponent.Calculate and GetAllResult, cascade after cascade: a symbol under 10
 		/// seen 8 times or more pays GetWinRate * bet / 100 and is taken away; the multipliers (over
 		/// 10) on the last grid, with the free game's carried ones, multiply the line wins (5000 x bet
-		/// at most); 4 scatters or more pay GetWinRate(10, n) / 100 x bet.
+		/// at most), where there are any (SlotsZeusMainFSMComponent's multiplier path); 4 scatters or
+		/// more pay GetWinRate(10, n) / 100 x bet.
 		/// </summary>
 		private long Tumble(List<List<int>> source, long bet, int carriedRate, out int scatterCount, out int rate)
 		{
@@ -231,13 +274,13 @@ namespace Server
 					}
 					while (reels[i].Count < this.Depth)
 					{
-						int symbol = this.RandomSymbol();
+						int symbol = this.RandomSymbol(i);
 						reels[i].Add(symbol);
 						source[i].Add(symbol);
 					}
 				}
 			}
-			rate = carriedRate;
+			int multiples = 0;
 			for (int i = 0; i < this.ReelCount; i++)
 			{
 				for (int j = 0; j < this.Rows; j++)
@@ -247,14 +290,17 @@ namespace Server
 					{
 						scatterCount++;
 					}
-					if (symbol > 10 && lineWin > 0)
+					if (symbol > 10)
 					{
-						rate += MultipleOf(symbol);
+						multiples += MultipleOf(symbol);
 					}
 				}
 			}
-			if (lineWin > 0 && rate > 0)
+			// The multipliers (with the free spins' carried ones) count only where the last grid has one and a line won.
+			rate = carriedRate;
+			if (lineWin > 0 && multiples > 0)
 			{
+				rate += multiples;
 				lineWin *= rate;
 			}
 			lineWin = Math.Min(lineWin, bet * 5000);
@@ -266,24 +312,13 @@ namespace Server
 		/// Slots_Mahjong_Helper.Calculate and GetAllResult: a symbol of reel 1 found (or a wild 10, or
 		/// its gold form + 10) on 3 reels or more in a row pays the product of its counts on those
 		/// reels x GetWinRate / 100 x bet x the cascade's multiple; the winners go (a gold one turns wild) and the rest tumble.
-		/// Scatters (9) are counted on the first grid.
+		/// Scatters (9) are counted on the last grid, as the client counts them once a drop pays nothing.
 		/// </summary>
 		private long Mahjong_Cascade(List<List<int>> source, long bet, bool isFree, out int scatterCount, out int rate)
 		{
 			List<List<int>> reels = source.ConvertAll(r => new List<int>(r));
 			long gold = 0;
-			scatterCount = 0;
 			rate = 0;
-			for (int i = 0; i < this.ReelCount; i++)
-			{
-				for (int j = 0; j < this.Rows; j++)
-				{
-					if (reels[i][j] == 9)
-					{
-						scatterCount++;
-					}
-				}
-			}
 			for (int round = 0; round < 20; round++)
 			{
 				long roundRate = 0;
@@ -352,11 +387,16 @@ namespace Server
 					}
 					while (reels[i].Count < this.Depth)
 					{
-						int symbol = this.RandomSymbol();
+						int symbol = this.RandomSymbol(i);
 						reels[i].Add(symbol);
 						source[i].Add(symbol);
 					}
 				}
+			}
+			scatterCount = 0;
+			for (int i = 0; i < this.ReelCount; i++)
+			{
+				scatterCount += reels[i].GetRange(0, this.Rows).Count(symbol => symbol == 9);
 			}
 			return gold;
 		}

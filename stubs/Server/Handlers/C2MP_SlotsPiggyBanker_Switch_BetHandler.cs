@@ -1,0 +1,14 @@
+// Stand-in for the game server: a PigBank bet chosen answers its Major and Grand jackpots (SlotsGame1's pool of that bet).
+using ETHotfix;
+
+namespace Server
+{
+	public class C2MP_SlotsPiggyBanker_Switch_BetHandler : Handler<C2MP_SlotsPiggyBanker_Switch_Bet, MP2C_SlotsPiggyBanker_Switch_Bet>
+	{
+		protected override void Run(ServerSession session, C2MP_SlotsPiggyBanker_Switch_Bet request, MP2C_SlotsPiggyBanker_Switch_Bet response)
+		{
+			response.Major = SlotsGame1.PigBank.Jackpot(request.Bet, 3);
+			response.Grand = SlotsGame1.PigBank.Jackpot(request.Bet, 4);
+		}
+	}
+}
