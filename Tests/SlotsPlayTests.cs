@@ -1,0 +1,441 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Reflection;
+using ETHotfix;
+using FairyGUI;
+using Server;
+using Xunit;
+
+namespace Tests
+{
+	/// <summary>
+	/// The slots games played against the server stand-in as a player plays them (issue 20): bets
+	/// taken, wins paid, free games, picks, turntables, bonus and jackpot games carried through to the
+	/// gold the server keeps. Where a test needs a spin of a kind, it seeds the server's draws with a
+	/// seed that gives one (tried first on an account of a server no one plays on).
+	/// </summary>
+	public class SlotsPlayTests
+	{
+		private const string Account = "62-81239020";
+
+		private static GameServer server;
+
+		/// <summary>A server no one plays on, for trying seeds.</summary>
+		private static GameServer scratch;
+
+		private static string Scene => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene;
+
+		private static long ServerGold => server.LobbyPlayerOf(server.AccountIdOf(Account)).Info.NGold;
+
+		private static long Id => server.AccountIdOf(Account);
+
+		private static void Wait(int ms)
+		{
+			Stopwatch clock = Stopwatch.StartNew();
+			Player.RunUntil(() => clock.ElapsedMilliseconds > ms, ms + 5000);
+		}
+
+		private static void Click(string path)
+		{
+			Launcher.Terminal.Run("click " + path);
+		}
+
+		/// <summary>The program in the lobby, logged in to this server as a phone account.</summary>
+		private static void InLobby()
+		{
+			Player.Start();
+			if (server == null)
+			{
+				server = Player.NewServer();
+				scratch = new GameServer(server.Settings);
+				Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
+				Player.LogInEstablished(server, Account);
+			}
+			if (Scene != SceneType.Lobby && Scene != SceneType.Room)
+			{
+				InGameToolHelper.LeaveGame();
+				Player.RunUntil(() => Scene == SceneType.Room, 30000);
+			}
+			Stopwatch clock = Stopwatch.StartNew();
+			Player.RunUntil(() =>
+			{
+				if (Scene == SceneType.Room && clock.ElapsedMilliseconds > 1000)
+				{
+					clock.Restart();
+					Click("Room/closeButton");
+				}
+				return Scene == SceneType.Lobby;
+			}, 30000);
+			Wait(1500);
+			FUIHelper.CloseAllWindows();
+		}
+
+		/// <summary>The lobby tile, then the room's quick start, until the game's screen has its table.</summary>
+		private static T Enter<T>(string tile) where T : ETHotfix.Component
+		{
+			InLobby();
+			Click($"Lobby/GameList/{tile}/spine_GLoader");
+			Player.RunUntil(() => Scene == SceneType.Room, 30000);
+			Wait(500);
+			Click("Room/Btn_QuickGame");
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<T>() != null && Scene == tile + "_Game"
+					&& ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished, 30000);
+			Wait(1000);
+			return ETHotfix.Game.Scene.GetComponent<T>();
+		}
+
+		private static bool Shown(string path)
+		{
+			GObject at = GRoot.inst;
+			foreach (string name in path.Split('/'))
+			{
+				at = Visible(at).FirstOrDefault(o => o.name == name);
+				if (at == null)
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
+		/// <summary>The visible children of an object, through unnamed windows.</summary>
+		private static IEnumerable<GObject> Visible(GObject parent)
+		{
+			if (!(parent is GComponent com))
+			{
+				yield break;
+			}
+			foreach (GObject child in com.GetChildren().Where(c => c.internalVisible))
+			{
+				if (string.IsNullOrEmpty(child.name) || child is GWindow)
+				{
+					foreach (GObject inner in Visible(child))
+					{
+						yield return inner;
+					}
+				}
+				yield return child;
+			}
+		}
+
+		/// <summary>Runs the game until done says so, taking the windows that wait for the player (a skip, collect or pick button) as a player would.</summary>
+		private static void PlayUntil(Func<bool> done, int timeoutMs, params string[] buttons)
+		{
+			Stopwatch clock = Stopwatch.StartNew();
+			Player.RunUntil(() =>
+			{
+				if (clock.ElapsedMilliseconds > 1000)
+				{
+					clock.Restart();
+					foreach (string button in buttons.Where(Shown))
+					{
+						Click(button);
+					}
+				}
+				return done();
+			}, timeoutMs);
+		}
+
+		private static string Text(string path)
+		{
+			GObject at = GRoot.inst;
+			foreach (string name in path.Split('/'))
+			{
+				at = Visible(at).First(o => o.name == name);
+			}
+			return at.text;
+		}
+
+		/// <summary>Whether the game's FSM is in its Idle state, waiting for a spin.</summary>
+		private static bool Idle(object fsmComponent)
+		{
+			object fsm = fsmComponent.GetType().GetField("fsm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fsmComponent);
+			return fsm.GetType().GetProperty("m_State").GetValue(fsm) == fsmComponent.GetType().GetField("Idle_State").GetValue(fsmComponent);
+		}
+
+		/// <summary>Seeds the server's draws so that the game's next paid spin at the bet is one wanted picks.</summary>
+		private static void Rig(SlotsGame1 game, long bet, Func<SlotsGame1.Spin, SlotsGame1.Round, bool> wanted)
+		{
+			for (int seed = 1;; seed++)
+			{
+				LobbyPlayer nobody = new LobbyPlayer(-seed, "") { Server = scratch };
+				nobody.Info.NGold = long.MaxValue / 4;
+				SlotsGame1.Random = new Random(seed);
+				if (wanted(game.Settle(nobody, -seed, bet), game.RoundOf(-seed)))
+				{
+					SlotsGame1.Random = new Random(seed);
+					return;
+				}
+			}
+		}
+
+		private static void Rig(SlotsGame2 game, Func<int, bool> wanted)
+		{
+			for (int seed = 1;; seed++)
+			{
+				SlotsGame2.Random = new Random(seed);
+				if (wanted(-seed))
+				{
+					SlotsGame2.Random = new Random(seed);
+					return;
+				}
+			}
+		}
+
+		/// <summary>
+		/// DFDC (items 1, 4 and 11): the bet is taken and the win paid as the server settles them;
+		/// mid-spin the game's menu does not open; the jackpots show the server's pools of the bet, and
+		/// bats on the three middle reels open the jackpot game, which pays its pool.
+		/// </summary>
+		[Fact]
+		public void DFDC_TheWinIsPaidTheJackpotsShowThePoolsAndBatsOpenTheJackpotGame()
+		{
+			FUIDFDCMainComponent dfdc = Enter<FUIDFDCMainComponent>("Slots_DFDC");
+			long bet = dfdc.CurrentGoldRate;
+			Assert.Equal(SlotsGame1.DFDC.Jackpot(bet, 1), JpInfoComponent.Instance.Slots_DFDC_JpInfo.Mini);
+			Assert.Equal(SlotsGame1.DFDC.Jackpot(bet, 4), JpInfoComponent.Instance.Slots_DFDC_JpInfo.Grand);
+			Assert.True(JpInfoComponent.Instance.Slots_DFDC_JpInfo.Grand >= 500 * dfdc.YaFen);
+
+			Rig(SlotsGame1.DFDC, bet, (spin, round) => spin.Gold > 0 && spin.JPType == 0 && round == null);
+			long before = ServerGold;
+			Click("DFDCMain/Slots_BottomMenu/begin");
+			Click("DFDCMain/Menu/Btn_menu");
+			Assert.False(Shown("DFDCMain/Menu/Slots_Menu/returnButton"));
+			Player.RunUntil(() => Idle(dfdc.FSMComponent) && dfdc.SelfGold == dfdc.totalGold, 30000);
+			Assert.True(dfdc.SlotsInfo.Gold > 0);
+			Assert.Equal(before - dfdc.YaFen + dfdc.SlotsInfo.Gold, ServerGold);
+			Assert.Equal(ServerGold, dfdc.SelfGold);
+
+			Rig(SlotsGame1.DFDC, bet, (spin, round) => spin.JPType > 0 && round == null);
+			before = ServerGold;
+			Click("DFDCMain/Slots_BottomMenu/begin");
+			Player.RunUntil(() => Shown("DFDCJpMain"), 30000);
+			Assert.True(dfdc.SlotsInfo.JPGold >= 10 * dfdc.YaFen);
+			// The player opens the pots one after the other until three match.
+			int item = 0;
+			Stopwatch clock = Stopwatch.StartNew();
+			Player.RunUntil(() =>
+			{
+				if (clock.ElapsedMilliseconds > 700 && Shown("DFDCJpMain"))
+				{
+					clock.Restart();
+					Click($"DFDCJpMain/Btn_JpItem{++item}");
+				}
+				return Idle(dfdc.FSMComponent) && dfdc.SelfGold == dfdc.totalGold;
+			}, 60000);
+			Assert.Equal(before - dfdc.YaFen + dfdc.SlotsInfo.Gold + dfdc.SlotsInfo.JPGold, ServerGold);
+			Assert.Equal(ServerGold, dfdc.SelfGold);
+			InLobby();
+		}
+		/// <summary>
+		/// WL (items 1 and 3): three coins offer the dragons; the player leaves before picking (logs
+		/// out and in again) and comes back to the game, which offers the unfinished free games and
+		/// the pick again; the dragon picked gives its free games, each at that dragon's multiple, and
+		/// the round's wins are paid at its end.
+		/// </summary>
+		[Fact]
+		public void WL_TheDragonsAreOfferedAgainAfterComingBackAndThePickedOneGivesItsFreeGames()
+		{
+			FUIWLMainComponent wl = Enter<FUIWLMainComponent>("Slots_WL");
+			Rig(SlotsGame1.WL, wl.CurrentGoldRate, (spin, round) => round != null);
+			long before = ServerGold;
+			Click("WLMain/Slots_BottomMenu/begin");
+			Player.RunUntil(() => Shown("WLFreeGame"), 30000);
+			Assert.Equal(before - wl.YaFen + wl.SlotsInfo.Gold, ServerGold);
+
+			Player.LogInEstablished(server, Account);
+			wl = Enter<FUIWLMainComponent>("Slots_WL");
+			Player.RunUntil(() => Shown("Dialog"), 10000);
+			Click("Dialog/quickPlayButton");
+			Player.RunUntil(() => Shown("WLFreeGame"), 10000);
+			Wait(500);
+			Click("WLFreeGame/btn_3");
+			Player.RunUntil(() => SlotsGame1.WL.RoundOf(Id)?.Total == 15 && wl.FSMComponent.IsInFreeGame, 20000);
+			Assert.Equal(E_WL_LongType.Long_2, wl.LongType);
+			M_Slots_WL_Info seen = wl.SlotsInfo;
+			PlayUntil(() =>
+			{
+				if (wl.FSMComponent.IsInFreeGame && wl.SlotsInfo != seen)
+				{
+					seen = wl.SlotsInfo;
+					Assert.InRange(seen.DragonOdds, 1, 3);
+				}
+				return !wl.FSMComponent.IsInFreeGame && Idle(wl.FSMComponent) && wl.SelfGold == wl.totalGold;
+			}, 180000);
+			Assert.Null(SlotsGame1.WL.RoundOf(Id));
+			Assert.Equal(ServerGold, wl.SelfGold);
+			InLobby();
+		}
+
+		/// <summary>
+		/// PANDA (item 2): three scatters show the turntable with the multiples and free games of that
+		/// many scatters; turned, it gives the server's free games, and the prize taken in their place
+		/// ends them, paid.
+		/// </summary>
+		[Fact]
+		public void PANDA_TheTurntableGivesTheFreeGamesAndThePrizeTakenEndsThem()
+		{
+			FUIPANDAMainComponent panda = Enter<FUIPANDAMainComponent>("Slots_PANDA");
+			Rig(SlotsGame1.PANDA, panda.CurrentGoldRate, (spin, round) => round != null);
+			Click("PANDAMain/Slots_BottomMenu/begin");
+			Player.RunUntil(() => Shown("PANDATurnTable"), 30000);
+			int scatters = SlotsGame1.PANDA.RoundOf(Id).Scatters;
+			Assert.Equal("x" + SlotsPANDAHelper.ScaterTimes_Dic[scatters][2], Text("PANDATurnTable/small_TurnTable/scater_3"));
+			Assert.Equal(SlotsPANDAHelper.FreeGameTimes_Dic[scatters][3].ToString(), Text("PANDATurnTable/big_TurnTable/freeGame_4"));
+			Click("PANDATurnTable/Btn_ZhuanPan");
+			Player.RunUntil(() => Shown("PANDAFreeGame"), 30000);
+			int games = panda.FSMComponent.TotalFreeGameCount;
+			Assert.Equal(SlotsGame1.PANDA.RoundOf(Id).Total, games);
+			Click("PANDAFreeGame/Btn_CreditPrize");
+			Player.RunUntil(() => SlotsGame1.PANDA.RoundOf(Id) == null && Idle(panda.FSMComponent) && panda.SelfGold == ServerGold, 60000);
+			Assert.True(panda.ScoreWin >= 4 * panda.CurrentGoldRate * games);
+			InLobby();
+		}
+
+		/// <summary>
+		/// PigBank (item 5): three banks offer the bonus game or free games; the bonus game chosen is
+		/// played on the server's spins and pays what its merged pigs won.
+		/// </summary>
+		[Fact]
+		public void PigBank_ThreeBanksOfferTheBonusGameWhichIsPlayedAndPaid()
+		{
+			FUIPigBankMainComponent pigBank = Enter<FUIPigBankMainComponent>("Slots_PigBank");
+			Rig(SlotsGame1.PigBank, pigBank.CurrentGoldRate, (spin, round) => spin.Type == 2);
+			long before = ServerGold;
+			Click("PigBank_Main/Slots_BottomMenu/begin");
+			Player.RunUntil(() => pigBank.FSMComponent.GetType().GetField("fsm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pigBank.FSMComponent)
+					is FSM<SlotsPigBankFSMComponent> fsm && fsm.m_State == pigBank.FSMComponent.FreeGameSelect_State, 30000);
+			long trigger = pigBank.SlotsInfo.Gold;
+			PlayUntil(() => pigBank.FSMComponent.IsInBonusGame, 20000, "PigBank_Main/FreeGame/Btn_PigBank");
+			long bonus = pigBank.PigInfo.Gold;
+			Assert.Equal(before - pigBank.YaFen + trigger + bonus, ServerGold);
+			PlayUntil(() => !pigBank.FSMComponent.IsInBonusGame && Idle(pigBank.FSMComponent) && pigBank.SelfGold == pigBank.totalGold, 120000,
+				"PigBank_FreeGameWin/Btn_Collect");
+			Assert.Null(SlotsGame1.PigBank.RoundOf(Id));
+			Assert.Equal(ServerGold, pigBank.SelfGold);
+			InLobby();
+		}
+
+		/// <summary>
+		/// FFF (items 1 and 10): ten spins of auto play from the auto list, the first a win of five
+		/// bets or more, which shows the big win; the gold at the end the server's.
+		/// </summary>
+		[Fact]
+		public void FFF_AutoPlayRunsItsTenSpinsAndABigWinShowsItsScreen()
+		{
+			FUIFFFMainComponent fff = Enter<FUIFFFMainComponent>("Slots_FFF");
+			Rig(SlotsGame1.FFF, fff.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * 9 * fff.CurrentGoldRate && spin.Overall == 0 && round == null);
+			Click("FFFMain/Slots_BottomMenu/AutoList/Btn_Auto1");
+			Assert.True(fff.isAutoStart);
+			PlayUntil(() => Shown("##Slots_Win"), 30000);
+			PlayUntil(() => !fff.isAutoStart && Idle(fff.FSMComponent) && fff.SelfGold == fff.totalGold, 240000, "##Slots_Win/Btn_SkipWin");
+			Assert.Equal(0, fff.autoGame_Info.Times);
+			Assert.Equal(ServerGold, fff.SelfGold);
+			InLobby();
+		}
+
+		/// <summary>
+		/// Zeus (items 6 and 9): bought free spins that retrigger are counted alike by the game and the
+		/// server to their end; the month's win rank then carries the round, which plays back.
+		/// </summary>
+		[Fact]
+		public void Zeus_RetriggeredFreeSpinsEndAsTheServerCountsThemAndTheRankPlaysTheRoundBack()
+		{
+			FUIZeusMainComponent zeus = Enter<FUIZeusMainComponent>("Slots_Zeus");
+			FUIHelper.CloseAllWindows();
+			for (int i = 0; i < 4; i++)
+			{
+				Wait(300);
+				Click("ZeusMain/Slots_BottomMenu/Btn_Reduce");
+			}
+			long bet = zeus.YaFen;
+			Rig(SlotsGame2.Zeus, id =>
+			{
+				LobbyPlayer nobody = new LobbyPlayer(id, "") { Server = scratch };
+				nobody.Info.NGold = long.MaxValue / 4;
+				SlotsGame2.Zeus.Settle(nobody, id, bet, SlotsGame2.BuyFree, out _);
+				int total = 0;
+				while (SlotsGame2.Zeus.FreeGameOf(id) is SlotsGame2.FreeGame freeGame)
+				{
+					total = freeGame.Total;
+					SlotsGame2.Zeus.PlayFree(nobody, id, out _);
+				}
+				return total == 20 && SlotsGame2.Zeus.Records.Any(r => r.AccountId == id);
+			});
+			Wait(300);
+			Click("ZeusMain/Left_Menu/Btn_BuyFree");
+			Player.RunUntil(() => Shown("Zeus_BuyFree_Dialog"), 5000);
+			Click("Zeus_BuyFree_Dialog/Btn_Sure");
+			int total = 0;
+			PlayUntil(() =>
+			{
+				total = Math.Max(total, zeus.FSMComponent.TotalFreeGameCount);
+				return total > 15 && SlotsGame2.Zeus.FreeGameOf(Id) == null && !zeus.FSMComponent.IsInFreeGame && !zeus.FSMComponent.isRunState;
+			}, 300000, "Zeus_FreeGameAdd/Btn_Skin", "Zeus_FreeGameWin/Btn_Skin", "Zeus_BigWin/Btn_SkipWin");
+			Assert.Equal(20, total);
+			SlotsGame2.Record record = SlotsGame2.Zeus.Records.First(r => r.AccountId == Id);
+			Assert.Equal(21, record.Spins.Count);
+
+			InLobby();
+			ETHotfix.Game.Scene.GetComponent<FUIRankComponent>().Show();
+			RankHelper.RequestMonthRankWinAsync((int) EServerGameId.Slots_Zeus).Coroutine();
+			Player.RunUntil(() => Descendants(GRoot.inst).Any(o => o.name == "Btn_PlayBack"), 10000);
+			Click(Path(Descendants(GRoot.inst).First(o => o.name == "Btn_PlayBack")));
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<SlotsGamePlayBackComponent>()?.Result.Count == 21, 30000);
+			Assert.Equal(bet, ETHotfix.Game.Scene.GetComponent<SlotsGamePlayBackComponent>().Bet);
+			InLobby();
+		}
+
+		/// <summary>
+		/// Mahjong (item 8): scatters that drop in with the cascades start the free spins, as the game
+		/// counts them on the last grid, and the free spins end as the server counts them.
+		/// </summary>
+		[Fact]
+		public void Mahjong_ScattersThatDropInStartTheFreeSpins()
+		{
+			FUIMahjong_MainComponent mahjong = Enter<FUIMahjong_MainComponent>("Slots_Mahjong");
+			long bet = mahjong.YaFen;
+			Rig(SlotsGame2.Mahjong, id =>
+			{
+				LobbyPlayer nobody = new LobbyPlayer(id, "") { Server = scratch };
+				nobody.Info.NGold = long.MaxValue / 4;
+				M_Slots_Zeus_Info spin = SlotsGame2.Mahjong.Settle(nobody, id, bet, SlotsGame2.Normal, out bool isFreeGame);
+				return isFreeGame && spin.Result.Sum(reel => reel.Result.Take(4).Count(symbol => symbol == 9)) < 3;
+			});
+			Click("Mahjong_Main/Slots_BottomMenu/begin");
+			string[] windows = { "Mahjong_FreeGameAdd/Btn_SkipWin", "Mahjong_FreeGameWin/Btn_SkipWin", "Mahjong_BigWin/Btn_SkipWin" };
+			PlayUntil(() => mahjong.FSMComponent.IsInFreeGame, 60000, windows);
+			Assert.Equal(SlotsGame2.Mahjong.FreeGameOf(Id).Total, mahjong.FSMComponent.TotalFreeGameCount);
+			PlayUntil(() => SlotsGame2.Mahjong.FreeGameOf(Id) == null && !mahjong.FSMComponent.IsInFreeGame && !mahjong.FSMComponent.isRunState, 300000, windows);
+			InLobby();
+		}
+
+		private static IEnumerable<GObject> Descendants(GObject parent)
+		{
+			foreach (GObject child in Visible(parent))
+			{
+				yield return child;
+				foreach (GObject inner in string.IsNullOrEmpty(child.name) || child is GWindow? Enumerable.Empty<GObject>() : Descendants(child))
+				{
+					yield return inner;
+				}
+			}
+		}
+
+		/// <summary>The name path of a visible object from the root, for the terminal.</summary>
+		private static string Path(GObject obj)
+		{
+			List<string> names = new List<string>();
+			for (GObject at = obj; at != null && at != GRoot.inst; at = at.parent)
+			{
+				if (!string.IsNullOrEmpty(at.name) && !(at is GWindow))
+				{
+					names.Insert(0, at.name);
+				}
+			}
+			return string.Join("/", names);
+		}
+	}
+}
