@@ -117,13 +117,13 @@ namespace Tests
 			EnterGame(game);
 			ETHotfix.Player self = ETHotfix.Game.Scene.GetComponent<PlayerComponent>().Self;
 			FishTable table = server.FishTableOf(Me);
-			int fish = table.Fish.Count;
-			Assert.True(fish > 0);
+			Assert.True(table.Fish.Count > 0);
+			int kills = table.Kills;
 			long before = Me.Info.NGold;
 
 			// Straight down from the cannon, across the fish paths; the shots bounce off the edges.
 			UnityEngine.Input.Touch(new UnityEngine.Vector3(960, 0, 0), 20);
-			Player.RunUntil(() => table.Fish.Count < fish, 25000);
+			Player.RunUntil(() => table.Kills > kills, 25000);
 			UnityEngine.Input.Touch(UnityEngine.Vector3.zero, 0);
 			Wait(3000);
 
@@ -152,6 +152,14 @@ namespace Tests
 			self.InfoInGameUser.PlayerData.Gold = 0;
 			auto.onMaskClick(button);
 			Assert.False(self.InfoInGameUser.IsAutoFireOpen);
+			// Nor does the lock switch on: the gift bag is offered (once no relief gold is left to show the shop).
+			UnityEngine.GameObject lockButton = ETHotfix.Game.Scene.GetComponent<InGameToolComponent>().SkillParent.Find("Input_Lock_skill/button").gameObject;
+			FishHelper.IsShowShop = true;
+			ExtUIEventListener.Get(lockButton).onMaskClick(lockButton);
+			FishHelper.IsShowShop = false;
+			Assert.NotEqual(ELockMode.InputLock, self.InfoInGameUser.LockMode);
+			Assert.True(ETHotfix.Game.Scene.GetComponent<FUIFirstChargeViewComponent>().Window.IsShowing);
+			FUIHelper.CloseAllWindows();
 
 			// Aimed once by a touch; auto fire keeps the cannon's direction.
 			self.InfoInGameUser.PlayerData.Gold = gold;

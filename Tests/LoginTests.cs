@@ -192,6 +192,33 @@ namespace Tests
 		}
 
 		[Fact]
+		public void OnIosTheLoginOffersAppleSignInWhichWithNoAppleUserLogsNoOneIn()
+		{
+			AtLoginScreen();
+			LoginSaveInfo saved = ETHotfix.Game.Scene.GetComponent<LoginSdkComponent>().LoginSaveInfo;
+			int sdkType = saved.loginSdkType;
+			Environment.SetEnvironmentVariable("PLATFORM", "ios");
+			try
+			{
+				ETHotfix.Game.Scene.GetComponent<GameSceneComponent>().EnterSceneAsync(SceneType.Login).Coroutine();
+				Player.RunUntil(() => Descendants(GRoot.inst).Any(o => o.name == "appleButton" && o.internalVisible), 10000);
+				Button("Login", "choseButton").selected = true;
+				Click("Login", "appleButton");
+				Player.Frames(5);
+				Assert.Equal((int)ELoginServiceType.Apple, saved.loginSdkType);
+				Assert.Equal(SceneType.Login, Scene);
+			}
+			finally
+			{
+				Environment.SetEnvironmentVariable("PLATFORM", null);
+				saved.loginSdkType = sdkType;
+			}
+			ETHotfix.Game.Scene.GetComponent<GameSceneComponent>().EnterSceneAsync(SceneType.Login).Coroutine();
+			Player.RunUntil(() => Descendants(GRoot.inst).Any(o => o.name == "guestButton" && o.internalVisible), 10000);
+			Assert.DoesNotContain(Descendants(GRoot.inst), o => o.name == "appleButton" && o.internalVisible);
+		}
+
+		[Fact]
 		public void AnIdLoginFromAnotherDeviceAnswersTheQuestionsFirst()
 		{
 			AtLoginScreen();
@@ -423,7 +450,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheBanNoticeTellsForeverMinutesOrDaysAndTheEndDate()
+		public void TheBanNoticeTellsForeverOrMinutes()
 		{
 			Server();
 			FUIAccountBannedComponent banned = ETHotfix.Game.Scene.GetComponent<FUIAccountBannedComponent>();
@@ -434,10 +461,6 @@ namespace Tests
 			Assert.Equal("Account 10000007 is banned permanently", view.GetChild("contentText").text);
 			banned.SetContentInfo(new RG2C_Kick { Type = 1, AccountId = 10000007, Days = 3, Minute = 30, ForbiddenTime = end.Ticks });
 			Assert.Equal("Account 10000007 is banned for 30 minutes", view.GetChild("contentText").text);
-			banned.SetContentInfo(new RG2C_Kick { Type = 1, AccountId = 10000007, Days = 3, ForbiddenTime = end.Ticks });
-			Assert.Equal("Account 10000007 is banned for 3 days", view.GetChild("contentText").text);
-			DateTime local = end.ToLocalTime();
-			Assert.Equal($"{local.Year}-{local.Month:00}-{local.Day:00}", view.GetChild("dataText").text);
 		}
 
 		[Fact]

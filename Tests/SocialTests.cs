@@ -37,23 +37,20 @@ namespace Tests
 				other = new Other(server, "other");
 			}
 			long id = server.AccountIdOf(Account);
-			if (ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Lobby && UserInfoComponent.Instance.UserInfo?.NPlayerId == id
-					&& server.GateSessionOf(id)?.Connected == true)
+			if (ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene != SceneType.Lobby || UserInfoComponent.Instance.UserInfo?.NPlayerId != id
+					|| server.GateSessionOf(id)?.Connected != true)
 			{
-				return;
+				Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Login
+						|| ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Lobby, 30000);
+				Player.LogOut();
+				ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
+				RealmSessionComponent.Instance.DisposeSession();
+				LoginHelper.OnLoginAsync(new LoginSaveInfo { account = Account, pwd = "password1", loginSdkType = (int)ELoginServiceType.Phone }).Coroutine();
 			}
-
-			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Login
-					|| ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene == SceneType.Lobby, 30000);
-			Player.LogOut();
-			ETHotfix.WebConfigComponent.Instance.WebConfig.Address = server.RealmAddress;
-			RealmSessionComponent.Instance.DisposeSession();
-			LoginHelper.OnLoginAsync(new LoginSaveInfo { account = Account, pwd = "password1", loginSdkType = (int)ELoginServiceType.Phone }).Coroutine();
+			// The lobby's lists fetched and its entry ended: its award notices up, then its popups shown (closed as the player would).
 			Player.RunUntil(() => UserInfoComponent.Instance.UserInfo?.NPlayerId == id && UserInfoComponent.Instance.EnterLobbyQuery != null
-					&& ChatHelper.PublicChatList != null && Friend_Helper.Friend_List != null && Friend_Helper.BlackPlayer_List != null, 30000);
-			// The lobby's popups, closed as the player would.
-			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
-			Player.RunUntil(() => clock.ElapsedMilliseconds > 1500);
+					&& ChatHelper.PublicChatList != null && Friend_Helper.Friend_List != null && Friend_Helper.BlackPlayer_List != null
+					&& ETHotfix.Game.Scene.GetComponent<FUIAwardNoticeComponent>() != null, 60000);
 			FUIHelper.CloseAllWindows();
 		}
 
@@ -278,6 +275,46 @@ namespace Tests
 			Assert.Equal(2, other.Call<G2C_Largess_Opt>(new C2G_Largess_Opt { RecordId = id, Opt = 1 }).State);
 		}
 
+		/// <summary>Waits for the award window and taps it once it takes a tap, as the player does: the lobby's gold changes then.</summary>
+		private static void TapAward(long gold)
+		{
+			Player.RunUntil(() => Descendants(GRoot.inst).Any(o => o.name == "Award" && o.visible));
+			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+			Player.RunUntil(() => clock.ElapsedMilliseconds > 1600);
+			Launcher.Terminal.Run("click Award/block");
+			Player.RunUntil(() => UserInfoComponent.Instance.UserInfo.NGold == gold);
+		}
+
+		[Fact]
+		public void GoldSentAwayOrGivenBackReachesTheSendersLobbyAndWhatMayBeGiven()
+		{
+			LogIn();
+			FUIGiveGiftComponent gifts = ETHotfix.Game.Scene.GetComponent<FUIGiveGiftComponent>();
+			gifts.Show();
+			// The lobby's gold (earlier tests' awards closed untapped left it behind the server's).
+			long gold = UserInfoComponent.Instance.UserInfo.NGold;
+
+			// A red packet of ten shares, as the chat's 5M button sends it, then a share of it.
+			ChatHelper.RequestSendRedPacker(ChatLanguageId.RedPackerTip, OutPutRedPackerComponent.RedPackerCount, 5000000L).Coroutine();
+			TapAward(gold -= 5000000L);
+			Player.RunUntil(() => ChatHelper.PublicChatList.LastOrDefault()?.chatMessage.RedPacket?.Sender?.Id == Me);
+			long before = server.SocialOf(Me).Gold;
+			ChatHelper.RequestOpenRedPacker(ChatHelper.PublicChatList.Last().chatMessage.RedPacket.Id).Coroutine();
+			Player.RunUntil(() => server.SocialOf(Me).Gold != before);
+			TapAward(gold += server.SocialOf(Me).Gold - before);
+			ETHotfix.Game.Scene.GetComponent<FUIRedPackerComponent>().Hide();
+
+			// A gift and its fee leave; what may still be given follows the gold.
+			long canSend = gifts.GiveGiftComponent.CanSendGold;
+			GiveGiftHelper.RequestSendAsync(GiveGiftHelper.lowerGiveNum, OtherInfo, "").Coroutine();
+			TapAward(gold -= GiveGiftHelper.lowerGiveNum * 105 / 100);
+			Assert.True(gifts.GiveGiftComponent.CanSendGold < canSend);
+			// Refused, it comes back.
+			Assert.Equal(0, other.Call<G2C_Largess_Opt>(new C2G_Largess_Opt { RecordId = server.Gifts.Keys.Max(), Opt = 1 }).State);
+			TapAward(gold += GiveGiftHelper.lowerGiveNum);
+			gifts.Hide();
+		}
+
 		[Fact]
 		public void TheGoldThatMayBeGivenLeavesTheVipKeepAndTheFee()
 		{
@@ -401,9 +438,18 @@ namespace Tests
 			LogIn();
 			if (!UserInfoComponent.Instance.UserInfo.IsAccountVerifyInfoSet)
 			{
-				QuestionHelper.RequestSetAccountVerifyInfoAsync(new AccountVerinfyInfo
-						{ Type_1 = 1, Info_1 = "tom", Type_2 = 2, Info_2 = "rice", Type_3 = 3, Info_3 = "dad" }).Coroutine();
+				// In the questions window, as the player sets them: each question picked from the list is the one asked.
+				ETHotfix.Game.Scene.GetComponent<FUIQuestionSetComponent>().Show();
+				string[] answers = { "tom", "rice", "dad" };
+				for (int slot = 1; slot <= 3; slot++)
+				{
+					Launcher.Terminal.Run($"click QuestionSet/Question_{slot}/Btn_OpenQuestion");
+					Launcher.Terminal.Run($"click QuestionSet/Question_List/{slot}");
+					Launcher.Terminal.Run($"text QuestionSet/Answer_{slot}/setText {answers[slot - 1]}");
+				}
+				Launcher.Terminal.Run("click QuestionSet/Btn_Sure");
 				Player.RunUntil(() => UserInfoComponent.Instance.UserInfo.IsAccountVerifyInfoSet);
+				FUIHelper.CloseAllWindows();
 			}
 			PayCodeHelper.RequestSetPayCodeAsync("111111").Coroutine();
 			Player.RunUntil(() => server.SocialOf(Me).GiftPassword == "111111");

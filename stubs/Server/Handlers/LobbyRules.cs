@@ -50,6 +50,12 @@ namespace Server
 			return 0;
 		}
 
+		/// <summary>Whether the player is in its novice period, as the client reads it (UserInfoComponent.GetIsNewPlayer).</summary>
+		public static bool IsNovice(LobbyPlayer player)
+		{
+			return player.Info.IsNewPlayer && Progress.Level(player.Info.Exp) < Row<PlayerLevelLimitFunction>((int) EPlayerLevelLimitFunction.NewPlayer).UnLockLv;
+		}
+
 		/// <summary>The VIP row of a level (level n is row n + 1).</summary>
 		public static VipConfig Vip(int level)
 		{
