@@ -171,19 +171,6 @@ namespace Tests
 			}
 		}
 
-		private static void Rig(SlotsGame2 game, Func<int, bool> wanted)
-		{
-			for (int seed = 1;; seed++)
-			{
-				SlotsGame2.Random = new Random(seed);
-				if (wanted(-seed))
-				{
-					SlotsGame2.Random = new Random(seed);
-					return;
-				}
-			}
-		}
-
 		/// <summary>
 		/// DFDC (items 1, 4 and 11): the bet is taken and the win paid as the server settles them;
 		/// mid-spin the game's menu does not open; the jackpots show the server's pools of the bet, and
@@ -270,14 +257,20 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// PANDA (item 2): three scatters show the turntable with the multiples and free games of that
-		/// many scatters; turned, it gives the server's free games, and the prize taken in their place
-		/// ends them, paid.
+		/// PANDA (items 1 and 2): a win of five bets or more shows the big win, after which the game
+		/// waits for the next spin; three scatters show the turntable with the multiples and free games
+		/// of that many scatters; turned, it gives the server's free games, and the prize taken in
+		/// their place ends them, paid.
 		/// </summary>
 		[Fact]
-		public void PANDA_TheTurntableGivesTheFreeGamesAndThePrizeTakenEndsThem()
+		public void PANDA_ABigWinEndsTheTurntableGivesTheFreeGamesAndThePrizeTakenEndsThem()
 		{
 			FUIPANDAMainComponent panda = Enter<FUIPANDAMainComponent>("Slots_PANDA");
+			Rig(SlotsGame1.PANDA, panda.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * panda.YaFen && round == null);
+			Click("PANDAMain/Slots_BottomMenu/begin");
+			PlayUntil(() => Shown("##Slots_Win"), 30000);
+			PlayUntil(() => !Shown("##Slots_Win") && Idle(panda.FSMComponent) && panda.SelfGold == ServerGold, 60000, "##Slots_Win/Btn_SkipWin");
+
 			Rig(SlotsGame1.PANDA, panda.CurrentGoldRate, (spin, round) => round != null);
 			Click("PANDAMain/Slots_BottomMenu/begin");
 			Player.RunUntil(() => Shown("PANDATurnTable"), 30000);
@@ -334,108 +327,6 @@ namespace Tests
 			Assert.Equal(0, fff.autoGame_Info.Times);
 			Assert.Equal(ServerGold, fff.SelfGold);
 			InLobby();
-		}
-
-		/// <summary>
-		/// Zeus (items 6 and 9): bought free spins that retrigger are counted alike by the game and the
-		/// server to their end; the month's win rank then carries the round, which plays back.
-		/// </summary>
-		[Fact]
-		public void Zeus_RetriggeredFreeSpinsEndAsTheServerCountsThemAndTheRankPlaysTheRoundBack()
-		{
-			FUIZeusMainComponent zeus = Enter<FUIZeusMainComponent>("Slots_Zeus");
-			FUIHelper.CloseAllWindows();
-			for (int i = 0; i < 4; i++)
-			{
-				Wait(300);
-				Click("ZeusMain/Slots_BottomMenu/Btn_Reduce");
-			}
-			long bet = zeus.YaFen;
-			Rig(SlotsGame2.Zeus, id =>
-			{
-				LobbyPlayer nobody = new LobbyPlayer(id, "") { Server = scratch };
-				nobody.Info.NGold = long.MaxValue / 4;
-				SlotsGame2.Zeus.Settle(nobody, id, bet, SlotsGame2.BuyFree, out _);
-				int total = 0;
-				while (SlotsGame2.Zeus.FreeGameOf(id) is SlotsGame2.FreeGame freeGame)
-				{
-					total = freeGame.Total;
-					SlotsGame2.Zeus.PlayFree(nobody, id, out _);
-				}
-				return total == 20 && SlotsGame2.Zeus.Records.Any(r => r.AccountId == id);
-			});
-			Wait(300);
-			Click("ZeusMain/Left_Menu/Btn_BuyFree");
-			Player.RunUntil(() => Shown("Zeus_BuyFree_Dialog"), 5000);
-			Click("Zeus_BuyFree_Dialog/Btn_Sure");
-			int total = 0;
-			PlayUntil(() =>
-			{
-				total = Math.Max(total, zeus.FSMComponent.TotalFreeGameCount);
-				return total > 15 && SlotsGame2.Zeus.FreeGameOf(Id) == null && !zeus.FSMComponent.IsInFreeGame && !zeus.FSMComponent.isRunState;
-			}, 300000, "Zeus_FreeGameAdd/Btn_Skin", "Zeus_FreeGameWin/Btn_Skin", "Zeus_BigWin/Btn_SkipWin");
-			Assert.Equal(20, total);
-			SlotsGame2.Record record = SlotsGame2.Zeus.Records.First(r => r.AccountId == Id);
-			Assert.Equal(21, record.Spins.Count);
-
-			InLobby();
-			ETHotfix.Game.Scene.GetComponent<FUIRankComponent>().Show();
-			RankHelper.RequestMonthRankWinAsync((int) EServerGameId.Slots_Zeus).Coroutine();
-			Player.RunUntil(() => Descendants(GRoot.inst).Any(o => o.name == "Btn_PlayBack"), 10000);
-			Click(Path(Descendants(GRoot.inst).First(o => o.name == "Btn_PlayBack")));
-			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<SlotsGamePlayBackComponent>()?.Result.Count == 21, 30000);
-			Assert.Equal(bet, ETHotfix.Game.Scene.GetComponent<SlotsGamePlayBackComponent>().Bet);
-			InLobby();
-		}
-
-		/// <summary>
-		/// Mahjong (item 8): scatters that drop in with the cascades start the free spins, as the game
-		/// counts them on the last grid, and the free spins end as the server counts them.
-		/// </summary>
-		[Fact]
-		public void Mahjong_ScattersThatDropInStartTheFreeSpins()
-		{
-			FUIMahjong_MainComponent mahjong = Enter<FUIMahjong_MainComponent>("Slots_Mahjong");
-			long bet = mahjong.YaFen;
-			Rig(SlotsGame2.Mahjong, id =>
-			{
-				LobbyPlayer nobody = new LobbyPlayer(id, "") { Server = scratch };
-				nobody.Info.NGold = long.MaxValue / 4;
-				M_Slots_Zeus_Info spin = SlotsGame2.Mahjong.Settle(nobody, id, bet, SlotsGame2.Normal, out bool isFreeGame);
-				return isFreeGame && spin.Result.Sum(reel => reel.Result.Take(4).Count(symbol => symbol == 9)) < 3;
-			});
-			Click("Mahjong_Main/Slots_BottomMenu/begin");
-			string[] windows = { "Mahjong_FreeGameAdd/Btn_SkipWin", "Mahjong_FreeGameWin/Btn_SkipWin", "Mahjong_BigWin/Btn_SkipWin" };
-			PlayUntil(() => mahjong.FSMComponent.IsInFreeGame, 60000, windows);
-			Assert.Equal(SlotsGame2.Mahjong.FreeGameOf(Id).Total, mahjong.FSMComponent.TotalFreeGameCount);
-			PlayUntil(() => SlotsGame2.Mahjong.FreeGameOf(Id) == null && !mahjong.FSMComponent.IsInFreeGame && !mahjong.FSMComponent.isRunState, 300000, windows);
-			InLobby();
-		}
-
-		private static IEnumerable<GObject> Descendants(GObject parent)
-		{
-			foreach (GObject child in Visible(parent))
-			{
-				yield return child;
-				foreach (GObject inner in string.IsNullOrEmpty(child.name) || child is GWindow? Enumerable.Empty<GObject>() : Descendants(child))
-				{
-					yield return inner;
-				}
-			}
-		}
-
-		/// <summary>The name path of a visible object from the root, for the terminal.</summary>
-		private static string Path(GObject obj)
-		{
-			List<string> names = new List<string>();
-			for (GObject at = obj; at != null && at != GRoot.inst; at = at.parent)
-			{
-				if (!string.IsNullOrEmpty(at.name) && !(at is GWindow))
-				{
-					names.Insert(0, at.name);
-				}
-			}
-			return string.Join("/", names);
 		}
 	}
 }

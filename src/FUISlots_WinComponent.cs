@@ -204,6 +204,14 @@ namespace ETHotfix
             {
                 Game.EventSystem.Run("PigBankBigWinFinish");
             }
+            if (CurrentGame == "Slots_WL_2_Game")
+            {
+                Game.EventSystem.Run("WL_2BigWinFinish");
+            }
+            if (CurrentGame == "Slots_PANDA_Game")
+            {
+                Game.EventSystem.Run("PANDABigWinFinish");
+            }
             Hide();
             // Cancelled after hiding so any wait still pending ends; the field is cleared so later
             // skips and disposal skip the cancel.
