@@ -257,6 +257,39 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// WL_2 (items 1, 3 and 4): the dragon picked gives its free games; three red packets or more
+		/// in one open the red packet jackpot, which pays what the screen shows for its tier.
+		/// </summary>
+		[Fact]
+		public void WL_2_RedPacketsPayTheJackpotTheScreenShows()
+		{
+			FUIWL_2MainComponent wl2 = Enter<FUIWL_2MainComponent>("Slots_WL_2");
+			for (int seed = 1;; seed++)
+			{
+				LobbyPlayer nobody = new LobbyPlayer(-seed, "") { Server = scratch };
+				nobody.Info.NGold = long.MaxValue / 4;
+				SlotsGame1.Random = new Random(seed);
+				SlotsGame1.WL_2.Settle(nobody, -seed, wl2.YaFen);
+				if (SlotsGame1.WL_2.Pick(-seed, 0) && SlotsGame1.WL_2.PlayFree(nobody, -seed, out _).JPType > 0)
+				{
+					SlotsGame1.Random = new Random(seed);
+					break;
+				}
+			}
+			Click("WL_2Main/Slots_BottomMenu/begin");
+			Player.RunUntil(() => Shown("WL_2FreeGame"), 30000);
+			Wait(500);
+			Click("WL_2FreeGame/btn_1");
+			Player.RunUntil(() => wl2.SlotsInfo.JPType > 0, 30000);
+			string[] tiers = { "", "MiniText", "MinorText", "MajorText", "GrandText" };
+			Assert.Equal(Text("WL_2Main/" + tiers[wl2.SlotsInfo.JPType]), GoldHelper.ToCommasNumber(wl2.SlotsInfo.RedPacketGold));
+			string[] packets = Enumerable.Range(1, 15).Select(i => "WL_2Main/JpMain/redPacket_" + i).Concat(new[] { "WL_2JpWin/Btn_KembaliKeGame", "WL_2FreeGameWin/Btn_KembaliKeGame" }).ToArray();
+			PlayUntil(() => SlotsGame1.WL_2.RoundOf(Id) == null && !wl2.FSMComponent.IsInFreeGame && Idle(wl2.FSMComponent) && wl2.SelfGold == ServerGold, 240000, packets);
+			Assert.Equal(ServerGold, wl2.SelfGold);
+			InLobby();
+		}
+
+		/// <summary>
 		/// PANDA (items 1 and 2): a win of five bets or more shows the big win, after which the game
 		/// waits for the next spin; three scatters show the turntable with the multiples and free games
 		/// of that many scatters; turned, it gives the server's free games, and the prize taken in

@@ -434,8 +434,8 @@ namespace Server
 		/// <summary>The multiples of WL's and WL_2's dragons (E_WL_LongType 0 to 4, 10 to 25 free games).</summary>
 		private static readonly int[][] dragonOdds = { new[] { 2, 3, 5 }, new[] { 2, 2, 3 }, new[] { 1, 2, 3 }, new[] { 1, 2, 2 }, new[] { 1, 1, 2 } };
 
-		/// <summary>WL_2's red packet jackpot by tier (1 to 4), in stakes.</summary>
-		private static readonly int[] redPackets = { 0, 5, 10, 25, 50 };
+		/// <summary>WL_2's red packet jackpot by tier (1 to 4), in stakes: the values its screen shows (FUIWL_2MainComponent.SetJp).</summary>
+		private static readonly int[] redPackets = { 0, 8, 20, 40, 800 };
 
 		/// <summary>
 		/// 15 symbols row by row, each drawn from its reel's list. A rare symbol (a scatter, a wild)
