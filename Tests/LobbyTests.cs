@@ -97,17 +97,46 @@ namespace Tests
 			Assert.True(music.isPlaying && music.clip.length > 0);
 		}
 
+		private static T Call<T>(IRequest request) where T : class
+		{
+			ETTask<IResponse> call = ETHotfix.SessionComponent.Instance.Session.Call(request);
+			Player.RunUntil(() => call.IsCompleted);
+			return (T) call.GetResult();
+		}
+
+		/// <summary>The lobby's jackpot of a game, as pushed when the lobby asks again.</summary>
+		private static long Pushed(EServerGameId game)
+		{
+			MH2C_JackPot before = JpInfoComponent.Instance.Lobby_JackPot_Info;
+			ETHotfix.SessionComponent.Instance.Session.Send(new C2MH_JackPot());
+			Player.RunUntil(() => JpInfoComponent.Instance.Lobby_JackPot_Info != before);
+			return JpInfoComponent.Instance.GetGameJp((int) game);
+		}
+
 		[Fact]
-		public void TheLobbyShowsEachGamesJackpotAsPushed()
+		public void TheLobbyShowsThePooledGamesJackpotsAndGoldenWealthsFollowBets()
 		{
 			LogIn();
-			ETHotfix.SessionComponent.Instance.Session.Send(new C2MH_JackPot());
-			Player.RunUntil(() => JpInfoComponent.Instance.Lobby_JackPot_Info?.Info.Count > 0);
-			M_JackPot_Info dfdc = JpInfoComponent.Instance.Lobby_JackPot_Info.Info.First(i => i.GameId == (int) EServerGameId.Slots_DFDC_2);
-			Assert.Equal(dfdc.JP, JpInfoComponent.Instance.GetGameJp((int) EServerGameId.Slots_DFDC_2));
-			// The lobby's tiles: one a game, the DFDC_2 tile counting its jackpot up from the pushed one.
-			GButton tile = Descendants(View("Lobby")).OfType<GButton>().First(b => b.name == "Slots_DFDC_2");
-			Assert.True(GoldHelper.ToCommasNumber(dfdc.JP).Length <= Descendants(tile).First(o => o.name == "grandText").text.Length);
+			// DFDC's tile: the Grand its table shows at the bet it starts at; a spin there feeds it. A game with no pool has none.
+			MP2C_TableSlotsDFDCInfo table = Call<MP2C_TableSlotsDFDCInfo>(new C2MP_TableSlotsDFDCInfo());
+			Assert.Equal(table.Grand, Pushed(EServerGameId.Slots_DFDC));
+			Assert.Equal(0, JpInfoComponent.Instance.GetGameJp((int) EServerGameId.Slots_FFF));
+			LobbyPlayer me = server.LobbyPlayerOf(Info.NPlayerId);
+			SlotsGame1.Spin spin = SlotsGame1.DFDC.Settle(me, me.Info.NPlayerId, table.Bet);
+			long grand = Pushed(EServerGameId.Slots_DFDC);
+			Assert.True(grand > table.Grand || spin.JPType > 0);
+			Assert.Equal(Call<MP2C_TableSlotsDFDCInfo>(new C2MP_TableSlotsDFDCInfo()).Grand, grand);
+			GButton tile = Descendants(View("Lobby")).OfType<GButton>().First(b => b.name == "Slots_DFDC");
+			Assert.NotEqual("", Descendants(tile).First(o => o.name == "grandText").text);
+
+			// Golden wealth's jackpot of the x100 rooms takes 1 % of a bet in its game's VIP room; its fish asks for the room's own.
+			me.RoomId = (int) EServerMapId.Fish_BNCF_Room_2;
+			long jp = Call<MH2C_GoldenWealth_JP>(new C2MH_GoldenWealth_JP()).JP;
+			Assert.True(server.TakeBet(me, 100000));
+			Assert.Equal(jp + 1000, Call<MH2C_GoldenWealth_JP>(new C2MH_GoldenWealth_JP()).JP);
+			Assert.Equal(jp + 1000, Call<MH2C_GoldenWealth_Info>(new C2MH_GoldenWealth_Info()).JP[1]);
+			me.RoomId = 0;
+			Assert.Equal(0, Call<MH2C_GoldenWealth_JP>(new C2MH_GoldenWealth_JP()).JP);
 		}
 
 		[Fact]

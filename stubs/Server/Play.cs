@@ -15,6 +15,7 @@ namespace Server
 			player.Info.NGold -= bet;
 			this.GainExperience(player, bet);
 			this.BetTaken(player, bet);
+			this.FeedGoldenWealth(player, bet);
 			return true;
 		}
 

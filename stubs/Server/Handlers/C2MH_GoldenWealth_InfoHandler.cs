@@ -1,4 +1,5 @@
-// Stand-in for the game server: the golden wealth activity: running (State 0), its three jackpots, and
+// Stand-in for the game server: the golden wealth activity: running (State 0), its three jackpots (the
+// pools of C2MH_GoldenWealth_JPHandler.cs, fed by the bets of its rooms x10, x100, x1000), and
 // the week's wins in its game (the one its Go enters, C2MH_Enter_GoldenWealth_Game): each player's
 // biggest win there this server week, with the jackpot of the room it was won in (its rate index:
 // 1 x10, 2 x100, 3 x1000) and when; the biggest of them.
@@ -11,9 +12,10 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MH_GoldenWealth_Info request, MH2C_GoldenWealth_Info response)
 		{
-			response.JP.Add(10000000);
-			response.JP.Add(75000000);
-			response.JP.Add(500000000);
+			for (int rate = 1; rate <= 3; rate++)
+			{
+				response.JP.Add(session.Server.GoldenWealthJP(rate));
+			}
 			foreach (LobbyPlayer player in session.Server.LobbyPlayers)
 			{
 				WinRecord win = session.Server.BestWin(player, true, GameServer.GameOfRoom(C2MH_Enter_GoldenWealth_GameHandler.Room));

@@ -1,7 +1,9 @@
 // Stand-in for the game server: the jackpot of each game in the lobby, pushed when asked for (the
-// client sends the ask and awaits no answer), growing a little at every ask; DFDC's, DFDC_2's and
-// PigBank's is their Grand at the bet their tables start at (SlotsGame1's pools).
-using System;
+// client sends the ask and awaits no answer): for the games that keep a jackpot pool (DFDC, DFDC_2,
+// PigBank: SlotsGame1's pools, fed by their stakes), the Grand their tile shows, as the game would
+// pay it at the bet its table starts at (their table info's bet). The other games keep no pool (WL_2's
+// red packets and the poker machine pay fixed multiples of the bet, which their screens work out),
+// and are sent none: their tiles show none.
 using System.Linq;
 using ETHotfix;
 
@@ -11,15 +13,10 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MH_JackPot message)
 		{
-			long tick = DateTime.UtcNow.Ticks / TimeSpan.TicksPerSecond % 100000;
 			MH2C_JackPot push = new MH2C_JackPot();
-			foreach (EServerGameId game in Enum.GetValues(typeof(EServerGameId)))
+			foreach (SlotsGame1 slots in SlotsGame1.All.Where(g => g.HasJackpot))
 			{
-				if ((int) game > 0)
-				{
-					SlotsGame1 slots = SlotsGame1.All.FirstOrDefault(g => g.Id == game && g.HasJackpot);
-					push.Info.Add(new M_JackPot_Info { GameId = (int) game, JP = slots?.Jackpot(slots.FirstBet, 4) ?? 10000000000L + (int) game * 100000000L + tick * 1000 });
-				}
+				push.Info.Add(new M_JackPot_Info { GameId = (int) slots.Id, JP = slots.Jackpot(slots.FirstBet, 4) });
 			}
 			session.Send(push);
 		}
