@@ -18,11 +18,11 @@ namespace Server
 			return true;
 		}
 
-		/// <summary>Pays the player a game's win on the bet.</summary>
-		public void PayWin(LobbyPlayer player, long bet, long win)
+		/// <summary>Pays the player a game's win on the bet; a slots round's spins come with it, for the win ranks' play back.</summary>
+		public void PayWin(LobbyPlayer player, long bet, long win, ETHotfix.M_Rank_Info played = null)
 		{
 			player.Info.NGold += win;
-			this.WinPaid(player, bet, win);
+			this.WinPaid(player, bet, win, played);
 		}
 	}
 }

@@ -1,6 +1,6 @@
 // Stand-in for the game server: the biggest wins of the week (Type 1) or the month (2), of a game or of
 // all (GameId 0): each player's biggest win of the server's week or month, with its game, time and
-// times its bet.
+// times its bet; a slots II round's row carries the round's spins, which the rank plays back.
 using ETHotfix;
 
 namespace Server

@@ -28,6 +28,8 @@ namespace Server
 		public long Time;
 		public long Week;
 		public long Month;
+		/// <summary>The spins of the slots round it is, played back from the win ranks (null: none).</summary>
+		public M_Rank_Info Played;
 	}
 
 	public sealed class PlayTotals
@@ -100,7 +102,7 @@ namespace Server
 			totals.IdleTipAt = 0;
 		}
 
-		private void WinPaid(LobbyPlayer player, long bet, long win)
+		private void WinPaid(LobbyPlayer player, long bet, long win, M_Rank_Info played)
 		{
 			PlayTotals totals = this.TotalsOf(player);
 			int gameId = player.RoomId != 0 ? GameOfRoom(player.RoomId) : 0;
@@ -118,7 +120,7 @@ namespace Server
 			totals.MaxWin = Math.Max(totals.MaxWin, win);
 			game.MaxWin = Math.Max(game.MaxWin, win);
 			long today = this.Today;
-			WinRecord record = new WinRecord { Win = win, Bet = bet, RoomId = player.RoomId, Time = DateTime.UtcNow.Ticks, Week = this.WeekOf(today), Month = this.MonthOf(today) };
+			WinRecord record = new WinRecord { Win = win, Bet = bet, RoomId = player.RoomId, Time = DateTime.UtcNow.Ticks, Week = this.WeekOf(today), Month = this.MonthOf(today), Played = played };
 			foreach (int id in new[] { 0, gameId }.Distinct())
 			{
 				Keep(totals.WeekBest, id, record, r => r.Week);
@@ -175,7 +177,7 @@ namespace Server
 			return record == null ? null : new M_RankItem
 			{
 				Player = player.ShowInfo(), Score = record.Win, GameId = GameOfRoom(record.RoomId), TimeStamp = record.Time,
-				Odds = record.Bet > 0 ? (int) (record.Win / record.Bet) : 0,
+				Odds = record.Bet > 0 ? (int) (record.Win / record.Bet) : 0, Info = record.Played,
 			};
 		}
 

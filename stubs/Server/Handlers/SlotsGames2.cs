@@ -3,7 +3,9 @@
 // the win is worked out from those reels only as the client's own code and tables do it
 // (SlotsHelperComponent.Calculate with SlotsCardRateConfig for the tumbling 6 x 5 games,
 // Slots_Mahjong_Helper.Calculate with SlotsMahjongCardRateConfig for Mahjong), and the free spins
-// as many as the client's FSMs count (15, 5 more on a retrigger; Mahjong 12 + 2 a scatter over 3).
+// as many as the client's FSMs count (15, SweetBonanza 10, 5 more on a retrigger; Mahjong 12 + 2 a
+// scatter over 3). A round (a paid spin and the free spins it starts) wins 5000 x bet at most, as the
+// clients count it (not SweetBonanza), and is paid when it ends, as the clients credit it.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -63,10 +65,12 @@ namespace Server
 			public long Bet;
 			public int Total;
 			public int Used;
-			public long Gold;
 			public int CarriedRate;
 			public M_Slots_Zeus_Info Last;
 			public Record Record;
+
+			/// <summary>What the round has won so far (its paid spin's too), as the client counts it (ScoreWin).</summary>
+			public long Gold => this.Record.Win;
 		}
 
 		/// <summary>A settled round of play: a paid spin and the free spins it started, for the ranks' play back.</summary>
@@ -101,7 +105,7 @@ namespace Server
 			return freeGame;
 		}
 
-		/// <summary>A paid spin: takes its cost from the player's gold, pays the win, and starts free spins on enough scatters.</summary>
+		/// <summary>A paid spin: takes its cost from the player's gold and pays the win, or starts free spins on enough scatters (the round is paid when they end).</summary>
 		public M_Slots_Zeus_Info Settle(LobbyPlayer player, long accountId, long bet, int type, out bool isFreeGame)
 		{
 			long cost = type == BuyFree? bet * this.BuyFreeRate / 100 : type == UpScatter? bet * UpScatterRate / 100 : bet;
@@ -112,8 +116,7 @@ namespace Server
 			}
 			player.Server.TakeBet(player, cost);
 			int scatters = type == BuyFree? this.FreeTrigger : type == UpScatter? Random.Next(0, this.FreeTrigger + 1) : 0;
-			M_Slots_Zeus_Info info = this.Spin(bet, scatters, 0, out int scatterCount, out int rate);
-			player.Server.PayWin(player, bet, info.Gold);
+			M_Slots_Zeus_Info info = this.Play(bet, scatters, 0, 0, out int scatterCount, out _, out _);
 			Record record = new Record { AccountId = accountId, Bet = bet, Win = info.Gold, Time = LobbyFeatures.Now };
 			record.Spins.Add(info);
 			if (scatterCount >= this.FreeTrigger)
@@ -123,7 +126,7 @@ namespace Server
 			}
 			else
 			{
-				this.Keep(record);
+				this.Settled(player, record);
 			}
 			return info;
 		}
@@ -137,24 +140,72 @@ namespace Server
 			{
 				return null;
 			}
-			M_Slots_Zeus_Info info = this.Spin(freeGame.Bet, 0, this.IsMahjong? -1 : freeGame.CarriedRate, out int scatterCount, out int rate);
+			M_Slots_Zeus_Info info = this.Play(freeGame.Bet, 0, this.IsMahjong? -1 : freeGame.CarriedRate, freeGame.Gold, out int scatterCount, out int rate, out bool capped);
 			freeGame.CarriedRate = this == SweetBonanza? 0 : rate;
 			freeGame.Used++;
-			if (scatterCount >= 3)
+			if (capped)
+			{
+				// The client ends the free spins once the round reaches 5000 x bet.
+				freeGame.Total = freeGame.Used;
+			}
+			else if (scatterCount >= 3)
 			{
 				freeGame.Total = this.FreeCount(scatterCount, freeGame.Total);
 			}
-			freeGame.Gold += info.Gold;
 			freeGame.Last = info;
 			freeGame.Record.Spins.Add(info);
 			freeGame.Record.Win += info.Gold;
-			player.Server.PayWin(player, freeGame.Bet, info.Gold);
 			remaining = freeGame.Total - freeGame.Used;
 			if (remaining <= 0)
 			{
 				this.freeGames.Remove(accountId);
-				this.Keep(freeGame.Record);
+				this.Settled(player, freeGame.Record);
 			}
+			return info;
+		}
+
+		/// <summary>A round ended: its win paid (with its spins, which the win ranks play back) and kept.</summary>
+		private void Settled(LobbyPlayer player, Record record)
+		{
+			M_Rank_Info played = new M_Rank_Info { Bet = record.Bet };
+			foreach (M_Slots_Zeus_Info spin in record.Spins)
+			{
+				M_Slots_Info shown = new M_Slots_Info();
+				foreach (M_Slots_Zeus_Item reel in spin.Result)
+				{
+					M_Slots_Item item = new M_Slots_Item();
+					item.Result.AddRange(reel.Result);
+					shown.Result.Add(item);
+				}
+				played.Info.Add(shown);
+			}
+			player.Server.PayWin(player, record.Bet, record.Win, played);
+			this.Keep(record);
+		}
+
+		/// <summary>
+		/// A spin of a round that has won `won` so far; its gold is what the client credits of it, the
+		/// round 5000 x bet at most (none in SweetBonanza): Mahjong's wins and the line wins are cut at
+		/// the cap, and where the multipliers count (the client's multiplier path) the whole spin is;
+		/// reaching the cap there, or in Mahjong, ends free spins (capped).
+		/// </summary>
+		public M_Slots_Zeus_Info Play(long bet, int scatters, int carriedRate, long won, out int scatterCount, out int rate, out bool capped)
+		{
+			M_Slots_Zeus_Info info = this.Spin(bet, scatters, carriedRate, out scatterCount, out rate);
+			long cap = bet * 5000, gold = info.Gold;
+			capped = false;
+			if (this.IsMahjong || rate != carriedRate)
+			{
+				capped = this != SweetBonanza && won + gold >= cap;
+				gold = capped? Math.Max(cap - won, 0) : gold;
+			}
+			else if (this != SweetBonanza)
+			{
+				long scatterWin = scatterCount > 3? WinRate(10, scatterCount) / 100 * bet : 0;
+				gold = Math.Min(gold - scatterWin, Math.Max(cap - won, 0)) + scatterWin;
+			}
+			info.Gold = gold;
+			info.Multiple = (int) (gold * 100 / bet);
 			return info;
 		}
 
@@ -167,7 +218,7 @@ namespace Server
 			{
 				return total + 12 + (scatterCount - 3) * 2;
 			}
-			return total == 0? 15 : total + 5;
+			return total == 0? (this == SweetBonanza? 10 : 15) : total + 5;
 		}
 
 		/// <summary>
@@ -227,8 +278,7 @@ namespace Server
 		/// <summary>
 		/// SlotsHelperComponent.Calculate and GetAllResult, cascade after cascade: a symbol under 10
 		/// seen 8 times or more pays GetWinRate * bet / 100 and is taken away; the multipliers (over
-		/// 10) on the last grid, with the free game's carried ones, multiply the line wins (5000 x bet
-		/// at most), where there are any (SlotsZeusMainFSMComponent's multiplier path); 4 scatters or
+		/// 10) on the last grid, with the free game's carried ones, multiply the line wins, where there are any (SlotsZeusMainFSMComponent's multiplier path); 4 scatters or
 		/// more pay GetWinRate(10, n) / 100 x bet.
 		/// </summary>
 		private long Tumble(List<List<int>> source, long bet, int carriedRate, out int scatterCount, out int rate)
@@ -303,7 +353,6 @@ namespace Server
 				rate += multiples;
 				lineWin *= rate;
 			}
-			lineWin = Math.Min(lineWin, bet * 5000);
 			long scatterWin = scatterCount > 3? WinRate(10, scatterCount) / 100 * bet : 0;
 			return lineWin + scatterWin;
 		}
@@ -369,7 +418,7 @@ namespace Server
 				{
 					break;
 				}
-				gold = Math.Min(gold + bet * roundRate / 100 * (isFree? 2 : 1) * mahjongLadder[Math.Min(round, 3)], bet * 5000);
+				gold += bet * roundRate / 100 * (isFree? 2 : 1) * mahjongLadder[Math.Min(round, 3)];
 				for (int i = 0; i < this.ReelCount; i++)
 				{
 					remove[i].Sort();
