@@ -203,6 +203,78 @@ namespace Tests
 			InLobby();
 		}
 
+		/// <summary>
+		/// Zeus's bought free spins (items 6 and 7): a free spin whose last grid holds no multiplier
+		/// pays its lines without the one carried, as the game counts it; left in the middle (as a
+		/// lost connection leaves it) and played on, the round ends with the game's gold and the
+		/// server's agreeing.
+		/// </summary>
+		[Fact]
+		public void Zeus_BoughtFreeSpinsLeftAndPlayedOnEndWithTheGameAndTheServerAgreeingOnTheGold()
+		{
+			FUIZeusMainComponent zeus = Enter<FUIZeusMainComponent>("Slots_Zeus");
+			for (int i = 0; i < 4; i++)
+			{
+				Wait(300);
+				Launcher.Terminal.Run("click ZeusMain/Slots_BottomMenu/Btn_Reduce");
+			}
+			Wait(300);
+			long bet = zeus.YaFen, id = server.AccountIdOf(Account);
+			// The server's draws seeded so that the bought round has such a spin (tried first on a server no one plays on).
+			GameServer scratch = new GameServer(server.Settings);
+			int spin = -1;
+			for (int seed = 1; spin < 0; seed++)
+			{
+				LobbyPlayer nobody = new LobbyPlayer(-seed, "") { Server = scratch };
+				nobody.Info.NGold = long.MaxValue / 4;
+				SlotsGame2.Random = new Random(seed);
+				SlotsGame2.Zeus.Settle(nobody, -seed, bet, SlotsGame2.BuyFree, out _);
+				while (SlotsGame2.Zeus.FreeGameOf(-seed) is SlotsGame2.FreeGame freeGame)
+				{
+					int carried = freeGame.CarriedRate, used = freeGame.Used;
+					M_Slots_Zeus_Info info = SlotsGame2.Zeus.PlayFree(nobody, -seed, out _);
+					if (spin < 0 && carried > 0 && freeGame.CarriedRate == carried && info.Gold > 0 && info.Result.All(reel => !reel.Result.Contains(10))
+							&& SlotsGame2.Zeus.FreeGameOf(-seed) != null)
+					{
+						spin = used;
+					}
+				}
+				SlotsGame2.Random = new Random(seed);
+			}
+			long gold = zeus.totalGold;
+			Launcher.Terminal.Run("click ZeusMain/Left_Menu/Btn_BuyFree");
+			Player.RunUntil(() => Shown("Zeus_BuyFree_Dialog"), 5000);
+			Launcher.Terminal.Run("click Zeus_BuyFree_Dialog/Btn_Sure");
+			string[] windows = { "Zeus_FreeGameAdd/Btn_Skin", "Zeus_FreeGameWin/Btn_Skin", "Zeus_BigWin/Btn_SkipWin" };
+			PlayUntil(() => SlotsGame2.Zeus.FreeGameOf(id)?.Used > spin + 1, 300000, windows);
+			Assert.Equal(gold - bet * 100, server.LobbyPlayerOf(id).Info.NGold);
+
+			FUIZeusMainComponent again = Enter<FUIZeusMainComponent>("Slots_Zeus");
+			Player.RunUntil(() => Shown("Dialog"), 5000);
+			Launcher.Terminal.Run("click Dialog/quickPlayButton");
+			PlayUntil(() => SlotsGame2.Zeus.FreeGameOf(id) == null && !again.FSMComponent.IsInFreeGame && !again.FSMComponent.isRunState, 300000, windows);
+			Assert.Equal(server.LobbyPlayerOf(id).Info.NGold, again.totalGold);
+			InLobby();
+		}
+
+		/// <summary>Runs the game until done says so, taking the windows that wait for the player (window/button) as a player would.</summary>
+		private static void PlayUntil(Func<bool> done, int timeoutMs, params string[] buttons)
+		{
+			Stopwatch clock = Stopwatch.StartNew();
+			Player.RunUntil(() =>
+			{
+				if (clock.ElapsedMilliseconds > 1000)
+				{
+					clock.Restart();
+					foreach (string button in buttons.Where(b => Shown(b.Split('/')[0])))
+					{
+						Launcher.Terminal.Run("click " + button);
+					}
+				}
+				return done();
+			}, timeoutMs);
+		}
+
 		[Fact]
 		public void StarLightPrincess_SpinsAtTheBetTheServerReports()
 		{

@@ -143,6 +143,8 @@ namespace Server
 			M_Slots_Zeus_Info info = this.Play(freeGame.Bet, 0, this.IsMahjong? -1 : freeGame.CarriedRate, freeGame.Gold, out int scatterCount, out int rate, out bool capped);
 			freeGame.CarriedRate = this == SweetBonanza? 0 : rate;
 			freeGame.Used++;
+			// A free spin stakes nothing, and is play all the same (the idle time starts again).
+			player.Server.TakeBet(player, 0);
 			if (capped)
 			{
 				// The client ends the free spins once the round reaches 5000 x bet.
