@@ -213,13 +213,22 @@ namespace Tests
 		public void Zeus_BoughtFreeSpinsLeftAndPlayedOnEndWithTheGameAndTheServerAgreeingOnTheGold()
 		{
 			FUIZeusMainComponent zeus = Enter<FUIZeusMainComponent>("Slots_Zeus");
+			long id = server.AccountIdOf(Account);
+			string[] windows = { "Zeus_FreeGameAdd/Btn_Skin", "Zeus_FreeGameWin/Btn_Skin", "Zeus_BigWin/Btn_SkipWin" };
+			if (SlotsGame2.Zeus.FreeGameOf(id) != null)
+			{
+				// Free spins an earlier test left owed are played out first.
+				Player.RunUntil(() => Shown("Dialog"), 5000);
+				Launcher.Terminal.Run("click Dialog/quickPlayButton");
+				PlayUntil(() => SlotsGame2.Zeus.FreeGameOf(id) == null && !zeus.FSMComponent.IsInFreeGame && !zeus.FSMComponent.isRunState, 300000, windows);
+			}
 			for (int i = 0; i < 4; i++)
 			{
 				Wait(300);
 				Launcher.Terminal.Run("click ZeusMain/Slots_BottomMenu/Btn_Reduce");
 			}
 			Wait(300);
-			long bet = zeus.YaFen, id = server.AccountIdOf(Account);
+			long bet = zeus.YaFen;
 			// The server's draws seeded so that the bought round has such a spin (tried first on a server no one plays on).
 			GameServer scratch = new GameServer(server.Settings);
 			int spin = -1;
@@ -245,7 +254,6 @@ namespace Tests
 			Launcher.Terminal.Run("click ZeusMain/Left_Menu/Btn_BuyFree");
 			Player.RunUntil(() => Shown("Zeus_BuyFree_Dialog"), 5000);
 			Launcher.Terminal.Run("click Zeus_BuyFree_Dialog/Btn_Sure");
-			string[] windows = { "Zeus_FreeGameAdd/Btn_Skin", "Zeus_FreeGameWin/Btn_Skin", "Zeus_BigWin/Btn_SkipWin" };
 			PlayUntil(() => SlotsGame2.Zeus.FreeGameOf(id)?.Used > spin + 1, 300000, windows);
 			Assert.Equal(gold - bet * 100, server.LobbyPlayerOf(id).Info.NGold);
 
