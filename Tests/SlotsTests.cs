@@ -215,6 +215,8 @@ namespace Tests
 			Pause(200);
 			Click("DFDCMain/Slots_BottomMenu/Btn_Reduce");
 			Assert.Equal(E_Bet_State.LockWithVipAndBind, (E_Bet_State)main.E_Bet_State);
+			// The last spin's win counted up first.
+			Player.RunUntil(() => (long)main.SelfGold == (long)main.totalGold, 5000);
 			long gold = main.SelfGold;
 			Pause(200);
 			Click("DFDCMain/Slots_BottomMenu/begin");
