@@ -77,22 +77,11 @@ namespace Tests
 			obj.onClick.BubbleCall();
 		}
 
-		/// <summary>Touches the game object at a path from its root as the terminal's press does: pressed, released, clicked.</summary>
+		/// <summary>Touches the game object at a path from its root with the terminal's press: pressed, released, clicked.</summary>
 		private static void Press(string path)
 		{
-			UnityEngine.GameObject go = UnityEngine.GameObject.Find("/" + path);
-			Assert.True(go != null, $"no active {path}");
-			foreach (ExtUIEventListener ext in go.GetComponents<ExtUIEventListener>())
-			{
-				ext.onPress?.Invoke(go, true);
-				ext.onPress?.Invoke(go, false);
-				ext.onClick?.Invoke(go);
-				ext.onMaskClick?.Invoke(go);
-			}
-			foreach (UIEventListener ngui in go.GetComponents<UIEventListener>())
-			{
-				ngui.onClick?.Invoke(go);
-			}
+			Assert.True(Shown(path), $"no active {path}");
+			Launcher.Presses.Press(path);
 		}
 
 		private static bool Shown(string path)
