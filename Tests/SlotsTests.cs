@@ -243,7 +243,7 @@ namespace Tests
 		private static void WL()
 		{
 			dynamic main = Enter("Slots_WL", "Slots_WL_Game", () => ETHotfix.Game.Scene.GetComponent<FUIWLMainComponent>());
-			Spin("WLMain", main, 12);
+			Spin("WLMain", main, 13);
 			Leave();
 		}
 
