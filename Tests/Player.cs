@@ -53,6 +53,55 @@ namespace Tests
 			return id;
 		}
 
+		public static void Wait(int ms)
+		{
+			Stopwatch clock = Stopwatch.StartNew();
+			RunUntil(() => clock.ElapsedMilliseconds > ms, ms + 5000);
+		}
+
+		private static string Scene => ETHotfix.Game.Scene.GetComponent<ETHotfix.GameSceneComponent>()?.CurrentGameScene;
+
+		/// <summary>From a game or its room back to the lobby as the player goes, until the lobby's entry has ended.</summary>
+		public static void BackToLobby()
+		{
+			if (Scene != ETHotfix.SceneType.Lobby && Scene != ETHotfix.SceneType.Room)
+			{
+				ETHotfix.InGameToolHelper.LeaveGame();
+				RunUntil(() => Scene == ETHotfix.SceneType.Room, 30000);
+			}
+			if (Scene == ETHotfix.SceneType.Room)
+			{
+				// The room's close button, once the room is up again.
+				Stopwatch clock = Stopwatch.StartNew();
+				RunUntil(() =>
+				{
+					if (clock.ElapsedMilliseconds > 1000)
+					{
+						clock.Restart();
+						Launcher.Terminal.Run("click Room/closeButton");
+					}
+					return Scene == ETHotfix.SceneType.Lobby;
+				}, 30000);
+			}
+			// The lobby's entry has ended once its award notices are up, its popups shown.
+			RunUntil(() => Scene == ETHotfix.SceneType.Lobby && ETHotfix.Game.Scene.GetComponent<ETHotfix.FUIAwardNoticeComponent>() != null, 30000);
+			ETHotfix.FUIHelper.CloseAllWindows();
+		}
+
+		/// <summary>From the lobby: the game's tile, then the room's quick start once the room is up, until the game's screen has its table.</summary>
+		public static T EnterGame<T>(string tile) where T : ETHotfix.Component
+		{
+			Launcher.Terminal.Run($"click Lobby/GameList/{tile}/spine_GLoader");
+			// The room's entry has ended once the lobby it left is gone.
+			RunUntil(() => Scene == ETHotfix.SceneType.Room && ETHotfix.Game.Scene.GetComponent<ETHotfix.FUIRoomComponent>() != null
+					&& ETHotfix.Game.Scene.GetComponent<ETHotfix.FUILobbyComponent>() == null, 30000);
+			Launcher.Terminal.Run("click Room/Btn_QuickGame");
+			// The game's entry has ended once its table has (the table's info and the free games left over asked for).
+			RunUntil(() => ETHotfix.Game.Scene.GetComponent<T>() != null && Scene == tile + "_Game"
+					&& ETHotfix.Game.Scene.GetComponent<ETHotfix.RoomTableComponent>().IsEnterTableFinished, 30000);
+			return ETHotfix.Game.Scene.GetComponent<T>();
+		}
+
 		public static void Frames(int count)
 		{
 			for (int i = 0; i < count; ++i)

@@ -24,12 +24,6 @@ namespace Tests
 
 		private static string Scene => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene;
 
-		private static void Wait(int ms)
-		{
-			Stopwatch clock = Stopwatch.StartNew();
-			Player.RunUntil(() => clock.ElapsedMilliseconds > ms, ms + 5000);
-		}
-
 		/// <summary>The program in the lobby, logged in to this server as a phone account.</summary>
 		private static void InLobby()
 		{
@@ -40,43 +34,13 @@ namespace Tests
 				Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
 				Player.LogInEstablished(server, Account);
 			}
-			if (Scene != SceneType.Lobby && Scene != SceneType.Room)
-			{
-				InGameToolHelper.LeaveGame();
-				Player.RunUntil(() => Scene == SceneType.Room, 30000);
-			}
-			if (Scene == SceneType.Room)
-			{
-				// The room's close button, once the room is up again.
-				Stopwatch clock = Stopwatch.StartNew();
-				Player.RunUntil(() =>
-				{
-					if (clock.ElapsedMilliseconds > 1000)
-					{
-						clock.Restart();
-						Launcher.Terminal.Run("click Room/closeButton");
-					}
-					return Scene == SceneType.Lobby;
-				}, 30000);
-			}
-			// The lobby's entry has ended once its award notices are up, its popups shown.
-			Player.RunUntil(() => Scene == SceneType.Lobby && ETHotfix.Game.Scene.GetComponent<FUIAwardNoticeComponent>() != null, 30000);
-			FUIHelper.CloseAllWindows();
+			Player.BackToLobby();
 		}
 
-		/// <summary>The lobby tile, then the room's quick start once the room is up, until the game's screen has its table.</summary>
 		private static T Enter<T>(string tile) where T : ETHotfix.Component
 		{
 			InLobby();
-			Launcher.Terminal.Run($"click Lobby/GameList/{tile}/spine_GLoader");
-			// The room's entry has ended once the lobby it left is gone.
-			Player.RunUntil(() => Scene == SceneType.Room && ETHotfix.Game.Scene.GetComponent<FUIRoomComponent>() != null
-					&& ETHotfix.Game.Scene.GetComponent<FUILobbyComponent>() == null, 30000);
-			Launcher.Terminal.Run("click Room/Btn_QuickGame");
-			// The game's entry has ended once its table has (the table's info and the free games left over asked for).
-			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<T>() != null && Scene == tile + "_Game"
-					&& ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished, 30000);
-			return ETHotfix.Game.Scene.GetComponent<T>();
+			return Player.EnterGame<T>(tile);
 		}
 
 		private static bool Shown(string window)
@@ -124,10 +88,10 @@ namespace Tests
 			FUIHelper.CloseAllWindows();
 			for (int i = 0; i < 4; i++)
 			{
-				Wait(300);
+				Player.Wait(300);
 				Launcher.Terminal.Run("click ZeusMain/Slots_BottomMenu/Btn_Reduce");
 			}
-			Wait(300);
+			Player.Wait(300);
 			Assert.Equal(1000, zeus.YaFen);
 			Spin("ZeusMain", () => zeus.SlotsInfo, () => zeus.YaFen, () => zeus.FSMComponent.isRunState, 6, 5);
 		}
@@ -138,10 +102,10 @@ namespace Tests
 			FUIZeusMainComponent zeus = Enter<FUIZeusMainComponent>("Slots_Zeus");
 			for (int i = 0; i < 4; i++)
 			{
-				Wait(300);
+				Player.Wait(300);
 				Launcher.Terminal.Run("click ZeusMain/Slots_BottomMenu/Btn_Reduce");
 			}
-			Wait(300);
+			Player.Wait(300);
 			Launcher.Terminal.Run("click ZeusMain/Left_Menu/Btn_BuyFree");
 			Player.RunUntil(() => Shown("Zeus_BuyFree_Dialog"), 5000);
 			Launcher.Terminal.Run("click Zeus_BuyFree_Dialog/Btn_Sure");
@@ -224,10 +188,10 @@ namespace Tests
 			}
 			for (int i = 0; i < 4; i++)
 			{
-				Wait(300);
+				Player.Wait(300);
 				Launcher.Terminal.Run("click ZeusMain/Slots_BottomMenu/Btn_Reduce");
 			}
-			Wait(300);
+			Player.Wait(300);
 			long bet = zeus.YaFen;
 			// The server's draws seeded so that the bought round has such a spin (tried first on a server no one plays on).
 			GameServer scratch = new GameServer(server.Settings);

@@ -31,12 +31,6 @@ namespace Tests
 
 		private static long Id => server.AccountIdOf(Account);
 
-		private static void Wait(int ms)
-		{
-			Stopwatch clock = Stopwatch.StartNew();
-			Player.RunUntil(() => clock.ElapsedMilliseconds > ms, ms + 5000);
-		}
-
 		private static void Click(string path)
 		{
 			Launcher.Terminal.Run("click " + path);
@@ -53,37 +47,13 @@ namespace Tests
 				Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
 				Player.LogInEstablished(server, Account);
 			}
-			if (Scene != SceneType.Lobby && Scene != SceneType.Room)
-			{
-				InGameToolHelper.LeaveGame();
-				Player.RunUntil(() => Scene == SceneType.Room, 30000);
-			}
-			Stopwatch clock = Stopwatch.StartNew();
-			Player.RunUntil(() =>
-			{
-				if (Scene == SceneType.Room && clock.ElapsedMilliseconds > 1000)
-				{
-					clock.Restart();
-					Click("Room/closeButton");
-				}
-				return Scene == SceneType.Lobby;
-			}, 30000);
-			Wait(1500);
-			FUIHelper.CloseAllWindows();
+			Player.BackToLobby();
 		}
 
-		/// <summary>The lobby tile, then the room's quick start, until the game's screen has its table.</summary>
 		private static T Enter<T>(string tile) where T : ETHotfix.Component
 		{
 			InLobby();
-			Click($"Lobby/GameList/{tile}/spine_GLoader");
-			Player.RunUntil(() => Scene == SceneType.Room, 30000);
-			Wait(500);
-			Click("Room/Btn_QuickGame");
-			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<T>() != null && Scene == tile + "_Game"
-					&& ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished, 30000);
-			Wait(1000);
-			return ETHotfix.Game.Scene.GetComponent<T>();
+			return Player.EnterGame<T>(tile);
 		}
 
 		private static bool Shown(string path)
@@ -250,7 +220,7 @@ namespace Tests
 			Player.RunUntil(() => Shown("Dialog"), 10000);
 			Click("Dialog/quickPlayButton");
 			Player.RunUntil(() => Shown("WLFreeGame"), 10000);
-			Wait(500);
+			Player.Wait(500);
 			Click("WLFreeGame/btn_3");
 			Player.RunUntil(() => SlotsGame1.WL.RoundOf(Id)?.Total == 15 && wl.FSMComponent.IsInFreeGame, 20000);
 			Assert.Equal(E_WL_LongType.Long_2, wl.LongType);
@@ -291,7 +261,7 @@ namespace Tests
 			}
 			Click("WL_2Main/Slots_BottomMenu/begin");
 			Player.RunUntil(() => Shown("WL_2FreeGame"), 30000);
-			Wait(500);
+			Player.Wait(500);
 			Click("WL_2FreeGame/btn_1");
 			Player.RunUntil(() => wl2.SlotsInfo.JPType > 0, 30000);
 			string[] tiers = { "", "MiniText", "MinorText", "MajorText", "GrandText" };
@@ -386,7 +356,7 @@ namespace Tests
 			FUIHelper.CloseAllWindows();
 			for (int i = 0; i < 4; i++)
 			{
-				Wait(300);
+				Player.Wait(300);
 				Click("ZeusMain/Slots_BottomMenu/Btn_Reduce");
 			}
 			long bet = zeus.YaFen;
@@ -403,7 +373,7 @@ namespace Tests
 				}
 				return total == 20 && SlotsGame2.Zeus.Records.Any(r => r.AccountId == id);
 			});
-			Wait(300);
+			Player.Wait(300);
 			Click("ZeusMain/Left_Menu/Btn_BuyFree");
 			Player.RunUntil(() => Shown("Zeus_BuyFree_Dialog"), 5000);
 			Click("Zeus_BuyFree_Dialog/Btn_Sure");
