@@ -102,6 +102,36 @@ namespace Tests
 			return ETHotfix.Game.Scene.GetComponent<T>();
 		}
 
+		/// <summary>Seeds the server's draws so that the game's next paid spin at the bet is one wanted picks (tried on scratch, a server no one plays on).</summary>
+		public static void Rig(Server.GameServer scratch, Server.SlotsGame1 game, long bet, Func<Server.SlotsGame1.Spin, Server.SlotsGame1.Round, bool> wanted)
+		{
+			for (int seed = 1;; seed++)
+			{
+				Server.LobbyPlayer nobody = new Server.LobbyPlayer(-seed, "") { Server = scratch };
+				nobody.Info.NGold = long.MaxValue / 4;
+				Server.SlotsGame1.Random = new System.Random(seed);
+				if (wanted(game.Settle(nobody, -seed, bet), game.RoundOf(-seed)))
+				{
+					Server.SlotsGame1.Random = new System.Random(seed);
+					return;
+				}
+			}
+		}
+
+		/// <summary>Seeds the server's draws so that the game's next play is one wanted picks (tried with an account id no player has).</summary>
+		public static void Rig(Server.SlotsGame2 game, Func<int, bool> wanted)
+		{
+			for (int seed = 1;; seed++)
+			{
+				Server.SlotsGame2.Random = new System.Random(seed);
+				if (wanted(-seed))
+				{
+					Server.SlotsGame2.Random = new System.Random(seed);
+					return;
+				}
+			}
+		}
+
 		public static void Frames(int count)
 		{
 			for (int i = 0; i < count; ++i)

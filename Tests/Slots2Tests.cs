@@ -64,8 +64,14 @@ namespace Tests
 		}
 
 		/// <summary>A spin from the spin button: the result comes back for the bet shown, in the game's reels, and the FSM goes back to idle.</summary>
-		private static void Spin(string root, Func<M_Slots_Zeus_Info> info, Func<long> bet, Func<bool> running, int reels, int rows)
+		private static void Spin(string root, SlotsGame2 game, Func<M_Slots_Zeus_Info> info, Func<long> bet, Func<bool> running, int reels, int rows)
 		{
+			// The server's draws seeded so that the spin starts no free spins (a round of them is played in the free spin tests).
+			Player.Rig(game, id =>
+			{
+				game.Spin(bet(), 0, 0, out int scatters, out _);
+				return scatters < game.FreeTrigger;
+			});
 			Launcher.Terminal.Run($"click {root}/Slots_BottomMenu/begin");
 			Player.RunUntil(() => info() != null, 15000);
 			M_Slots_Zeus_Info result = info();
@@ -93,7 +99,7 @@ namespace Tests
 			}
 			Player.Wait(300);
 			Assert.Equal(1000, zeus.YaFen);
-			Spin("ZeusMain", () => zeus.SlotsInfo, () => zeus.YaFen, () => zeus.FSMComponent.isRunState, 6, 5);
+			Spin("ZeusMain", SlotsGame2.Zeus, () => zeus.SlotsInfo, () => zeus.YaFen, () => zeus.FSMComponent.isRunState, 6, 5);
 		}
 
 		[Fact]
@@ -181,7 +187,13 @@ namespace Tests
 			string[] windows = { "Zeus_FreeGameAdd/Btn_Skin", "Zeus_FreeGameWin/Btn_Skin", "Zeus_BigWin/Btn_SkipWin" };
 			if (SlotsGame2.Zeus.FreeGameOf(id) != null)
 			{
-				// Free spins an earlier test left owed are played out first.
+				// Free spins an earlier test left owed are played out first, the server's draws seeded so that they add no more.
+				SlotsGame2.FreeGame owed = SlotsGame2.Zeus.FreeGameOf(id);
+				Player.Rig(SlotsGame2.Zeus, seed => Enumerable.Range(owed.Used, owed.Total - owed.Used).All(i =>
+				{
+					SlotsGame2.Zeus.Spin(owed.Bet, 0, 0, out int scatters, out _);
+					return scatters < 3;
+				}));
 				Player.RunUntil(() => Shown("Dialog"), 5000);
 				Launcher.Terminal.Run("click Dialog/quickPlayButton");
 				PlayUntil(() => SlotsGame2.Zeus.FreeGameOf(id) == null && !zeus.FSMComponent.IsInFreeGame && !zeus.FSMComponent.isRunState, 300000, windows);
@@ -252,28 +264,28 @@ namespace Tests
 		{
 			FUIStarLightPrincessMainComponent game = Enter<FUIStarLightPrincessMainComponent>("Slots_StarLightPrincess");
 			Assert.Equal(100, game.YaFen);
-			Spin("StarLightPrincessMain", () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 6, 5);
+			Spin("StarLightPrincessMain", SlotsGame2.StarLightPrincess, () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 6, 5);
 		}
 
 		[Fact]
 		public void SweetBonanza_Spins()
 		{
 			FUISweetBonanzaMainComponent game = Enter<FUISweetBonanzaMainComponent>("Slots_SweetBonanza");
-			Spin("SweetBonanzaMain", () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 6, 5);
+			Spin("SweetBonanzaMain", SlotsGame2.SweetBonanza, () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 6, 5);
 		}
 
 		[Fact]
 		public void Gatot_Spins()
 		{
 			FUIGatotMainComponent game = Enter<FUIGatotMainComponent>("Slots_Gatot");
-			Spin("GatotMain", () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 6, 5);
+			Spin("GatotMain", SlotsGame2.Gatot, () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 6, 5);
 		}
 
 		[Fact]
 		public void Mahjong_SpinsOnFiveReelsThatKeepSixSymbols()
 		{
 			FUIMahjong_MainComponent game = Enter<FUIMahjong_MainComponent>("Slots_Mahjong");
-			Spin("Mahjong_Main", () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 5, 6);
+			Spin("Mahjong_Main", SlotsGame2.Mahjong, () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 5, 6);
 		}
 		private static List<Slots_Item> Reels(params int[][] reels)
 		{

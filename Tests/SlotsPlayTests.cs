@@ -125,35 +125,6 @@ namespace Tests
 			return fsm.GetType().GetProperty("m_State").GetValue(fsm) == fsmComponent.GetType().GetField("Idle_State").GetValue(fsmComponent);
 		}
 
-		/// <summary>Seeds the server's draws so that the game's next paid spin at the bet is one wanted picks.</summary>
-		private static void Rig(SlotsGame1 game, long bet, Func<SlotsGame1.Spin, SlotsGame1.Round, bool> wanted)
-		{
-			for (int seed = 1;; seed++)
-			{
-				LobbyPlayer nobody = new LobbyPlayer(-seed, "") { Server = scratch };
-				nobody.Info.NGold = long.MaxValue / 4;
-				SlotsGame1.Random = new Random(seed);
-				if (wanted(game.Settle(nobody, -seed, bet), game.RoundOf(-seed)))
-				{
-					SlotsGame1.Random = new Random(seed);
-					return;
-				}
-			}
-		}
-
-		private static void Rig(SlotsGame2 game, Func<int, bool> wanted)
-		{
-			for (int seed = 1;; seed++)
-			{
-				SlotsGame2.Random = new Random(seed);
-				if (wanted(-seed))
-				{
-					SlotsGame2.Random = new Random(seed);
-					return;
-				}
-			}
-		}
-
 		/// <summary>
 		/// DFDC (items 1, 4 and 11): the bet is taken and the win paid as the server settles them;
 		/// mid-spin the game's menu does not open; the jackpots show the server's pools of the bet, and
@@ -168,7 +139,7 @@ namespace Tests
 			Assert.Equal(SlotsGame1.DFDC.Jackpot(bet, 4), JpInfoComponent.Instance.Slots_DFDC_JpInfo.Grand);
 			Assert.True(JpInfoComponent.Instance.Slots_DFDC_JpInfo.Grand >= 500 * dfdc.YaFen);
 
-			Rig(SlotsGame1.DFDC, bet, (spin, round) => spin.Gold > 0 && spin.JPType == 0 && round == null);
+			Player.Rig(scratch, SlotsGame1.DFDC, bet, (spin, round) => spin.Gold > 0 && spin.JPType == 0 && round == null);
 			long before = ServerGold;
 			Click("DFDCMain/Slots_BottomMenu/begin");
 			Click("DFDCMain/Menu/Btn_menu");
@@ -178,7 +149,7 @@ namespace Tests
 			Assert.Equal(before - dfdc.YaFen + dfdc.SlotsInfo.Gold, ServerGold);
 			Assert.Equal(ServerGold, dfdc.SelfGold);
 
-			Rig(SlotsGame1.DFDC, bet, (spin, round) => spin.JPType > 0 && round == null);
+			Player.Rig(scratch, SlotsGame1.DFDC, bet, (spin, round) => spin.JPType > 0 && round == null);
 			before = ServerGold;
 			Click("DFDCMain/Slots_BottomMenu/begin");
 			Player.RunUntil(() => Shown("DFDCJpMain"), 30000);
@@ -209,7 +180,7 @@ namespace Tests
 		public void WL_TheDragonsAreOfferedAgainAfterComingBackAndThePickedOneGivesItsFreeGames()
 		{
 			FUIWLMainComponent wl = Enter<FUIWLMainComponent>("Slots_WL");
-			Rig(SlotsGame1.WL, wl.CurrentGoldRate, (spin, round) => round != null);
+			Player.Rig(scratch, SlotsGame1.WL, wl.CurrentGoldRate, (spin, round) => round != null);
 			long before = ServerGold;
 			Click("WLMain/Slots_BottomMenu/begin");
 			Player.RunUntil(() => Shown("WLFreeGame"), 30000);
@@ -282,12 +253,12 @@ namespace Tests
 		public void PANDA_ABigWinEndsTheTurntableGivesTheFreeGamesAndThePrizeTakenEndsThem()
 		{
 			FUIPANDAMainComponent panda = Enter<FUIPANDAMainComponent>("Slots_PANDA");
-			Rig(SlotsGame1.PANDA, panda.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * panda.YaFen && round == null);
+			Player.Rig(scratch, SlotsGame1.PANDA, panda.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * panda.YaFen && round == null);
 			Click("PANDAMain/Slots_BottomMenu/begin");
 			PlayUntil(() => Shown("##Slots_Win"), 30000);
 			PlayUntil(() => !Shown("##Slots_Win") && Idle(panda.FSMComponent) && panda.SelfGold == ServerGold, 60000, "##Slots_Win/Btn_SkipWin");
 
-			Rig(SlotsGame1.PANDA, panda.CurrentGoldRate, (spin, round) => round != null);
+			Player.Rig(scratch, SlotsGame1.PANDA, panda.CurrentGoldRate, (spin, round) => round != null);
 			Click("PANDAMain/Slots_BottomMenu/begin");
 			Player.RunUntil(() => Shown("PANDATurnTable"), 30000);
 			int scatters = SlotsGame1.PANDA.RoundOf(Id).Scatters;
@@ -311,7 +282,7 @@ namespace Tests
 		public void PigBank_ThreeBanksOfferTheBonusGameWhichIsPlayedAndPaid()
 		{
 			FUIPigBankMainComponent pigBank = Enter<FUIPigBankMainComponent>("Slots_PigBank");
-			Rig(SlotsGame1.PigBank, pigBank.CurrentGoldRate, (spin, round) => spin.Type == 2);
+			Player.Rig(scratch, SlotsGame1.PigBank, pigBank.CurrentGoldRate, (spin, round) => spin.Type == 2);
 			long before = ServerGold;
 			Click("PigBank_Main/Slots_BottomMenu/begin");
 			Player.RunUntil(() => pigBank.FSMComponent.GetType().GetField("fsm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pigBank.FSMComponent)
@@ -335,7 +306,7 @@ namespace Tests
 		public void FFF_AutoPlayRunsItsTenSpinsAndABigWinShowsItsScreen()
 		{
 			FUIFFFMainComponent fff = Enter<FUIFFFMainComponent>("Slots_FFF");
-			Rig(SlotsGame1.FFF, fff.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * 9 * fff.CurrentGoldRate && spin.Overall == 0 && round == null);
+			Player.Rig(scratch, SlotsGame1.FFF, fff.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * 9 * fff.CurrentGoldRate && spin.Overall == 0 && round == null);
 			Click("FFFMain/Slots_BottomMenu/AutoList/Btn_Auto1");
 			Assert.True(fff.isAutoStart);
 			PlayUntil(() => Shown("##Slots_Win"), 30000);
@@ -360,7 +331,7 @@ namespace Tests
 				Click("ZeusMain/Slots_BottomMenu/Btn_Reduce");
 			}
 			long bet = zeus.YaFen;
-			Rig(SlotsGame2.Zeus, id =>
+			Player.Rig(SlotsGame2.Zeus, id =>
 			{
 				LobbyPlayer nobody = new LobbyPlayer(id, "") { Server = scratch };
 				nobody.Info.NGold = long.MaxValue / 4;
@@ -406,7 +377,7 @@ namespace Tests
 		{
 			FUIMahjong_MainComponent mahjong = Enter<FUIMahjong_MainComponent>("Slots_Mahjong");
 			long bet = mahjong.YaFen;
-			Rig(SlotsGame2.Mahjong, id =>
+			Player.Rig(SlotsGame2.Mahjong, id =>
 			{
 				LobbyPlayer nobody = new LobbyPlayer(id, "") { Server = scratch };
 				nobody.Info.NGold = long.MaxValue / 4;

@@ -139,13 +139,6 @@ namespace Tests
 			Player.RunUntil(() => clock.ElapsedMilliseconds > ms);
 		}
 
-		private static string StateName(dynamic main)
-		{
-			object fsmComponent = main.FSMComponent;
-			object fsm = fsmComponent.GetType().GetField("fsm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fsmComponent);
-			return fsm.GetType().GetProperty("m_State").GetValue(fsm)?.GetType().Name ?? "";
-		}
-
 		private static void WaitIdle(dynamic main, int timeoutMs)
 		{
 			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
@@ -159,8 +152,10 @@ namespace Tests
 		}
 
 		/// <summary>One spin from the begin button: the bet comes off, the server's reels come back and the game waits for the next spin.</summary>
-		private static void Spin(string screen, dynamic main, int lastSymbol, bool keepsItsState = true)
+		private static void Spin(string screen, SlotsGame1 game, dynamic main, int lastSymbol, bool keepsItsState = true)
 		{
+			// The server's draws (the same at any bet) seeded so that the spin is a plain one (free games, jackpots and bonus games are SlotsPlayTests').
+			Player.Rig(new GameServer(server.Settings), game, (long)main.YaFen, (spin, round) => round == null && spin.JPType == 0 && spin.Type == 0);
 			// The last spin's win may still be counting up on the screen: the gold it ends at.
 			if (((object)main).GetType().GetField("totalGold") != null)
 			{
@@ -184,14 +179,7 @@ namespace Tests
 			Assert.All(reels, s => Assert.InRange(s, 1, lastSymbol));
 			if (keepsItsState)
 			{
-				// The reels may start a free game, which waits for the player: the spin is over
-				// when it is offered.
-				System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
-				while (!Idle(main) && !StateName(main).Contains("FreeGame"))
-				{
-					Assert.True(clock.ElapsedMilliseconds < 60000, "still in " + StateName(main));
-					Pause(10);
-				}
+				WaitIdle(main, 60000);
 			}
 		}
 
@@ -199,13 +187,13 @@ namespace Tests
 		{
 			dynamic main = Enter("Slots_DFDC", "Slots_DFDC_Game", () => ETHotfix.Game.Scene.GetComponent<FUIDFDCMainComponent>());
 			Assert.Equal(100, (long)main.CurrentGoldRate);
-			Spin("DFDCMain", main, 17);
+			Spin("DFDCMain", SlotsGame1.DFDC, main, 17);
 			long bet = main.YaFen;
 			Player.RunUntil(() => !(bool)main.FSMComponent.isRunState, 60000);
 			Pause(200);
 			Click("DFDCMain/Slots_BottomMenu/Btn_Add");
 			Assert.Equal(bet * 2, (long)main.YaFen);
-			Spin("DFDCMain", main, 17);
+			Spin("DFDCMain", SlotsGame1.DFDC, main, 17);
 			Player.RunUntil(() => !(bool)main.FSMComponent.isRunState, 60000);
 			Pause(200);
 			Click("DFDCMain/Slots_BottomMenu/Btn_Reduce");
@@ -229,42 +217,42 @@ namespace Tests
 		private static void DFDC_2()
 		{
 			dynamic main = Enter("Slots_DFDC_2", "Slots_DFDC_2_Game", () => ETHotfix.Game.Scene.GetComponent<FUIDFDC_2MainComponent>());
-			Spin("DFDC_2Main", main, 17);
+			Spin("DFDC_2Main", SlotsGame1.DFDC_2, main, 17);
 			Leave();
 		}
 
 		private static void FFF()
 		{
 			dynamic main = Enter("Slots_FFF", "Slots_FFF_Game", () => ETHotfix.Game.Scene.GetComponent<FUIFFFMainComponent>());
-			Spin("FFFMain", main, 11);
+			Spin("FFFMain", SlotsGame1.FFF, main, 11);
 			Leave();
 		}
 
 		private static void WL()
 		{
 			dynamic main = Enter("Slots_WL", "Slots_WL_Game", () => ETHotfix.Game.Scene.GetComponent<FUIWLMainComponent>());
-			Spin("WLMain", main, 13);
+			Spin("WLMain", SlotsGame1.WL, main, 13);
 			Leave();
 		}
 
 		private static void WL_2()
 		{
 			dynamic main = Enter("Slots_WL_2", "Slots_WL_2_Game", () => ETHotfix.Game.Scene.GetComponent<FUIWL_2MainComponent>());
-			Spin("WL_2Main", main, 13);
+			Spin("WL_2Main", SlotsGame1.WL_2, main, 13);
 			Leave();
 		}
 
 		private static void PANDA()
 		{
 			dynamic main = Enter("Slots_PANDA", "Slots_PANDA_Game", () => ETHotfix.Game.Scene.GetComponent<FUIPANDAMainComponent>());
-			Spin("PANDAMain", main, 12, false);
+			Spin("PANDAMain", SlotsGame1.PANDA, main, 12, false);
 			Leave();
 		}
 
 		private static void PigBank()
 		{
 			dynamic main = Enter("Slots_PigBank", "Slots_PigBank_Game", () => ETHotfix.Game.Scene.GetComponent<FUIPigBankMainComponent>());
-			Spin("PigBank_Main", main, 12);
+			Spin("PigBank_Main", SlotsGame1.PigBank, main, 12);
 			Leave();
 		}
 
