@@ -55,12 +55,6 @@ namespace Tests
 
 		private static string Scene => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene;
 
-		private static void Wait(int ms)
-		{
-			Stopwatch clock = Stopwatch.StartNew();
-			Player.RunUntil(() => clock.ElapsedMilliseconds > ms, ms + 5000);
-		}
-
 		/// <summary>Touches and clicks the object at a name path, as the terminal does.</summary>
 		private static void Click(string path)
 		{
@@ -207,9 +201,9 @@ namespace Tests
 
 			auto.onMaskClick(button);
 			Assert.False(self.InfoInGameUser.IsAutoFireOpen);
-			Wait(500);
+			Player.Wait(500);
 			shots = table.Shots;
-			Wait(1500);
+			Player.Wait(1500);
 			Assert.Equal(shots, table.Shots);
 		}
 

@@ -28,12 +28,6 @@ namespace Tests
 			FUIHelper.CloseAllWindows();
 		}
 
-		private static void Wait(int ms)
-		{
-			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
-			Player.RunUntil(() => clock.ElapsedMilliseconds > ms, ms + 5000);
-		}
-
 		private static IEnumerable<GObject> Descendants(GComponent com)
 		{
 			yield return com;

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Diagnostics;
 using System.Linq;
 using ETHotfix;
 using FairyGUI;
@@ -43,14 +42,8 @@ namespace Tests
 
 		private static void Settle()
 		{
-			Wait(1500);
+			Player.Wait(1500);
 			FUIHelper.CloseAllWindows();
-		}
-
-		private static void Wait(int ms)
-		{
-			Stopwatch clock = Stopwatch.StartNew();
-			Player.RunUntil(() => clock.ElapsedMilliseconds > ms, ms + 5000);
 		}
 
 		private static IEnumerable<GObject> Descendants(GComponent com)
@@ -99,7 +92,7 @@ namespace Tests
 			Player.RunUntil(() => View("Award") != null, 30000);
 			Player.RunUntil(() =>
 			{
-				Wait(500);
+				Player.Wait(500);
 				Click("Award/block");
 				return View("Award") == null;
 			}, 30000);
@@ -115,24 +108,24 @@ namespace Tests
 			Player.RunUntil(() => Tips().Contains(TipLanguageId.Lv14UnLockGame));
 			Assert.Equal(SceneType.Lobby, Scene);
 			// The tiles take one tap in half a second.
-			Wait(600);
+			Player.Wait(600);
 
 			// Zeus, a novice game: free spins bought at the highest bet not locked (100 bets, as many experience points).
 			Click("Lobby/GameList/Slots_Zeus/spine_GLoader");
 			Player.RunUntil(() => Scene == SceneType.Room, 30000);
 			// A novice comes into the game's novice room; its normal room has the higher bets.
-			Wait(500);
+			Player.Wait(500);
 			Click("Room/Btn_Normal");
 			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().RoomConfig.Id == (int)EServerMapId.Slots_Zeus_Room_1, 30000);
-			Wait(500);
+			Player.Wait(500);
 			Click("Room/Btn_QuickGame");
 			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIZeusMainComponent>() != null && Scene == "Slots_Zeus_Game", 30000);
-			Wait(2000);
+			Player.Wait(2000);
 			FUIZeusMainComponent zeus = ETHotfix.Game.Scene.GetComponent<FUIZeusMainComponent>();
 			while (zeus.E_Bet_State != E_Bet_State.Normal)
 			{
 				Click("ZeusMain/Slots_BottomMenu/Btn_Reduce");
-				Wait(300);
+				Player.Wait(300);
 			}
 			Click("ZeusMain/Left_Menu/Btn_BuyFree");
 			Player.RunUntil(() => View("Zeus_BuyFree_Dialog") != null);
@@ -144,7 +137,7 @@ namespace Tests
 			Assert.True(level >= LvUpHelper.GetLimitLv(EPlayerLevelLimitFunction.NewPlayer));
 			Assert.Equal(level.ToString(), Text("LvUp", "nextLvText"));
 			Assert.False(Me.Info.IsNewPlayer);
-			Wait(1600);
+			Player.Wait(1600);
 			Click("LvUp/block");
 			Player.RunUntil(() => LvUpHelper.GetPlayerLv() == level);
 			Assert.False(UserInfoComponent.Instance.GetIsNewPlayer());
@@ -162,7 +155,7 @@ namespace Tests
 		private static void LeaveRoom()
 		{
 			Player.RunUntil(() => View("Room") != null, 10000);
-			Wait(1000);
+			Player.Wait(1000);
 			Click("Room/closeButton");
 			Player.RunUntil(() => Scene == SceneType.Lobby && ETHotfix.Game.Scene.GetComponent<GameScene>().GetComponent<FUIAwardNoticeComponent>() != null, 20000);
 		}

@@ -20,6 +20,9 @@ namespace Tests
 
 		private static GameServer server;
 
+		/// <summary>A server no one plays on, for trying seeds.</summary>
+		private static GameServer scratch;
+
 		private static string Scene => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene;
 
 		private static void LogIn(string account)
@@ -28,6 +31,7 @@ namespace Tests
 			if (server == null)
 			{
 				server = Player.NewServer();
+				scratch = new GameServer(server.Settings);
 			}
 			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
 			long id = server.AccountIdOf(account);
@@ -36,7 +40,7 @@ namespace Tests
 				return;
 			}
 			Player.LogInEstablished(server, account);
-			Pause(1500);
+			Player.Wait(1500);
 			FUIHelper.CloseAllWindows();
 		}
 
@@ -98,7 +102,7 @@ namespace Tests
 			if (Find("Room/closeButton") != null)
 			{
 				Click("Room/closeButton");
-				Pause(1500);
+				Player.Wait(1500);
 				FUIHelper.CloseAllWindows();
 			}
 			Click($"Lobby/GameList/{tile}/spine_GLoader");
@@ -121,7 +125,7 @@ namespace Tests
 			Click("Room/closeButton");
 			Player.RunUntil(() => Scene == SceneType.Lobby, 10000);
 			// The lobby's popups come back with it; closed as the player would.
-			Pause(1500);
+			Player.Wait(1500);
 			FUIHelper.CloseAllWindows();
 		}
 
@@ -133,12 +137,6 @@ namespace Tests
 			return fsm.GetType().GetProperty("m_State").GetValue(fsm) == (object)main.FSMComponent.Idle_State;
 		}
 
-		private static void Pause(int ms)
-		{
-			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
-			Player.RunUntil(() => clock.ElapsedMilliseconds > ms);
-		}
-
 		private static void WaitIdle(dynamic main, int timeoutMs)
 		{
 			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
@@ -147,7 +145,7 @@ namespace Tests
 				object fsmComponent = main.FSMComponent;
 				object fsm = fsmComponent.GetType().GetField("fsm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fsmComponent);
 				Assert.True(clock.ElapsedMilliseconds < timeoutMs, "still in " + fsm.GetType().GetProperty("m_State").GetValue(fsm));
-				Pause(10);
+				Player.Wait(10);
 			}
 		}
 
@@ -155,7 +153,7 @@ namespace Tests
 		private static void Spin(string screen, SlotsGame1 game, dynamic main, int lastSymbol, bool keepsItsState = true)
 		{
 			// The server's draws (the same at any bet) seeded so that the spin is a plain one (free games, jackpots and bonus games are SlotsPlayTests').
-			Player.Rig(new GameServer(server.Settings), game, (long)main.YaFen, (spin, round) => round == null && spin.JPType == 0 && spin.Type == 0);
+			Player.Rig(scratch, game, (long)main.YaFen, (spin, round) => round == null && spin.JPType == 0 && spin.Type == 0);
 			// The last spin's win may still be counting up on the screen: the gold it ends at.
 			if (((object)main).GetType().GetField("totalGold") != null)
 			{
@@ -169,7 +167,7 @@ namespace Tests
 			{
 				WaitIdle(main, 10000);
 			}
-			Pause(200);
+			Player.Wait(200);
 			Click($"{screen}/Slots_BottomMenu/begin");
 			// The bet comes off as the reels start; a win is paid when they have stopped.
 			Player.RunUntil(() => (long)main.SelfGold == gold - bet, 10000);
@@ -190,23 +188,23 @@ namespace Tests
 			Spin("DFDCMain", SlotsGame1.DFDC, main, 17);
 			long bet = main.YaFen;
 			Player.RunUntil(() => !(bool)main.FSMComponent.isRunState, 60000);
-			Pause(200);
+			Player.Wait(200);
 			Click("DFDCMain/Slots_BottomMenu/Btn_Add");
 			Assert.Equal(bet * 2, (long)main.YaFen);
 			Spin("DFDCMain", SlotsGame1.DFDC, main, 17);
 			Player.RunUntil(() => !(bool)main.FSMComponent.isRunState, 60000);
-			Pause(200);
+			Player.Wait(200);
 			Click("DFDCMain/Slots_BottomMenu/Btn_Reduce");
 			Assert.Equal(bet, (long)main.YaFen);
 			// Below the first level comes the top one, which asks for VIP 4 and a bound account: the
 			// begin button offers the gift bag instead of spinning.
-			Pause(200);
+			Player.Wait(200);
 			Click("DFDCMain/Slots_BottomMenu/Btn_Reduce");
 			Assert.Equal(E_Bet_State.LockWithVipAndBind, (E_Bet_State)main.E_Bet_State);
 			// The last spin's win counted up first.
 			Player.RunUntil(() => (long)main.SelfGold == (long)main.totalGold, 5000);
 			long gold = main.SelfGold;
-			Pause(200);
+			Player.Wait(200);
 			Click("DFDCMain/Slots_BottomMenu/begin");
 			Assert.True(Idle(main));
 			Assert.Equal(gold, (long)main.SelfGold);
