@@ -91,13 +91,7 @@ namespace Launcher
 						Console.WriteLine("usage: wait <seconds>");
 						break;
 					}
-					if (runner == null)
-					{
-						runner = new GameObject("Terminal");
-						UnityEngine.Object.DontDestroyOnLoad(runner);
-						runner.AddComponent<TerminalRunner>();
-					}
-					waitUntil = Time.unscaledTime + seconds;
+					Wait(seconds);
 					break;
 				case "touch":
 					string[] at = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -276,12 +270,7 @@ namespace Launcher
 			}
 			Stage.inst.clickCancelled = false;
 			obj.onTouchBegin.BubbleCall();
-			if (runner == null)
-			{
-				runner = new GameObject("Terminal");
-				runner.AddComponent<TerminalRunner>();
-			}
-			waitUntil = Time.unscaledTime + seconds;
+			Wait(seconds);
 			release = () =>
 			{
 				obj.onTouchEnd.BubbleCall();
@@ -290,6 +279,18 @@ namespace Launcher
 					obj.onClick.BubbleCall();
 				}
 			};
+		}
+
+		/// <summary>Holds the next lines back for the seconds; the runner that lets them run then outlives scene loads.</summary>
+		private static void Wait(float seconds)
+		{
+			if (runner == null)
+			{
+				runner = new GameObject("Terminal");
+				UnityEngine.Object.DontDestroyOnLoad(runner);
+				runner.AddComponent<TerminalRunner>();
+			}
+			waitUntil = Time.unscaledTime + seconds;
 		}
 
 		private class TerminalRunner : MonoBehaviour

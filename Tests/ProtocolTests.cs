@@ -135,7 +135,7 @@ namespace Tests
 		}
 
 		[Fact]
-		public void ACallLeftWaitingWhenItsSessionClosesIsAnsweredWithTheError()
+		public void ACallLeftWaitingWhenItsSessionClosesEndsInAnExceptionNamingTheRequest()
 		{
 			Player.Start();
 			TcpListener unused = new TcpListener(IPAddress.Loopback, 0);
@@ -152,13 +152,13 @@ namespace Tests
 			Player.RunUntil(() => call.IsCompleted);
 			Assert.NotEqual(0, socketError);
 			Assert.True(session.IsDisposed);
-			Assert.Equal(socketError, call.GetResult().Error);
+			Assert.Equal($"session disposed before the response to C2R_Login: error {socketError}", Assert.Throws<Exception>(() => call.GetResult()).Message);
 
 			// Closed by the program (a logout) before the server answers.
 			Session realm = Connect(Server().RealmAddress);
 			call = realm.Call(new C2R_Login { LoginInfo = new M_Login_Info { Account = "tester", Password = "secret" } });
 			realm.Dispose();
-			Assert.Equal(ErrorCode.ERR_SessionDisposed, call.GetResult().Error);
+			Assert.EndsWith($"C2R_Login: error {ErrorCode.ERR_SessionDisposed}", Assert.Throws<Exception>(() => call.GetResult()).Message);
 		}
 	}
 }

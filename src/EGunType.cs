@@ -2,8 +2,7 @@ namespace ETHotfix
 {
 	/// <summary>
 	/// What a fish's death gives (M2C_FishDie.FishType): the plain death, a scratch card, the lucky
-	/// points of several fish, the king fish's kill, the fire phoenix's attack, or the rainbow
-	/// phoenix's feather (M2C_FishDie.Yumao: a type HandleFishComponent does not name, read for fish 21).
+	/// points of several fish, the king fish's kill, or the fire phoenix's attack.
 	/// </summary>
 	public enum EGunType
 	{
@@ -12,6 +11,5 @@ namespace ETHotfix
 		Gun_Points2,
 		Zhenjinxianfa,
 		FirePhoenix,
-		Yumao,
 	}
 }

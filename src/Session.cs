@@ -49,6 +49,11 @@ namespace ETHotfix
 
 			this.requestCallback[rpcId] = (response) =>
 			{
+				if (response is ResponseMessage)
+				{
+					tcs.SetException(new Exception($"session disposed before the response to {request.GetType().Name}: error {response.Error}"));
+					return;
+				}
 				if (response.Error != ErrorCode.ERR_Success && isErrorCodeCallBack)
 				{
 					this.ErrorCodeCallBack?.Invoke(response.Error, response.Message);
@@ -76,7 +81,7 @@ namespace ETHotfix
 
 			base.Dispose();
 
-			// A call still waiting is answered with the error: the socket's, else that the session closed.
+			// A call still waiting is answered with the error, the socket's, else that the session closed: its Call ends in an exception.
 			int error = closing != null && closing.Error != 0 ? closing.Error : ErrorCode.ERR_SessionDisposed;
 			foreach (KeyValuePair<int, Action<IResponse>> pair in pending)
 			{

@@ -2,7 +2,7 @@
 // reads fish deaths otherwise). A fish whose config's fishArrayType is the card kind
 // (EFishArrayType.card) gives a scratch card with its death (M2C_FishDie.FishType GuaGuaKa, Ka): eight
 // numbers, three of them drawn, the shot's rate times their sum to win. The rainbow phoenix
-// (EFishType.Y_caihongfenghuang) is not killed by a hit: it drops a feather (FishType Yumao, Yumao),
+// (EFishType.Y_caihongfenghuang) is not killed by a hit: it drops a feather (FishType FeatherType, Yumao),
 // paid as a kill would be, and the player's fifth feather gives a golden egg: the shot's rate times
 // the egg's multiplier. A small game is owed to the player until it is played: C2M_Little_Step step 2
 // (the card scratched, the egg cracked) pays it and shows it at the table (MP2C_Sys_LittleGame);
@@ -32,6 +32,9 @@ namespace Server
 
 		/// <summary>The feathers that make a golden egg (the client's five slots).</summary>
 		public const int FeathersForEgg = 5;
+
+		/// <summary>The FishType of a feather's drop: one the client's EGunType does not name (it reads fish 21 by Yumao).</summary>
+		public const int FeatherType = 5;
 
 		private readonly Dictionary<long, FishPlayer> fishPlayers = new Dictionary<long, FishPlayer>();
 
@@ -65,7 +68,7 @@ namespace Server
 			FishPlayer fishPlayer = this.FishPlayerOf(player);
 			if (configId == (int) EFishType.Y_caihongfenghuang)
 			{
-				die.FishType = (int) EGunType.Yumao;
+				die.FishType = FeatherType;
 				die.Yumao = new M_YuMaoJinDan { Gold = die.SumGold, YumaoShuliang = ++fishPlayer.Feathers };
 				if (fishPlayer.Feathers == FeathersForEgg)
 				{
