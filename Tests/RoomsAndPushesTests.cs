@@ -199,6 +199,8 @@ namespace Tests
 				Click("Table_8/TableList/#0/seat_1");
 				Player.RunUntil(() => Scene == "MMJL_Game" && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished, 20000);
 				Player.RunUntil(() => other.Received.OfType<M2C_Other_Enter_Room>().Any(m => m.PlayerId == Me.Info.NPlayerId && m.Pos == 0));
+				// Its seat shows its gold as it is now, with the win paid since it sat down.
+				Assert.Equal(server.LobbyPlayerOf(other.Id).Info.NGold.ToCommasNumber(), Text("MMJL_MainView/player_2/goldNum"));
 				other.Send(new C2CHAT_TableChatMessage { TableId = TableOf(EServerMapId.MMJL_Room_1, 1), Content = "good luck" });
 				Player.RunUntil(() => ChatHelper.RoomChatList.Any(m => m.ChatMessage.Content == "good luck" && m.ChatMessage.ChatUserInfo.Id == other.Id));
 				Assert.Contains(other.Received.OfType<CHAT2C_TableChatMessage>(), m => m.Message.ChatMessage.Content == "good luck");
@@ -208,6 +210,22 @@ namespace Tests
 				Assert.NotEqual(1, seat.GetController("PlayerState").selectedIndex);
 				other.Call<G2C_EnterMap>(new C2G_EnterMap { MapType = (int) EServerMapId.Lobby });
 				Player.RunUntil(() => seat.GetController("PlayerState").selectedIndex == 1);
+			}
+		}
+
+		[Fact]
+		public void AnotherPlayersCannonRateAtAFishingTableShowsOnItsCannon()
+		{
+			LogIn();
+			using (Other other = new Other("62-81239203"))
+			{
+				other.Call<G2C_EnterMap>(new C2G_EnterMap { MapType = (int) EServerMapId.Fish_LW_Room_1 });
+				other.Call<G2C_EnterMap>(new C2G_EnterMap { MapType = (int) EServerMapId.Fish_LW_Game_1, TableId = TableOf(EServerMapId.Fish_LW_Room_1, 1), Pos = 1 });
+				EnterRoom("Fish_LW", "Table_4");
+				Click("Table_4/TableList/#0/seat_1");
+				Player.RunUntil(() => Scene == "Fish_LW_Game" && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished, 20000);
+				other.Send(new C2M_Fish_Pb { Nb1Pb = 20 });
+				Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<PlayerComponent>().GetPlayerById(other.Id).InfoInGameUser.CurCannonScore == 20);
 			}
 		}
 

@@ -13,7 +13,7 @@ namespace Server
 				response.Error = GameServer.ERR_NotInRoom;
 				return;
 			}
-			MmjlRound round = session.Server.MmjlRoundOf(player.TableId);
+			MmjlRound round = session.Server.MmjlRoundOf(player);
 			response.NId = round.Id;
 			response.StartTime = round.StartTime;
 			response.EndTime = round.EndTime;

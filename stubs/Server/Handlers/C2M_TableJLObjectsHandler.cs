@@ -1,5 +1,6 @@
 // Stand-in for the game server: entering a roulette table answers its round (open for bets), the
-// players seated with their stakes, the lit numbers so far and the table's voice channel.
+// players seated with their gold as it is now and the player's stakes, the lit numbers so far and
+// the table's voice channel.
 using ETHotfix;
 
 namespace Server
@@ -14,7 +15,7 @@ namespace Server
 				response.Error = GameServer.ERR_NotInRoom;
 				return;
 			}
-			MmjlRound round = session.Server.MmjlRoundOf(player.TableId);
+			MmjlRound round = session.Server.MmjlRoundOf(player);
 			response.Id = round.Id;
 			response.StartTime = round.StartTime;
 			response.EndTime = round.EndTime;
@@ -29,7 +30,7 @@ namespace Server
 				}
 				else if (seats[pos] != null)
 				{
-					response.Players.Add(new DeskJLRole { Pos = pos, ShowInfo = seats[pos] });
+					response.Players.Add(new DeskJLRole { Pos = pos, ShowInfo = session.Server.LobbyPlayerOf(seats[pos].Id).ShowInfo() });
 				}
 			}
 			response.Histroy.AddRange(session.Server.MmjlHistoryOf(player.TableId));

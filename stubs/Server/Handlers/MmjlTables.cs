@@ -115,16 +115,30 @@ namespace Server
 			return history;
 		}
 
-		/// <summary>The table's round open for bets; when there is none, one starts now.</summary>
-		public MmjlRound MmjlRoundOf(long tableId)
+		/// <summary>
+		/// The round open for bets at the player's table. When there is none, one starts now; but while
+		/// others sit there, the next of the table's rounds, one every MmjlRoundSeconds from the last
+		/// one's close: a round is open from the close of the one before, so that every player seated
+		/// asks in time for it and bets in the same rounds.
+		/// </summary>
+		public MmjlRound MmjlRoundOf(LobbyPlayer player)
 		{
+			long tableId = player.TableId;
 			long now = DateTime.UtcNow.Ticks;
 			if (this.mmjlRounds.TryGetValue(tableId, out MmjlRound round) && round.IsOpen(now))
 			{
 				return round;
 			}
+			long start = now, end = now + MmjlRules.BetTicks;
+			if (round != null && this.PlayersAt(tableId).Any(other => other != player))
+			{
+				long cycle = this.Settings.MmjlRoundSeconds * TimeSpan.TicksPerSecond;
+				long passed = (now - round.CloseTime) / cycle;
+				start = round.CloseTime + passed * cycle;
+				end = round.EndTime + (passed + 1) * cycle;
+			}
 			// Started a second before: a client whose clock runs a little behind still sees it begun.
-			round = new MmjlRound { Id = ++this.lastMmjlRound, StartTime = now - TimeSpan.TicksPerSecond, EndTime = now + MmjlRules.BetTicks };
+			round = new MmjlRound { Id = ++this.lastMmjlRound, StartTime = start - TimeSpan.TicksPerSecond, EndTime = end };
 			this.mmjlRounds[tableId] = round;
 			MmjlRound started = round;
 			round.Timer = new Timer(_ =>
