@@ -391,7 +391,7 @@ namespace Tests
 			Assert.Equal(Info.SName, Descendants(Child<GComponent>("GoldenWealth_Component", "WeekMost")).First(o => o.name == "playerName").text);
 			Assert.Equal("ui://GoldenWealth/PB_2", Descendants(Child<GComponent>("GoldenWealth_Component", "WeekMost")).First(o => o.name == "cannon").icon);
 			ActivityHelper.RequestRankActivityListAsync().Coroutine();
-			Player.RunUntil(() => Child<GList>("Rank_Component", "RankTabList").numItems == 4);
+			Player.RunUntil(() => Child<GList>("Rank_Component", "RankTabList").numItems == 14);
 			Player.RunUntil(() => Child<GList>("Rank_Component", "RankList").numItems == 1);
 			FUIHelper.CloseAllWindows();
 		}

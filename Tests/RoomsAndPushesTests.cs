@@ -271,7 +271,7 @@ namespace Tests
 			MailHelper.RequestMailListAsync().Coroutine();
 			Player.RunUntil(() => MailHelper.MailList != null);
 			int mails = MailHelper.MailList.Count;
-			// The day's only fishing win: first of the day's fishing rank.
+			// The day's only BNCF win: first of the day's Fishing rank.
 			Me.RoomId = (int) EServerMapId.Fish_BNCF_Room_1;
 			server.PayWin(Me, 10, 200);
 			Me.RoomId = 0;
@@ -287,7 +287,7 @@ namespace Tests
 				Player.RunUntil(() => MailHelper.MailList.Count == mails + 1);
 				M_Mail award = MailHelper.MailList[0];
 				Assert.Equal(LobbyRules.Row<ActivityAwardConfig>(1).award, award.Rewards.Single().DiffValue);
-				Assert.StartsWith("No. 1 of the day's fishing rank", award.Content);
+				Assert.StartsWith("No. 1 of the day's Fishing rank", award.Content);
 			}
 			finally
 			{

@@ -1,5 +1,5 @@
 // Stand-in for the game server: an activity's rank: the players' wins on the server day it names
-// (Time "year-month-day") in its kind of games (Type 1 fishing, 2 the others).
+// (Time "year-month-day") in its kind of games (Type an ActivityType, PlayTotals.KindOf).
 using System;
 using System.Globalization;
 using ETHotfix;

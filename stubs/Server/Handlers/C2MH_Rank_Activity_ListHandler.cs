@@ -1,5 +1,5 @@
 // Stand-in for the game server: the activity ranks running: the server day's and the day before's of
-// two kinds (Time "year-month-day", Type 1 fishing, 2 the other games).
+// each kind of games (Time "year-month-day", Type an ActivityType of games, 1 to 7).
 using System;
 using ETHotfix;
 
@@ -12,7 +12,7 @@ namespace Server
 			for (int day = 0; day < 2; day++)
 			{
 				DateTime date = session.Server.DateOf(session.Server.Today - day);
-				for (int type = 1; type <= 2; type++)
+				for (int type = (int) ActivityType.EActBn; type <= (int) ActivityType.EActPaman; type++)
 				{
 					response.RankActivityTypes.Add(new RankActivityType { Time = $"{date.Year}-{date.Month}-{date.Day}", Type = type });
 				}

@@ -1,6 +1,6 @@
 // Stand-in for the game server: what it keeps of each account's play, from the bets it takes and the
 // wins it pays (Play.cs): the gold bet and won, each game's rounds settled, wins and biggest win, the
-// biggest wins of the week and of the month, the day's wins by kind of game (1 fishing, 2 the others)
+// biggest wins of the week and of the month, the day's wins by kind of game (ActivityType)
 // and the time seated at tables. The ranks, the golden wealth list and the player's record are made
 // from them. What follows from play at once is here too: a bet or a win settled (a free game's too)
 // starts the idle time again, a key drops at every KeyWins-th win (M2C_Game_DropItem), and a win of
@@ -88,10 +88,20 @@ namespace Server
 			totals.IdleTipAt = 0;
 		}
 
-		/// <summary>The kind of a game in the activity ranks: 1 fishing, 2 the others.</summary>
+		/// <summary>The kind of a game in the activity ranks, its ActivityType: BNCF, SSS, MMJL, the DFDC slots, PAMAN, the other fishing games, the other slots.</summary>
 		public static int KindOf(int gameId)
 		{
-			return ((EServerGameId) gameId).ToString().StartsWith("Fish_") ? 1 : 2;
+			switch ((EServerGameId) gameId)
+			{
+				case EServerGameId.Fish_BNCF: return (int) ActivityType.EActBn;
+				case EServerGameId.Fish_SSS: return (int) ActivityType.EActSs;
+				case EServerGameId.MMJL: return (int) ActivityType.EActJl;
+				case EServerGameId.Slots_DFDC:
+				case EServerGameId.Slots_DFDC_2: return (int) ActivityType.EActSlotsDfdc;
+				case EServerGameId.Card_PAMAN: return (int) ActivityType.EActPaman;
+			}
+			string name = ((EServerGameId) gameId).ToString();
+			return (int) (name.StartsWith("Fish_") ? ActivityType.EActFish : name.StartsWith("Slots_") ? ActivityType.EActSlots : ActivityType.EActNone);
 		}
 
 		private void BetTaken(LobbyPlayer player, long bet)
@@ -191,8 +201,9 @@ namespace Server
 		/// <summary>The day's activity ranks are over: each player ranked gets its award (ActivityAwardConfig) by mail.</summary>
 		private void AwardActivityRanks(long day)
 		{
-			for (int kind = 1; kind <= 2; kind++)
+			for (int kind = (int) ActivityType.EActBn; kind <= (int) ActivityType.EActPaman; kind++)
 			{
+				string label = LobbyRules.Rows<Language>().Find(l => l.Key == "Rank_ActivityType_" + kind)?.EN;
 				List<(LobbyPlayer, long)> rank = this.DayRank(day, kind);
 				for (int i = 0; i < rank.Count; i++)
 				{
@@ -200,7 +211,7 @@ namespace Server
 					long id = rank[i].Item1.Info.NPlayerId;
 					if (row != null)
 					{
-						this.FeaturesOf(id)?.GiveMail(this, id, $"Activity rank {this.DateOf(day):yyyy-MM-dd}", $"No. {i + 1} of the day's {(kind == 1 ? "fishing" : "games")} rank: {rank[i].Item2} won.", row.award);
+						this.FeaturesOf(id)?.GiveMail(this, id, $"Activity rank {this.DateOf(day):yyyy-MM-dd}", $"No. {i + 1} of the day's {label} rank: {rank[i].Item2} won.", row.award);
 					}
 				}
 			}
