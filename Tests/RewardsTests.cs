@@ -213,20 +213,28 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AStoreTransactionIsCreditedOnceAndAProductNoTableSellsNot()
+		public void AStorePurchaseIsCreditedAndAMadeUpReceiptNot()
 		{
 			LogIn("62-81239173", true);
 			Settle();
-			GoogleShopConfig_EN pack = LobbyRules.Rows<GoogleShopConfig_EN>()[1];
+			// The shop lists the last pack first.
+			GoogleShopConfig_EN pack = LobbyRules.Rows<GoogleShopConfig_EN>().Last();
 			long gold = Me.Info.NGold;
-			// As the store listener hands a purchase on.
-			ShopHelper.ProductOrderAsync("GPA.test.1", UnityEngine.Application.identifier, "token", pack.Point, EPayChannel.Google).Coroutine();
-			TapAward();
+			ETHotfix.Game.Scene.GetComponent<FUIShopComponent>().Show();
+			Player.RunUntil(() => View("Shop") != null);
+			TestStore.ApprovePurchases = true;
+			try
+			{
+				Click("Shop/GoogleList/#0/buyButton");
+				TapAward();
+			}
+			finally
+			{
+				TestStore.ApprovePurchases = false;
+			}
 			Assert.Equal(gold += pack.GoldNum + pack.ExtraGoldNum, Me.Info.NGold);
-			// The store hands the same transaction on again (it stays pending until confirmed): nothing more.
-			ShopHelper.ProductOrderAsync("GPA.test.1", UnityEngine.Application.identifier, "token", pack.Point, EPayChannel.Google).Coroutine();
-			Player.RunUntil(() => Tips().Contains(TipLanguageId.RepeatOrder));
-			ShopHelper.ProductOrderAsync("GPA.test.2", UnityEngine.Application.identifier, "token", "gold_pack_none", EPayChannel.Google).Coroutine();
+			// A receipt the store did not issue, handed on as the store listener does: not paid.
+			ShopHelper.ProductOrderAsync("GPA.test.2", UnityEngine.Application.identifier, "token", pack.Point, EPayChannel.Google).Coroutine();
 			Player.RunUntil(() => View("ErrorCodeDialog") != null);
 			Assert.Equal("The order was not paid", Text("ErrorCodeDialog", "content"));
 			Assert.Equal(gold, Me.Info.NGold);

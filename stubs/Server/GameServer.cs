@@ -116,6 +116,7 @@ namespace Server
 		{
 			lock (this.handleLock)
 			{
+				session.SendHeld();
 				ushort opcode = Packet.Opcode(packet);
 				if (!this.types.TryGetValue(opcode, out Type type))
 				{

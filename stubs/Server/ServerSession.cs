@@ -1,6 +1,7 @@
 // Stand-in for the game server: one client connection (to the realm or the gate) and the player
 // logged in on it. Partial, so that handlers can keep more of the player's state in their own files.
 using System;
+using System.Collections.Generic;
 using System.Net.Sockets;
 using System.Threading.Tasks;
 using ETModel;
@@ -30,9 +31,19 @@ namespace Server
 			this.Name = $"{listener}:{((System.Net.IPEndPoint)client.Client.RemoteEndPoint).Port}";
 		}
 
+		/// <summary>While set, pushes are held; they go out as the client's next message comes (GameServer.Handle), once it has handled the answers before.</summary>
+		public bool HoldPushes { get; set; }
+
+		private readonly List<ETHotfix.IMessage> held = new List<ETHotfix.IMessage>();
+
 		/// <summary>Sends a message: a response or a push.</summary>
 		public void Send(ETHotfix.IMessage message)
 		{
+			if (this.HoldPushes && !(message is ETHotfix.IResponse))
+			{
+				this.held.Add(message);
+				return;
+			}
 			byte[] packet = Packet.Make(this.Server.OpcodeOf(message.GetType()), ProtobufHelper.ToBytes(message));
 			lock (this.sendLock)
 			{
@@ -45,6 +56,13 @@ namespace Server
 					this.Server.Say($"{this.Name} send {message.GetType().Name} failed: {e.Message}");
 				}
 			}
+		}
+
+		/// <summary>Sends the pushes held.</summary>
+		internal void SendHeld()
+		{
+			this.held.ForEach(this.Send);
+			this.held.Clear();
 		}
 
 		internal async Task RunAsync()

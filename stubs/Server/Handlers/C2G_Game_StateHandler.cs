@@ -10,6 +10,12 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2G_Game_State message)
 		{
+			Push(session);
+		}
+
+		/// <summary>Pushes the game list to the session (also after the developer panel's level change).</summary>
+		public static void Push(ServerSession session)
+		{
 			M2C_Game_State push = new M2C_Game_State();
 			foreach (EServerGameId gameId in Enum.GetValues(typeof(EServerGameId)))
 			{

@@ -7,8 +7,9 @@
 // BoxGoldList at a random step; both vipExp and one of its purchases, and a record for the scrolling
 // notice), each in the three forms of the table. A transaction is credited once (State 2; 1 when seen
 // before), added to LobbyPlayer.Bought and pushed as G2C_Order (ShopEvent) with its rewards
-// (RewardSourceType.Order, and the VIP reward for a VIP level crossed). A product no table sells is
-// refused as not paid (200901).
+// (RewardSourceType.Order, and the VIP reward for a VIP level crossed). A product no table sells, or a
+// receipt the store did not issue for that order of that product (StorePurchases), is refused as not
+// paid (200901).
 using System;
 using System.Collections.Generic;
 using ETHotfix;
@@ -38,7 +39,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2G_Order_Product request, G2C_Order_Product response)
 		{
 			Product product = Find(request.ProductId);
-			if (product == null)
+			if (product == null || !UnityEngine.Purchasing.StorePurchases.Issued(request.TransactionID, request.PackageName, request.ProductId, request.PurchaseToken))
 			{
 				response.Error = LobbyFeatures.ERR_OrderNotPaid;
 				return;

@@ -1,4 +1,4 @@
-// Stand-in for the game server: the developer panel: adds gold (Type 1) or VIP experience (2), or sets the level experience (4), and tells the client the new values (and a VIP level crossed, as the VIP reward).
+// Stand-in for the game server: the developer panel: adds gold (Type 1) or VIP experience (2), or sets the level experience (4), and tells the client the new values (and a VIP level crossed, as the VIP reward; after a level, the game list, as C2G_Game_State, so that the lobby's tiles lock or open).
 using ETHotfix;
 
 namespace Server
@@ -31,6 +31,10 @@ namespace Server
 					break;
 			}
 			session.Send(new G2C_Rewardss_Actor_Message { Rewardss = rewardss });
+			if (message.Type == 4)
+			{
+				C2G_Game_StateHandler.Push(session);
+			}
 		}
 	}
 }

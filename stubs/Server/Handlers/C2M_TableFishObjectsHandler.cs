@@ -1,7 +1,8 @@
 // Stand-in for the game server: a fishing table as the player sits down: who sits where with its
-// cannon rate (the player with its gold, the small games it left unplayed paid first, and its
-// feathers: see FishSmallGames.cs), the background and the fish lines on screen. From then on the
-// table's new fish lines are pushed to the player (M2C_FishLines, see FishTables.cs).
+// cannon rate (the player with its gold, the small games it left unplayed paid first, their pushes
+// held until the client's next message, and its feathers: see FishSmallGames.cs), the background
+// and the fish lines on screen. From then on the table's new fish lines are pushed to the player
+// (M2C_FishLines, see FishTables.cs).
 using ETHotfix;
 
 namespace Server
@@ -16,7 +17,11 @@ namespace Server
 				response.Error = GameServer.ERR_NotInRoom;
 				return;
 			}
+			// The pays' pushes (a key drop) wait for the client's next message: the table they show at is
+			// made from this answer.
+			session.HoldPushes = true;
 			session.Server.SettleSmallGames(player);
+			session.HoldPushes = false;
 			FishPlayer fishPlayer = session.Server.FishPlayerOf(player);
 			M_Role_Show_Info[] seats = session.Server.SeatsAt(player.TableId);
 			for (int pos = 0; pos < seats.Length; pos++)

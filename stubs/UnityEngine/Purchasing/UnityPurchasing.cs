@@ -1,9 +1,11 @@
 // Stand-in for Unity IAP (UnityEngine.Purchasing): a store that knows the products it is given and
 // answers unpaid: it initializes on the next frame, and every purchase fails with PaymentDeclined.
 // Only a test may set TestStore.ApprovePurchases; then a purchase succeeds with a receipt in the
-// Google Play form, made from the purchase itself.
+// Google Play form, made from the purchase itself, and the store keeps the purchase (StorePurchases),
+// as a game server asks the store whether a receipt is one it issued.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Text.Json;
 
 namespace UnityEngine.Purchasing
@@ -105,6 +107,32 @@ namespace UnityEngine.Purchasing
     public static class TestStore
     {
         public static bool ApprovePurchases { get; set; }
+    }
+
+    /// <summary>
+    /// Not a Unity API: the store's own record of the purchases it was paid for, one file a purchase
+    /// token in the machine's temp folder, so that a game server in another process finds them too.
+    /// </summary>
+    public static class StorePurchases
+    {
+        private static readonly string folder = Path.Combine(Path.GetTempPath(), "store-stand-in-purchases");
+
+        internal static void Add(string purchaseToken, string purchase)
+        {
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, purchaseToken), purchase);
+        }
+
+        /// <summary>Whether the store issued the purchase token for that order of that product of that app.</summary>
+        public static bool Issued(string orderId, string packageName, string productId, string purchaseToken)
+        {
+            if (!Guid.TryParseExact(purchaseToken, "N", out _) || !File.Exists(Path.Combine(folder, purchaseToken)))
+            {
+                return false;
+            }
+            Dictionary<string, string> purchase = JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(Path.Combine(folder, purchaseToken)));
+            return purchase["orderId"] == orderId && purchase["packageName"] == packageName && purchase["productId"] == productId;
+        }
     }
 
     public class ProductDefinition
@@ -272,14 +300,16 @@ namespace UnityEngine.Purchasing
                 }
                 // An order id is the store's for good, as a server checks it.
                 string orderId = "GPA.stand-in." + Guid.NewGuid().ToString("N");
+                string purchaseToken = Guid.NewGuid().ToString("N");
                 string purchase = JsonSerializer.Serialize(new Dictionary<string, string>
                 {
                     { "orderId", orderId },
                     { "packageName", Application.identifier },
                     { "productId", product.definition.id },
-                    { "purchaseToken", Guid.NewGuid().ToString("N") },
+                    { "purchaseToken", purchaseToken },
                     { "obfuscatedAccountId", this.configuration.obfuscatedAccountId },
                 });
+                StorePurchases.Add(purchaseToken, purchase);
                 string payloadJson = JsonSerializer.Serialize(new Dictionary<string, string> { { "json", purchase }, { "signature", "" } });
                 product.transactionID = orderId;
                 product.receipt = JsonSerializer.Serialize(new Dictionary<string, string>
