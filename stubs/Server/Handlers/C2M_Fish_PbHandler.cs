@@ -1,4 +1,4 @@
-// Stand-in for the game server: a player's cannon rate, passed on to the other players at the table (M2C_Fish_Pb).
+// Stand-in for the game server: a player's cannon rate, kept for those who sit down later and passed on to the other players at the table (M2C_Fish_Pb).
 using ETHotfix;
 
 namespace Server
@@ -12,6 +12,7 @@ namespace Server
 			{
 				return;
 			}
+			session.Server.FishPlayerOf(player).Rate = message.Nb1Pb;
 			foreach (ServerSession other in session.Server.OthersAtTable(player))
 			{
 				other.Send(new M2C_Fish_Pb { RoleId = player.Info.NPlayerId, Nb1Pb = message.Nb1Pb });

@@ -1,5 +1,5 @@
 // Stand-in for the game server: a fishing table as the player sits down: who sits where with its
-// cannon rate (the player with its gold, the small games it left unplayed paid first, their pushes
+// cannon rate and gold as they are now (the player with the small games it left unplayed paid first, their pushes
 // held until the client's next message, and its feathers: see FishSmallGames.cs), the background
 // and the fish lines on screen. From then on the table's new fish lines are pushed to the player
 // (M2C_FishLines, see FishTables.cs).
@@ -24,13 +24,15 @@ namespace Server
 			session.HoldPushes = false;
 			FishPlayer fishPlayer = session.Server.FishPlayerOf(player);
 			M_Role_Show_Info[] seats = session.Server.SeatsAt(player.TableId);
+			fishPlayer.Rate = 1;
 			for (int pos = 0; pos < seats.Length; pos++)
 			{
 				if (seats[pos] != null)
 				{
+					LobbyPlayer seated = pos == player.Pos ? player : session.Server.LobbyPlayerOf(seats[pos].Id);
 					response.Players.Add(new DeskFishRole
 					{
-						Pos = pos, ShowInfo = pos == player.Pos ? player.ShowInfo() : seats[pos], PbNB1 = 1,
+						Pos = pos, ShowInfo = seated.ShowInfo(), PbNB1 = session.Server.FishPlayerOf(seated).Rate,
 						Yumao = pos == player.Pos ? fishPlayer.Feathers : 0,
 					});
 				}

@@ -18,6 +18,9 @@ namespace Server
 		/// <summary>The rainbow phoenix's feathers gathered, 0 to 4.</summary>
 		public int Feathers;
 
+		/// <summary>The cannon rate the player last chose at its table (C2M_Fish_Pb), 1 as it sits down.</summary>
+		public int Rate = 1;
+
 		/// <summary>The small games given and not played yet, with the rate of the shot that gave each.</summary>
 		public readonly List<(M_LittleGameMsg Game, int Rate)> Owed = new List<(M_LittleGameMsg, int)>();
 	}
