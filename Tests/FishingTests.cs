@@ -416,6 +416,67 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AChangedTableShowsOnlyItsOwnScreensAndItsSeatsGoldMoves()
+		{
+			EnterGame("Fish_BNCF");
+			long before = Me.TableId;
+			Press("ui_ingame_tools/child/Container/tweener/arrow");
+			Press("ui_ingame_tools/child/Container/tweener/change");
+			Player.RunUntil(() => Me.TableId != before && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished, 30000);
+			Player.Frames(2);
+			// The old table's screens went with its components: each screen once, its menu closed.
+			foreach (string screen in new[] { "ui_ingame_tools", "ui_ingame_cannon", "ui_ingame_roomInfo" })
+			{
+				Assert.Single(UnityEngine.LowLevel.PlayerLoop.gameObjects, g => g.name == screen && g.transform.parent == null);
+			}
+			Assert.False(Shown("ui_ingame_tools/child/close_mask"));
+
+			UILabel gold = UnityEngine.GameObject.Find("/ui_ingame_cannon/left_bottom/show/user_info/user/gold").GetComponent<UILabel>();
+			FishTable table = server.FishTableOf(Me);
+			int kills = table.Kills;
+			UnityEngine.Input.Touch(new UnityEngine.Vector3(960, 0, 0), 20);
+			Player.RunUntil(() => table.Kills > kills, 25000);
+			UnityEngine.Input.Touch(UnityEngine.Vector3.zero, 0);
+			Player.RunUntil(() => table.Bullets.Count == 0, 30000);
+			AssertGoldsMeet();
+			Player.RunUntil(() => gold.text == GoldHelper.ToCommasNumber(Me.Info.NGold), 10000);
+		}
+
+		[Fact]
+		public void KeysDroppedByPlayCountOnTheKeyPageAsTheServerCountsThem()
+		{
+			EnterGame("Fish_LW");
+			LobbyFeatures features = server.FeaturesOf(Me.Info.NPlayerId);
+			server.Settings.KeyWins = 1;
+			try
+			{
+				// The key page asks the server for the keys held so far.
+				Press("ui_ingame_roomInfo/collectKey/button");
+				Player.RunUntil(() => ActivityInfoComponent.Instance.CollectKeyInfo.TotalKeyCount == features.KeyCount);
+				FUIHelper.CloseAllWindows();
+
+				// A key drops at each win: it flies to the key counter and counts there.
+				int keys = features.KeyCount;
+				FishTable table = server.FishTableOf(Me);
+				UnityEngine.Input.Touch(new UnityEngine.Vector3(960, 0, 0), 20);
+				Player.RunUntil(() => features.KeyCount > keys + 1, 25000);
+				UnityEngine.Input.Touch(UnityEngine.Vector3.zero, 0);
+				Player.RunUntil(() => table.Bullets.Count == 0, 30000);
+				Player.RunUntil(() => ActivityInfoComponent.Instance.CollectKeyInfo.TotalKeyCount == features.KeyCount, 15000);
+				Press("ui_ingame_roomInfo/collectKey/button");
+				GTextField num = null;
+				Player.RunUntil(() => (num = GRoot.inst.GetChildren().OfType<GComponent>().Select(w => (w.GetChild("CollectKeyMain") as GComponent)?.GetChild("Main") as GComponent)
+						.FirstOrDefault(c => c != null)?.GetChild("Num") as GTextField) != null);
+				Assert.Equal(features.KeyCount.ToString(), num.text);
+				FUIHelper.CloseAllWindows();
+			}
+			finally
+			{
+				server.Settings.KeyWins = 5;
+			}
+		}
+
+		[Fact]
 		public void AShotNeedsTheGoldOfItsRateAndNeverTakesGoldBelowZero()
 		{
 			InfoInGameUser user = new InfoInGameUser { PlayerData = new PlayerData { Gold = 10 }, CurCannonScore = 5 };

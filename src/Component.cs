@@ -7,7 +7,8 @@ namespace ETHotfix
 	/// The base of every hotfix component: an instance id while alive (0 once disposed), a parent,
 	/// and the GameObject it stands for. A component not marked [HideInHierarchy] gets its own
 	/// GameObject (named after its type, under "Global", with a ComponentView) when it is first asked
-	/// for, and loses it when disposed; a [HideInHierarchy] one sets its GameObject itself.
+	/// for, and loses it when disposed; a [HideInHierarchy] one sets its GameObject itself. Disposing
+	/// it destroys the GameObject it holds, either way, as the framework's component does.
 	/// </summary>
 	public abstract class Component : Object, IDisposable
 	{
@@ -87,9 +88,12 @@ namespace ETHotfix
 			{
 				entity.Detach(this);
 			}
-			if (this.ownGameObject)
+			if (this.gameObject != null)
 			{
 				UnityEngine.Object.Destroy(this.gameObject);
+			}
+			if (this.ownGameObject)
+			{
 				this.gameObject = null;
 				this.ownGameObject = false;
 			}

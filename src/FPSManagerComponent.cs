@@ -85,5 +85,12 @@ namespace ETHotfix
                 }
             }
         }
+
+        public override void Dispose()
+        {
+            // "Global" is the program's object, not this component's: it stays.
+            GameObject = null;
+            base.Dispose();
+        }
     }
 }
