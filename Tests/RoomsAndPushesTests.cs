@@ -214,16 +214,19 @@ namespace Tests
 		}
 
 		[Fact]
-		public void AnotherPlayersCannonRateAtAFishingTableShowsOnItsCannon()
+		public void AnotherPlayersCannonRateAtAFishingTableShowsOnItsCannonAsItSitsDownAndAsItChanges()
 		{
 			LogIn();
 			using (Other other = new Other("62-81239203"))
 			{
 				other.Call<G2C_EnterMap>(new C2G_EnterMap { MapType = (int) EServerMapId.Fish_LW_Room_1 });
 				other.Call<G2C_EnterMap>(new C2G_EnterMap { MapType = (int) EServerMapId.Fish_LW_Game_1, TableId = TableOf(EServerMapId.Fish_LW_Room_1, 1), Pos = 1 });
+				other.Send(new C2M_Fish_Pb { Nb1Pb = 50 });
+				other.Call<G2C_HeartBeat>(new C2G_HeartBeat());
 				EnterRoom("Fish_LW", "Table_4");
 				Click("Table_4/TableList/#0/seat_1");
 				Player.RunUntil(() => Scene == "Fish_LW_Game" && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished, 20000);
+				Assert.Equal(50, ETHotfix.Game.Scene.GetComponent<PlayerComponent>().GetPlayerById(other.Id).InfoInGameUser.CurCannonScore);
 				other.Send(new C2M_Fish_Pb { Nb1Pb = 20 });
 				Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<PlayerComponent>().GetPlayerById(other.Id).InfoInGameUser.CurCannonScore == 20);
 			}
