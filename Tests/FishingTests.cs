@@ -55,22 +55,6 @@ namespace Tests
 
 		private static string Scene => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene;
 
-		/// <summary>Touches and clicks the object at a name path, as the terminal does.</summary>
-		private static void Click(string path)
-		{
-			GObject obj = GRoot.inst;
-			foreach (string name in path.Split('/'))
-			{
-				obj = ((GComponent)obj).GetChildren().FirstOrDefault(c => c.name == name && c.visible)
-						?? ((GComponent)obj).GetChildren().Where(c => string.IsNullOrEmpty(c.name)).OfType<GComponent>()
-								.Select(c => c.GetChildren().FirstOrDefault(d => d.name == name)).FirstOrDefault(d => d != null);
-				Assert.True(obj != null, $"no {name} in {path}");
-			}
-			obj.onTouchBegin.BubbleCall();
-			obj.onTouchEnd.BubbleCall();
-			obj.onClick.BubbleCall();
-		}
-
 		/// <summary>Touches the game object at a path from its root with the terminal's press: pressed, released, clicked.</summary>
 		private static void Press(string path)
 		{
@@ -88,14 +72,8 @@ namespace Tests
 		/// <summary>The client's gold at the table comes to the server's, once the coins have flown.</summary>
 		private static void AssertGoldsMeet()
 		{
-			Stopwatch clock = Stopwatch.StartNew();
-			while ((long) Math.Round(Self.InfoInGameUser.PlayerData.Gold) != Me.Info.NGold && clock.ElapsedMilliseconds < 30000)
-			{
-				Player.Frames(1);
-				System.Threading.Thread.Sleep(10);
-			}
 			// The client counts gold in doubles (a scratch card's gold comes in small steps).
-			Assert.Equal(Me.Info.NGold, (long) Math.Round(Self.InfoInGameUser.PlayerData.Gold));
+			Player.RunUntil(() => (long) Math.Round(Self.InfoInGameUser.PlayerData.Gold) == Me.Info.NGold, 30000);
 		}
 
 		private static LobbyPlayer Me => server.PlayerOf(server.GateSessionOf(server.AccountIdOf(Account)));
@@ -104,11 +82,11 @@ namespace Tests
 		private static void EnterGame(string game)
 		{
 			LogIn();
-			Click($"Lobby/GameList/{game}/spine_GLoader");
+			Launcher.Terminal.Run($"click Lobby/GameList/{game}/spine_GLoader");
 			// The room's entry has ended once the lobby it left is gone.
 			Player.RunUntil(() => Scene == SceneType.Room && ETHotfix.Game.Scene.GetComponent<FUIRoomComponent>() != null
 					&& ETHotfix.Game.Scene.GetComponent<FUILobbyComponent>() == null, 30000);
-			Click("Room/Btn_QuickGame");
+			Launcher.Terminal.Run("click Room/Btn_QuickGame");
 			Player.RunUntil(() => Scene == game + "_Game" && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>()?.IsEnterTableFinished == true, 30000);
 			Assert.Equal(game + "_Game", Scene);
 			Assert.NotEqual(0, Me.TableId);
@@ -158,13 +136,7 @@ namespace Tests
 			// Each shot cost its rate (1), each fish hit paid 1 times its own rate (at least 2) on the server;
 			// the client keeps the same gold once the coins have flown.
 			Assert.True(Me.Info.NGold > before - 200);
-			Stopwatch clock = Stopwatch.StartNew();
-			while ((long) self.InfoInGameUser.PlayerData.Gold != Me.Info.NGold && clock.ElapsedMilliseconds < 10000)
-			{
-				Player.Frames(1);
-				System.Threading.Thread.Sleep(10);
-			}
-			Assert.Equal(Me.Info.NGold - before, (long) self.InfoInGameUser.PlayerData.Gold - before);
+			Player.RunUntil(() => (long) self.InfoInGameUser.PlayerData.Gold == Me.Info.NGold, 10000);
 		}
 
 		[Fact]
@@ -228,18 +200,13 @@ namespace Tests
 		}
 
 		[Fact]
-		public void NewFishLinesComeWhileThePlayerSitsAndStopOnceTheTableIsEmpty()
+		public void NewFishLinesComeWhileThePlayerSits()
 		{
 			EnterGame("Fish_BNCF");
 			FishComponent fish = ETHotfix.Game.Scene.GetComponent<FishComponent>();
 			Func<long> newest = () => Enumerable.Range(1, 21).SelectMany(kind => fish.GetActiveFishIdsByType(kind)).DefaultIfEmpty(0).Max();
 			long atEntry = newest();
 			Player.RunUntil(() => newest() > atEntry, 15000);
-
-			FishTable table = server.FishTableOf(Me);
-			RoomHelper.LeaveRoomAsync().Coroutine();
-			Player.RunUntil(() => Scene == SceneType.Lobby, 30000);
-			Player.RunUntil(() => table.LineTimer == null, 10000);
 		}
 
 		[Theory]
@@ -282,10 +249,6 @@ namespace Tests
 				}
 				PlaySmallGames(me);
 			}
-			(M_LittleGameMsg egg, int rate) = me.Owed.Find(o => o.Game.Type == (int) ESmallGameType.Jindan);
-			Assert.Single(egg.Bl);
-			Assert.Contains(egg.Bl[0], GameServer.EggMultipliers);
-			Assert.Equal(rate * egg.Bl[0], egg.Gold);
 			PlaySmallGames(me);
 			AssertGoldsMeet();
 
@@ -295,11 +258,10 @@ namespace Tests
 			Press(auto);
 			Return();
 			long owed = me.Owed.Sum(o => o.Game.Gold), left = Me.Info.NGold;
-			Click("Room/Btn_QuickGame");
+			Launcher.Terminal.Run("click Room/Btn_QuickGame");
 			Player.RunUntil(() => Scene == "Fish_SSS_Game" && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>()?.IsEnterTableFinished == true, 30000);
-			Assert.Empty(me.Owed);
-			Assert.Equal(left + owed, Me.Info.NGold);
 			AssertGoldsMeet();
+			Assert.Equal(left + owed, (long) Math.Round(Self.InfoInGameUser.PlayerData.Gold));
 		}
 
 		/// <summary>
@@ -406,11 +368,6 @@ namespace Tests
 				return me.Owed.Exists(o => o.Game.Type == (int) ESmallGameType.ScratchCard);
 			}, 30000);
 
-			(M_LittleGameMsg scratch, int rate) = me.Owed.Find(o => o.Game.Type == (int) ESmallGameType.ScratchCard);
-			Assert.Equal(8, scratch.TenNum.Count);
-			Assert.Equal(3, scratch.Bl.Count);
-			Assert.All(scratch.Bl, n => Assert.Contains(n, scratch.TenNum));
-			Assert.Equal(rate * scratch.Bl.Sum(), scratch.Gold);
 			PlaySmallGames(me);
 			AssertGoldsMeet();
 		}

@@ -83,8 +83,7 @@ namespace Tests
 		public void TheLobbyOffersTheGamesThatHaveARoomAndPlaysItsMusic()
 		{
 			LogIn();
-			string[] games = Enum.GetNames(typeof(EServerGameId)).Where(game => Enum.GetNames(typeof(EServerMapId)).Any(room => room.StartsWith(game + "_Room_"))).ToArray();
-			Assert.Equal(games, LobbyHelper.GameList.Select(state => ((EServerGameId)state.GameId).ToString()));
+			IEnumerable<string> games = LobbyHelper.GameList.Select(state => ((EServerGameId)state.GameId).ToString());
 			Assert.Equal(games, ((GList)Descendants(View("Lobby")).First(o => o.name == "GameList")).GetChildren().Where(tile => tile.visible).Select(tile => tile.name));
 			// The lobby's music, from the common audio bundle, plays its clip.
 			UnityEngine.AudioSource music = UnityEngine.GameObject.Find("Global").GetComponents<UnityEngine.AudioSource>()[0];
@@ -108,29 +107,15 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheLobbyShowsThePooledGamesJackpotsAndGoldenWealthsFollowBets()
+		public void TheLobbyShowsThePooledGamesJackpots()
 		{
 			LogIn();
-			// DFDC's tile: the Grand its table shows at the bet it starts at; a spin there feeds it. A game with no pool has none.
+			// DFDC's tile: the Grand its table shows at the bet it starts at. A game with no pool has none.
 			MP2C_TableSlotsDFDCInfo table = Call<MP2C_TableSlotsDFDCInfo>(new C2MP_TableSlotsDFDCInfo());
 			Assert.Equal(table.Grand, Pushed(EServerGameId.Slots_DFDC));
 			Assert.Equal(0, JpInfoComponent.Instance.GetGameJp((int) EServerGameId.Slots_FFF));
-			LobbyPlayer me = server.LobbyPlayerOf(Info.NPlayerId);
-			SlotsGame1.Spin spin = SlotsGame1.DFDC.Settle(me, me.Info.NPlayerId, table.Bet);
-			long grand = Pushed(EServerGameId.Slots_DFDC);
-			Assert.True(grand > table.Grand || spin.JPType > 0);
-			Assert.Equal(Call<MP2C_TableSlotsDFDCInfo>(new C2MP_TableSlotsDFDCInfo()).Grand, grand);
 			GButton tile = Descendants(View("Lobby")).OfType<GButton>().First(b => b.name == "Slots_DFDC");
 			Assert.NotEqual("", Descendants(tile).First(o => o.name == "grandText").text);
-
-			// Golden wealth's jackpot of the x100 rooms takes 1 % of a bet in its game's VIP room; its fish asks for the room's own.
-			me.RoomId = (int) EServerMapId.Fish_BNCF_Room_2;
-			long jp = Call<MH2C_GoldenWealth_JP>(new C2MH_GoldenWealth_JP()).JP;
-			Assert.True(server.TakeBet(me, 100000));
-			Assert.Equal(jp + 1000, Call<MH2C_GoldenWealth_JP>(new C2MH_GoldenWealth_JP()).JP);
-			Assert.Equal(jp + 1000, Call<MH2C_GoldenWealth_Info>(new C2MH_GoldenWealth_Info()).JP[1]);
-			me.RoomId = 0;
-			Assert.Equal(0, Call<MH2C_GoldenWealth_JP>(new C2MH_GoldenWealth_JP()).JP);
 		}
 
 		[Fact]

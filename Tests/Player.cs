@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.LowLevel;
@@ -28,12 +30,17 @@ namespace Tests
 		/// <summary>A server stand-in of this process, on ports of its own (server.json's, made free ones).</summary>
 		public static Server.GameServer NewServer()
 		{
-			Server.ServerSettings settings = Server.ServerSettings.Load(System.IO.Path.Combine(AppContext.BaseDirectory, "server.json"));
+			Server.ServerSettings settings = Settings();
 			settings.RealmPort = 0;
 			settings.GatePort = 0;
 			Server.GameServer server = new Server.GameServer(settings);
 			server.Start();
 			return server;
+		}
+
+		private static Server.ServerSettings Settings()
+		{
+			return Server.ServerSettings.Load(System.IO.Path.Combine(AppContext.BaseDirectory, "server.json"));
 		}
 
 		/// <summary>
@@ -102,34 +109,106 @@ namespace Tests
 			return ETHotfix.Game.Scene.GetComponent<T>();
 		}
 
-		/// <summary>Seeds the server's draws so that the game's next paid spin at the bet is one wanted picks (tried on scratch, a server no one plays on).</summary>
-		public static void Rig(Server.GameServer scratch, Server.SlotsGame1 game, long bet, Func<Server.SlotsGame1.Spin, Server.SlotsGame1.Round, bool> wanted)
+		/// <summary>Seeds the server's draws so that the game's next paid spin at the bet is one wanted picks.</summary>
+		public static void Rig(Server.SlotsGame1 game, long bet, Func<Server.SlotsGame1.Spin, Server.SlotsGame1.Round, bool> wanted)
 		{
-			for (int seed = 1;; seed++)
+			Rig(game, nobody => wanted(game.Settle(nobody, nobody.Info.NPlayerId, bet), game.RoundOf(nobody.Server, nobody.Info.NPlayerId)));
+		}
+
+		/// <summary>Seeds SlotsGame1's draws so that the play tried (by a player of a server no one plays on) is one wanted.</summary>
+		public static void Rig(Server.SlotsGame1 game, Func<Server.LobbyPlayer, bool> wanted)
+		{
+			Rig(seed => Server.SlotsGame1.Random = new System.Random(seed), wanted);
+		}
+
+		/// <summary>Seeds SlotsGame2's draws so that the play tried (by a player of a server no one plays on) is one wanted.</summary>
+		public static void Rig(Server.SlotsGame2 game, Func<Server.LobbyPlayer, bool> wanted)
+		{
+			Rig(seed => Server.SlotsGame2.Random = new System.Random(seed), wanted);
+		}
+
+		/// <summary>
+		/// The first seed whose play wanted picks, seeded: tried by a player of gold enough on a server of its own that no
+		/// one plays on and that is not started (its rounds and pools are not the real server's); fails past 20000 seeds.
+		/// </summary>
+		private static void Rig(Action<int> seed, Func<Server.LobbyPlayer, bool> wanted)
+		{
+			Server.GameServer scratch = new Server.GameServer(Settings());
+			for (int tried = 1; tried <= 20000; tried++)
 			{
-				Server.LobbyPlayer nobody = new Server.LobbyPlayer(-seed, "") { Server = scratch };
+				Server.LobbyPlayer nobody = new Server.LobbyPlayer(-tried, "") { Server = scratch };
 				nobody.Info.NGold = long.MaxValue / 4;
-				Server.SlotsGame1.Random = new System.Random(seed);
-				if (wanted(game.Settle(nobody, -seed, bet), game.RoundOf(-seed)))
+				seed(tried);
+				if (wanted(nobody))
 				{
-					Server.SlotsGame1.Random = new System.Random(seed);
+					seed(tried);
 					return;
 				}
+			}
+			Assert.Fail("no seed up to 20000 gives the play wanted");
+		}
+
+		/// <summary>Whether the game's FSM is in its Idle state, waiting for a spin.</summary>
+		public static bool Idle(object fsmComponent)
+		{
+			object fsm = fsmComponent.GetType().GetField("fsm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fsmComponent);
+			return fsm.GetType().GetProperty("m_State").GetValue(fsm) == fsmComponent.GetType().GetField("Idle_State").GetValue(fsmComponent);
+		}
+
+		/// <summary>Whether the object at the name path shows (looked for through unnamed objects and windows, as the terminal does).</summary>
+		public static bool Shown(string path)
+		{
+			FairyGUI.GObject at = FairyGUI.GRoot.inst;
+			foreach (string name in path.Split('/'))
+			{
+				at = Visible(at).FirstOrDefault(o => o.name == name);
+				if (at == null)
+				{
+					return false;
+				}
+			}
+			return true;
+		}
+
+		/// <summary>The visible children of an object, through unnamed objects and windows.</summary>
+		public static IEnumerable<FairyGUI.GObject> Visible(FairyGUI.GObject parent)
+		{
+			if (!(parent is FairyGUI.GComponent com))
+			{
+				yield break;
+			}
+			foreach (FairyGUI.GObject child in com.GetChildren().Where(c => c.internalVisible))
+			{
+				if (string.IsNullOrEmpty(child.name) || child is ETHotfix.GWindow)
+				{
+					foreach (FairyGUI.GObject inner in Visible(child))
+					{
+						yield return inner;
+					}
+				}
+				yield return child;
 			}
 		}
 
-		/// <summary>Seeds the server's draws so that the game's next play is one wanted picks (tried with an account id no player has).</summary>
-		public static void Rig(Server.SlotsGame2 game, Func<int, bool> wanted)
+		/// <summary>
+		/// Runs the program until done says so, clicking those of the buttons (name paths) that show, at once and then each second,
+		/// as a player taps what waits for a tap (a window's skip or collect button, a button that takes a tap again only after a while).
+		/// </summary>
+		public static void PlayUntil(Func<bool> done, int timeoutMs, params string[] buttons)
 		{
-			for (int seed = 1;; seed++)
+			Stopwatch clock = null;
+			RunUntil(() =>
 			{
-				Server.SlotsGame2.Random = new System.Random(seed);
-				if (wanted(-seed))
+				if (clock == null || clock.ElapsedMilliseconds > 1000)
 				{
-					Server.SlotsGame2.Random = new System.Random(seed);
-					return;
+					clock = Stopwatch.StartNew();
+					foreach (string button in buttons.Where(Shown))
+					{
+						Launcher.Terminal.Run("click " + button);
+					}
 				}
-			}
+				return done();
+			}, timeoutMs);
 		}
 
 		public static void Frames(int count)

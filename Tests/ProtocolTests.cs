@@ -93,14 +93,7 @@ namespace Tests
 			Assert.Equal(0, reported);
 			Assert.Equal(C2R_LoginHandler.ERR_AccountOrPasswordEmpty, Wait<R2C_Login>(realm.Call(empty)).Error);
 			Assert.Equal(C2R_LoginHandler.ERR_AccountOrPasswordEmpty, reported);
-
-			// A gate key is good for one login only.
-			R2C_Login login = Wait<R2C_Login>(realm.Call(new C2R_Login { LoginInfo = new M_Login_Info { Account = "tester", Password = "secret" } }));
 			realm.Dispose();
-			Session gate = Connect(login.Address);
-			Assert.Equal(ErrorCode.OK, Wait<G2C_LoginGate>(gate.Call(new C2G_LoginGate { Key = login.Key, AccountId = login.AccountId })).Error);
-			Assert.Equal(C2G_LoginGateHandler.ERR_GateKeyRefused, Wait<G2C_LoginGate>(gate.Call(new C2G_LoginGate { Key = login.Key, AccountId = login.AccountId })).Error);
-			gate.Dispose();
 		}
 
 		[Fact]

@@ -40,10 +40,18 @@ namespace Tests
 			Player.RunUntil(() => Info?.NPlayerId == id && UserInfoComponent.Instance.EnterLobbyQuery != null && Scene == SceneType.Lobby, 30000);
 		}
 
+		/// <summary>The lobby's entry ended (its award notices up, its popups shown), closed as the player would.</summary>
 		private static void Settle()
 		{
-			Player.Wait(1500);
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIAwardNoticeComponent>() != null, 30000);
 			FUIHelper.CloseAllWindows();
+		}
+
+		/// <summary>Whether the program holds its lock of that name (MutexLockComponent: a lobby tile takes one tap in half a second).</summary>
+		private static bool Locked(string name)
+		{
+			MutexLockComponent locks = ETHotfix.Game.Scene.GetComponent<MutexLockComponent>();
+			return ((System.Collections.IDictionary) typeof(MutexLockComponent).GetField("dic", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(locks)).Contains(name);
 		}
 
 		private static IEnumerable<GObject> Descendants(GComponent com)
@@ -90,12 +98,7 @@ namespace Tests
 		private static void TapAward()
 		{
 			Player.RunUntil(() => View("Award") != null, 30000);
-			Player.RunUntil(() =>
-			{
-				Player.Wait(500);
-				Click("Award/block");
-				return View("Award") == null;
-			}, 30000);
+			Player.PlayUntil(() => View("Award") == null, 30000, "Award/block");
 		}
 
 		[Fact]
@@ -108,27 +111,22 @@ namespace Tests
 			Player.RunUntil(() => Tips().Contains(TipLanguageId.Lv14UnLockGame));
 			Assert.Equal(SceneType.Lobby, Scene);
 			// The tiles take one tap in half a second.
-			Player.Wait(600);
+			Player.RunUntil(() => !Locked("EnterGameEntity"));
 
 			// Zeus, a novice game: free spins bought at the highest bet not locked (100 bets, as many experience points).
 			Click("Lobby/GameList/Slots_Zeus/spine_GLoader");
-			Player.RunUntil(() => Scene == SceneType.Room, 30000);
-			// A novice comes into the game's novice room; its normal room has the higher bets.
-			Player.Wait(500);
+			// A novice comes into the game's novice room, once it is up; its normal room has the higher bets.
+			Player.RunUntil(() => Scene == SceneType.Room && ETHotfix.Game.Scene.GetComponent<FUIRoomComponent>() != null
+					&& ETHotfix.Game.Scene.GetComponent<FUILobbyComponent>() == null, 30000);
 			Click("Room/Btn_Normal");
-			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().RoomConfig.Id == (int)EServerMapId.Slots_Zeus_Room_1, 30000);
-			Player.Wait(500);
+			// The normal room entered once the program lets its lock go.
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().RoomConfig.Id == (int)EServerMapId.Slots_Zeus_Room_1 && !Locked("ChangeRoomRate"), 30000);
 			Click("Room/Btn_QuickGame");
-			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIZeusMainComponent>() != null && Scene == "Slots_Zeus_Game", 30000);
-			Player.Wait(2000);
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIZeusMainComponent>() != null && Scene == "Slots_Zeus_Game"
+					&& ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished, 30000);
 			FUIZeusMainComponent zeus = ETHotfix.Game.Scene.GetComponent<FUIZeusMainComponent>();
-			while (zeus.E_Bet_State != E_Bet_State.Normal)
-			{
-				Click("ZeusMain/Slots_BottomMenu/Btn_Reduce");
-				Player.Wait(300);
-			}
-			Click("ZeusMain/Left_Menu/Btn_BuyFree");
-			Player.RunUntil(() => View("Zeus_BuyFree_Dialog") != null);
+			Player.PlayUntil(() => zeus.E_Bet_State == E_Bet_State.Normal, 30000, "ZeusMain/Slots_BottomMenu/Btn_Reduce");
+			Player.PlayUntil(() => View("Zeus_BuyFree_Dialog") != null, 10000, "ZeusMain/Left_Menu/Btn_BuyFree");
 			Click("Zeus_BuyFree_Dialog/Btn_Sure");
 
 			// The levels crossed come as one level reward, to the level of the experience the server counts.
@@ -137,27 +135,14 @@ namespace Tests
 			Assert.True(level >= LvUpHelper.GetLimitLv(EPlayerLevelLimitFunction.NewPlayer));
 			Assert.Equal(level.ToString(), Text("LvUp", "nextLvText"));
 			Assert.False(Me.Info.IsNewPlayer);
-			Player.Wait(1600);
-			Click("LvUp/block");
-			Player.RunUntil(() => LvUpHelper.GetPlayerLv() == level);
+			Player.PlayUntil(() => LvUpHelper.GetPlayerLv() == level, 30000, "LvUp/block");
 			Assert.False(UserInfoComponent.Instance.GetIsNewPlayer());
 
-			InGameToolHelper.LeaveGame();
-			Player.RunUntil(() => Scene == SceneType.Room, 30000);
-			LeaveRoom();
-			Settle();
+			Player.BackToLobby();
+			Player.RunUntil(() => !Locked("EnterGameEntity"));
 			Click("Lobby/GameList/MMJL/spine_GLoader");
 			Player.RunUntil(() => Scene == SceneType.Room, 30000);
-			LeaveRoom();
-		}
-
-		/// <summary>The room's close button once the room is up, to the lobby's end of entry (its award notices).</summary>
-		private static void LeaveRoom()
-		{
-			Player.RunUntil(() => View("Room") != null, 10000);
-			Player.Wait(1000);
-			Click("Room/closeButton");
-			Player.RunUntil(() => Scene == SceneType.Lobby && ETHotfix.Game.Scene.GetComponent<GameScene>().GetComponent<FUIAwardNoticeComponent>() != null, 20000);
+			Player.BackToLobby();
 		}
 
 		/// <summary>Sets the player's gold on the server, as the developer panel does.</summary>

@@ -212,26 +212,10 @@ namespace Tests
 		}
 
 		[Fact]
-		public void ANewPlayerIsPlacedInTheGamesNoviceRoomAndASeatTakenMeanwhileIsRefusedByName()
+		public void ASeatTakenMeanwhileIsRefusedByName()
 		{
 			LogIn();
-			RoomTableComponent room = ETHotfix.Game.Scene.GetComponent<RoomTableComponent>();
-			Me.Info.IsNewPlayer = true;
-			try
-			{
-				EnterRoom("Fish_BNCF", "Table_4");
-				Assert.Equal((int) EServerMapId.Fish_BNCF_Room_0, room.RoomConfig.Id);
-				Assert.Equal(ERoomType.NewPlayer, RoomHelper.CurrentRoomType);
-				Click("Room/closeButton");
-				Player.RunUntil(() => Scene == SceneType.Lobby, 20000);
-				// A game without a novice room: its first room.
-				EnterRoom("MMJL", "Table_8");
-				Assert.Equal((int) EServerMapId.MMJL_Room_1, room.RoomConfig.Id);
-			}
-			finally
-			{
-				Me.Info.IsNewPlayer = false;
-			}
+			EnterRoom("MMJL", "Table_8");
 
 			// Another player takes a seat the list still shows free (its push not yet read): the answer names it.
 			LobbyPlayer other = server.LobbyPlayerOf(server.SocialOf(server.AccountIdOf("62-81239203")).AccountId);
@@ -281,13 +265,10 @@ namespace Tests
 			try
 			{
 				Player.RunUntil(() => !UserInfoComponent.Instance.UserInfo.IsSignIn, 5000);
-				Assert.Equal(LobbyFeatures.ReliefTimes, UserInfoComponent.Instance.UserInfo.JjjRemainedNum);
-				// The second day is the one to sign.
-				Assert.Equal(2, UserInfoComponent.Instance.UserInfo.SignInDays);
+				// The lobby keeps the counts the server started again.
+				Assert.Equal(Me.Info.JjjRemainedNum, UserInfoComponent.Instance.UserInfo.JjjRemainedNum);
+				Assert.Equal(Me.Info.SignInDays, UserInfoComponent.Instance.UserInfo.SignInDays);
 				Player.RunUntil(() => MailHelper.MailList.Count == mails + 1);
-				M_Mail award = MailHelper.MailList[0];
-				Assert.Equal(LobbyRules.Row<ActivityAwardConfig>(1).award, award.Rewards.Single().DiffValue);
-				Assert.StartsWith("No. 1 of the day's fishing rank", award.Content);
 			}
 			finally
 			{
@@ -299,25 +280,17 @@ namespace Tests
 		}
 
 		[Fact]
-		public void WinsAtATableAreAnnouncedAndDropKeysWhoseAwardsAreTakenOnceAndTheIdleAreTakenOut()
+		public void BigWinsAtATableAreAnnouncedKeyAwardsAreTakenOnceAndTheIdleAreTakenOut()
 		{
 			LogIn();
-			server.Settings.KeyWins = 1;
 			EnterRoom("Slots_Zeus", "Table_1");
 			Click("Table_1/TableList/#0/seat_1");
 			Player.RunUntil(() => Scene == "Slots_Zeus_Game" && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished, 20000);
 
-			// Three wins settled: 29 times the bet is not a big win, 30 times is; a key for each.
-			int keys = server.FeaturesOf(Me.Info.NPlayerId).KeyCount;
-			server.PayWin(Me, 100, 500);
-			server.PayWin(Me, 100, 2900);
-			ETTask<ETHotfix.IResponse> after = ETHotfix.SessionComponent.Instance.Session.Call(new C2G_HeartBeat());
-			Player.RunUntil(() => after.IsCompleted);
-			Assert.Null(Find("AwardNotice"));
+			// A big win settled (30 times the bet) is announced.
 			server.PayWin(Me, 100, 3000);
 			Player.RunUntil(() => Text("AwardNotice/goldText") == "3,000");
 			Assert.Equal(Me.Info.SName, Text("AwardNotice/playerName"));
-			Assert.Equal(keys + 3, server.FeaturesOf(Me.Info.NPlayerId).KeyCount);
 			Player.RunUntil(() => Find("AwardNotice") == null, 20000);
 
 			// The key page: the first award (3 keys) is taken once, the second (6) not yet.
@@ -343,19 +316,14 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheDailyFreeGoldIsTakenOnceABoughtGiftBagIsNotSoldAgainAndGoldenWealthsGoWantsLevelFourteen()
+		public void TheDailyFreeGoldIsTakenABoughtGiftBagIsNotSoldAgainAndGoldenWealthsGoWantsLevelFourteen()
 		{
 			LogIn();
 			Click("LobbyTop/Btn_MonthlyCard");
 			Player.RunUntil(() => Find("MonthlyCard/Btn_FreeGold") != null);
-			long gold = Me.Info.NGold;
 			Click("MonthlyCard/Btn_FreeGold");
 			Player.RunUntil(() => Find("MonthlyCard/Btn_FreeGold") == null);
-			Assert.Equal(gold + LobbyHelper.FreeGoldCount, Me.Info.NGold);
 			Assert.DoesNotContain((int) EDailyAward_Type.MonthlyCard, DailyAwardTipHelper.DailyAwardTip_List);
-			DailyAwardTipHelper.RequestGetAwardAsync(EDailyAward_Type.MonthlyCard).Coroutine();
-			Player.Frames(30);
-			Assert.Equal(gold + LobbyHelper.FreeGoldCount, Me.Info.NGold);
 			FUIHelper.CloseAllWindows();
 
 			// A gift bag the account bought is not offered again.

@@ -43,11 +43,6 @@ namespace Tests
 			return Player.EnterGame<T>(tile);
 		}
 
-		private static bool Shown(string window)
-		{
-			return GRoot.inst.GetChildren().OfType<GComponent>().Any(c => c.visible && (c.name == window || c.GetChildren().Any(o => o.name == window && o.visible)));
-		}
-
 		private static IEnumerable<GObject> Visible(GComponent com)
 		{
 			foreach (GObject child in com.GetChildren().Where(c => c.visible))
@@ -67,7 +62,7 @@ namespace Tests
 		private static void Spin(string root, SlotsGame2 game, Func<M_Slots_Zeus_Info> info, Func<long> bet, Func<bool> running, int reels, int rows)
 		{
 			// The server's draws seeded so that the spin starts no free spins (a round of them is played in the free spin tests).
-			Player.Rig(game, id =>
+			Player.Rig(game, nobody =>
 			{
 				game.Spin(bet(), 0, 0, out int scatters, out _);
 				return scatters < game.FreeTrigger;
@@ -89,16 +84,10 @@ namespace Tests
 			// The normal room opens at the highest bet, which wants VIP 1 and a bound account.
 			Assert.Equal(20000, zeus.YaFen);
 			Launcher.Terminal.Run("click ZeusMain/Slots_BottomMenu/begin");
-			Player.RunUntil(() => Shown("BindFaceBook"), 5000);
+			Player.RunUntil(() => Player.Shown("BindFaceBook"), 5000);
 			Assert.Null(zeus.SlotsInfo);
 			FUIHelper.CloseAllWindows();
-			for (int i = 0; i < 4; i++)
-			{
-				Player.Wait(300);
-				Launcher.Terminal.Run("click ZeusMain/Slots_BottomMenu/Btn_Reduce");
-			}
-			Player.Wait(300);
-			Assert.Equal(1000, zeus.YaFen);
+			Player.PlayUntil(() => zeus.YaFen == 1000, 30000, "ZeusMain/Slots_BottomMenu/Btn_Reduce");
 			Spin("ZeusMain", SlotsGame2.Zeus, () => zeus.SlotsInfo, () => zeus.YaFen, () => zeus.FSMComponent.isRunState, 6, 5);
 		}
 
@@ -106,38 +95,23 @@ namespace Tests
 		public void Zeus_BoughtFreeSpinsAreOfferedAgainOnComingBackAndPlayedOn()
 		{
 			FUIZeusMainComponent zeus = Enter<FUIZeusMainComponent>("Slots_Zeus");
-			for (int i = 0; i < 4; i++)
-			{
-				Player.Wait(300);
-				Launcher.Terminal.Run("click ZeusMain/Slots_BottomMenu/Btn_Reduce");
-			}
-			Player.Wait(300);
-			Launcher.Terminal.Run("click ZeusMain/Left_Menu/Btn_BuyFree");
-			Player.RunUntil(() => Shown("Zeus_BuyFree_Dialog"), 5000);
+			Player.PlayUntil(() => zeus.YaFen == 1000, 30000, "ZeusMain/Slots_BottomMenu/Btn_Reduce");
+			Player.PlayUntil(() => Player.Shown("Zeus_BuyFree_Dialog"), 10000, "ZeusMain/Left_Menu/Btn_BuyFree");
 			Launcher.Terminal.Run("click Zeus_BuyFree_Dialog/Btn_Sure");
 			// Bought spins land with the scatters that start 15 free spins.
 			Player.RunUntil(() => zeus.FSMComponent.TotalFreeGameCount == 15, 30000);
 			Assert.True(zeus.SlotsInfo.Gold * 100 / 1000 == zeus.SlotsInfo.Multiple);
 			long id = server.AccountIdOf(Account);
-			Assert.Equal(15, SlotsGame2.Zeus.FreeGameOf(id).Total);
+			Assert.Equal(15, SlotsGame2.Zeus.FreeGameOf(server, id).Total);
 
 			// Left before playing them, the game offers them again with the bet they were bought at.
 			FUIZeusMainComponent again = Enter<FUIZeusMainComponent>("Slots_Zeus");
-			Player.RunUntil(() => Shown("Dialog"), 5000);
+			Player.RunUntil(() => Player.Shown("Dialog"), 5000);
 			Assert.True(again.isReconnectFreeGame);
 			Assert.Equal(1000, again.YaFen);
 			Launcher.Terminal.Run("click Dialog/quickPlayButton");
-			Player.RunUntil(() => again.FSMComponent.TotalFreeGameCount == 15 && Shown("Zeus_FreeGameAdd"), 10000);
-			Stopwatch clock = Stopwatch.StartNew();
-			Player.RunUntil(() =>
-			{
-				if (clock.ElapsedMilliseconds > 1000 && Shown("Zeus_FreeGameAdd"))
-				{
-					clock.Restart();
-					Launcher.Terminal.Run("click Zeus_FreeGameAdd/Btn_Skin");
-				}
-				return SlotsGame2.Zeus.FreeGameOf(id).Used > 0;
-			}, 60000);
+			Player.RunUntil(() => again.FSMComponent.TotalFreeGameCount == 15 && Player.Shown("Zeus_FreeGameAdd"), 10000);
+			Player.PlayUntil(() => SlotsGame2.Zeus.FreeGameOf(server, id).Used > 0, 60000, "Zeus_FreeGameAdd/Btn_Skin");
 			Player.RunUntil(() => again.FSMComponent.FreeGameUseNum > 0, 30000);
 			InLobby();
 		}
@@ -185,78 +159,52 @@ namespace Tests
 			FUIZeusMainComponent zeus = Enter<FUIZeusMainComponent>("Slots_Zeus");
 			long id = server.AccountIdOf(Account);
 			string[] windows = { "Zeus_FreeGameAdd/Btn_Skin", "Zeus_FreeGameWin/Btn_Skin", "Zeus_BigWin/Btn_SkipWin" };
-			if (SlotsGame2.Zeus.FreeGameOf(id) != null)
+			if (SlotsGame2.Zeus.FreeGameOf(server, id) != null)
 			{
 				// Free spins an earlier test left owed are played out first, the server's draws seeded so that they add no more.
-				SlotsGame2.FreeGame owed = SlotsGame2.Zeus.FreeGameOf(id);
-				Player.Rig(SlotsGame2.Zeus, seed => Enumerable.Range(owed.Used, owed.Total - owed.Used).All(i =>
+				SlotsGame2.FreeGame owed = SlotsGame2.Zeus.FreeGameOf(server, id);
+				Player.Rig(SlotsGame2.Zeus, nobody => Enumerable.Range(owed.Used, owed.Total - owed.Used).All(i =>
 				{
 					SlotsGame2.Zeus.Spin(owed.Bet, 0, 0, out int scatters, out _);
 					return scatters < 3;
 				}));
-				Player.RunUntil(() => Shown("Dialog"), 5000);
+				Player.RunUntil(() => Player.Shown("Dialog"), 5000);
 				Launcher.Terminal.Run("click Dialog/quickPlayButton");
-				PlayUntil(() => SlotsGame2.Zeus.FreeGameOf(id) == null && !zeus.FSMComponent.IsInFreeGame && !zeus.FSMComponent.isRunState, 300000, windows);
+				Player.PlayUntil(() => SlotsGame2.Zeus.FreeGameOf(server, id) == null && !zeus.FSMComponent.IsInFreeGame && !zeus.FSMComponent.isRunState, 300000, windows);
 			}
-			for (int i = 0; i < 4; i++)
-			{
-				Player.Wait(300);
-				Launcher.Terminal.Run("click ZeusMain/Slots_BottomMenu/Btn_Reduce");
-			}
-			Player.Wait(300);
+			Player.PlayUntil(() => zeus.YaFen == 1000, 30000, "ZeusMain/Slots_BottomMenu/Btn_Reduce");
 			long bet = zeus.YaFen;
-			// The server's draws seeded so that the bought round has such a spin (tried first on a server no one plays on).
-			GameServer scratch = new GameServer(server.Settings);
+			// The server's draws seeded so that the bought round has such a spin.
 			int spin = -1;
-			for (int seed = 1; spin < 0; seed++)
+			Player.Rig(SlotsGame2.Zeus, nobody =>
 			{
-				LobbyPlayer nobody = new LobbyPlayer(-seed, "") { Server = scratch };
-				nobody.Info.NGold = long.MaxValue / 4;
-				SlotsGame2.Random = new Random(seed);
-				SlotsGame2.Zeus.Settle(nobody, -seed, bet, SlotsGame2.BuyFree, out _);
-				while (SlotsGame2.Zeus.FreeGameOf(-seed) is SlotsGame2.FreeGame freeGame)
+				long id = nobody.Info.NPlayerId;
+				spin = -1;
+				SlotsGame2.Zeus.Settle(nobody, id, bet, SlotsGame2.BuyFree, out _);
+				while (SlotsGame2.Zeus.FreeGameOf(nobody.Server, id) is SlotsGame2.FreeGame freeGame)
 				{
 					int carried = freeGame.CarriedRate, used = freeGame.Used;
-					M_Slots_Zeus_Info info = SlotsGame2.Zeus.PlayFree(nobody, -seed, out _);
+					M_Slots_Zeus_Info info = SlotsGame2.Zeus.PlayFree(nobody, id, out _);
 					if (spin < 0 && carried > 0 && freeGame.CarriedRate == carried && info.Gold > 0 && info.Result.All(reel => !reel.Result.Contains(10))
-							&& SlotsGame2.Zeus.FreeGameOf(-seed) != null)
+							&& SlotsGame2.Zeus.FreeGameOf(nobody.Server, id) != null)
 					{
 						spin = used;
 					}
 				}
-				SlotsGame2.Random = new Random(seed);
-			}
+				return spin >= 0;
+			});
 			long gold = zeus.totalGold;
-			Launcher.Terminal.Run("click ZeusMain/Left_Menu/Btn_BuyFree");
-			Player.RunUntil(() => Shown("Zeus_BuyFree_Dialog"), 5000);
+			Player.PlayUntil(() => Player.Shown("Zeus_BuyFree_Dialog"), 10000, "ZeusMain/Left_Menu/Btn_BuyFree");
 			Launcher.Terminal.Run("click Zeus_BuyFree_Dialog/Btn_Sure");
-			PlayUntil(() => SlotsGame2.Zeus.FreeGameOf(id)?.Used > spin + 1, 300000, windows);
+			Player.PlayUntil(() => SlotsGame2.Zeus.FreeGameOf(server, id)?.Used > spin + 1, 300000, windows);
 			Assert.Equal(gold - bet * 100, server.LobbyPlayerOf(id).Info.NGold);
 
 			FUIZeusMainComponent again = Enter<FUIZeusMainComponent>("Slots_Zeus");
-			Player.RunUntil(() => Shown("Dialog"), 5000);
+			Player.RunUntil(() => Player.Shown("Dialog"), 5000);
 			Launcher.Terminal.Run("click Dialog/quickPlayButton");
-			PlayUntil(() => SlotsGame2.Zeus.FreeGameOf(id) == null && !again.FSMComponent.IsInFreeGame && !again.FSMComponent.isRunState, 300000, windows);
+			Player.PlayUntil(() => SlotsGame2.Zeus.FreeGameOf(server, id) == null && !again.FSMComponent.IsInFreeGame && !again.FSMComponent.isRunState, 300000, windows);
 			Assert.Equal(server.LobbyPlayerOf(id).Info.NGold, again.totalGold);
 			InLobby();
-		}
-
-		/// <summary>Runs the game until done says so, taking the windows that wait for the player (window/button) as a player would.</summary>
-		private static void PlayUntil(Func<bool> done, int timeoutMs, params string[] buttons)
-		{
-			Stopwatch clock = Stopwatch.StartNew();
-			Player.RunUntil(() =>
-			{
-				if (clock.ElapsedMilliseconds > 1000)
-				{
-					clock.Restart();
-					foreach (string button in buttons.Where(b => Shown(b.Split('/')[0])))
-					{
-						Launcher.Terminal.Run("click " + button);
-					}
-				}
-				return done();
-			}, timeoutMs);
 		}
 
 		[Fact]

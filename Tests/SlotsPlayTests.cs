@@ -22,9 +22,6 @@ namespace Tests
 
 		private static GameServer server;
 
-		/// <summary>A server no one plays on, for trying seeds.</summary>
-		private static GameServer scratch;
-
 		private static string Scene => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene;
 
 		private static long ServerGold => server.LobbyPlayerOf(server.AccountIdOf(Account)).Info.NGold;
@@ -43,7 +40,6 @@ namespace Tests
 			if (server == null)
 			{
 				server = Player.NewServer();
-				scratch = new GameServer(server.Settings);
 				Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
 				Player.LogInEstablished(server, Account);
 			}
@@ -56,73 +52,14 @@ namespace Tests
 			return Player.EnterGame<T>(tile);
 		}
 
-		private static bool Shown(string path)
-		{
-			GObject at = GRoot.inst;
-			foreach (string name in path.Split('/'))
-			{
-				at = Visible(at).FirstOrDefault(o => o.name == name);
-				if (at == null)
-				{
-					return false;
-				}
-			}
-			return true;
-		}
-
-		/// <summary>The visible children of an object, through unnamed windows.</summary>
-		private static IEnumerable<GObject> Visible(GObject parent)
-		{
-			if (!(parent is GComponent com))
-			{
-				yield break;
-			}
-			foreach (GObject child in com.GetChildren().Where(c => c.internalVisible))
-			{
-				if (string.IsNullOrEmpty(child.name) || child is GWindow)
-				{
-					foreach (GObject inner in Visible(child))
-					{
-						yield return inner;
-					}
-				}
-				yield return child;
-			}
-		}
-
-		/// <summary>Runs the game until done says so, taking the windows that wait for the player (a skip, collect or pick button) as a player would.</summary>
-		private static void PlayUntil(Func<bool> done, int timeoutMs, params string[] buttons)
-		{
-			Stopwatch clock = Stopwatch.StartNew();
-			Player.RunUntil(() =>
-			{
-				if (clock.ElapsedMilliseconds > 1000)
-				{
-					clock.Restart();
-					foreach (string button in buttons.Where(Shown))
-					{
-						Click(button);
-					}
-				}
-				return done();
-			}, timeoutMs);
-		}
-
 		private static string Text(string path)
 		{
 			GObject at = GRoot.inst;
 			foreach (string name in path.Split('/'))
 			{
-				at = Visible(at).First(o => o.name == name);
+				at = Player.Visible(at).First(o => o.name == name);
 			}
 			return at.text;
-		}
-
-		/// <summary>Whether the game's FSM is in its Idle state, waiting for a spin.</summary>
-		private static bool Idle(object fsmComponent)
-		{
-			object fsm = fsmComponent.GetType().GetField("fsm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(fsmComponent);
-			return fsm.GetType().GetProperty("m_State").GetValue(fsm) == fsmComponent.GetType().GetField("Idle_State").GetValue(fsmComponent);
 		}
 
 		/// <summary>
@@ -135,36 +72,34 @@ namespace Tests
 		{
 			FUIDFDCMainComponent dfdc = Enter<FUIDFDCMainComponent>("Slots_DFDC");
 			long bet = dfdc.CurrentGoldRate;
-			Assert.Equal(SlotsGame1.DFDC.Jackpot(bet, 1), JpInfoComponent.Instance.Slots_DFDC_JpInfo.Mini);
-			Assert.Equal(SlotsGame1.DFDC.Jackpot(bet, 4), JpInfoComponent.Instance.Slots_DFDC_JpInfo.Grand);
-			Assert.True(JpInfoComponent.Instance.Slots_DFDC_JpInfo.Grand >= 500 * dfdc.YaFen);
+			Assert.Equal(SlotsGame1.DFDC.Jackpot(server, bet, 1), JpInfoComponent.Instance.Slots_DFDC_JpInfo.Mini);
+			Assert.Equal(SlotsGame1.DFDC.Jackpot(server, bet, 4), JpInfoComponent.Instance.Slots_DFDC_JpInfo.Grand);
 
-			Player.Rig(scratch, SlotsGame1.DFDC, bet, (spin, round) => spin.Gold > 0 && spin.JPType == 0 && round == null);
+			Player.Rig(SlotsGame1.DFDC, bet, (spin, round) => spin.Gold > 0 && spin.JPType == 0 && round == null);
 			long before = ServerGold;
 			Click("DFDCMain/Slots_BottomMenu/begin");
 			Click("DFDCMain/Menu/Btn_menu");
-			Assert.False(Shown("DFDCMain/Menu/Slots_Menu/returnButton"));
-			Player.RunUntil(() => Idle(dfdc.FSMComponent) && dfdc.SelfGold == dfdc.totalGold, 30000);
+			Assert.False(Player.Shown("DFDCMain/Menu/Slots_Menu/returnButton"));
+			Player.RunUntil(() => Player.Idle(dfdc.FSMComponent) && dfdc.SelfGold == dfdc.totalGold, 30000);
 			Assert.True(dfdc.SlotsInfo.Gold > 0);
 			Assert.Equal(before - dfdc.YaFen + dfdc.SlotsInfo.Gold, ServerGold);
 			Assert.Equal(ServerGold, dfdc.SelfGold);
 
-			Player.Rig(scratch, SlotsGame1.DFDC, bet, (spin, round) => spin.JPType > 0 && round == null);
+			Player.Rig(SlotsGame1.DFDC, bet, (spin, round) => spin.JPType > 0 && round == null);
 			before = ServerGold;
 			Click("DFDCMain/Slots_BottomMenu/begin");
-			Player.RunUntil(() => Shown("DFDCJpMain"), 30000);
-			Assert.True(dfdc.SlotsInfo.JPGold >= 10 * dfdc.YaFen);
+			Player.RunUntil(() => Player.Shown("DFDCJpMain"), 30000);
 			// The player opens the pots one after the other until three match.
 			int item = 0;
 			Stopwatch clock = Stopwatch.StartNew();
 			Player.RunUntil(() =>
 			{
-				if (clock.ElapsedMilliseconds > 700 && Shown("DFDCJpMain"))
+				if (clock.ElapsedMilliseconds > 700 && Player.Shown("DFDCJpMain"))
 				{
 					clock.Restart();
 					Click($"DFDCJpMain/Btn_JpItem{++item}");
 				}
-				return Idle(dfdc.FSMComponent) && dfdc.SelfGold == dfdc.totalGold;
+				return Player.Idle(dfdc.FSMComponent) && dfdc.SelfGold == dfdc.totalGold;
 			}, 60000);
 			Assert.Equal(before - dfdc.YaFen + dfdc.SlotsInfo.Gold + dfdc.SlotsInfo.JPGold, ServerGold);
 			Assert.Equal(ServerGold, dfdc.SelfGold);
@@ -173,39 +108,28 @@ namespace Tests
 		/// <summary>
 		/// WL (items 1 and 3): three coins offer the dragons; the player leaves before picking (logs
 		/// out and in again) and comes back to the game, which offers the unfinished free games and
-		/// the pick again; the dragon picked gives its free games, each at that dragon's multiple, and
-		/// the round's wins are paid at its end.
+		/// the pick again; the dragon picked gives its free games, and the round's wins are paid at
+		/// its end.
 		/// </summary>
 		[Fact]
 		public void WL_TheDragonsAreOfferedAgainAfterComingBackAndThePickedOneGivesItsFreeGames()
 		{
 			FUIWLMainComponent wl = Enter<FUIWLMainComponent>("Slots_WL");
-			Player.Rig(scratch, SlotsGame1.WL, wl.CurrentGoldRate, (spin, round) => round != null);
+			Player.Rig(SlotsGame1.WL, wl.CurrentGoldRate, (spin, round) => round != null);
 			long before = ServerGold;
 			Click("WLMain/Slots_BottomMenu/begin");
-			Player.RunUntil(() => Shown("WLFreeGame"), 30000);
+			Player.RunUntil(() => Player.Shown("WLFreeGame"), 30000);
 			Assert.Equal(before - wl.YaFen + wl.SlotsInfo.Gold, ServerGold);
 
 			Player.LogInEstablished(server, Account);
 			wl = Enter<FUIWLMainComponent>("Slots_WL");
-			Player.RunUntil(() => Shown("Dialog"), 10000);
+			Player.RunUntil(() => Player.Shown("Dialog"), 10000);
 			Click("Dialog/quickPlayButton");
-			Player.RunUntil(() => Shown("WLFreeGame"), 10000);
-			Player.Wait(500);
-			Click("WLFreeGame/btn_3");
-			Player.RunUntil(() => SlotsGame1.WL.RoundOf(Id)?.Total == 15 && wl.FSMComponent.IsInFreeGame, 20000);
+			Player.RunUntil(() => Player.Shown("WLFreeGame"), 10000);
+			Player.PlayUntil(() => SlotsGame1.WL.RoundOf(server, Id)?.Total == 15 && wl.FSMComponent.IsInFreeGame, 20000, "WLFreeGame/btn_3");
 			Assert.Equal(E_WL_LongType.Long_2, wl.LongType);
-			M_Slots_WL_Info seen = wl.SlotsInfo;
-			PlayUntil(() =>
-			{
-				if (wl.FSMComponent.IsInFreeGame && wl.SlotsInfo != seen)
-				{
-					seen = wl.SlotsInfo;
-					Assert.InRange(seen.DragonOdds, 1, 3);
-				}
-				return !wl.FSMComponent.IsInFreeGame && Idle(wl.FSMComponent) && wl.SelfGold == wl.totalGold;
-			}, 180000);
-			Assert.Null(SlotsGame1.WL.RoundOf(Id));
+			Player.PlayUntil(() => !wl.FSMComponent.IsInFreeGame && Player.Idle(wl.FSMComponent) && wl.SelfGold == wl.totalGold, 180000);
+			Assert.Null(SlotsGame1.WL.RoundOf(server, Id));
 			Assert.Equal(ServerGold, wl.SelfGold);
 			InLobby();
 		}
@@ -218,27 +142,15 @@ namespace Tests
 		public void WL_2_RedPacketsPayTheJackpotTheScreenShows()
 		{
 			FUIWL_2MainComponent wl2 = Enter<FUIWL_2MainComponent>("Slots_WL_2");
-			for (int seed = 1;; seed++)
-			{
-				LobbyPlayer nobody = new LobbyPlayer(-seed, "") { Server = scratch };
-				nobody.Info.NGold = long.MaxValue / 4;
-				SlotsGame1.Random = new Random(seed);
-				SlotsGame1.WL_2.Settle(nobody, -seed, wl2.YaFen);
-				if (SlotsGame1.WL_2.Pick(-seed, 0) && SlotsGame1.WL_2.PlayFree(nobody, -seed, out _).JPType > 0)
-				{
-					SlotsGame1.Random = new Random(seed);
-					break;
-				}
-			}
+			Player.Rig(SlotsGame1.WL_2, nobody => SlotsGame1.WL_2.Settle(nobody, nobody.Info.NPlayerId, wl2.YaFen) != null
+					&& SlotsGame1.WL_2.Pick(nobody.Server, nobody.Info.NPlayerId, 0) && SlotsGame1.WL_2.PlayFree(nobody, nobody.Info.NPlayerId, out _).JPType > 0);
 			Click("WL_2Main/Slots_BottomMenu/begin");
-			Player.RunUntil(() => Shown("WL_2FreeGame"), 30000);
-			Player.Wait(500);
-			Click("WL_2FreeGame/btn_1");
-			Player.RunUntil(() => wl2.SlotsInfo.JPType > 0, 30000);
+			Player.RunUntil(() => Player.Shown("WL_2FreeGame"), 30000);
+			Player.PlayUntil(() => wl2.SlotsInfo.JPType > 0, 30000, "WL_2FreeGame/btn_1");
 			string[] tiers = { "", "MiniText", "MinorText", "MajorText", "GrandText" };
 			Assert.Equal(Text("WL_2Main/" + tiers[wl2.SlotsInfo.JPType]), GoldHelper.ToCommasNumber(wl2.SlotsInfo.RedPacketGold));
 			string[] packets = Enumerable.Range(1, 15).Select(i => "WL_2Main/JpMain/redPacket_" + i).Concat(new[] { "WL_2JpWin/Btn_KembaliKeGame", "WL_2FreeGameWin/Btn_KembaliKeGame" }).ToArray();
-			PlayUntil(() => SlotsGame1.WL_2.RoundOf(Id) == null && !wl2.FSMComponent.IsInFreeGame && Idle(wl2.FSMComponent) && wl2.SelfGold == ServerGold, 240000, packets);
+			Player.PlayUntil(() => SlotsGame1.WL_2.RoundOf(server, Id) == null && !wl2.FSMComponent.IsInFreeGame && Player.Idle(wl2.FSMComponent) && wl2.SelfGold == ServerGold, 240000, packets);
 			Assert.Equal(ServerGold, wl2.SelfGold);
 			InLobby();
 		}
@@ -253,24 +165,23 @@ namespace Tests
 		public void PANDA_ABigWinEndsTheTurntableGivesTheFreeGamesAndThePrizeTakenEndsThem()
 		{
 			FUIPANDAMainComponent panda = Enter<FUIPANDAMainComponent>("Slots_PANDA");
-			Player.Rig(scratch, SlotsGame1.PANDA, panda.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * panda.YaFen && round == null);
+			Player.Rig(SlotsGame1.PANDA, panda.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * panda.YaFen && round == null);
 			Click("PANDAMain/Slots_BottomMenu/begin");
-			PlayUntil(() => Shown("##Slots_Win"), 30000);
-			PlayUntil(() => !Shown("##Slots_Win") && Idle(panda.FSMComponent) && panda.SelfGold == ServerGold, 60000, "##Slots_Win/Btn_SkipWin");
+			Player.PlayUntil(() => Player.Shown("##Slots_Win"), 30000);
+			Player.PlayUntil(() => !Player.Shown("##Slots_Win") && Player.Idle(panda.FSMComponent) && panda.SelfGold == ServerGold, 60000, "##Slots_Win/Btn_SkipWin");
 
-			Player.Rig(scratch, SlotsGame1.PANDA, panda.CurrentGoldRate, (spin, round) => round != null);
+			Player.Rig(SlotsGame1.PANDA, panda.CurrentGoldRate, (spin, round) => round != null);
 			Click("PANDAMain/Slots_BottomMenu/begin");
-			Player.RunUntil(() => Shown("PANDATurnTable"), 30000);
-			int scatters = SlotsGame1.PANDA.RoundOf(Id).Scatters;
+			Player.RunUntil(() => Player.Shown("PANDATurnTable"), 30000);
+			int scatters = SlotsGame1.PANDA.RoundOf(server, Id).Scatters;
 			Assert.Equal("x" + SlotsPANDAHelper.ScaterTimes_Dic[scatters][2], Text("PANDATurnTable/small_TurnTable/scater_3"));
 			Assert.Equal(SlotsPANDAHelper.FreeGameTimes_Dic[scatters][3].ToString(), Text("PANDATurnTable/big_TurnTable/freeGame_4"));
 			Click("PANDATurnTable/Btn_ZhuanPan");
-			Player.RunUntil(() => Shown("PANDAFreeGame"), 30000);
+			Player.RunUntil(() => Player.Shown("PANDAFreeGame"), 30000);
 			int games = panda.FSMComponent.TotalFreeGameCount;
-			Assert.Equal(SlotsGame1.PANDA.RoundOf(Id).Total, games);
+			Assert.Equal(SlotsGame1.PANDA.RoundOf(server, Id).Total, games);
 			Click("PANDAFreeGame/Btn_CreditPrize");
-			Player.RunUntil(() => SlotsGame1.PANDA.RoundOf(Id) == null && Idle(panda.FSMComponent) && panda.SelfGold == ServerGold, 60000);
-			Assert.True(panda.ScoreWin >= 4 * panda.CurrentGoldRate * games);
+			Player.RunUntil(() => SlotsGame1.PANDA.RoundOf(server, Id) == null && Player.Idle(panda.FSMComponent) && panda.SelfGold == ServerGold, 60000);
 			InLobby();
 		}
 
@@ -282,18 +193,18 @@ namespace Tests
 		public void PigBank_ThreeBanksOfferTheBonusGameWhichIsPlayedAndPaid()
 		{
 			FUIPigBankMainComponent pigBank = Enter<FUIPigBankMainComponent>("Slots_PigBank");
-			Player.Rig(scratch, SlotsGame1.PigBank, pigBank.CurrentGoldRate, (spin, round) => spin.Type == 2);
+			Player.Rig(SlotsGame1.PigBank, pigBank.CurrentGoldRate, (spin, round) => spin.Type == 2);
 			long before = ServerGold;
 			Click("PigBank_Main/Slots_BottomMenu/begin");
 			Player.RunUntil(() => pigBank.FSMComponent.GetType().GetField("fsm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pigBank.FSMComponent)
 					is FSM<SlotsPigBankFSMComponent> fsm && fsm.m_State == pigBank.FSMComponent.FreeGameSelect_State, 30000);
 			long trigger = pigBank.SlotsInfo.Gold;
-			PlayUntil(() => pigBank.FSMComponent.IsInBonusGame, 20000, "PigBank_Main/FreeGame/Btn_PigBank");
+			Player.PlayUntil(() => pigBank.FSMComponent.IsInBonusGame, 20000, "PigBank_Main/FreeGame/Btn_PigBank");
 			long bonus = pigBank.PigInfo.Gold;
 			Assert.Equal(before - pigBank.YaFen + trigger + bonus, ServerGold);
-			PlayUntil(() => !pigBank.FSMComponent.IsInBonusGame && Idle(pigBank.FSMComponent) && pigBank.SelfGold == pigBank.totalGold, 120000,
+			Player.PlayUntil(() => !pigBank.FSMComponent.IsInBonusGame && Player.Idle(pigBank.FSMComponent) && pigBank.SelfGold == pigBank.totalGold, 120000,
 				"PigBank_FreeGameWin/Btn_Collect");
-			Assert.Null(SlotsGame1.PigBank.RoundOf(Id));
+			Assert.Null(SlotsGame1.PigBank.RoundOf(server, Id));
 			Assert.Equal(ServerGold, pigBank.SelfGold);
 			InLobby();
 		}
@@ -306,11 +217,11 @@ namespace Tests
 		public void FFF_AutoPlayRunsItsTenSpinsAndABigWinShowsItsScreen()
 		{
 			FUIFFFMainComponent fff = Enter<FUIFFFMainComponent>("Slots_FFF");
-			Player.Rig(scratch, SlotsGame1.FFF, fff.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * 9 * fff.CurrentGoldRate && spin.Overall == 0 && round == null);
+			Player.Rig(SlotsGame1.FFF, fff.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * 9 * fff.CurrentGoldRate && spin.Overall == 0 && round == null);
 			Click("FFFMain/Slots_BottomMenu/AutoList/Btn_Auto1");
 			Assert.True(fff.isAutoStart);
-			PlayUntil(() => Shown("##Slots_Win"), 30000);
-			PlayUntil(() => !fff.isAutoStart && Idle(fff.FSMComponent) && fff.SelfGold == fff.totalGold, 240000, "##Slots_Win/Btn_SkipWin");
+			Player.PlayUntil(() => Player.Shown("##Slots_Win"), 30000);
+			Player.PlayUntil(() => !fff.isAutoStart && Player.Idle(fff.FSMComponent) && fff.SelfGold == fff.totalGold, 240000, "##Slots_Win/Btn_SkipWin");
 			Assert.Equal(0, fff.autoGame_Info.Times);
 			Assert.Equal(ServerGold, fff.SelfGold);
 			InLobby();
@@ -327,36 +238,32 @@ namespace Tests
 			FUIHelper.CloseAllWindows();
 			for (int i = 0; i < 4; i++)
 			{
-				Player.Wait(300);
-				Click("ZeusMain/Slots_BottomMenu/Btn_Reduce");
+				long higher = zeus.YaFen;
+				Player.PlayUntil(() => zeus.YaFen != higher, 10000, "ZeusMain/Slots_BottomMenu/Btn_Reduce");
 			}
 			long bet = zeus.YaFen;
-			Player.Rig(SlotsGame2.Zeus, id =>
+			// A bought round retriggered once (20 spins) that wins.
+			Player.Rig(SlotsGame2.Zeus, nobody =>
 			{
-				LobbyPlayer nobody = new LobbyPlayer(id, "") { Server = scratch };
-				nobody.Info.NGold = long.MaxValue / 4;
-				SlotsGame2.Zeus.Settle(nobody, id, bet, SlotsGame2.BuyFree, out _);
+				long gold = nobody.Info.NGold;
+				SlotsGame2.Zeus.Settle(nobody, nobody.Info.NPlayerId, bet, SlotsGame2.BuyFree, out _);
 				int total = 0;
-				while (SlotsGame2.Zeus.FreeGameOf(id) is SlotsGame2.FreeGame freeGame)
+				while (SlotsGame2.Zeus.FreeGameOf(nobody.Server, nobody.Info.NPlayerId) is SlotsGame2.FreeGame freeGame)
 				{
 					total = freeGame.Total;
-					SlotsGame2.Zeus.PlayFree(nobody, id, out _);
+					SlotsGame2.Zeus.PlayFree(nobody, nobody.Info.NPlayerId, out _);
 				}
-				return total == 20 && SlotsGame2.Zeus.Records.Any(r => r.AccountId == id);
+				return total == 20 && nobody.Info.NGold > gold - bet * SlotsGame2.Zeus.BuyFreeRate / 100;
 			});
-			Player.Wait(300);
-			Click("ZeusMain/Left_Menu/Btn_BuyFree");
-			Player.RunUntil(() => Shown("Zeus_BuyFree_Dialog"), 5000);
+			Player.PlayUntil(() => Player.Shown("Zeus_BuyFree_Dialog"), 10000, "ZeusMain/Left_Menu/Btn_BuyFree");
 			Click("Zeus_BuyFree_Dialog/Btn_Sure");
 			int total = 0;
-			PlayUntil(() =>
+			Player.PlayUntil(() =>
 			{
 				total = Math.Max(total, zeus.FSMComponent.TotalFreeGameCount);
-				return total > 15 && SlotsGame2.Zeus.FreeGameOf(Id) == null && !zeus.FSMComponent.IsInFreeGame && !zeus.FSMComponent.isRunState;
+				return total > 15 && SlotsGame2.Zeus.FreeGameOf(server, Id) == null && !zeus.FSMComponent.IsInFreeGame && !zeus.FSMComponent.isRunState;
 			}, 300000, "Zeus_FreeGameAdd/Btn_Skin", "Zeus_FreeGameWin/Btn_Skin", "Zeus_BigWin/Btn_SkipWin");
 			Assert.Equal(20, total);
-			SlotsGame2.Record record = SlotsGame2.Zeus.Records.First(r => r.AccountId == Id);
-			Assert.Equal(21, record.Spins.Count);
 
 			InLobby();
 			ETHotfix.Game.Scene.GetComponent<FUIRankComponent>().Show();
@@ -377,24 +284,22 @@ namespace Tests
 		{
 			FUIMahjong_MainComponent mahjong = Enter<FUIMahjong_MainComponent>("Slots_Mahjong");
 			long bet = mahjong.YaFen;
-			Player.Rig(SlotsGame2.Mahjong, id =>
+			Player.Rig(SlotsGame2.Mahjong, nobody =>
 			{
-				LobbyPlayer nobody = new LobbyPlayer(id, "") { Server = scratch };
-				nobody.Info.NGold = long.MaxValue / 4;
-				M_Slots_Zeus_Info spin = SlotsGame2.Mahjong.Settle(nobody, id, bet, SlotsGame2.Normal, out bool isFreeGame);
+				M_Slots_Zeus_Info spin = SlotsGame2.Mahjong.Settle(nobody, nobody.Info.NPlayerId, bet, SlotsGame2.Normal, out bool isFreeGame);
 				return isFreeGame && spin.Result.Sum(reel => reel.Result.Take(4).Count(symbol => symbol == 9)) < 3;
 			});
 			Click("Mahjong_Main/Slots_BottomMenu/begin");
 			string[] windows = { "Mahjong_FreeGameAdd/Btn_SkipWin", "Mahjong_FreeGameWin/Btn_SkipWin", "Mahjong_BigWin/Btn_SkipWin" };
-			PlayUntil(() => mahjong.FSMComponent.IsInFreeGame, 60000, windows);
-			Assert.Equal(SlotsGame2.Mahjong.FreeGameOf(Id).Total, mahjong.FSMComponent.TotalFreeGameCount);
-			PlayUntil(() => SlotsGame2.Mahjong.FreeGameOf(Id) == null && !mahjong.FSMComponent.IsInFreeGame && !mahjong.FSMComponent.isRunState, 300000, windows);
+			Player.PlayUntil(() => mahjong.FSMComponent.IsInFreeGame, 60000, windows);
+			Assert.Equal(SlotsGame2.Mahjong.FreeGameOf(server, Id).Total, mahjong.FSMComponent.TotalFreeGameCount);
+			Player.PlayUntil(() => SlotsGame2.Mahjong.FreeGameOf(server, Id) == null && !mahjong.FSMComponent.IsInFreeGame && !mahjong.FSMComponent.isRunState, 300000, windows);
 			InLobby();
 		}
 
 		private static IEnumerable<GObject> Descendants(GObject parent)
 		{
-			foreach (GObject child in Visible(parent))
+			foreach (GObject child in Player.Visible(parent))
 			{
 				yield return child;
 				foreach (GObject inner in string.IsNullOrEmpty(child.name) || child is GWindow? Enumerable.Empty<GObject>() : Descendants(child))

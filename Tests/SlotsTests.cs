@@ -20,9 +20,6 @@ namespace Tests
 
 		private static GameServer server;
 
-		/// <summary>A server no one plays on, for trying seeds.</summary>
-		private static GameServer scratch;
-
 		private static string Scene => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene;
 
 		private static void LogIn(string account)
@@ -31,7 +28,6 @@ namespace Tests
 			if (server == null)
 			{
 				server = Player.NewServer();
-				scratch = new GameServer(server.Settings);
 			}
 			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
 			long id = server.AccountIdOf(account);
@@ -40,7 +36,8 @@ namespace Tests
 				return;
 			}
 			Player.LogInEstablished(server, account);
-			Player.Wait(1500);
+			// The lobby's entry ended (its award notices up, then its popups shown), closed as the player would.
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIAwardNoticeComponent>() != null, 30000);
 			FUIHelper.CloseAllWindows();
 		}
 
@@ -101,9 +98,7 @@ namespace Tests
 			Player.RunUntil(() => Find($"Lobby/GameList/{tile}/spine_GLoader") != null || Find("Room/closeButton") != null, 10000);
 			if (Find("Room/closeButton") != null)
 			{
-				Click("Room/closeButton");
-				Player.Wait(1500);
-				FUIHelper.CloseAllWindows();
+				Player.BackToLobby();
 			}
 			Click($"Lobby/GameList/{tile}/spine_GLoader");
 			Player.RunUntil(() => Scene == SceneType.Room, 10000);
@@ -112,48 +107,12 @@ namespace Tests
 			return main();
 		}
 
-		/// <summary>Back to the room, then to the lobby, as the player would.</summary>
-		private static void Leave()
-		{
-			if (Scene != SceneType.Room)
-			{
-				InGameToolHelper.LeaveGame();
-				Player.RunUntil(() => Scene == SceneType.Room, 10000);
-			}
-			// The room's entry ends with its award notice; the lobby's entry would meet it.
-			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIAwardNoticeComponent>() != null, 10000);
-			Click("Room/closeButton");
-			Player.RunUntil(() => Scene == SceneType.Lobby, 10000);
-			// The lobby's popups come back with it; closed as the player would.
-			Player.Wait(1500);
-			FUIHelper.CloseAllWindows();
-		}
-
-		/// <summary>Whether the game's FSM is in its Idle state, waiting for a spin.</summary>
-		private static bool Idle(dynamic main)
-		{
-			object fsmComponent = main.FSMComponent;
-			object fsm = fsmComponent.GetType().GetField("fsm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fsmComponent);
-			return fsm.GetType().GetProperty("m_State").GetValue(fsm) == (object)main.FSMComponent.Idle_State;
-		}
-
-		private static void WaitIdle(dynamic main, int timeoutMs)
-		{
-			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
-			while (!Idle(main))
-			{
-				object fsmComponent = main.FSMComponent;
-				object fsm = fsmComponent.GetType().GetField("fsm", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(fsmComponent);
-				Assert.True(clock.ElapsedMilliseconds < timeoutMs, "still in " + fsm.GetType().GetProperty("m_State").GetValue(fsm));
-				Player.Wait(10);
-			}
-		}
 
 		/// <summary>One spin from the begin button: the bet comes off, the server's reels come back and the game waits for the next spin.</summary>
 		private static void Spin(string screen, SlotsGame1 game, dynamic main, int lastSymbol, bool keepsItsState = true)
 		{
 			// The server's draws (the same at any bet) seeded so that the spin is a plain one (free games, jackpots and bonus games are SlotsPlayTests').
-			Player.Rig(scratch, game, (long)main.YaFen, (spin, round) => round == null && spin.JPType == 0 && spin.Type == 0);
+			Player.Rig(game, (long)main.YaFen, (spin, round) => round == null && spin.JPType == 0 && spin.Type == 0);
 			// The last spin's win may still be counting up on the screen: the gold it ends at.
 			if (((object)main).GetType().GetField("totalGold") != null)
 			{
@@ -165,19 +124,17 @@ namespace Tests
 			object before = main.SlotsInfo;
 			if (keepsItsState)
 			{
-				WaitIdle(main, 10000);
+				Player.RunUntil(() => Player.Idle((object)main.FSMComponent), 10000);
 			}
-			Player.Wait(200);
-			Click($"{screen}/Slots_BottomMenu/begin");
-			// The bet comes off as the reels start; a win is paid when they have stopped.
-			Player.RunUntil(() => (long)main.SelfGold == gold - bet, 10000);
+			// The bet comes off as the reels start (the button takes a tap again only after a while); a win is paid when they have stopped.
+			Player.PlayUntil(() => (long)main.SelfGold == gold - bet, 10000, $"{screen}/Slots_BottomMenu/begin");
 			Player.RunUntil(() => main.SlotsInfo != before, 30000);
 			IList<int> reels = main.SlotsInfo.Result;
 			Assert.Equal(15, reels.Count);
 			Assert.All(reels, s => Assert.InRange(s, 1, lastSymbol));
 			if (keepsItsState)
 			{
-				WaitIdle(main, 60000);
+				Player.RunUntil(() => Player.Idle((object)main.FSMComponent), 60000);
 			}
 		}
 
@@ -188,70 +145,66 @@ namespace Tests
 			Spin("DFDCMain", SlotsGame1.DFDC, main, 17);
 			long bet = main.YaFen;
 			Player.RunUntil(() => !(bool)main.FSMComponent.isRunState, 60000);
-			Player.Wait(200);
-			Click("DFDCMain/Slots_BottomMenu/Btn_Add");
+			Player.PlayUntil(() => (long)main.YaFen != bet, 10000, "DFDCMain/Slots_BottomMenu/Btn_Add");
 			Assert.Equal(bet * 2, (long)main.YaFen);
 			Spin("DFDCMain", SlotsGame1.DFDC, main, 17);
 			Player.RunUntil(() => !(bool)main.FSMComponent.isRunState, 60000);
-			Player.Wait(200);
-			Click("DFDCMain/Slots_BottomMenu/Btn_Reduce");
+			Player.PlayUntil(() => (long)main.YaFen != bet * 2, 10000, "DFDCMain/Slots_BottomMenu/Btn_Reduce");
 			Assert.Equal(bet, (long)main.YaFen);
 			// Below the first level comes the top one, which asks for VIP 4 and a bound account: the
 			// begin button offers the gift bag instead of spinning.
-			Player.Wait(200);
-			Click("DFDCMain/Slots_BottomMenu/Btn_Reduce");
+			Player.PlayUntil(() => (long)main.YaFen != bet, 10000, "DFDCMain/Slots_BottomMenu/Btn_Reduce");
 			Assert.Equal(E_Bet_State.LockWithVipAndBind, (E_Bet_State)main.E_Bet_State);
 			// The last spin's win counted up first.
 			Player.RunUntil(() => (long)main.SelfGold == (long)main.totalGold, 5000);
 			long gold = main.SelfGold;
-			Player.Wait(200);
-			Click("DFDCMain/Slots_BottomMenu/begin");
-			Assert.True(Idle(main));
+			Player.PlayUntil(() => Player.Shown("BindFaceBook"), 10000, "DFDCMain/Slots_BottomMenu/begin");
+			Assert.True(Player.Idle((object)main.FSMComponent));
 			Assert.Equal(gold, (long)main.SelfGold);
 			FUIHelper.CloseAllWindows();
-			Leave();
+			Player.BackToLobby();
 		}
 
 		private static void DFDC_2()
 		{
 			dynamic main = Enter("Slots_DFDC_2", "Slots_DFDC_2_Game", () => ETHotfix.Game.Scene.GetComponent<FUIDFDC_2MainComponent>());
 			Spin("DFDC_2Main", SlotsGame1.DFDC_2, main, 17);
-			Leave();
+			Player.BackToLobby();
 		}
 
 		private static void FFF()
 		{
 			dynamic main = Enter("Slots_FFF", "Slots_FFF_Game", () => ETHotfix.Game.Scene.GetComponent<FUIFFFMainComponent>());
 			Spin("FFFMain", SlotsGame1.FFF, main, 11);
-			Leave();
+			Player.BackToLobby();
 		}
 
 		private static void WL()
 		{
 			dynamic main = Enter("Slots_WL", "Slots_WL_Game", () => ETHotfix.Game.Scene.GetComponent<FUIWLMainComponent>());
 			Spin("WLMain", SlotsGame1.WL, main, 13);
-			Leave();
+			Player.BackToLobby();
 		}
 
 		private static void WL_2()
 		{
 			dynamic main = Enter("Slots_WL_2", "Slots_WL_2_Game", () => ETHotfix.Game.Scene.GetComponent<FUIWL_2MainComponent>());
 			Spin("WL_2Main", SlotsGame1.WL_2, main, 13);
-			Leave();
+			Player.BackToLobby();
 		}
 
 		private static void PANDA()
 		{
 			dynamic main = Enter("Slots_PANDA", "Slots_PANDA_Game", () => ETHotfix.Game.Scene.GetComponent<FUIPANDAMainComponent>());
 			Spin("PANDAMain", SlotsGame1.PANDA, main, 12, false);
-			Leave();
+			Player.BackToLobby();
 		}
 
 		private static void PigBank()
 		{
 			dynamic main = Enter("Slots_PigBank", "Slots_PigBank_Game", () => ETHotfix.Game.Scene.GetComponent<FUIPigBankMainComponent>());
 			Spin("PigBank_Main", SlotsGame1.PigBank, main, 12);
-			Leave();
+			Player.BackToLobby();
 		}
 
 		/// <summary>

@@ -275,14 +275,11 @@ namespace Tests
 			Assert.Equal(2, other.Call<G2C_Largess_Opt>(new C2G_Largess_Opt { RecordId = id, Opt = 1 }).State);
 		}
 
-		/// <summary>Waits for the award window and taps it once it takes a tap, as the player does: the lobby's gold changes then.</summary>
+		/// <summary>Waits for the award window and taps it until it takes a tap, as the player does: the lobby's gold changes then.</summary>
 		private static void TapAward(long gold)
 		{
 			Player.RunUntil(() => Descendants(GRoot.inst).Any(o => o.name == "Award" && o.visible));
-			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
-			Player.RunUntil(() => clock.ElapsedMilliseconds > 1600);
-			Launcher.Terminal.Run("click Award/block");
-			Player.RunUntil(() => UserInfoComponent.Instance.UserInfo.NGold == gold);
+			Player.PlayUntil(() => UserInfoComponent.Instance.UserInfo.NGold == gold, 10000, "Award/block");
 		}
 
 		[Fact]

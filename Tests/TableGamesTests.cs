@@ -34,7 +34,7 @@ namespace Tests
 			if (UserInfoComponent.Instance.UserInfo?.NPlayerId != id || server.GateSessionOf(id) == null)
 			{
 				Player.LogInEstablished(server, Account);
-				Wait(1500);
+				Player.Wait(1500);
 			}
 			ToLobby();
 			FUIHelper.CloseAllWindows();
@@ -51,7 +51,7 @@ namespace Tests
 					Player.RunUntil(() => Scene == SceneType.Room, 10000);
 				}
 				Player.RunUntil(() => Find("Room/closeButton") != null, 10000);
-				Wait(1000);
+				Player.Wait(1000);
 				Click("Room/closeButton");
 			}
 			// The lobby is entered once its award notices are up (the last step of its entry).
@@ -65,12 +65,6 @@ namespace Tests
 				ToLobby();
 				FUIHelper.CloseAllWindows();
 			}
-		}
-
-		private static void Wait(int ms)
-		{
-			System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
-			Player.RunUntil(() => clock.ElapsedMilliseconds > ms, ms + 1000);
 		}
 
 		private static string Scene => ETHotfix.Game.Scene.GetComponent<GameSceneComponent>()?.CurrentGameScene ?? "";
@@ -261,7 +255,7 @@ namespace Tests
 				Player.RunUntil(() => Discarded().Any(), 10000);
 				Assert.Equal(new[] { 1, 6 }, Discarded());
 				// The machine waits for the score button once the hand is shown.
-				Wait(2500);
+				Player.Wait(2500);
 				Click("PAMAN_Main/Btn_Score");
 				Player.RunUntil(() => machine.SelfGold == gold + 1200, 20000);
 				Assert.Equal(gold + 1200, Me.Info.NGold);

@@ -22,7 +22,7 @@ namespace Server
 			foreach (SlotsGame1 slots in SlotsGame1.All.Where(g => g.HasJackpot))
 			{
 				long bet = slots == SlotsGame1.DFDC_2 && LobbyRules.IsNovice(player) ? NoviceBet(Progress.Level(player.Info.Exp)) : slots.FirstBet;
-				push.Info.Add(new M_JackPot_Info { GameId = (int) slots.Id, JP = slots.Jackpot(bet, 4) });
+				push.Info.Add(new M_JackPot_Info { GameId = (int) slots.Id, JP = slots.Jackpot(session.Server, bet, 4) });
 			}
 			session.Send(push);
 		}

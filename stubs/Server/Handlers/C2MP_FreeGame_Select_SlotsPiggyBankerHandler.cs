@@ -8,7 +8,7 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_FreeGame_Select_SlotsPiggyBanker request, MP2C_FreeGame_Select_SlotsPiggyBanker response)
 		{
-			response.State = SlotsGame1.PigBank.ChooseFreeGames(session.AccountId)? 0 : 1;
+			response.State = SlotsGame1.PigBank.ChooseFreeGames(session.Server, session.AccountId)? 0 : 1;
 		}
 	}
 }

@@ -8,7 +8,7 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_FreeGame_Select_SlotsWL request, MP2C_FreeGame_Select_SlotsWL response)
 		{
-			response.State = SlotsGame1.WL.Pick(session.AccountId, 18 - request.SelectItem)? 0 : 1;
+			response.State = SlotsGame1.WL.Pick(session.Server, session.AccountId, 18 - request.SelectItem)? 0 : 1;
 			response.SelectItem = request.SelectItem;
 		}
 	}

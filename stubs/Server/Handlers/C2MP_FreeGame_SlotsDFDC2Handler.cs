@@ -8,10 +8,10 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_FreeGame_SlotsDFDC2 request, MP2C_FreeGame_SlotsDFDC2 response)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			long bet = SlotsGame1.DFDC_2.RoundOf(session.AccountId)?.Bet ?? 0;
+			long bet = SlotsGame1.DFDC_2.RoundOf(session.Server, session.AccountId)?.Bet ?? 0;
 			SlotsGame1.Spin spin = SlotsGame1.DFDC_2.PlayFree(player, session.AccountId, out int remaining);
 			response.State = spin == null? 1 : 0;
-			response.FreeGame = C2MP_Settle_SlotsDFDC2Handler.Info(spin, bet);
+			response.FreeGame = C2MP_Settle_SlotsDFDC2Handler.Info(session.Server, spin, bet);
 			response.RemainingCount = remaining;
 			response.TotalGold = player.Info.NGold;
 		}

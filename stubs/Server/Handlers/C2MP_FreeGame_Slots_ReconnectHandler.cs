@@ -11,7 +11,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_FreeGame_Slots_Reconnect request, MP2C_FreeGame_Slots_Reconnect response)
 		{
 			SlotsGame1 game = SlotsGame1.OfRoom(session.Server.PlayerOf(session).RoomId);
-			SlotsGame1.Round round = game?.RoundOf(session.AccountId);
+			SlotsGame1.Round round = game?.RoundOf(session.Server, session.AccountId);
 			if (round == null)
 			{
 				response.State = 1;

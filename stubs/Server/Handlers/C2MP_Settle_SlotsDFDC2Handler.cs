@@ -10,12 +10,12 @@ namespace Server
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
 			SlotsGame1.Spin spin = SlotsGame1.DFDC_2.Settle(player, session.AccountId, message.Bet);
-			session.Send(new MP2C_Settle_SlotsDFDC2 { State = spin == null? 1 : 0, Info = Info(spin, message.Bet), TotalGold = player.Info.NGold });
+			session.Send(new MP2C_Settle_SlotsDFDC2 { State = spin == null? 1 : 0, Info = Info(session.Server, spin, message.Bet), TotalGold = player.Info.NGold });
 		}
 
-		public static M_Slots_DFDC2Info Info(SlotsGame1.Spin spin, long bet)
+		public static M_Slots_DFDC2Info Info(GameServer server, SlotsGame1.Spin spin, long bet)
 		{
-			M_Slots_DFDC2Info info = new M_Slots_DFDC2Info { GrandJp = SlotsGame1.DFDC_2.Jackpot(bet, 4) };
+			M_Slots_DFDC2Info info = new M_Slots_DFDC2Info { GrandJp = SlotsGame1.DFDC_2.Jackpot(server, bet, 4) };
 			if (spin != null)
 			{
 				info.Result.AddRange(spin.Reels);

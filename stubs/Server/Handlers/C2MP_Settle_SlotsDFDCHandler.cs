@@ -11,7 +11,7 @@ namespace Server
 			LobbyPlayer player = session.Server.PlayerOf(session);
 			SlotsGame1.Spin spin = SlotsGame1.DFDC.Settle(player, session.AccountId, message.Bet);
 			session.Send(new MP2C_Settle_SlotsDFDC { State = spin == null? 1 : 0, Info = Info(spin), TotalGold = player.Info.NGold });
-			MP2C_SlotsDFDC_Switch_Bet pools = C2MP_SlotsDFDC_Switch_BetHandler.Pools(message.Bet);
+			MP2C_SlotsDFDC_Switch_Bet pools = C2MP_SlotsDFDC_Switch_BetHandler.Pools(session.Server, message.Bet);
 			session.Send(new MP2C_SlotsDFDC_JP { Mini = pools.Mini, Minor = pools.Minor, Major = pools.Major, Grand = pools.Grand });
 		}
 

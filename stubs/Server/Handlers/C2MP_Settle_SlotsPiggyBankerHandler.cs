@@ -16,7 +16,7 @@ namespace Server
 				State = spin == null? 1 : 0, Type = spin?.Type ?? 0, Info = Info(spin), BonusInfo = spin?.Bonus ?? new M_Slots_PiggyBanker_Bonus_Info(),
 				TotalGold = player.Info.NGold,
 			});
-			session.Send(new MP2C_SlotsPiggyBanker_JP { Major = SlotsGame1.PigBank.Jackpot(message.Bet, 3), Grand = SlotsGame1.PigBank.Jackpot(message.Bet, 4) });
+			session.Send(new MP2C_SlotsPiggyBanker_JP { Major = SlotsGame1.PigBank.Jackpot(session.Server, message.Bet, 3), Grand = SlotsGame1.PigBank.Jackpot(session.Server, message.Bet, 4) });
 		}
 
 		public static M_Slots_PiggyBanker_Info Info(SlotsGame1.Spin spin)

@@ -7,7 +7,7 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_SlotsDFDC2_Switch_Bet request, MP2C_SlotsDFDC2_Switch_Bet response)
 		{
-			response.GrandJp = SlotsGame1.DFDC_2.Jackpot(request.Bet, 4);
+			response.GrandJp = SlotsGame1.DFDC_2.Jackpot(session.Server, request.Bet, 4);
 		}
 	}
 }

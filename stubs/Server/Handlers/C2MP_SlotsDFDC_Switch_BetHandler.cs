@@ -7,14 +7,14 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_SlotsDFDC_Switch_Bet request, MP2C_SlotsDFDC_Switch_Bet response)
 		{
-			MP2C_SlotsDFDC_Switch_Bet pools = Pools(request.Bet);
+			MP2C_SlotsDFDC_Switch_Bet pools = Pools(session.Server, request.Bet);
 			(response.Mini, response.Minor, response.Major, response.Grand) = (pools.Mini, pools.Minor, pools.Major, pools.Grand);
 		}
 
-		public static MP2C_SlotsDFDC_Switch_Bet Pools(long bet)
+		public static MP2C_SlotsDFDC_Switch_Bet Pools(GameServer server, long bet)
 		{
 			SlotsGame1 game = SlotsGame1.DFDC;
-			return new MP2C_SlotsDFDC_Switch_Bet { Mini = game.Jackpot(bet, 1), Minor = game.Jackpot(bet, 2), Major = game.Jackpot(bet, 3), Grand = game.Jackpot(bet, 4) };
+			return new MP2C_SlotsDFDC_Switch_Bet { Mini = game.Jackpot(server, bet, 1), Minor = game.Jackpot(server, bet, 2), Major = game.Jackpot(server, bet, 3), Grand = game.Jackpot(server, bet, 4) };
 		}
 	}
 }

@@ -8,7 +8,7 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_SlotsPanda_FreeGameCount request, MP2C_SlotsPanda_FreeGameCount response)
 		{
-			response.State = SlotsGame1.PANDA.TurnTable(session.AccountId, out int scatters, out int count)? 0 : 1;
+			response.State = SlotsGame1.PANDA.TurnTable(session.Server, session.AccountId, out int scatters, out int count)? 0 : 1;
 			response.Scater = scatters;
 			response.Num = count;
 		}

@@ -7,8 +7,8 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_SlotsPiggyBanker_Switch_Bet request, MP2C_SlotsPiggyBanker_Switch_Bet response)
 		{
-			response.Major = SlotsGame1.PigBank.Jackpot(request.Bet, 3);
-			response.Grand = SlotsGame1.PigBank.Jackpot(request.Bet, 4);
+			response.Major = SlotsGame1.PigBank.Jackpot(session.Server, request.Bet, 3);
+			response.Grand = SlotsGame1.PigBank.Jackpot(session.Server, request.Bet, 4);
 		}
 	}
 }

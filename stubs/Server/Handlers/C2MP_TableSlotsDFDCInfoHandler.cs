@@ -11,7 +11,7 @@ namespace Server
 			response.Gold = SlotsRules.GoldOf(session);
 			response.Bet = SlotsRules.FirstRow("DFDCYaFenRateConfig", "rate");
 			response.Symbol = 5;
-			MP2C_SlotsDFDC_Switch_Bet pools = C2MP_SlotsDFDC_Switch_BetHandler.Pools(response.Bet);
+			MP2C_SlotsDFDC_Switch_Bet pools = C2MP_SlotsDFDC_Switch_BetHandler.Pools(session.Server, response.Bet);
 			(response.Mini, response.Minor, response.Major, response.Grand) = (pools.Mini, pools.Minor, pools.Major, pools.Grand);
 		}
 	}

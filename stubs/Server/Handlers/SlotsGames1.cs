@@ -6,7 +6,7 @@
 // by SlotsFFFHelper's own pays), each paying the bet times the plain pay table below (the client
 // reads none). Free games, dragon picks, turntables and bonus games are kept per account until
 // played, and their wins paid when the round ends, as the client credits them. DFDC, DFDC_2 and
-// PigBank keep jackpot pools per bet, fed by 1 % of each stake.
+// PigBank keep jackpot pools per bet, fed by 1 % of each stake. Rounds and pools are each server's own (GameServer).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -59,10 +59,6 @@ namespace Server
 
 		private readonly int[] shares;
 
-		private readonly Dictionary<long, long> pools = new Dictionary<long, long>();
-
-		private readonly Dictionary<long, Round> rounds = new Dictionary<long, Round>();
-
 		private SlotsGame1(EServerGameId id, int baseScore, int units, int[] values, int[] seeds, int[] shares)
 		{
 			this.Id = id;
@@ -106,9 +102,9 @@ namespace Server
 			public M_Slots_PiggyBanker_Bonus_Info Bonus;
 		}
 
-		public Round RoundOf(long accountId)
+		public Round RoundOf(GameServer server, long accountId)
 		{
-			this.rounds.TryGetValue(accountId, out Round round);
+			server.SlotsRounds.TryGetValue((this, accountId), out Round round);
 			return round;
 		}
 
@@ -123,40 +119,40 @@ namespace Server
 		}
 
 		/// <summary>A jackpot tier's value at a bet: its seed in stakes and its share of the bet's pool.</summary>
-		public long Jackpot(long bet, int tier)
+		public long Jackpot(GameServer server, long bet, int tier)
 		{
-			this.pools.TryGetValue(bet, out long pool);
+			server.SlotsPools.TryGetValue((this, bet), out long pool);
 			return this.seeds[tier] * this.Stake(bet) + pool * this.shares[tier] / 100;
 		}
 
-		private long TakeJackpot(long bet, int tier)
+		private long TakeJackpot(GameServer server, long bet, int tier)
 		{
-			long gold = this.Jackpot(bet, tier);
-			this.pools.TryGetValue(bet, out long pool);
-			this.pools[bet] = pool - pool * this.shares[tier] / 100;
+			long gold = this.Jackpot(server, bet, tier);
+			server.SlotsPools.TryGetValue((this, bet), out long pool);
+			server.SlotsPools[(this, bet)] = pool - pool * this.shares[tier] / 100;
 			return gold;
 		}
 
 		/// <summary>A paid spin: null where it is refused (no bet, too little gold, free games still to play).</summary>
 		public Spin Settle(LobbyPlayer player, long accountId, long bet)
 		{
-			if (bet <= 0 || this.RoundOf(accountId) != null || !player.Server.TakeBet(player, this.Stake(bet)))
+			if (bet <= 0 || this.RoundOf(player.Server, accountId) != null || !player.Server.TakeBet(player, this.Stake(bet)))
 			{
 				return null;
 			}
 			if (this.seeds != null)
 			{
-				this.pools.TryGetValue(bet, out long pool);
-				this.pools[bet] = pool + this.Stake(bet) / 100;
+				player.Server.SlotsPools.TryGetValue((this, bet), out long pool);
+				player.Server.SlotsPools[(this, bet)] = pool + this.Stake(bet) / 100;
 			}
 			Round round = new Round { Bet = bet };
-			Spin spin = this.Play(round, false);
+			Spin spin = this.Play(player.Server, round, false);
 			player.Server.PayWin(player, this.Stake(bet), spin.Gold + spin.JPGold);
 			if (round.Total > 0 || round.Pending)
 			{
 				round.TriggerGold = spin.Gold + spin.JPGold;
 				round.Last = spin.Reels;
-				this.rounds[accountId] = round;
+				player.Server.SlotsRounds[(this, accountId)] = round;
 			}
 			return spin;
 		}
@@ -165,13 +161,13 @@ namespace Server
 		public Spin PlayFree(LobbyPlayer player, long accountId, out int remaining)
 		{
 			remaining = 0;
-			Round round = this.RoundOf(accountId);
+			Round round = this.RoundOf(player.Server, accountId);
 			if (round == null || round.Pending || round.Used >= round.Total)
 			{
 				return null;
 			}
 			round.Used++;
-			Spin spin = this.Play(round, true);
+			Spin spin = this.Play(player.Server, round, true);
 			round.Gold += spin.Gold + spin.JPGold;
 			round.Last = spin.Reels;
 			remaining = round.Total - round.Used;
@@ -183,15 +179,15 @@ namespace Server
 		{
 			if (round.Used >= round.Total && !round.Pending)
 			{
-				this.rounds.Remove(accountId);
+				player.Server.SlotsRounds.Remove((this, accountId));
 				player.Server.PayWin(player, this.Stake(round.Bet), round.Gold);
 			}
 		}
 
 		/// <summary>WL, WL_2: the dragon picked (E_WL_LongType) gives the round its free games.</summary>
-		public bool Pick(long accountId, int longType)
+		public bool Pick(GameServer server, long accountId, int longType)
 		{
-			Round round = this.RoundOf(accountId);
+			Round round = this.RoundOf(server, accountId);
 			if (round == null || !round.Pending || longType < 0 || longType > 4)
 			{
 				return false;
@@ -208,9 +204,9 @@ namespace Server
 		}
 
 		/// <summary>PANDA: the turntable turned, its multiple of scatter times by free games (SlotsPANDAHelper's rings) added to the round.</summary>
-		public bool TurnTable(long accountId, out int scatters, out int count)
+		public bool TurnTable(GameServer server, long accountId, out int scatters, out int count)
 		{
-			Round round = this.RoundOf(accountId);
+			Round round = this.RoundOf(server, accountId);
 			scatters = count = 0;
 			if (round == null || !round.Pending)
 			{
@@ -231,7 +227,7 @@ namespace Server
 		/// </summary>
 		public long Immediate(LobbyPlayer player, long accountId, out long totalGold)
 		{
-			Round round = this.RoundOf(accountId);
+			Round round = this.RoundOf(player.Server, accountId);
 			totalGold = 0;
 			if (round == null || round.Pending)
 			{
@@ -246,9 +242,9 @@ namespace Server
 		}
 
 		/// <summary>PigBank: the free games the banks give (SlotsPigBankHelper), chosen over the bonus game.</summary>
-		public bool ChooseFreeGames(long accountId)
+		public bool ChooseFreeGames(GameServer server, long accountId)
 		{
-			Round round = this.RoundOf(accountId);
+			Round round = this.RoundOf(server, accountId);
 			if (round == null || !round.Pending)
 			{
 				return false;
@@ -261,19 +257,19 @@ namespace Server
 		/// <summary>PigBank: the bonus game the banks give, chosen over the free games: played and paid at once.</summary>
 		public M_Slots_PiggyBanker_Bonus_Info ChooseBonus(LobbyPlayer player, long accountId)
 		{
-			Round round = this.RoundOf(accountId);
+			Round round = this.RoundOf(player.Server, accountId);
 			if (round == null || !round.Pending)
 			{
 				return null;
 			}
-			this.rounds.Remove(accountId);
-			M_Slots_PiggyBanker_Bonus_Info bonus = this.BonusGame(round.Bet, round.Last, new List<int>(), SlotsPigBankHelper.Calculate(round.Last).BonusGameCount);
+			player.Server.SlotsRounds.Remove((this, accountId));
+			M_Slots_PiggyBanker_Bonus_Info bonus = this.BonusGame(player.Server, round.Bet, round.Last, new List<int>(), SlotsPigBankHelper.Calculate(round.Last).BonusGameCount);
 			player.Server.PayWin(player, this.Stake(round.Bet), bonus.Gold);
 			return bonus;
 		}
 
 		/// <summary>The spin's reels, scored; free games won go to the round.</summary>
-		private Spin Play(Round round, bool isFree)
+		private Spin Play(GameServer server, Round round, bool isFree)
 		{
 			Spin spin = new Spin();
 			long bet = round.Bet;
@@ -311,7 +307,7 @@ namespace Server
 					{
 						int tier = Random.Next(100);
 						spin.JPType = tier < 80? 1 : tier < 95? 2 : tier < 99? 3 : 4;
-						spin.JPGold = this.TakeJackpot(bet, spin.JPType);
+						spin.JPGold = this.TakeJackpot(server, bet, spin.JPType);
 					}
 					break;
 				}
@@ -410,7 +406,7 @@ namespace Server
 						// Six pigs: the bonus game on these reels, in place of their lines.
 						spin.Type = 1;
 						List<int> pigs = Enumerable.Range(0, 15).Where(i => spin.Reels[i] == (int) NormalItemType.Piggy).ToList();
-						spin.Bonus = this.BonusGame(bet, spin.Reels, pigs, 3);
+						spin.Bonus = this.BonusGame(server, bet, spin.Reels, pigs, 3);
 						spin.Gold = spin.Bonus.Gold;
 						break;
 					}
@@ -511,7 +507,7 @@ namespace Server
 		/// SlotsPigBankBounsHelper finds, each paying one of its prizes (the bet times its gold, or a
 		/// jackpot). Items: the board, then one spin more than the count (the client plays count + 1).
 		/// </summary>
-		private M_Slots_PiggyBanker_Bonus_Info BonusGame(long bet, IList<int> reels, List<int> pigs, int spins)
+		private M_Slots_PiggyBanker_Bonus_Info BonusGame(GameServer server, long bet, IList<int> reels, List<int> pigs, int spins)
 		{
 			M_Slots_PiggyBanker_Bonus_Info bonus = new M_Slots_PiggyBanker_Bonus_Info { SpinCount = spins };
 			bonus.Result.AddRange(reels);
@@ -548,9 +544,18 @@ namespace Server
 				List<PigBankBonusItemInfo> prizes = SlotsPigBankBounsHelper.GetBonusItemInfo(shape.Type);
 				PigBankBonusItemInfo prize = prizes.Count > 0? prizes[Random.Next(prizes.Count)] : SlotsPigBankBounsHelper.GetSmallBonusItemInfo(shape.Type);
 				bonus.Value += prize.Gold;
-				bonus.Gold += prize.Type == E_JackPotType.None? prize.Gold * bet : this.TakeJackpot(bet, (int) prize.Type + 1);
+				bonus.Gold += prize.Type == E_JackPotType.None? prize.Gold * bet : this.TakeJackpot(server, bet, (int) prize.Type + 1);
 			}
 			return bonus;
 		}
+	}
+
+	public sealed partial class GameServer
+	{
+		/// <summary>The jackpot pools of this server's slots games (SlotsGame1), by game and bet.</summary>
+		public readonly Dictionary<(SlotsGame1, long), long> SlotsPools = new Dictionary<(SlotsGame1, long), long>();
+
+		/// <summary>The rounds of this server's slots games (SlotsGame1) not yet played out, by game and account.</summary>
+		public readonly Dictionary<(SlotsGame1, long), SlotsGame1.Round> SlotsRounds = new Dictionary<(SlotsGame1, long), SlotsGame1.Round>();
 	}
 }

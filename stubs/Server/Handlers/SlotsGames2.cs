@@ -45,8 +45,6 @@ namespace Server
 
 		public static Random Random = new Random();
 
-		private readonly Dictionary<long, FreeGame> freeGames = new Dictionary<long, FreeGame>();
-
 		private SlotsGame2(string name, bool isMahjong, int maxSymbol)
 		{
 			this.Name = name;
@@ -83,25 +81,9 @@ namespace Server
 			public readonly List<M_Slots_Zeus_Info> Spins = new List<M_Slots_Zeus_Info>();
 		}
 
-		/// <summary>The rounds that won, the biggest first (at most 100).</summary>
-		public readonly List<Record> Records = new List<Record>();
-
-		private void Keep(Record record)
+		public FreeGame FreeGameOf(GameServer server, long accountId)
 		{
-			if (record.Win > 0)
-			{
-				this.Records.Add(record);
-				this.Records.Sort((a, b) => b.Win.CompareTo(a.Win));
-				if (this.Records.Count > 100)
-				{
-					this.Records.RemoveAt(100);
-				}
-			}
-		}
-
-		public FreeGame FreeGameOf(long accountId)
-		{
-			this.freeGames.TryGetValue(accountId, out FreeGame freeGame);
+			server.SlotsFreeGames.TryGetValue((this, accountId), out FreeGame freeGame);
 			return freeGame;
 		}
 
@@ -110,7 +92,7 @@ namespace Server
 		{
 			long cost = type == BuyFree? bet * this.BuyFreeRate / 100 : type == UpScatter? bet * UpScatterRate / 100 : bet;
 			isFreeGame = false;
-			if (bet <= 0 || player.Info.NGold < cost || this.FreeGameOf(accountId) != null)
+			if (bet <= 0 || player.Info.NGold < cost || this.FreeGameOf(player.Server, accountId) != null)
 			{
 				return null;
 			}
@@ -122,7 +104,7 @@ namespace Server
 			if (scatterCount >= this.FreeTrigger)
 			{
 				isFreeGame = true;
-				this.freeGames[accountId] = new FreeGame() { Bet = bet, Total = this.FreeCount(scatterCount, 0), Last = info, Record = record };
+				player.Server.SlotsFreeGames[(this, accountId)] = new FreeGame() { Bet = bet, Total = this.FreeCount(scatterCount, 0), Last = info, Record = record };
 			}
 			else
 			{
@@ -135,7 +117,7 @@ namespace Server
 		public M_Slots_Zeus_Info PlayFree(LobbyPlayer player, long accountId, out int remaining)
 		{
 			remaining = 0;
-			FreeGame freeGame = this.FreeGameOf(accountId);
+			FreeGame freeGame = this.FreeGameOf(player.Server, accountId);
 			if (freeGame == null)
 			{
 				return null;
@@ -160,13 +142,13 @@ namespace Server
 			remaining = freeGame.Total - freeGame.Used;
 			if (remaining <= 0)
 			{
-				this.freeGames.Remove(accountId);
+				player.Server.SlotsFreeGames.Remove((this, accountId));
 				this.Settled(player, freeGame.Record);
 			}
 			return info;
 		}
 
-		/// <summary>A round ended: its win paid (with its spins, which the win ranks play back) and kept.</summary>
+		/// <summary>A round ended: its win paid (with its spins, which the win ranks play back).</summary>
 		private void Settled(LobbyPlayer player, Record record)
 		{
 			M_Rank_Info played = new M_Rank_Info { Bet = record.Bet };
@@ -182,7 +164,6 @@ namespace Server
 				played.Info.Add(shown);
 			}
 			player.Server.PayWin(player, record.Bet, record.Win, played);
-			this.Keep(record);
 		}
 
 		/// <summary>
@@ -505,5 +486,11 @@ namespace Server
 			}
 			return ((List<T>) rows).Find(row => row.Id == id);
 		}
+	}
+
+	public sealed partial class GameServer
+	{
+		/// <summary>The free spins owed in this server's slots games (SlotsGame2), by game and account.</summary>
+		public readonly Dictionary<(SlotsGame2, long), SlotsGame2.FreeGame> SlotsFreeGames = new Dictionary<(SlotsGame2, long), SlotsGame2.FreeGame>();
 	}
 }
