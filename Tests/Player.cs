@@ -148,6 +148,13 @@ namespace Tests
 			Assert.Fail("no seed up to 20000 gives the play wanted");
 		}
 
+		/// <summary>Whether the program holds its lock of that name (MutexLockComponent: a lobby tile or a seat takes one tap in half a second).</summary>
+		public static bool Locked(string name)
+		{
+			ETHotfix.MutexLockComponent locks = ETHotfix.Game.Scene.GetComponent<ETHotfix.MutexLockComponent>();
+			return ((System.Collections.IDictionary) typeof(ETHotfix.MutexLockComponent).GetField("dic", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(locks)).Contains(name);
+		}
+
 		/// <summary>Whether the game's FSM is in its Idle state, waiting for a spin.</summary>
 		public static bool Idle(object fsmComponent)
 		{

@@ -40,18 +40,14 @@ namespace Tests
 			Player.RunUntil(() => Info?.NPlayerId == id && UserInfoComponent.Instance.EnterLobbyQuery != null && Scene == SceneType.Lobby, 30000);
 		}
 
-		/// <summary>The lobby's entry ended (its award notices up, its popups shown), closed as the player would.</summary>
+		/// <summary>
+		/// The lobby's entry ended (its award notices up, its popups shown) and its gold the server's (an award's gold has
+		/// flown in), closed as the player would.
+		/// </summary>
 		private static void Settle()
 		{
-			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIAwardNoticeComponent>() != null, 30000);
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIAwardNoticeComponent>() != null && Info.NGold == Me.Info.NGold, 30000);
 			FUIHelper.CloseAllWindows();
-		}
-
-		/// <summary>Whether the program holds its lock of that name (MutexLockComponent: a lobby tile takes one tap in half a second).</summary>
-		private static bool Locked(string name)
-		{
-			MutexLockComponent locks = ETHotfix.Game.Scene.GetComponent<MutexLockComponent>();
-			return ((System.Collections.IDictionary) typeof(MutexLockComponent).GetField("dic", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(locks)).Contains(name);
 		}
 
 		private static IEnumerable<GObject> Descendants(GComponent com)
@@ -111,7 +107,7 @@ namespace Tests
 			Player.RunUntil(() => Tips().Contains(TipLanguageId.Lv14UnLockGame));
 			Assert.Equal(SceneType.Lobby, Scene);
 			// The tiles take one tap in half a second.
-			Player.RunUntil(() => !Locked("EnterGameEntity"));
+			Player.RunUntil(() => !Player.Locked("EnterGameEntity"));
 
 			// Zeus, a novice game: free spins bought at the highest bet not locked (100 bets, as many experience points).
 			Click("Lobby/GameList/Slots_Zeus/spine_GLoader");
@@ -120,7 +116,7 @@ namespace Tests
 					&& ETHotfix.Game.Scene.GetComponent<FUILobbyComponent>() == null, 30000);
 			Click("Room/Btn_Normal");
 			// The normal room entered once the program lets its lock go.
-			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().RoomConfig.Id == (int)EServerMapId.Slots_Zeus_Room_1 && !Locked("ChangeRoomRate"), 30000);
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().RoomConfig.Id == (int)EServerMapId.Slots_Zeus_Room_1 && !Player.Locked("ChangeRoomRate"), 30000);
 			Click("Room/Btn_QuickGame");
 			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIZeusMainComponent>() != null && Scene == "Slots_Zeus_Game"
 					&& ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished, 30000);
@@ -139,7 +135,7 @@ namespace Tests
 			Assert.False(UserInfoComponent.Instance.GetIsNewPlayer());
 
 			Player.BackToLobby();
-			Player.RunUntil(() => !Locked("EnterGameEntity"));
+			Player.RunUntil(() => !Player.Locked("EnterGameEntity"));
 			Click("Lobby/GameList/MMJL/spine_GLoader");
 			Player.RunUntil(() => Scene == SceneType.Room, 30000);
 			Player.BackToLobby();

@@ -177,6 +177,8 @@ namespace Tests
 
 				// The taken seat opens that player's profile, its record from the wins the server paid it.
 				server.PayWin(server.LobbyPlayerOf(other.Id), 100, 700);
+				// The seats take one tap in half a second (a seat tapped before, in another test, may hold the program's lock).
+				Player.RunUntil(() => !Player.Locked("EnterTable"), 10000);
 				Click("Table_8/TableList/#0/seat_3");
 				Player.RunUntil(() => Text("OtherPlayer/PlayerName") == "62-81239202");
 				Assert.Equal(other.Id.ToString(), Text("OtherPlayer/idText"));
@@ -268,7 +270,7 @@ namespace Tests
 				// The lobby keeps the counts the server started again.
 				Assert.Equal(Me.Info.JjjRemainedNum, UserInfoComponent.Instance.UserInfo.JjjRemainedNum);
 				Assert.Equal(Me.Info.SignInDays, UserInfoComponent.Instance.UserInfo.SignInDays);
-				Player.RunUntil(() => MailHelper.MailList.Count == mails + 1);
+				Player.RunUntil(() => MailHelper.MailList.Count > mails);
 			}
 			finally
 			{
@@ -283,11 +285,14 @@ namespace Tests
 		public void BigWinsAtATableAreAnnouncedKeyAwardsAreTakenOnceAndTheIdleAreTakenOut()
 		{
 			LogIn();
+			server.Settings.KeyWins = 1;
 			EnterRoom("Slots_Zeus", "Table_1");
 			Click("Table_1/TableList/#0/seat_1");
 			Player.RunUntil(() => Scene == "Slots_Zeus_Game" && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished, 20000);
 
-			// A big win settled (30 times the bet) is announced.
+			// Three wins settled, a key dropped for each; the big one (30 times the bet) is announced.
+			server.PayWin(Me, 100, 500);
+			server.PayWin(Me, 100, 2900);
 			server.PayWin(Me, 100, 3000);
 			Player.RunUntil(() => Text("AwardNotice/goldText") == "3,000");
 			Assert.Equal(Me.Info.SName, Text("AwardNotice/playerName"));

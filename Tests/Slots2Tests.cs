@@ -67,8 +67,8 @@ namespace Tests
 				game.Spin(bet(), 0, 0, out int scatters, out _);
 				return scatters < game.FreeTrigger;
 			});
-			Launcher.Terminal.Run($"click {root}/Slots_BottomMenu/begin");
-			Player.RunUntil(() => info() != null, 15000);
+			// The button takes a tap again only after a while (a bet just changed).
+			Player.PlayUntil(() => info() != null, 15000, $"{root}/Slots_BottomMenu/begin");
 			M_Slots_Zeus_Info result = info();
 			Assert.Equal(reels, result.Result.Count);
 			Assert.All(result.Result, reel => Assert.True(reel.Result.Count >= rows));
@@ -178,15 +178,15 @@ namespace Tests
 			int spin = -1;
 			Player.Rig(SlotsGame2.Zeus, nobody =>
 			{
-				long id = nobody.Info.NPlayerId;
+				long trial = nobody.Info.NPlayerId;
 				spin = -1;
-				SlotsGame2.Zeus.Settle(nobody, id, bet, SlotsGame2.BuyFree, out _);
-				while (SlotsGame2.Zeus.FreeGameOf(nobody.Server, id) is SlotsGame2.FreeGame freeGame)
+				SlotsGame2.Zeus.Settle(nobody, trial, bet, SlotsGame2.BuyFree, out _);
+				while (SlotsGame2.Zeus.FreeGameOf(nobody.Server, trial) is SlotsGame2.FreeGame freeGame)
 				{
 					int carried = freeGame.CarriedRate, used = freeGame.Used;
-					M_Slots_Zeus_Info info = SlotsGame2.Zeus.PlayFree(nobody, id, out _);
+					M_Slots_Zeus_Info info = SlotsGame2.Zeus.PlayFree(nobody, trial, out _);
 					if (spin < 0 && carried > 0 && freeGame.CarriedRate == carried && info.Gold > 0 && info.Result.All(reel => !reel.Result.Contains(10))
-							&& SlotsGame2.Zeus.FreeGameOf(nobody.Server, id) != null)
+							&& SlotsGame2.Zeus.FreeGameOf(nobody.Server, trial) != null)
 					{
 						spin = used;
 					}
