@@ -235,7 +235,7 @@ namespace Server
 				source.Add(new List<int>());
 				for (int j = 0; j < this.Depth; j++)
 				{
-					source[i].Add(this.RandomSymbol(i));
+					source[i].Add(this.RandomSymbol(i, source[i]));
 				}
 			}
 			List<int> reels = new List<int>();
@@ -245,7 +245,13 @@ namespace Server
 			}
 			for (int i = 0; i < scatters && i < this.ReelCount; i++)
 			{
-				source[reels[i]][Random.Next(0, this.Rows)] = this.ScatterSymbol;
+				List<int> reel = source[reels[i]];
+				int row = Random.Next(0, this.Rows), had = reel.IndexOf(this.ScatterSymbol);
+				if (had >= 0 && this.OneScatterAReel)
+				{
+					reel[had] = reel[row];
+				}
+				reel[row] = this.ScatterSymbol;
 			}
 			long gold = this.IsMahjong? this.Mahjong_Cascade(source, bet, carriedRate < 0, out scatterCount, out rate) : this.Tumble(source, bet, carriedRate, out scatterCount, out rate);
 			M_Slots_Zeus_Info info = new M_Slots_Zeus_Info() { Gold = gold, Multiple = (int) (gold * 100 / bet) };
@@ -258,19 +264,26 @@ namespace Server
 			return info;
 		}
 
-		/// <summary>A reel's next symbol; Mahjong's first reel has no wild or gold one (its first symbols start the ways, and have pays).</summary>
-		private int RandomSymbol(int reel)
+		/// <summary>Reels that show one scatter at most: Gatot's sounds count them 1 to 6 (FUIGatot_ScrollComponent.ScatterShow), Mahjong's go by the reel that shows one (FUIMahjong_ScrollComponent.ScatterShow).</summary>
+		private bool OneScatterAReel => this == Gatot || this.IsMahjong;
+
+		/// <summary>
+		/// A reel's next symbol, after those it holds (drawn): Mahjong's first reel has no wild or gold one (its first symbols start
+		/// the ways, and have pays); a reel holds one multiplier at most, as the play-back counts them (SlotsGamePlayBackComponent.GetAllOdd),
+		/// and in Gatot and Mahjong one scatter, Mahjong's rarer, so that free spins seldom add more.
+		/// </summary>
+		private int RandomSymbol(int reel, List<int> drawn)
 		{
 			int roll = Random.Next(0, 100);
-			if (roll < 4)
+			if (roll < (this.IsMahjong? 2 : 4) && !(this.OneScatterAReel && drawn.Contains(this.ScatterSymbol)))
 			{
 				return this.ScatterSymbol;
 			}
-			if (!this.IsMahjong && roll < 8)
+			if (!this.IsMahjong && roll >= 4 && roll < 8 && !drawn.Any(symbol => symbol > 10))
 			{
 				return Random.Next(11, this.MaxSymbol + 1);
 			}
-			if (this.IsMahjong && roll < 12 && reel > 0)
+			if (this.IsMahjong && roll >= 4 && roll < 12 && reel > 0)
 			{
 				return Random.Next(10, this.MaxSymbol + 1);
 			}
@@ -326,7 +339,7 @@ namespace Server
 					}
 					while (reels[i].Count < this.Depth)
 					{
-						int symbol = this.RandomSymbol(i);
+						int symbol = this.RandomSymbol(i, reels[i]);
 						reels[i].Add(symbol);
 						source[i].Add(symbol);
 					}
@@ -438,7 +451,7 @@ namespace Server
 					}
 					while (reels[i].Count < this.Depth)
 					{
-						int symbol = this.RandomSymbol(i);
+						int symbol = this.RandomSymbol(i, reels[i]);
 						reels[i].Add(symbol);
 						source[i].Add(symbol);
 					}
