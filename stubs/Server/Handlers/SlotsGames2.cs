@@ -74,10 +74,8 @@ namespace Server
 		/// <summary>A settled round of play: a paid spin and the free spins it started, for the ranks' play back.</summary>
 		public sealed class Record
 		{
-			public long AccountId;
 			public long Bet;
 			public long Win;
-			public long Time;
 			public readonly List<M_Slots_Zeus_Info> Spins = new List<M_Slots_Zeus_Info>();
 		}
 
@@ -99,7 +97,7 @@ namespace Server
 			player.Server.TakeBet(player, cost);
 			int scatters = type == BuyFree? this.FreeTrigger : type == UpScatter? Random.Next(0, this.FreeTrigger + 1) : 0;
 			M_Slots_Zeus_Info info = this.Play(bet, scatters, 0, 0, out int scatterCount, out _, out _);
-			Record record = new Record { AccountId = accountId, Bet = bet, Win = info.Gold, Time = LobbyFeatures.Now };
+			Record record = new Record { Bet = bet, Win = info.Gold };
 			record.Spins.Add(info);
 			if (scatterCount >= this.FreeTrigger)
 			{
