@@ -18,17 +18,14 @@ namespace Server
 			FishTable table = session.Server.FishTableOf(player);
 			table.Bullets[(player.Info.NPlayerId, bullet.Id)] = bullet.Pb1B1;
 			++table.Shots;
-			foreach (ServerSession other in session.Server.OthersAtTable(player))
+			session.Server.SendToOthersAtTable(player, new M2C_Fire
 			{
-				other.Send(new M2C_Fire
+				Bullet = new M_Bullet
 				{
-					Bullet = new M_Bullet
-					{
-						Id = bullet.Id, RoleId = player.Info.NPlayerId, Direction = bullet.Direction, Pb1B1 = bullet.Pb1B1,
-						CreateTime = bullet.CreateTime,
-					},
-				});
-			}
+					Id = bullet.Id, RoleId = player.Info.NPlayerId, Direction = bullet.Direction, Pb1B1 = bullet.Pb1B1,
+					CreateTime = bullet.CreateTime,
+				},
+			});
 		}
 	}
 }

@@ -9,18 +9,11 @@ namespace Server
 		protected override void Run(ServerSession session, C2M_Fish_Lock message)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			if (player.TableId == 0)
+			session.Server.SendToOthersAtTable(player, new M2C_Fish_Lock
 			{
-				return;
-			}
-			foreach (ServerSession other in session.Server.OthersAtTable(player))
-			{
-				other.Send(new M2C_Fish_Lock
-				{
-					RoleId = player.Info.NPlayerId, NLockFishId = message.NLockFishId, NLockFishType = message.NLockFishType,
-					NLockInsFishID = message.NLockInsFishID,
-				});
-			}
+				RoleId = player.Info.NPlayerId, NLockFishId = message.NLockFishId, NLockFishType = message.NLockFishType,
+				NLockInsFishID = message.NLockInsFishID,
+			});
 		}
 	}
 }

@@ -9,17 +9,10 @@ namespace Server
 		protected override void Run(ServerSession session, C2M_Fish_Lock_Skill_Fish message)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			if (player.TableId == 0)
+			session.Server.SendToOthersAtTable(player, new M2C_Fish_Lock_Skill_Fish
 			{
-				return;
-			}
-			foreach (ServerSession other in session.Server.OthersAtTable(player))
-			{
-				other.Send(new M2C_Fish_Lock_Skill_Fish
-				{
-					RoleId = player.Info.NPlayerId, InstanceFishId = message.InstanceFishId, LockMode = message.LockMode,
-				});
-			}
+				RoleId = player.Info.NPlayerId, InstanceFishId = message.InstanceFishId, LockMode = message.LockMode,
+			});
 		}
 	}
 }

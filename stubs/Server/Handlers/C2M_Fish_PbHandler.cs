@@ -13,10 +13,7 @@ namespace Server
 				return;
 			}
 			session.Server.FishPlayerOf(player).Rate = message.Nb1Pb;
-			foreach (ServerSession other in session.Server.OthersAtTable(player))
-			{
-				other.Send(new M2C_Fish_Pb { RoleId = player.Info.NPlayerId, Nb1Pb = message.Nb1Pb });
-			}
+			session.Server.SendToOthersAtTable(player, new M2C_Fish_Pb { RoleId = player.Info.NPlayerId, Nb1Pb = message.Nb1Pb });
 		}
 	}
 }

@@ -8,14 +8,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2M_Fish_Speed message)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			if (player.TableId == 0)
-			{
-				return;
-			}
-			foreach (ServerSession other in session.Server.OthersAtTable(player))
-			{
-				other.Send(new M2C_Fish_Speed { RoleId = player.Info.NPlayerId, IsOpen = message.IsOpen });
-			}
+			session.Server.SendToOthersAtTable(player, new M2C_Fish_Speed { RoleId = player.Info.NPlayerId, IsOpen = message.IsOpen });
 		}
 	}
 }

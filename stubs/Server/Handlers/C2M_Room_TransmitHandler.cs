@@ -10,14 +10,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2M_Room_Transmit message)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			if (player.TableId == 0)
-			{
-				return;
-			}
-			foreach (ServerSession other in session.Server.OthersAtTable(player))
-			{
-				other.Send(new M2C_Room_Transmit { Msg = message.Msg });
-			}
+			session.Server.SendToOthersAtTable(player, new M2C_Room_Transmit { Msg = message.Msg });
 		}
 	}
 }

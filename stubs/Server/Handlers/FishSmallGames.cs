@@ -155,10 +155,7 @@ namespace Server
 			{
 				return;
 			}
-			foreach (ServerSession other in this.OthersAtTable(player))
-			{
-				other.Send(push);
-			}
+			this.SendToOthersAtTable(player, push);
 		}
 	}
 }

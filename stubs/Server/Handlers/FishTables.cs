@@ -229,6 +229,19 @@ namespace Server
 			}
 		}
 
+		/// <summary>Sends the push to the other players online at the player's table (to none when it sits at none).</summary>
+		public void SendToOthersAtTable(LobbyPlayer player, ETHotfix.IMessage push)
+		{
+			if (player.TableId == 0)
+			{
+				return;
+			}
+			foreach (ServerSession other in this.OthersAtTable(player))
+			{
+				other.Send(push);
+			}
+		}
+
 		/// <summary>
 		/// A hit of the player's on a fish, its cost already taken: the fish dies and pays the cost times its
 		/// rate (or gives the more that FishSmallGames.cs tells); the player and the others at the table are
@@ -255,10 +268,7 @@ namespace Server
 			++table.Kills;
 			this.PayWin(player, cost, gold);
 			session.Send(die);
-			foreach (ServerSession other in this.OthersAtTable(player))
-			{
-				other.Send(die);
-			}
+			this.SendToOthersAtTable(player, die);
 		}
 	}
 }
