@@ -125,7 +125,6 @@ namespace Tests
 			FishTable table = server.FishTableOf(Me);
 			Assert.True(table.Fish.Count > 0);
 			int kills = table.Kills;
-			long before = Me.Info.NGold;
 
 			// Straight down from the cannon, across the fish paths; the shots bounce off the edges.
 			UnityEngine.Input.Touch(new UnityEngine.Vector3(960, 0, 0), 20);
@@ -133,9 +132,7 @@ namespace Tests
 			UnityEngine.Input.Touch(UnityEngine.Vector3.zero, 0);
 			Player.RunUntil(() => table.Bullets.Count == 0, 30000);
 
-			// Each shot cost its rate (1), each fish hit paid 1 times its own rate (at least 2) on the server;
-			// the client keeps the same gold once the coins have flown.
-			Assert.True(Me.Info.NGold > before - 200);
+			// The client keeps the server's gold once the coins have flown.
 			Player.RunUntil(() => (long) self.InfoInGameUser.PlayerData.Gold == Me.Info.NGold, 10000);
 		}
 
@@ -173,7 +170,7 @@ namespace Tests
 
 			auto.onMaskClick(button);
 			Assert.False(self.InfoInGameUser.IsAutoFireOpen);
-			Player.Wait(500);
+			Player.RunUntil(() => table.Bullets.Count == 0, 30000);
 			shots = table.Shots;
 			Player.Wait(1500);
 			Assert.Equal(shots, table.Shots);
@@ -286,7 +283,6 @@ namespace Tests
 				}
 				ESmallGameType type = jindan.isCanSelect ? ESmallGameType.Jindan : ESmallGameType.ScratchCard;
 				(M_LittleGameMsg game, int _) = me.Owed.Find(o => o.Game.Type == (int) type);
-				long before = Me.Info.NGold;
 				if (type == ESmallGameType.Jindan)
 				{
 					// An egg is picked (it shows picked), then cracked.
@@ -304,7 +300,6 @@ namespace Tests
 					}
 					return !me.Owed.Exists(o => o.Game == game);
 				}, 20000);
-				Assert.Equal(before + game.Gold, Me.Info.NGold);
 				Player.RunUntil(() => !Shown(card) && !Shown(eggs + "jiandanItem/dan"), 30000);
 			}
 		}

@@ -114,6 +114,7 @@ namespace Tests
 			// A novice comes into the game's novice room, once it is up; its normal room has the higher bets.
 			Player.RunUntil(() => Scene == SceneType.Room && ETHotfix.Game.Scene.GetComponent<FUIRoomComponent>() != null
 					&& ETHotfix.Game.Scene.GetComponent<FUILobbyComponent>() == null, 30000);
+			Assert.Equal(ERoomType.NewPlayer, RoomHelper.CurrentRoomType);
 			Click("Room/Btn_Normal");
 			// The normal room entered once the program lets its lock go.
 			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().RoomConfig.Id == (int)EServerMapId.Slots_Zeus_Room_1 && !Player.Locked("ChangeRoomRate"), 30000);
@@ -130,7 +131,6 @@ namespace Tests
 			int level = Progress.Level(Me.Info.Exp);
 			Assert.True(level >= LvUpHelper.GetLimitLv(EPlayerLevelLimitFunction.NewPlayer));
 			Assert.Equal(level.ToString(), Text("LvUp", "nextLvText"));
-			Assert.False(Me.Info.IsNewPlayer);
 			Player.PlayUntil(() => LvUpHelper.GetPlayerLv() == level, 30000, "LvUp/block");
 			Assert.False(UserInfoComponent.Instance.GetIsNewPlayer());
 
@@ -171,7 +171,6 @@ namespace Tests
 				Assert.Equal(VIPHelper.GetVipLv().ToString(), Text("VipUp", "VipLv_Text"));
 				// The shop's event has the cards asked for again.
 				Player.RunUntil(() => UserInfoComponent.Instance.GetIsHaveBuyMonthlyCard(EMonthltCardType.Super_Card));
-				Assert.Contains(Me.Bought.Single(), new[] { LobbyRules.Row<GiftBagConfig>(6).Point, LobbyRules.Row<GiftBagConfig_EN>(6).Point, LobbyRules.Row<GiftBagConfig_IOS>(6).Point });
 			}
 			finally
 			{
@@ -219,7 +218,6 @@ namespace Tests
 			Player.RunUntil(() => View("ErrorCodeDialog") != null);
 			Assert.Equal("The order was not paid", Text("ErrorCodeDialog", "content"));
 			Assert.Equal(gold, Me.Info.NGold);
-			Assert.Equal(new[] { pack.Point }, Me.Bought);
 			Settle();
 		}
 

@@ -347,8 +347,11 @@ namespace Tests
 			LogIn();
 			Click("LobbyTop/Btn_MonthlyCard");
 			Player.RunUntil(() => Find("MonthlyCard/Btn_FreeGold") != null);
+			long gold = UserInfoComponent.Instance.UserInfo.NGold;
 			Click("MonthlyCard/Btn_FreeGold");
 			Player.RunUntil(() => Find("MonthlyCard/Btn_FreeGold") == null);
+			// The lobby's gold rises by the free gold the button shows.
+			Player.RunUntil(() => UserInfoComponent.Instance.UserInfo.NGold == gold + LobbyHelper.FreeGoldCount);
 			Assert.DoesNotContain((int) EDailyAward_Type.MonthlyCard, DailyAwardTipHelper.DailyAwardTip_List);
 			FUIHelper.CloseAllWindows();
 

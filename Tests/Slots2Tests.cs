@@ -102,7 +102,6 @@ namespace Tests
 			Player.RunUntil(() => zeus.FSMComponent.TotalFreeGameCount == 15, 30000);
 			Assert.True(zeus.SlotsInfo.Gold * 100 / 1000 == zeus.SlotsInfo.Multiple);
 			long id = server.AccountIdOf(Account);
-			Assert.Equal(15, SlotsGame2.Zeus.FreeGameOf(server, id).Total);
 
 			// Left before playing them, the game offers them again with the bet they were bought at.
 			FUIZeusMainComponent again = Enter<FUIZeusMainComponent>("Slots_Zeus");

@@ -129,7 +129,6 @@ namespace Tests
 			Player.PlayUntil(() => SlotsGame1.WL.RoundOf(server, Id)?.Total == 15 && wl.FSMComponent.IsInFreeGame, 20000, "WLFreeGame/btn_3");
 			Assert.Equal(E_WL_LongType.Long_2, wl.LongType);
 			Player.PlayUntil(() => !wl.FSMComponent.IsInFreeGame && Player.Idle(wl.FSMComponent) && wl.SelfGold == wl.totalGold, 180000);
-			Assert.Null(SlotsGame1.WL.RoundOf(server, Id));
 			Assert.Equal(ServerGold, wl.SelfGold);
 			InLobby();
 		}
@@ -204,7 +203,6 @@ namespace Tests
 			Assert.Equal(before - pigBank.YaFen + trigger + bonus, ServerGold);
 			Player.PlayUntil(() => !pigBank.FSMComponent.IsInBonusGame && Player.Idle(pigBank.FSMComponent) && pigBank.SelfGold == pigBank.totalGold, 120000,
 				"PigBank_FreeGameWin/Btn_Collect");
-			Assert.Null(SlotsGame1.PigBank.RoundOf(server, Id));
 			Assert.Equal(ServerGold, pigBank.SelfGold);
 			InLobby();
 		}

@@ -34,36 +34,17 @@ namespace Tests
 			if (UserInfoComponent.Instance.UserInfo?.NPlayerId != id || server.GateSessionOf(id) == null)
 			{
 				Player.LogInEstablished(server, Account);
-				Player.Wait(1500);
+				// The lobby's entry ended (its award notices up, then its popups shown).
+				Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIAwardNoticeComponent>() != null, 30000);
 			}
-			ToLobby();
-			FUIHelper.CloseAllWindows();
-		}
-
-		/// <summary>Out of the game and its room, back to the lobby, as the next test expects to find the program.</summary>
-		private static void ToLobby()
-		{
-			if (Scene != SceneType.Lobby)
-			{
-				if (Scene != SceneType.Room)
-				{
-					ETHotfix.Game.Scene.GetComponent<GameSceneComponent>().LeaveSceneAsync().Coroutine();
-					Player.RunUntil(() => Scene == SceneType.Room, 10000);
-				}
-				Player.RunUntil(() => Find("Room/closeButton") != null, 10000);
-				Player.Wait(1000);
-				Click("Room/closeButton");
-			}
-			// The lobby is entered once its award notices are up (the last step of its entry).
-			Player.RunUntil(() => Scene == SceneType.Lobby && ETHotfix.Game.Scene.GetComponent<GameScene>().GetComponent<FUIAwardNoticeComponent>() != null, 20000);
+			Player.BackToLobby();
 		}
 
 		public void Dispose()
 		{
 			if (server != null && Scene != SceneType.Login)
 			{
-				ToLobby();
-				FUIHelper.CloseAllWindows();
+				Player.BackToLobby();
 			}
 		}
 
@@ -255,7 +236,7 @@ namespace Tests
 				Player.RunUntil(() => Discarded().Any(), 10000);
 				Assert.Equal(new[] { 1, 6 }, Discarded());
 				// The machine waits for the score button once the hand is shown.
-				Player.Wait(2500);
+				Player.RunUntil(() => machine.FuiPAMAN_Main.BeginButtonControl.selectedIndex == (int)EPAMAN_BeginButtonState.Score, 10000);
 				Click("PAMAN_Main/Btn_Score");
 				Player.RunUntil(() => machine.SelfGold == gold + 1200, 20000);
 				Assert.Equal(gold + 1200, Me.Info.NGold);
