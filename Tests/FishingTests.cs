@@ -225,6 +225,27 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheFireBirdAttackOfferedKillsTheFishItSweepsPaidOnceAsTheClientCounts()
+		{
+			EnterGame("Fish_Jurassic");
+			FishTable table = server.FishTableOf(Me);
+			int kills = table.Kills;
+			server.Settings.FireBirdSeconds = 1;
+			try
+			{
+				Player.RunUntil(() => table.FireBirds.Contains(Me.Info.NPlayerId), 10000);
+				server.Settings.FireBirdSeconds = 0;
+				// The client shows the attack and sends the fish it sweeps (bullet 0): they die and pay, the offer spent.
+				Player.RunUntil(() => table.FireBirds.Count == 0 && table.Kills > kills, 10000);
+				AssertGoldsMeet();
+			}
+			finally
+			{
+				server.Settings.FireBirdSeconds = 180;
+			}
+		}
+
+		[Fact]
 		public void TheRainbowPhoenixDropsFeathersAndTheFifthGivesAGoldenEggPaidWhenCrackedOrWhenThePlayerSitsDownAgain()
 		{
 			EnterGame("Fish_SSS");

@@ -37,7 +37,7 @@ namespace Server
 					});
 				}
 			}
-			response.Setting = new TableSetting { Bg = 0 };
+			response.Setting = new TableSetting { Bg = session.Server.FishTableOf(player).Bg };
 			response.Lines.AddRange(session.Server.FishLinesOnScreen(player));
 			session.Server.EnterFishTable(player);
 		}

@@ -14,7 +14,7 @@ using ETModel;
 
 namespace Server
 {
-	public sealed class FishTable
+	public sealed partial class FishTable
 	{
 		/// <summary>Live fish: instance id -> (config id, rate, the config's fishArrayType).</summary>
 		public readonly Dictionary<long, (int ConfigId, int Rate, int ArrayType)> Fish = new Dictionary<long, (int, int, int)>();
@@ -182,23 +182,14 @@ namespace Server
 					}
 				}, null, every, every);
 			}
+			this.StartTableEvents(table, player.TableId);
 		}
 
 		/// <summary>New lines for the players in at the table; the table's timer stops once none is left.</summary>
 		private void PushFishLines(long tableId)
 		{
 			FishTable table = this.FishTableAt(tableId);
-			List<ServerSession> sessions = new List<ServerSession>();
-			foreach (long id in new List<long>(table.Entered))
-			{
-				ServerSession session = this.GateSessionOf(id);
-				if (session == null || !this.lobbyPlayers.TryGetValue(id, out LobbyPlayer player) || player.TableId != tableId)
-				{
-					table.Entered.Remove(id);
-					continue;
-				}
-				sessions.Add(session);
-			}
+			List<ServerSession> sessions = this.SessionsIn(table, tableId);
 			if (sessions.Count == 0)
 			{
 				table.LineTimer?.Dispose();
@@ -211,6 +202,23 @@ namespace Server
 			{
 				session.Send(push);
 			}
+		}
+
+		/// <summary>The sessions of the players in at the table (its Entered); those gone from it drop out.</summary>
+		private List<ServerSession> SessionsIn(FishTable table, long tableId)
+		{
+			List<ServerSession> sessions = new List<ServerSession>();
+			foreach (long id in new List<long>(table.Entered))
+			{
+				ServerSession session = this.GateSessionOf(id);
+				if (session == null || !this.lobbyPlayers.TryGetValue(id, out LobbyPlayer player) || player.TableId != tableId)
+				{
+					table.Entered.Remove(id);
+					continue;
+				}
+				sessions.Add(session);
+			}
+			return sessions;
 		}
 
 		/// <summary>The sessions of the other players online at the player's table.</summary>

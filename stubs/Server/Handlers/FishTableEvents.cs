@@ -1,0 +1,122 @@
+// Stand-in for the game server: the timed events of a fishing table with players in (their sit-down
+// answered). Every FishTideSeconds (server.json) a fish tide comes: the table's background turns to the
+// next of the games' four (M2C_BG, IsFishComming: the clients clear the sea and change the background)
+// and new lines follow (M2C_FishLines). Every FireBirdSeconds the fire-bird attack is offered to the
+// next of its players in turn (M2C_HNG, to that player only; not in Fish_Hw, whose scene has no fire
+// bird): its client sends the attack as a C2M_HitFish of bullet 0 listing the fish it sweeps, which
+// are killed and paid at the player's cannon rate times their own (M2C_FishDie FishType FirePhoenix,
+// to the table), once an offer; a player not offered the attack gets nothing.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using ETHotfix;
+
+namespace Server
+{
+	public sealed partial class FishTable
+	{
+		/// <summary>The background shown, 0 to FishBgs - 1: the sit-down answers it, a tide turns it.</summary>
+		public int Bg;
+
+		/// <summary>When the last tide came and the last fire-bird attack was offered (ticks).</summary>
+		public long TideAt, FireBirdAt;
+
+		/// <summary>The fire-bird attacks offered and not sent yet: the players' ids.</summary>
+		public readonly HashSet<long> FireBirds = new HashSet<long>();
+
+		/// <summary>The fire-bird attacks offered at the table, whose count picks the next player's turn.</summary>
+		public int FireBirdTurns;
+
+		/// <summary>Looks every second for the events due while players are in; none while the table is empty.</summary>
+		public Timer EventTimer;
+	}
+
+	public sealed partial class GameServer
+	{
+		/// <summary>The backgrounds of a fishing game's scene (the client's four background musics; its light shows on the fourth).</summary>
+		public const int FishBgs = 4;
+
+		/// <summary>The table's events start as the first player is in; the first of each comes its time after that.</summary>
+		private void StartTableEvents(FishTable table, long tableId)
+		{
+			if (table.EventTimer != null)
+			{
+				return;
+			}
+			table.TideAt = table.FireBirdAt = DateTime.UtcNow.Ticks;
+			table.EventTimer = new Timer(_ =>
+			{
+				lock (this.handleLock)
+				{
+					this.TableEvents(tableId);
+				}
+			}, null, TimeSpan.FromSeconds(1), TimeSpan.FromSeconds(1));
+		}
+
+		/// <summary>The events due at the table: a tide, a fire-bird attack offered.</summary>
+		private void TableEvents(long tableId)
+		{
+			FishTable table = this.FishTableAt(tableId);
+			List<ServerSession> sessions = this.SessionsIn(table, tableId);
+			if (sessions.Count == 0)
+			{
+				table.EventTimer?.Dispose();
+				table.EventTimer = null;
+				return;
+			}
+			long now = DateTime.UtcNow.Ticks;
+			if (this.Settings.FishTideSeconds > 0 && now - table.TideAt >= TimeSpan.TicksPerSecond * this.Settings.FishTideSeconds)
+			{
+				table.TideAt = now;
+				table.Bg = (table.Bg + 1) % FishBgs;
+				this.Say($"table {tableId}: a fish tide, background {table.Bg}");
+				foreach (ServerSession session in sessions)
+				{
+					session.Send(new M2C_BG { BgIndex = table.Bg, IsFishComming = true });
+				}
+				this.PushFishLines(tableId);
+			}
+			if (this.Settings.FireBirdSeconds > 0 && now - table.FireBirdAt >= TimeSpan.TicksPerSecond * this.Settings.FireBirdSeconds
+					&& GameOfRoom(RoomOfGameMap((int) (tableId / 10000))) != (int) EServerGameId.Fish_Hw)
+			{
+				table.FireBirdAt = now;
+				ServerSession session = sessions[table.FireBirdTurns++ % sessions.Count];
+				table.FireBirds.Add(session.AccountId);
+				this.Say($"table {tableId}: the fire-bird attack offered to {session.AccountId}");
+				session.Send(new M2C_HNG());
+			}
+		}
+
+		/// <summary>
+		/// The fire-bird attack the player was offered (a C2M_HitFish of bullet 0): the fish it lists alive at the table die and
+		/// pay the player's cannon rate times their own; the player and the others at the table are told (M2C_FishDie). False
+		/// (nothing done) for a player with no attack offered.
+		/// </summary>
+		public bool FireBirdHit(ServerSession session, C2M_HitFish message)
+		{
+			LobbyPlayer player = this.PlayerOf(session);
+			FishTable table = this.FishTableOf(player);
+			if (!table.FireBirds.Remove(player.Info.NPlayerId))
+			{
+				return false;
+			}
+			int rate = this.FishPlayerOf(player).Rate;
+			M2C_FishDie die = new M2C_FishDie { FishType = (int) EGunType.FirePhoenix, PlayerId = player.Info.NPlayerId, Pb1B1 = rate };
+			foreach (long id in message.AuxiliaryFish.Distinct())
+			{
+				if (table.Fish.Remove(id, out (int ConfigId, int Rate, int ArrayType) fish))
+				{
+					die.Fishes.Add(new M_FishDieGold { Id = id, Gold = (long) rate * fish.Rate });
+					die.SumGold += (long) rate * fish.Rate;
+					++table.Kills;
+				}
+			}
+			this.PayWin(player, 0, die.SumGold);
+			this.Say($"{player.Info.NPlayerId}: the fire bird killed {die.Fishes.Count} fish for {die.SumGold}, gold {player.Info.NGold}");
+			session.Send(die);
+			this.SendToOthersAtTable(player, die);
+			return true;
+		}
+	}
+}
