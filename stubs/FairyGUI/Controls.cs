@@ -65,6 +65,11 @@ namespace FairyGUI
 
         public bool changeStateOnClick = true;
 
+        /// <summary>The parent's controller a click turns to relatedPage (FairyGUI's related controller); a check button turns it back to page 0 from there.</summary>
+        public Controller relatedController;
+
+        public int relatedPage;
+
         public Color titleColor = Color.black;
 
         public GButton()
@@ -88,6 +93,10 @@ namespace FairyGUI
         /// <summary>A check button flips, a radio button turns on; either tells onChanged.</summary>
         private void Clicked()
         {
+            if (this.relatedController != null)
+            {
+                this.relatedController.selectedIndex = this.mode == ButtonMode.Check && this.relatedController.selectedIndex == this.relatedPage ? 0 : this.relatedPage;
+            }
             if (!this.changeStateOnClick || this.mode == ButtonMode.Common || (this.mode == ButtonMode.Radio && this._selected))
             {
                 return;

@@ -3,8 +3,8 @@
 // with their type, controllers and their pages, transitions and their durations, and children by
 // name and type (a child made from another component names it by url; a list names its default
 // item; a text, a data string, a group, "touchable": false, "visible": false or a display gear (a
-// controller and the pages it is shown on) where the package gives one). CreateObject builds blank
-// objects of those types.
+// controller and the pages it is shown on) where the package gives one, and a button's related controller
+// (the page its click selects). CreateObject builds blank objects of those types.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -318,6 +318,11 @@ namespace FairyGUI
                             shownOn.Add(page.GetInt32());
                         }
                         com.GetController(gear.GetProperty("controller").GetString()).AddDisplayGear(child, shownOn.ToArray());
+                    }
+                    if (c.TryGetProperty("related", out JsonElement related) && child is GButton relatedButton)
+                    {
+                        relatedButton.relatedController = com.GetController(related.GetProperty("controller").GetString());
+                        relatedButton.relatedPage = related.GetProperty("page").GetInt32();
                     }
                     com.AddChild(child);
                 }
