@@ -20,7 +20,7 @@ namespace Tests
 				resources.UnloadBundle("gameconfig.unity3d");
 
 				Assert.Equal(20000, ((ZeusYaFenRateConfig)configs.GetAll(typeof(ZeusYaFenRateConfig))[7]).rate);
-				Assert.Equal(100, ((SlotsCardRateConfig)configs.Get(typeof(SlotsCardRateConfig), 10)).rate_3);
+				Assert.Equal(10000, ((SlotsCardRateConfig)configs.Get(typeof(SlotsCardRateConfig), 10)).rate_3);
 				Assert.Null(configs.Get(typeof(SlotsCardRateConfig), 99));
 				// Another game's tables are not loaded.
 				Assert.Throws<Exception>(() => configs.GetAll(typeof(FishHwConfig)));

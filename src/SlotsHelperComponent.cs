@@ -430,7 +430,7 @@ namespace ETHotfix
                     });
                 }
             }
-            // The scatter rate is divided by 100 in integer maths, so odds under 100 become 0.
+            // The scatter row is in hundredths of the bet, as the others; ScatterRate counts whole bets.
             if (slots_Result.Scatter.Count > 3)
             {
                 slots_Result.ScatterRate = GetWinRate(10, slots_Result.Scatter.Count) / 100;
