@@ -604,8 +604,8 @@ namespace ETHotfix
                             Game.Scene.GetComponent<FUIStarLightPrincess_BigWinComponent>()?.SetData(Main.SlotsInfo.Gold, Multiple);
                             param.BigWinTcs = new ETTaskCompletionSource();
                             // Counts up only the part not yet shown: total Gold minus line wins
-                            // already added minus the scatter award.
-                            param.AddGoldForBigWin(Main.SlotsInfo.Gold - Main.CurrentWinGold - param.Slots_Result.ScatterRate * Main.YaFen, (E_BigWinType)(Multiple / 15 > 4 ? 4 : Multiple / 15));
+                            // already added (the scatter award is not added apart on this path).
+                            param.AddGoldForBigWin(Main.SlotsInfo.Gold - Main.CurrentWinGold, (E_BigWinType)(Multiple / 15 > 4 ? 4 : Multiple / 15));
                             await param.BigWinTcs.Task;
                             if (param.IsInFreeGame)
                             {
