@@ -135,8 +135,9 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// WL_2 (items 1, 3 and 4): the dragon picked gives its free games; three red packets or more
-		/// in one open the red packet jackpot, which pays what the screen shows for its tier.
+		/// WL_2 (items 1, 3 and 4): the dragon picked gives its free games, in which a spin tap sends
+		/// nothing (issue 33); three red packets or more in one open the red packet jackpot, which pays
+		/// what the screen shows for its tier.
 		/// </summary>
 		[Fact]
 		public void WL_2_RedPacketsPayTheJackpotTheScreenShows()
@@ -147,6 +148,10 @@ namespace Tests
 			Click("WL_2Main/Slots_BottomMenu/begin");
 			Player.RunUntil(() => Player.Shown("WL_2FreeGame"), 30000);
 			Player.PlayUntil(() => wl2.SlotsInfo.JPType > 0, 30000, "WL_2FreeGame/btn_1");
+			// In free games the spin button is not there: a tap spins nothing and takes no stake.
+			long gold = wl2.SelfGold;
+			Click("WL_2Main/Slots_BottomMenu/begin");
+			Assert.Equal(gold, wl2.SelfGold);
 			string[] tiers = { "", "MiniText", "MinorText", "MajorText", "GrandText" };
 			Assert.Equal(Text("WL_2Main/" + tiers[wl2.SlotsInfo.JPType]), GoldHelper.ToCommasNumber(wl2.SlotsInfo.RedPacketGold));
 			string[] packets = Enumerable.Range(1, 15).Select(i => "WL_2Main/JpMain/redPacket_" + i).Concat(new[] { "WL_2JpWin/Btn_KembaliKeGame", "WL_2FreeGameWin/Btn_KembaliKeGame" }).ToArray();
@@ -218,6 +223,9 @@ namespace Tests
 		{
 			FUIFFFMainComponent fff = Enter<FUIFFFMainComponent>("Slots_FFF");
 			Player.Rig(SlotsGame1.FFF, fff.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * 9 * fff.CurrentGoldRate && spin.Overall == 0 && round == null);
+			// A long press on the spin button opens the auto list.
+			Launcher.Terminal.Run("hold FFFMain/Slots_BottomMenu/begin 1");
+			Player.RunUntil(() => Launcher.Terminal.Idle, 10000);
 			Click("FFFMain/Slots_BottomMenu/AutoList/Btn_Auto1");
 			Assert.True(fff.isAutoStart);
 			Player.PlayUntil(() => Player.Shown("##Slots_Win"), 30000);
