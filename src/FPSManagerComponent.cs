@@ -85,12 +85,5 @@ namespace ETHotfix
                 }
             }
         }
-
-        public override void Dispose()
-        {
-            // "Global" is the program's object, not this component's: it stays.
-            GameObject = null;
-            base.Dispose();
-        }
     }
 }
