@@ -217,20 +217,50 @@ namespace Tests
 			Player.RunUntil(() => Me.Info.NGold == gold - 300000, 5000);
 		}
 
+		/// <summary>The poker machine at the seat, once it shows the player's gold and takes a bet.</summary>
+		private static FUIPAMAN_MainComponent SitAtMachine(string seat)
+		{
+			Sit("Card_PAMAN", seat);
+			FUIPAMAN_MainComponent machine = ETHotfix.Game.Scene.GetComponent<FUIPAMAN_MainComponent>();
+			Player.RunUntil(() => machine.SelfGold == Me.Info.NGold && Find("PAMAN_Main/Btn_bet").enabled, 10000);
+			return machine;
+		}
+
+		/// <summary>What the program logs while it plays.</summary>
+		private static string Logged(Action play)
+		{
+			StringWriter output = new StringWriter();
+			TextWriter console = Console.Out;
+			Console.SetOut(output);
+			try
+			{
+				play();
+			}
+			finally
+			{
+				Console.SetOut(console);
+			}
+			return output.ToString();
+		}
+
+		/// <summary>A game of one stage opened, until its hand waits for the score button.</summary>
+		private static void BetOnceAndOpen()
+		{
+			Click("PAMAN_Main/Btn_bet");
+			Player.RunUntil(() => Find("PAMAN_Main/Btn_AllOpen").enabled, 10000);
+			Click("PAMAN_Main/Btn_AllOpen");
+			Player.RunUntil(() => Find("PAMAN_Main/Btn_Score").enabled, 15000);
+		}
+
 		[Fact]
 		public void APokerMachineGameIsBetInStagesAndPaysItsBestFive()
 		{
 			LogIn();
 			// Three 5s and two 9s among the seven: a full house.
 			server.PamanDeal = () => new List<int> { 105, 402, 205, 109, 209, 305, 413 };
-			StringWriter output = new StringWriter();
-			TextWriter console = Console.Out;
-			Console.SetOut(output);
-			try
+			string output = Logged(() =>
 			{
-				Sit("Card_PAMAN", "Table_1/TableList/#0/seat_1");
-				FUIPAMAN_MainComponent machine = ETHotfix.Game.Scene.GetComponent<FUIPAMAN_MainComponent>();
-				Player.RunUntil(() => machine.SelfGold == Me.Info.NGold && Find("PAMAN_Main/Btn_bet").enabled, 10000);
+				FUIPAMAN_MainComponent machine = SitAtMachine("Table_1/TableList/#0/seat_1");
 				long gold = machine.SelfGold;
 				// Idle, the score button takes no touch; the jackpot is chosen between games.
 				Click("PAMAN_Main/Btn_Score");
@@ -261,13 +291,32 @@ namespace Tests
 				Assert.Equal(gold + 1200, Me.Info.NGold);
 				// Back to idle, ready for the next game.
 				Player.RunUntil(() => Find("PAMAN_Main/Btn_bet").enabled, 10000);
-			}
-			finally
-			{
-				Console.SetOut(console);
-			}
+			});
 			// Every sound and music the game played was found in its audio bundle.
-			Assert.DoesNotContain("AudioClip", output.ToString());
+			Assert.DoesNotContain("AudioClip", output);
+		}
+
+		[Fact]
+		public void APokerMachineLeftAsItsWinIsCountedStartsFreshWhenSatAtAgain()
+		{
+			LogIn();
+			server.PamanDeal = () => new List<int> { 105, 402, 205, 109, 209, 305, 413 };
+			string output = Logged(() =>
+			{
+				FUIPAMAN_MainComponent machine = SitAtMachine("Table_1/TableList/#0/seat_1");
+				BetOnceAndOpen();
+				Click("PAMAN_Main/Btn_Score");
+				// Counted up to the gold won, the machine waits to go idle: left then.
+				Player.RunUntil(() => machine.SelfGold == Me.Info.NGold, 20000);
+				Click("PAMAN_Main/closeButton");
+				ToLobby();
+				machine = SitAtMachine("Table_1/TableList/#0/seat_1");
+				// A new game from its first stage; its hand is shown once the last one's wait is long over.
+				BetOnceAndOpen();
+				Assert.Equal(EPAMAN_BetStage.First, machine.FSMComponent.BetStage);
+			});
+			// Nothing of the machine, old or new, threw.
+			Assert.DoesNotMatch(@"at ETHotfix\.\w*PAMAN", output);
 		}
 
 		[Fact]
@@ -275,9 +324,7 @@ namespace Tests
 		{
 			LogIn();
 			server.PamanDeal = () => new List<int> { 102, 203, 307, 409, 111, 212, 313 };
-			Sit("Card_PAMAN", "Table_1/TableList/#1/seat_1");
-			FUIPAMAN_MainComponent machine = ETHotfix.Game.Scene.GetComponent<FUIPAMAN_MainComponent>();
-			Player.RunUntil(() => machine.SelfGold == Me.Info.NGold && Find("PAMAN_Main/Btn_bet").enabled, 10000);
+			FUIPAMAN_MainComponent machine = SitAtMachine("Table_1/TableList/#1/seat_1");
 			long gold = machine.SelfGold;
 
 			// A long press on the bet button opens the auto play settings, and bets nothing.

@@ -303,18 +303,18 @@ namespace ETHotfix
                 // Set before the payout starts so a second score press goes to QuickScoreState
                 // instead of running this state again.
                 param.IsScoreState = true;
-                // This run uses no cancellation token, so it always plays to the end and then
-                // returns to idle unless another state is entered meanwhile.
+                // This run plays to the end and then returns to idle unless another state is
+                // entered meanwhile; it ends with the screen, whose Dispose cancels the token.
                 Run(param).Coroutine();
                 if (!main.isAutoGame)
                 {
-                    DelayLight().Coroutine();
+                    DelayLight(param.cancellationTokenSource.Token).Coroutine();
                 }
             }
 
-            public async ETVoid DelayLight()
+            public async ETVoid DelayLight(CancellationToken cancellationToken)
             {
-                await TimerComponent.Instance.WaitAsync(500);
+                await TimerComponent.Instance.WaitAsync(500, cancellationToken);
                 main.SetWelComeState(EPAMAN_WelcomState.Take);
             }
             public async ETVoid Run(Card_PAMAN_MainFSMComponent param)
@@ -360,7 +360,7 @@ namespace ETHotfix
                 await main.SettleSelfGold(main.ResultInfo.BaseGold, 5f);
                 main.StopWinScore(param.Main.ResultInfo.CardType);
                 main.SetButtonState(EPAMAN_GameButtonState.ScoreOver);
-                await TimerComponent.Instance.WaitAsync(2000);
+                await TimerComponent.Instance.WaitAsync(2000, param.cancellationTokenSource.Token);
                 param.SetState(param.Idel_State);
             }
         }

@@ -116,7 +116,7 @@ namespace ETHotfix
 
 			this.autoGame_Info = new PAMAN_AutoGame();
 
-			FSMComponent = ComponentFactory.Create<Card_PAMAN_MainFSMComponent, FUIPAMAN_MainComponent>(this);
+			FSMComponent = ComponentFactory.Create<Card_PAMAN_MainFSMComponent, FUIPAMAN_MainComponent>(this, false);
 
 			JackPotChoseComponent = ComponentFactory.Create<FUIPAMAN_JackPotChoseComponent, FUIPAMAN_JackPotChose>(FuiPAMAN_Main.JackPotNumChose);
 			Ai_Component = FuiPAMAN_Main.AddComponent<AiComponent>();

@@ -1,5 +1,6 @@
 // Stand-in for the game server: the poker machine as the player sits at it: gold, stake, jackpot
-// choice and the machine's bonus.
+// choice and the machine's bonus. A game left unfinished is opened (paid by its hand) first, as the
+// client starts a machine sat at again from its first stage.
 using ETHotfix;
 
 namespace Server
@@ -10,6 +11,7 @@ namespace Server
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
 			PamanMachine machine = session.Server.PamanOf(player);
+			session.Server.OpenPaman(player);
 			response.Gold = player.Info.NGold;
 			response.Bet = machine.Bet;
 			response.GourdType = machine.GourdType;
