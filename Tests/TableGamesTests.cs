@@ -290,7 +290,7 @@ namespace Tests
 				// Counted up to the gold won, the machine waits to go idle: left then.
 				Player.RunUntil(() => machine.SelfGold == Me.Info.NGold, 20000);
 				Click("PAMAN_Main/closeButton");
-				ToLobby();
+				Player.BackToLobby();
 				machine = SitAtMachine("Table_1/TableList/#0/seat_1");
 				// A new game from its first stage; its hand is shown once the last one's wait is long over.
 				BetOnceAndOpen();
