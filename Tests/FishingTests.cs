@@ -225,6 +225,31 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AFishHwSpecialFishKilledPaysTheSeatWhatItsEffectCounts()
+		{
+			EnterGame("Fish_Hw");
+			FishTable table = server.FishTableOf(Me);
+			// A special fish (18 up: the bosses, the whirlwind and lightning fish) gone from the table while its line swims
+			// was killed.
+			Func<long[]> specials = () => table.Fish.Where(f => f.Value.ConfigId >= 18).Select(f => f.Key).ToArray();
+			long[] alive = specials();
+			string auto = "ui_ingame_tools/child/Container/tweener/skills/auto_skill/button";
+			UnityEngine.Input.Touch(new UnityEngine.Vector3(960, 0, 0), 0.05f);
+			Press(auto);
+			Player.RunUntil(() =>
+			{
+				long now = DateTime.UtcNow.Ticks;
+				bool killed = alive.Any(id => !table.Fish.ContainsKey(id) && table.Lines.Exists(l => l.EndTime >= now && l.Fishes.Any(p => p.Id == id)));
+				alive = specials();
+				return killed;
+			}, 120000);
+			Press(auto);
+			Player.RunUntil(() => table.Bullets.Count == 0, 30000);
+			// Its effect (a boss's takes its time) ends with the gold it counted on the seat: the server's.
+			Player.RunUntil(() => (long) Math.Round(Self.InfoInGameUser.PlayerData.Gold) == Me.Info.NGold, 120000);
+		}
+
+		[Fact]
 		public void TheRainbowPhoenixDropsFeathersAndTheFifthGivesAGoldenEggPaidWhenCrackedOrWhenThePlayerSitsDownAgain()
 		{
 			EnterGame("Fish_SSS");

@@ -1,14 +1,16 @@
 namespace ETHotfix
 {
 	/// <summary>
-	/// The fish ids of the special fish and bosses HandleFishComponent gives their own death; the
-	/// ids below them are the plain (under 18), whirlwind (20 to 31) and lightning (32 to 40) fish.
+	/// The fish ids of the special fish and bosses HandleFishComponent gives their own death: the
+	/// golden drum and golden whale are 18 and 19 (the "boss" ids HandleFishComponent sends to its
+	/// switch, and the kill lists' HugeFishComponent at 18), the others from 43; the ids between are
+	/// the whirlwind (20 to 31) and lightning (32 to 40) fish.
 	/// </summary>
 	public enum FormationFishType : long
 	{
-		GoldenDrum = 41,
+		GoldenDrum = 18,
 		GoldenWhale,
-		BombCrab,
+		BombCrab = 43,
 		BlackPearl,
 		BroachCannon,
 		ElectromagneticFish,

@@ -24,6 +24,8 @@ namespace Server
 		/// <summary>A key drops in a game at every this many wins (M2C_Game_DropItem).</summary>
 		public int KeyWins = 5;
 		public int FishLineSeconds = 10;
+		/// <summary>How long before a fishing boss comes it is announced (M2C_Fish_BossComming, see Handlers/FishSpecialHw.cs).</summary>
+		public int BossCommingSeconds = 5;
 		/// <summary>The time from one roulette round's close to the next one's at a table with players.</summary>
 		public int MmjlRoundSeconds = 40;
 

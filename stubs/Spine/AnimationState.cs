@@ -1,10 +1,13 @@
 // Stand-in for the Spine runtime (Spine): animation state by tracks, advanced by SkeletonAnimation
 // from the frame loop. An entry's time runs from AnimationStart to AnimationEnd (looping or not);
 // Event fires as the time passes each event of the animation, and Complete each time the end is
-// reached. The skeleton data is art and absent: every animation lasts Animation.DefaultDuration
-// seconds and has no events.
+// reached. The skeleton data is art and absent: an animation lasts Animation.DefaultDuration seconds
+// and has no events, but those the placeholder data Res/SpineAnimations.txt describes (a line each:
+// its name, length and the times of its events, which the code's flows wait for).
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Text.Json;
 
 namespace Spine
 {
@@ -53,6 +56,41 @@ namespace Spine
         public string Name { get; }
 
         public float Duration { get; set; }
+
+        /// <summary>The animations of the placeholder skeleton data, by name.</summary>
+        private static Dictionary<string, (float Duration, List<Event> Events)> described;
+
+        /// <summary>The animation of that name: as the placeholder data describes it, else of the default length.</summary>
+        internal static Animation Named(string name)
+        {
+            if (described == null)
+            {
+                described = new Dictionary<string, (float, List<Event>)>();
+                string path = Path.Combine(UnityEngine.Application.dataPath, "SpineAnimations.txt");
+                foreach (string line in File.Exists(path) ? File.ReadAllLines(path) : new string[0])
+                {
+                    if (line.Trim().Length > 0)
+                    {
+                        using (JsonDocument row = JsonDocument.Parse(line))
+                        {
+                            List<Event> events = new List<Event>();
+                            foreach (JsonProperty e in row.RootElement.GetProperty("events").EnumerateObject())
+                            {
+                                events.Add(new Event((float)e.Value.GetDouble(), new EventData(e.Name)));
+                            }
+                            described[row.RootElement.GetProperty("name").GetString()] = ((float)row.RootElement.GetProperty("duration").GetDouble(), events);
+                        }
+                    }
+                }
+            }
+            if (!described.TryGetValue(name, out (float Duration, List<Event> Events) data))
+            {
+                return new Animation(name, DefaultDuration);
+            }
+            Animation animation = new Animation(name, data.Duration);
+            animation.events.AddRange(data.Events);
+            return animation;
+        }
     }
 
     public class TrackEntry
@@ -106,7 +144,7 @@ namespace Spine
 
         public TrackEntry SetAnimation(int trackIndex, string animationName, bool loop)
         {
-            return this.SetAnimation(trackIndex, new Animation(animationName, Animation.DefaultDuration), loop);
+            return this.SetAnimation(trackIndex, Animation.Named(animationName), loop);
         }
 
         private TrackEntry SetAnimation(int trackIndex, Animation animation, bool loop)

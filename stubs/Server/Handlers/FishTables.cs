@@ -107,7 +107,7 @@ namespace Server
 
 		/// <summary>
 		/// New fish lines for the table: count lines, the n-th on path n of the game's paths and with fish of
-		/// kind n of its fish, three fish a line, one behind the other. The lines and fish gone by drop out.
+		/// kind n of its fish, three fish a line, one behind the other (a boss, fishType 1, alone). The lines and fish gone by drop out.
 		/// </summary>
 		public List<M_FishLine> NewFishLines(long tableId, int count)
 		{
@@ -133,13 +133,15 @@ namespace Server
 			{
 				long index = this.fishLineIds++;
 				Dictionary<string, long> kind = fish[(int) (index % fish.Count)];
-				Dictionary<string, long> path = paths[(int) (index % paths.Count)];
+				List<Dictionary<string, long>> kindPaths = PathsOf(name, kind["Id"], paths);
+				Dictionary<string, long> path = kindPaths[(int) (index % kindPaths.Count)];
+				long comes = BossComingOf(name, kind["Id"]) == 0 ? 0 : this.Settings.BossCommingSeconds * 10000000L;
 				M_FishLine line = new M_FishLine
 				{
-					Id = index, PathId = (int) path["Id"], Offset = "0_0_0|-80_0_0|-160_0_0", CreateTime = now,
-					EndTime = now + FishLineTicks,
+					Id = index, PathId = (int) path["Id"], Offset = "0_0_0|-80_0_0|-160_0_0", CreateTime = now + comes,
+					EndTime = now + comes + FishLineTicks,
 				};
-				for (int i = 0; i < 3; i++)
+				for (int i = 0; i < (kind.TryGetValue("fishType", out long spine) && spine == 1 ? 1 : 3); i++)
 				{
 					long id = this.fishIds++;
 					int configId = (int) kind["Id"];
@@ -207,8 +209,16 @@ namespace Server
 			}
 			M2C_FishLines push = new M2C_FishLines();
 			push.Lines.AddRange(this.NewFishLines(tableId, FishLinesEach));
+			string game = FishTablesOf(GameOfRoom(RoomOfGameMap((int) (tableId / 10000))));
 			foreach (ServerSession session in sessions)
 			{
+				foreach (M_FishLine line in push.Lines)
+				{
+					if (BossComingOf(game, line.Fishes[0].ConfigId) != 0)
+					{
+						session.Send(new M2C_Fish_BossComming { FishId = BossComingOf(game, line.Fishes[0].ConfigId) });
+					}
+				}
 				session.Send(push);
 			}
 		}
@@ -265,8 +275,9 @@ namespace Server
 			{
 				table.Fish.Remove(fishId);
 			}
+			this.GiveHwSpecial(player, table, fish, rate, cost, die);
 			++table.Kills;
-			this.PayWin(player, cost, gold);
+			this.PayWin(player, cost, die.SumGold);
 			session.Send(die);
 			this.SendToOthersAtTable(player, die);
 		}

@@ -1,0 +1,193 @@
+// Stand-in for the game server: the special fish and bosses of Fish_Hw (their rows in FishHwConfig.txt,
+// by the ids HandleFishComponent.FishDie_Hw reads), each death filled as its component reads it. A
+// whirlwind (20-31) or lightning (32-40) fish takes with it the live fish of the plain kind it pairs
+// with (1-12, 1-9: its own rate is theirs), killed and paid (M2C_FishDie.Fishes). The bosses throw
+// groups of plain fish (Dragon: NormalFishes, WildFishes, ids 1-13, each paid the shot's rate times its
+// own, as the client counts them; NormalIndex the spot of each blow, or the lightning dragon's four
+// strikes that raise its multiplier); the vampire bat pays its odds (M2C_Fish_Odds: every fish killed
+// at its table adds its rate to them) times a multiplier of its reel; the golden wealth fish spins three
+// awards, a treasure among them wins its room's jackpot. The zombie stands at its spots (paths from
+// 701). The zombie, the bull and the golden wealth fish are announced (M2C_Fish_BossComming 70, 80,
+// 1000) and come BossCommingSeconds (server.json) later. Every special death gives an award notice id.
+using System.Collections.Generic;
+using ETHotfix;
+
+namespace Server
+{
+	public sealed partial class GameServer
+	{
+		/// <summary>The vampire bat's reel (InGameVampireComponent.SetFinalIndex).</summary>
+		public static readonly int[] VampireMultipliers = { 2, 3, 4, 5, 10 };
+
+		/// <summary>The golden wealth wheel's awards by type (0 the treasure, then the shot's rate times 20 to 100).</summary>
+		public static readonly int[] GoldenWealthAwards = { 0, 20, 30, 50, 80, 100 };
+
+		/// <summary>The spots the bomb crab and the bull strike at, as many as FishPositionManager holds.</summary>
+		public const int HwSpots = 5;
+
+		/// <summary>The first of the paths the zombie stands on (ZombieFishComponent: its spot is the path less 701).</summary>
+		public const int ZombiePaths = 701;
+
+		private long awardNoticeIds;
+
+		/// <summary>The fish id of the boss intro (M2C_Fish_BossComming) the game's fish comes after; 0 for none.</summary>
+		public static int BossComingOf(string game, long configId)
+		{
+			if (game != "Hw")
+			{
+				return 0;
+			}
+			switch ((FormationFishType) configId)
+			{
+				case FormationFishType.ZombieFish: return 70;
+				case FormationFishType.BullFish: return 80;
+				case FormationFishType.GoldenWealthFish: return 1000;
+				default: return 0;
+			}
+		}
+
+		/// <summary>The paths a kind of fish of the game swims on: the zombie's spots, the others the paths before them.</summary>
+		private static List<Dictionary<string, long>> PathsOf(string game, long configId, List<Dictionary<string, long>> paths)
+		{
+			bool stands = game == "Hw" && configId == (long) FormationFishType.ZombieFish;
+			return paths.FindAll(path => path["Id"] >= ZombiePaths == stands);
+		}
+
+		/// <summary>
+		/// A death at a Fish_Hw table (its Fishes[0] the main fish at the shot's cost times its rate): a
+		/// special fish's fields, the fish it takes killed, its SumGold what the client counts; the table's
+		/// vampire bats grow on it.
+		/// </summary>
+		private void GiveHwSpecial(LobbyPlayer player, FishTable table, (int ConfigId, int Rate, int ArrayType) dead, int rate, long cost, M2C_FishDie die)
+		{
+			int configId = dead.ConfigId;
+			if (HasSmallGames(player))
+			{
+				return;
+			}
+			long main = die.Fishes[0].Gold;
+			if (configId >= 18)
+			{
+				die.Dragon = new M_Dragon_Die();
+				die.AwardNoticeId = ++this.awardNoticeIds;
+			}
+			if (configId >= 20 && configId <= 40)
+			{
+				int kind = configId - (configId < 32 ? 19 : 31);
+				foreach (KeyValuePair<long, (int ConfigId, int Rate, int ArrayType)> fish in new List<KeyValuePair<long, (int, int, int)>>(table.Fish))
+				{
+					if (fish.Value.ConfigId == kind)
+					{
+						table.Fish.Remove(fish.Key);
+						die.Fishes.Add(new M_FishDieGold { Id = fish.Key, Gold = cost * fish.Value.Rate });
+						die.SumGold += cost * fish.Value.Rate;
+					}
+				}
+			}
+			switch ((FormationFishType) configId)
+			{
+				case FormationFishType.BombCrab:
+					for (int i = 0; i < 3; i++)
+					{
+						die.Dragon.NormalIndex.Add(this.Random.Next(HwSpots));
+					}
+					this.ThrowFish(die.Dragon.NormalFishes, 3, rate, die);
+					break;
+				case FormationFishType.VampireBatFish:
+					die.SumGold = main * VampireMultipliers[this.Random.Next(VampireMultipliers.Length)];
+					break;
+				case FormationFishType.ZombieFish:
+					this.ThrowFish(die.Dragon.NormalFishes, 3, rate, die);
+					this.ThrowFish(die.Dragon.WildFishes, 2, rate, die);
+					break;
+				case FormationFishType.BullFish:
+					for (int i = 0; i < 3; i++)
+					{
+						die.Dragon.NormalIndex.Add(this.Random.Next(HwSpots));
+					}
+					this.ThrowFish(die.Dragon.NormalFishes, 3, rate, die);
+					this.ThrowFish(die.Dragon.WildFishes, 2, rate, die);
+					break;
+				case FormationFishType.FirePhoenixFish:
+				case FormationFishType.BeautyPeopleFish:
+				case (FormationFishType) 100:
+					this.ThrowFish(die.Dragon.WildFishes, 3, rate, die);
+					break;
+				case (FormationFishType) 110:
+					long multiplier = 1;
+					for (int i = 0; i < 4; i++)
+					{
+						die.Dragon.NormalIndex.Add(1 + this.Random.Next(3));
+						multiplier += die.Dragon.NormalIndex[i];
+					}
+					die.SumGold = main * multiplier;
+					break;
+				case FormationFishType.GoldenWealthFish:
+					die.GoldenWealth = new M_GoldenWealth_Die();
+					for (int i = 0; i < 3; i++)
+					{
+						int award = this.Random.Next(GoldenWealthAwards.Length);
+						if (award == 0)
+						{
+							++die.GoldenWealth.GoldenWealthCount;
+						}
+						else
+						{
+							die.GoldenWealth.List.Add(award);
+							die.SumGold += (long) rate * GoldenWealthAwards[award];
+						}
+					}
+					int room = GoldenWealthRate(player.RoomId);
+					if (die.GoldenWealth.GoldenWealthCount > 0)
+					{
+						die.GoldenWealth.GoldenWealthScore = this.GoldenWealthJP(room);
+						die.SumGold += die.GoldenWealth.GoldenWealthScore;
+						this.goldenWealthBets[room] = 0;
+					}
+					break;
+			}
+			this.FeedVampires(player, table, dead);
+		}
+
+		/// <summary>Groups of plain fish a boss throws (1 to 3 each), each paid the shot's rate times its own.</summary>
+		private void ThrowFish(Google.Protobuf.Collections.RepeatedField<M_Dragon_Fish> groups, int count, int rate, M2C_FishDie die)
+		{
+			List<Dictionary<string, long>> rows = FishRows("FishHwConfig.txt");
+			for (int i = 0; i < count; i++)
+			{
+				M_Dragon_Fish group = new M_Dragon_Fish();
+				for (int n = 1 + this.Random.Next(3); n > 0; n--)
+				{
+					int kind = 1 + this.Random.Next(13);
+					group.Fishes.Add(kind);
+					die.SumGold += rate * rows.Find(row => row["Id"] == kind)["rate"];
+				}
+				groups.Add(group);
+			}
+		}
+
+		/// <summary>A fish killed at the table feeds its live vampire bats: their odds grow by its rate (M2C_Fish_Odds to the table).</summary>
+		private void FeedVampires(LobbyPlayer player, FishTable table, (int ConfigId, int Rate, int ArrayType) dead)
+		{
+			if (dead.ConfigId == (int) FormationFishType.VampireBatFish)
+			{
+				return;
+			}
+			M2C_Fish_Odds push = new M2C_Fish_Odds();
+			foreach (KeyValuePair<long, (int ConfigId, int Rate, int ArrayType)> fish in new List<KeyValuePair<long, (int, int, int)>>(table.Fish))
+			{
+				if (fish.Value.ConfigId == (int) FormationFishType.VampireBatFish)
+				{
+					int odds = fish.Value.Rate + dead.Rate;
+					table.Fish[fish.Key] = (fish.Value.ConfigId, odds, fish.Value.ArrayType);
+					push.List.Add(new M_Fish_Odds { InstanceId = fish.Key, Odds = odds });
+				}
+			}
+			if (push.List.Count > 0)
+			{
+				this.GateSessionOf(player.Info.NPlayerId)?.Send(push);
+				this.SendToOthersAtTable(player, push);
+			}
+		}
+	}
+}
