@@ -9,6 +9,7 @@
 // awards, a treasure among them wins its room's jackpot. The zombie stands at its spots (paths from
 // 701). The zombie, the bull and the golden wealth fish are announced (M2C_Fish_BossComming 70, 80,
 // 1000) and come BossCommingSeconds (server.json) later. Every special death gives an award notice id.
+// The first line of each push to a Fish_Hw table is of its plain fish, which the bosses' effects clone.
 using System.Collections.Generic;
 using ETHotfix;
 
@@ -44,6 +45,29 @@ namespace Server
 				case FormationFishType.GoldenWealthFish: return 1000;
 				default: return 0;
 			}
+		}
+
+		/// <summary>The kinds of fish the Fish_Hw tables have had, beyond their plain fish (table id: count).</summary>
+		private readonly Dictionary<long, int> hwKinds = new Dictionary<long, int>();
+
+		/// <summary>
+		/// The kind of fish of a table's new line: the game's rows in turn; at a Fish_Hw table, whose bosses clone the
+		/// plain fish on screen (1-13), the first line of each push one of them, the others its rows in turn.
+		/// </summary>
+		private Dictionary<string, long> KindOf(string game, long tableId, List<Dictionary<string, long>> fish, long index, int n)
+		{
+			if (game != "Hw")
+			{
+				return fish[(int) (index % fish.Count)];
+			}
+			if (n == 0)
+			{
+				List<Dictionary<string, long>> plain = fish.FindAll(row => row["Id"] < 14);
+				return plain[(int) (index % plain.Count)];
+			}
+			this.hwKinds.TryGetValue(tableId, out int kinds);
+			this.hwKinds[tableId] = kinds + 1;
+			return fish[kinds % fish.Count];
 		}
 
 		/// <summary>The paths a kind of fish of the game swims on: the zombie's spots, the others the paths before them.</summary>

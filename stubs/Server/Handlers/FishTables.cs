@@ -132,7 +132,7 @@ namespace Server
 			for (int n = 0; n < count; n++)
 			{
 				long index = this.fishLineIds++;
-				Dictionary<string, long> kind = fish[(int) (index % fish.Count)];
+				Dictionary<string, long> kind = this.KindOf(name, tableId, fish, index, n);
 				List<Dictionary<string, long>> kindPaths = PathsOf(name, kind["Id"], paths);
 				Dictionary<string, long> path = kindPaths[(int) (index % kindPaths.Count)];
 				long comes = BossComingOf(name, kind["Id"]) == 0 ? 0 : this.Settings.BossCommingSeconds * 10000000L;
