@@ -28,6 +28,8 @@ namespace Server
 		/// <summary>How often a fishing table with players gets a fish tide (M2C_BG) and offers the fire-bird attack (M2C_HNG); 0: never.</summary>
 		public int FishTideSeconds = 300;
 		public int FireBirdSeconds = 180;
+		/// <summary>How long before a fishing boss comes it is announced (M2C_Fish_BossComming, see Handlers/FishSpecialHw.cs).</summary>
+		public int BossCommingSeconds = 5;
 		/// <summary>The time from one roulette round's close to the next one's at a table with players.</summary>
 		public int MmjlRoundSeconds = 40;
 
