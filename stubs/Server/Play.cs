@@ -1,6 +1,7 @@
 // Stand-in for the game server: a game's bet taken and its win paid. Every game takes its bets and
 // pays its wins here, so that what follows from play hangs on one place (the totals kept, the idle
-// time, keys and big wins: PlayTotals.cs).
+// time, keys and big wins: PlayTotals.cs). A seated player left below its bet, with relief gold to take,
+// is told so (MH2C_Gold_NotEnough, the table's cue for the relief window).
 namespace Server
 {
 	public sealed partial class GameServer
@@ -10,13 +11,34 @@ namespace Server
 		{
 			if (bet > player.Info.NGold)
 			{
+				this.TellGoldShort(player, bet);
 				return false;
 			}
 			player.Info.NGold -= bet;
 			this.GainExperience(player, bet);
 			this.BetTaken(player, bet);
 			this.FeedGoldenWealth(player, bet);
+			this.TellGoldShort(player, bet);
 			return true;
+		}
+
+		/// <summary>
+		/// After a bet, taken or refused: a seated player whose gold no longer covers the bet and who may take relief gold (the rule
+		/// of C2G_JJJ: some left today, the gold below the VIP row's limit) is told, once a fall: again after its gold has covered a bet.
+		/// </summary>
+		private void TellGoldShort(LobbyPlayer player, long bet)
+		{
+			if (bet <= 0)
+			{
+				return;
+			}
+			bool goldShort = player.TableId != 0 && player.Info.NGold < bet && player.Info.JjjRemainedNum > 0
+					&& player.Info.NGold < LobbyRules.Vip(LobbyRules.VipLevel(player.Info.VipExp)).reliefGoldLimit;
+			if (goldShort && !player.GoldShortTold)
+			{
+				this.Push(player.Info.NPlayerId, new ETHotfix.MH2C_Gold_NotEnough { MapType = player.RoomId });
+			}
+			player.GoldShortTold = goldShort;
 		}
 
 		/// <summary>Pays the player a game's win on the bet; a slots round's spins come with it, for the win ranks' play back.</summary>

@@ -30,7 +30,7 @@ namespace Server
 			if (request.Opt == Accept)
 			{
 				gift.Record.Type = SocialGift.Accepted;
-				receiver.Gold += gift.Record.Count;
+				session.Server.GiveGold(session.Server.PlayerOf(session), gift.Record.Count);
 				response.Rewards = new M_Rewardss
 				{
 					Rewardss =

@@ -14,7 +14,7 @@ namespace Server
 			switch (message.Type)
 			{
 				case 1:
-					player.Info.NGold += message.Value;
+					session.Server.GiveGold(player, message.Value);
 					rewards.Rewards.Add(new M_Reward { Type = EGoodType.EGold, DiffValue = message.Value, FinalValue = player.Info.NGold });
 					break;
 				case 2:

@@ -124,7 +124,7 @@ namespace Server
 		/// <summary>Adds the gold to the profile and says so, as one reward of the source.</summary>
 		public static M_Rewardss Give(LobbyPlayer player, RewardSourceType source, long gold)
 		{
-			player.Info.NGold += gold;
+			player.Server.GiveGold(player, gold);
 			M_Rewards rewards = new M_Rewards { Type = source };
 			rewards.Rewards.Add(new M_Reward { Type = EGoodType.EGold, DiffValue = gold, FinalValue = player.Info.NGold });
 			M_Rewardss rewardss = new M_Rewardss();
@@ -160,6 +160,16 @@ namespace Server
 		public readonly List<M_GiftBag_Discount_Record> DiscountOrders = new List<M_GiftBag_Discount_Record>();
 
 		public IEnumerable<LobbyPlayer> LobbyPlayers => this.lobbyPlayers.Values;
+
+		/// <summary>
+		/// Gold given (or taken) outside play: the other players at the player's table are told (M2C_SysItem); the player itself is
+		/// told by its rewards.
+		/// </summary>
+		public void GiveGold(LobbyPlayer player, long gold)
+		{
+			player.Info.NGold += gold;
+			this.SendToOthersAtTable(player, new M2C_SysItem { Type = EGoodType.EGold, DiffValue = gold, FinalValue = player.Info.NGold, PlayerId = player.Info.NPlayerId });
+		}
 
 		/// <summary>The lobby state of an account, null before its first request.</summary>
 		public LobbyPlayer LobbyPlayerOf(long accountId)

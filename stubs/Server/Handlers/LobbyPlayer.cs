@@ -19,6 +19,9 @@ namespace Server
 
 		public int Pos = -1;
 
+		/// <summary>Told its gold no longer covers its bet at the table (GameServer.TakeBet), until it covers one again.</summary>
+		public bool GoldShortTold;
+
 		/// <summary>The server the account is on.</summary>
 		public GameServer Server;
 
