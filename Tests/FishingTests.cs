@@ -475,6 +475,28 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AShotThatLeavesTooLittleGoldForTheNextOpensTheReliefWindowAtTheTable()
+		{
+			EnterGame("Fish_BNCF");
+			FishTable table = server.FishTableOf(Me);
+			long gold = Me.Info.NGold;
+			try
+			{
+				// Gold for one shot at the cannon's rate, relief gold left today.
+				Me.Info.NGold = Self.InfoInGameUser.CurCannonScore;
+				Self.InfoInGameUser.PlayerData.Gold = Me.Info.NGold;
+				Assert.True(UserInfoComponent.Instance.UserInfo.JjjRemainedNum > 0);
+				UnityEngine.Input.Touch(new UnityEngine.Vector3(960, 0, 0), 0.05f);
+				Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<FUIReliefGoldComponent>()?.Window.IsShowing == true, 10000);
+			}
+			finally
+			{
+				Player.RunUntil(() => table.Bullets.Count == 0, 30000);
+				Me.Info.NGold = gold;
+			}
+		}
+
+		[Fact]
 		public void AShotNeedsTheGoldOfItsRateAndNeverTakesGoldBelowZero()
 		{
 			InfoInGameUser user = new InfoInGameUser { PlayerData = new PlayerData { Gold = 10 }, CurCannonScore = 5 };

@@ -142,6 +142,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AnotherSeatsGoldShowsAsItIsGivenAndIsBroughtUpToDateAtEachRoundStart()
+		{
+			LogIn();
+			LobbyPlayer other = server.LobbyPlayerOf(server.SocialOf(server.AccountIdOf("62-81239015")).AccountId);
+			server.Sit(other, (long)GameServer.GameMapOf((int)EServerMapId.MMJL_Room_1) * 10000 + 4, 3);
+			Sit("MMJL", "Table_8/TableList/#3/seat_1");
+			FUIMainViewComponent view = ETHotfix.Game.Scene.GetComponent<FUIMainViewComponent>();
+			Player.RunUntil(() => view.isCanBetting, 10000);
+			bool Shows() => Find("MMJL_MainView/player_3/goldNum").text == GoldHelper.ToCommasNumber(other.Info.NGold);
+			Assert.True(Shows());
+			// Gold given to the other player outside play (a reward) shows at its seat at once.
+			server.GiveGold(other, 5000);
+			Player.RunUntil(Shows, 5000);
+			// Gold the table was not told of shows from the next round's start.
+			other.Info.NGold += 7000;
+			Player.RunUntil(Shows, 90000);
+		}
+
+		[Fact]
 		public void TheCupLightsTwoNumbersWithOneOddOrEvenAndTheHistoryKeepsTheNewestTwenty()
 		{
 			LogIn();
