@@ -1,6 +1,7 @@
 // Stand-in for the game server: a bullet hits a fish. The fish dies and pays the bullet's rate times
 // its own (see GameServer.HitFish); the player and the others at the table are told (M2C_FishDie). A
-// bullet not fired (or spent) or a fish not alive (already dead) gives nothing.
+// bullet not fired (or spent) or a fish not alive (already dead) gives nothing. A hit with no bullet
+// (BulletId 0) is a special cannon's shot (GameServer.SpecialShot).
 using ETHotfix;
 
 namespace Server
@@ -9,6 +10,11 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2M_HitFish message)
 		{
+			if (message.BulletId == 0)
+			{
+				session.Server.SpecialShot(session, message);
+				return;
+			}
 			LobbyPlayer player = session.Server.PlayerOf(session);
 			FishTable table = session.Server.FishTableOf(player);
 			if (table.Bullets.Remove((player.Info.NPlayerId, message.BulletId), out int rate))

@@ -1,8 +1,8 @@
 // Stand-in for the game server: a fishing table as the player sits down: who sits where with its
 // cannon rate and gold as they are now (the player with the small games it left unplayed paid first, their pushes
 // held until the client's next message, and its feathers: see FishSmallGames.cs), the background
-// and the fish lines on screen. From then on the table's new fish lines are pushed to the player
-// (M2C_FishLines, see FishTables.cs).
+// and the fish lines on screen; the special cannons it held are gone (FishSpecialCannons.cs). From
+// then on the table's new fish lines are pushed to the player (M2C_FishLines, see FishTables.cs).
 using ETHotfix;
 
 namespace Server
@@ -39,6 +39,7 @@ namespace Server
 			}
 			response.Setting = new TableSetting { Bg = 0 };
 			response.Lines.AddRange(session.Server.FishLinesOnScreen(player));
+			session.Server.DropSpecialCannons(player);
 			session.Server.EnterFishTable(player);
 		}
 	}
