@@ -7,10 +7,10 @@
 // the fish it touched (AuxiliaryFish): they die and are paid at the rate of the shot that won the
 // cannon, told as one death with no main fish (FishType 10, Fishes) whose SumGold the wheel is reset
 // to: the fish's own gold with theirs. Either cannon's firing is shown to the others at the table
-// (C2M_Fire_PangXieHandler). A cannon of a kind the player holds unfired when it wins another is
-// replaced on the client with its wheel: the new one's wheel holds the gold of both, paid once. A
-// cannon held as the player sits down again is gone with the table it was won at. The range cannon:
-// C2M_Fish_Dargon_HitFishHandler.
+// (C2M_Fire_PangXieHandler). A cannon is held from its fish's death until fired: the client keeps one
+// cannon and wheel of a kind, so while one is held a hit on either fish leaves it swimming (the bullet
+// spent). A cannon held as the player sits down again is gone with the table it was won at. The range
+// cannon: C2M_Fish_Dargon_HitFishHandler.
 using System.Collections.Generic;
 using ETHotfix;
 
@@ -22,21 +22,28 @@ namespace Server
 		public const int BroachStrikesLeast = 3, BroachStrikesMost = 6;
 
 		/// <summary>
-		/// The cannons held unfired, by player and kind (the fish's config id): the fish that gave it, the rate of the shot
+		/// The cannons held unfired, by player: its kind (the fish's config id), the fish that gave it, the rate of the shot
 		/// that killed the fish and the gold its wheel holds.
 		/// </summary>
-		private readonly Dictionary<(long, int), (long FishId, int Rate, long Gold)> specialCannons = new Dictionary<(long, int), (long, int, long)>();
+		private readonly Dictionary<long, (int Kind, long FishId, int Rate, long Gold)> specialCannons = new Dictionary<long, (int, long, int, long)>();
 
-		/// <summary>
-		/// A Hw fish that gives a cannon: the broach crab's death gets its strikes and their gold; the cannon is held until
-		/// fired. Gives the gold in the death's SumGold that was paid before (a cannon held's, whose wheel it replaces).
-		/// </summary>
-		private long GiveSpecialCannon(LobbyPlayer player, long fishId, int configId, int rate, M2C_FishDie die)
+		private static bool GivesCannon(int configId)
 		{
-			if (GameOfRoom(player.RoomId) != (int) EServerGameId.Fish_Hw
-					|| configId != (int) FormationFishType.BroachCannon && configId != (int) FormationFishType.ElectromagneticFish)
+			return configId == (int) FormationFishType.BroachCannon || configId == (int) FormationFishType.ElectromagneticFish;
+		}
+
+		/// <summary>Whether a hit of the player's on the fish leaves it swimming: a cannon's fish while the player holds a cannon.</summary>
+		private bool HoldsCannonFor(LobbyPlayer player, int configId)
+		{
+			return GivesCannon(configId) && this.specialCannons.ContainsKey(player.Info.NPlayerId);
+		}
+
+		/// <summary>A Hw fish that gives a cannon: the broach crab's death gets its strikes and their gold; the cannon is held until fired.</summary>
+		private void GiveSpecialCannon(LobbyPlayer player, long fishId, int configId, int rate, M2C_FishDie die)
+		{
+			if (GameOfRoom(player.RoomId) != (int) EServerGameId.Fish_Hw || !GivesCannon(configId))
 			{
-				return 0;
+				return;
 			}
 			if (configId == (int) FormationFishType.BroachCannon)
 			{
@@ -51,30 +58,24 @@ namespace Server
 				die.Dragon = new M_Dragon_Die();
 				die.Dragon.NormalFishes.Add(strikes);
 			}
-			this.specialCannons.TryGetValue((player.Info.NPlayerId, configId), out (long FishId, int Rate, long Gold) held);
-			// The electromagnetic wheel is reset to its shot's gold: the held gold goes there.
-			long paid = configId == (int) FormationFishType.BroachCannon ? held.Gold : 0;
-			die.SumGold += paid;
-			this.specialCannons[(player.Info.NPlayerId, configId)] = (fishId, rate, die.SumGold - paid + held.Gold);
-			this.Say($"{player.Info.NPlayerId}: cannon of fish {configId} won at rate {rate}, {die.SumGold - paid + held.Gold} gold on its wheel");
-			return paid;
+			this.specialCannons[player.Info.NPlayerId] = (configId, fishId, rate, die.SumGold);
+			this.Say($"{player.Info.NPlayerId}: cannon of fish {configId} won at rate {rate}, {die.SumGold} gold on its wheel");
 		}
 
 		/// <summary>A Hw special cannon fired (C2M_Fire_PangXie, from the fish that gave it): the broach's is settled then.</summary>
 		public void SpecialCannonFired(LobbyPlayer player, long fishId)
 		{
-			(long, int) key = (player.Info.NPlayerId, (int) FormationFishType.BroachCannon);
-			if (this.specialCannons.TryGetValue(key, out (long FishId, int Rate, long Gold) held) && held.FishId == fishId)
+			if (this.specialCannons.TryGetValue(player.Info.NPlayerId, out (int Kind, long FishId, int Rate, long Gold) held)
+					&& held.Kind == (int) FormationFishType.BroachCannon && held.FishId == fishId)
 			{
-				this.specialCannons.Remove(key);
+				this.specialCannons.Remove(player.Info.NPlayerId);
 			}
 		}
 
 		/// <summary>The player sits down at a table: the cannons it held are gone.</summary>
 		public void DropSpecialCannons(LobbyPlayer player)
 		{
-			this.specialCannons.Remove((player.Info.NPlayerId, (int) FormationFishType.BroachCannon));
-			this.specialCannons.Remove((player.Info.NPlayerId, (int) FormationFishType.ElectromagneticFish));
+			this.specialCannons.Remove(player.Info.NPlayerId);
 		}
 
 		/// <summary>
@@ -93,10 +94,12 @@ namespace Server
 		private bool DianCiShot(ServerSession session, C2M_HitFish shot)
 		{
 			LobbyPlayer player = this.PlayerOf(session);
-			if (!this.specialCannons.Remove((player.Info.NPlayerId, (int) FormationFishType.ElectromagneticFish), out (long FishId, int Rate, long Gold) cannon))
+			if (!this.specialCannons.TryGetValue(player.Info.NPlayerId, out (int Kind, long FishId, int Rate, long Gold) cannon)
+					|| cannon.Kind != (int) FormationFishType.ElectromagneticFish)
 			{
 				return false;
 			}
+			this.specialCannons.Remove(player.Info.NPlayerId);
 			FishTable table = this.FishTableOf(player);
 			M2C_FishDie die = new M2C_FishDie
 			{

@@ -245,13 +245,14 @@ namespace Server
 		/// <summary>
 		/// A hit of the player's on a fish, its cost already taken: the fish dies and pays the cost times its
 		/// rate (or gives the more that FishSmallGames.cs and FishSpecialCannons.cs tell); the player and the
-		/// others at the table are told (M2C_FishDie). A fish not alive gives nothing.
+		/// others at the table are told (M2C_FishDie). A fish not alive gives nothing, nor does a cannon's fish while the
+		/// player holds a cannon.
 		/// </summary>
 		public void HitFish(ServerSession session, long fishId, int rate, long cost)
 		{
 			LobbyPlayer player = this.PlayerOf(session);
 			FishTable table = this.FishTableOf(player);
-			if (!table.Fish.TryGetValue(fishId, out (int ConfigId, int Rate, int ArrayType) fish))
+			if (!table.Fish.TryGetValue(fishId, out (int ConfigId, int Rate, int ArrayType) fish) || this.HoldsCannonFor(player, fish.ConfigId))
 			{
 				return;
 			}
@@ -261,13 +262,13 @@ namespace Server
 				MainFishId = fishId, FishType = (int) EGunType.Gun_500, PlayerId = player.Info.NPlayerId, SumGold = gold, Pb1B1 = rate,
 			};
 			die.Fishes.Add(new M_FishDieGold { Id = fishId, Gold = gold });
-			long paid = this.GiveSpecialCannon(player, fishId, fish.ConfigId, rate, die);
+			this.GiveSpecialCannon(player, fishId, fish.ConfigId, rate, die);
 			if (!this.GiveSmallGame(player, fish.ConfigId, fish.ArrayType, rate, die))
 			{
 				table.Fish.Remove(fishId);
 			}
 			++table.Kills;
-			this.PayWin(player, cost, die.SumGold - paid);
+			this.PayWin(player, cost, die.SumGold);
 			session.Send(die);
 			this.SendToOthersAtTable(player, die);
 		}
