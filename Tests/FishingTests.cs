@@ -212,10 +212,19 @@ namespace Tests
 		[Theory]
 		[InlineData("Fish_LW", "ui_ingame_tools/child/lock_skill/button")]
 		[InlineData("Fish_Hw", "ui_ingame_skill/child/double")]
-		public void TheLightningLockAndTheDoubleCannonCostTheirShotsAndPayTheirKillsAsTheClientCounts(string game, string button)
+		[InlineData("Fish_Hw", "ui_ingame_skill/child/range")]
+		public void TheLightningLockAndTheDoubleAndRangeCannonsCostTheirShotsAndPayTheirKillsAsTheClientCounts(string game, string button)
 		{
 			EnterGame(game);
 			FishTable table = server.FishTableOf(Me);
+			if (button.EndsWith("range"))
+			{
+				// The range cannon is VIP 2's: below it the button does nothing; the developer panel's VIP experience opens it.
+				Press(button);
+				Assert.Equal(ELockMode.None, Self.InfoInGameUser.LockMode);
+				ETHotfix.SessionComponent.Instance.Session.Send(new C2MH_Test_Modify { Type = 2, Value = LobbyRules.Vip(2).exp });
+				Player.RunUntil(() => VIPHelper.GetVipLv() >= 2, 10000);
+			}
 			int shots = table.Shots, kills = table.Kills;
 			Press(button);
 			Player.RunUntil(() => table.Shots > shots + 3 && table.Kills > kills, 30000);
