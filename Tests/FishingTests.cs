@@ -332,43 +332,77 @@ namespace Tests
 			Press("ui_ingame_tools/child/Container/tweener/skills/auto_skill/button");
 			Assert.Equal(ELockMode.InputLock, Self.InfoInGameUser.LockMode);
 			Assert.False(Self.InfoInGameUser.IsAutoFireOpen);
-			FishLockComponent locks = Self.GetComponent<FishLockComponent>();
-			UnityEngine.Camera camera = UnityEngine.GameObject.FindGameObjectWithTag("MainCamera").GetComponent<UnityEngine.Camera>();
 
 			// The empty sea: nothing to lock.
 			UnityEngine.Input.Touch(new UnityEngine.Vector3(5, 5, 0), 0.05f);
 			Player.Frames(3);
-			Assert.Null(locks.LockedFish);
+			Assert.Null(Self.GetComponent<FishLockComponent>().LockedFish);
 
-			// A tap locks the fish under it: the card fish tapped, or one that swims in front of it; then another tap.
+			// A tap locks the card fish, shot at until it dies.
+			TapAndShoot(22, _ => me.Owed.Exists(o => o.Game.Type == (int) ESmallGameType.ScratchCard));
+
+			PlaySmallGames(me);
+			AssertGoldsMeet();
+		}
+
+		/// <summary>
+		/// In the input lock, taps a fish of the kind (or one that swims in front of it) until one of the kind is locked,
+		/// then taps it a shot at a time (no shot left flying to hit another fish) until done (with the fish locked).
+		/// </summary>
+		private static void TapAndShoot(int kind, Func<long, bool> done)
+		{
+			FishLockComponent locks = Self.GetComponent<FishLockComponent>();
+			UnityEngine.Camera camera = UnityEngine.GameObject.FindGameObjectWithTag("MainCamera").GetComponent<UnityEngine.Camera>();
 			FishComponent fish = ETHotfix.Game.Scene.GetComponent<FishComponent>();
 			UserCanonComponent cannon = Self.CannonShow.GetComponent<UserCanonComponent>();
 			FishTable table = server.FishTableOf(Me);
 			Stopwatch clock = Stopwatch.StartNew();
-			while (locks.LockedFish?.FishInfo.FishBase.Id != 20)
+			while (locks.LockedFish?.FishInfo.FishBase.Id != kind)
 			{
-				Assert.True(clock.ElapsedMilliseconds < 60000, "no card fish locked");
-				ETHotfix.Fish card = null;
-				Player.RunUntil(() => (card = fish.GetActiveFishIdsByType(20).Select(fish.GetActiveFish).FirstOrDefault(f => f.IsCanLock(cannon.FirePos))) != null, 60000);
-				UnityEngine.Vector3 tap = camera.WorldToScreenPoint(card.Transform.position);
+				Assert.True(clock.ElapsedMilliseconds < 120000, $"no fish {kind} locked");
+				ETHotfix.Fish target = null;
+				Player.RunUntil(() => (target = fish.GetActiveFishIdsByType(kind).Select(fish.GetActiveFish).FirstOrDefault(f => f.IsCanLock(cannon.FirePos))) != null, 120000);
+				UnityEngine.Vector3 tap = camera.WorldToScreenPoint(target.Transform.position);
 				UnityEngine.Input.Touch(tap, 0.05f);
 				Player.RunUntil(() => locks.LockedFish != null, 2000);
 				UnityEngine.Vector3 locked = camera.WorldToScreenPoint(locks.LockedFish.Transform.position);
 				Assert.True(Math.Abs(locked.x - tap.x) < 60 && Math.Abs(locked.y - tap.y) < 60, $"{locked} locked, {tap} tapped");
 				Player.RunUntil(() => !UnityEngine.Input.GetMouseButton(0) && table.Bullets.Count == 0, 10000);
 			}
-			// Tapped again and again, a shot at a time, the locked fish is shot at until it dies (no shot left flying to
-			// hit another fish).
+			long id = locks.LockedFish.FishInfo.FishInstanceID;
 			Player.RunUntil(() =>
 			{
-				if (locks.LockedFish != null && !UnityEngine.Input.GetMouseButton(0) && table.Bullets.Count == 0)
+				if (locks.LockedFish != null && Self.IsCanFire && !UnityEngine.Input.GetMouseButton(0) && table.Bullets.Count == 0)
 				{
 					UnityEngine.Input.Touch(camera.WorldToScreenPoint(locks.LockedFish.Transform.position), 0.05f);
 				}
-				return me.Owed.Exists(o => o.Game.Type == (int) ESmallGameType.ScratchCard);
-			}, 30000);
+				return done(id);
+			}, 60000);
+		}
 
-			PlaySmallGames(me);
+		/// <summary>
+		/// A path of the bosses and special fish of the games but Hw: the fish locked and shot until the server has killed
+		/// it; the client plays its death (a boss's rounds, the golden
+		/// wealth wheel, the lucky and king fish with their line, the kill fish with the fish it lists, the SSS beast's
+		/// pillars then its kill-all, the rainbow phoenix's death after its feathers), and the seat's gold comes to the
+		/// server's.
+		/// </summary>
+		[Theory]
+		[InlineData("Fish_BNCF", 60)]
+		[InlineData("Fish_LW", 1000)]
+		[InlineData("Fish_Jurassic", 32)]
+		[InlineData("Fish_SSS", 31)]
+		[InlineData("Fish_LW", 23)]
+		[InlineData("Fish_SSS", 50)]
+		[InlineData("Fish_BNCF", 21)]
+		public void TheBossesAndSpecialFishDieWithTheirEffectAndTheSeatsGoldIsTheServers(string game, int kind)
+		{
+			EnterGame(game);
+			Press("ui_ingame_tools/child/Input_Lock_skill/button");
+			Press("ui_ingame_tools/child/Container/tweener/skills/auto_skill/button");
+			FishTable table = server.FishTableOf(Me);
+			TapAndShoot(kind, id => !table.Fish.ContainsKey(id));
+			Player.RunUntil(() => Self.IsCanFire && !Self.InfoInGameUser.isBossGameBlockState, 60000);
 			AssertGoldsMeet();
 		}
 

@@ -1,7 +1,7 @@
 // Stand-in for the game server: its setting (server.json beside it): where the realm and the gate listen,
 // the accounts banned (account: days; 1000 or more is for ever), and the timing of the server's own
 // pushes: the length of its day, the idle time at a table, the big win, the wins a key drops after and
-// how often a fishing table with players gets new fish lines, and the roulette's rounds.
+// how often a fishing table with players gets new fish lines and a boss's intro comes before it, and the roulette's rounds.
 using System.Collections.Generic;
 using System.IO;
 using ETModel;
@@ -24,6 +24,8 @@ namespace Server
 		/// <summary>A key drops in a game at every this many wins (M2C_Game_DropItem).</summary>
 		public int KeyWins = 5;
 		public int FishLineSeconds = 10;
+		/// <summary>The time from a boss's intro (M2C_Fish_BossComming) to its line on a fishing table.</summary>
+		public int BossCommingSeconds = 3;
 		/// <summary>The time from one roulette round's close to the next one's at a table with players.</summary>
 		public int MmjlRoundSeconds = 40;
 

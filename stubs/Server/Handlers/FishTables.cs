@@ -144,7 +144,9 @@ namespace Server
 					long id = this.fishIds++;
 					int configId = (int) kind["Id"];
 					int rate = (int) kind["rate"];
-					line.Fishes.Add(new M_FishPro { Id = id, ConfigId = configId, Odds = rate });
+					M_FishPro pro = new M_FishPro { Id = id, ConfigId = configId, Odds = rate };
+					this.NewSpecialFish(pro);
+					line.Fishes.Add(pro);
 					table.Fish[id] = (configId, rate, kind.TryGetValue("fishArrayType", out long arrayType) ? (int) arrayType : 0);
 				}
 				table.Lines.Add(line);
@@ -207,10 +209,7 @@ namespace Server
 			}
 			M2C_FishLines push = new M2C_FishLines();
 			push.Lines.AddRange(this.NewFishLines(tableId, FishLinesEach));
-			foreach (ServerSession session in sessions)
-			{
-				session.Send(push);
-			}
+			this.SendFishLines(tableId, sessions, push);
 		}
 
 		/// <summary>The sessions of the other players online at the player's table.</summary>
@@ -244,10 +243,11 @@ namespace Server
 
 		/// <summary>
 		/// A hit of the player's on a fish, its cost already taken: the fish dies and pays the cost times its
-		/// rate (or gives the more that FishSmallGames.cs tells); the player and the others at the table are
+		/// rate (or gives the more that FishSmallGames.cs and FishSpecialCommon.cs tell, with the fish the client
+		/// lists to die with it); the player and the others at the table are
 		/// told (M2C_FishDie). A fish not alive gives nothing.
 		/// </summary>
-		public void HitFish(ServerSession session, long fishId, int rate, long cost)
+		public void HitFish(ServerSession session, long fishId, int rate, long cost, IList<long> auxiliary = null)
 		{
 			LobbyPlayer player = this.PlayerOf(session);
 			FishTable table = this.FishTableOf(player);
@@ -261,12 +261,12 @@ namespace Server
 				MainFishId = fishId, FishType = (int) EGunType.Gun_500, PlayerId = player.Info.NPlayerId, SumGold = gold, Pb1B1 = rate,
 			};
 			die.Fishes.Add(new M_FishDieGold { Id = fishId, Gold = gold });
-			if (!this.GiveSmallGame(player, fish.ConfigId, fish.ArrayType, rate, die))
+			if (!(this.SpecialDeath(player, table, fishId, rate, cost, die, auxiliary) ?? this.GiveSmallGame(player, fish.ConfigId, fish.ArrayType, rate, die)))
 			{
 				table.Fish.Remove(fishId);
 			}
 			++table.Kills;
-			this.PayWin(player, cost, gold);
+			this.PayWin(player, cost, die.SumGold);
 			session.Send(die);
 			this.SendToOthersAtTable(player, die);
 		}
