@@ -381,27 +381,54 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// A path of the bosses and special fish of the games but Hw: the fish locked and shot until the server has killed
-		/// it; the client plays its death (a boss's rounds, the golden
-		/// wealth wheel, the lucky and king fish with their line, the kill fish with the fish it lists, the SSS beast's
-		/// pillars then its kill-all, the rainbow phoenix's death after its feathers), and the seat's gold comes to the
-		/// server's.
+		/// Paths of the bosses and special fish the lock screens do not name: the fish tapped in the input lock and shot
+		/// until the server has killed it; the client plays its death (the SSS beast's pillars then its kill-all, a boss's
+		/// rounds, the king fish with its line, the compose fish with the fish of its kind), and the seat's gold comes to
+		/// the server's.
 		/// </summary>
 		[Theory]
-		[InlineData("Fish_BNCF", 60)]
-		[InlineData("Fish_LW", 1000)]
-		[InlineData("Fish_Jurassic", 32)]
-		[InlineData("Fish_SSS", 31)]
-		[InlineData("Fish_LW", 23)]
 		[InlineData("Fish_SSS", 50)]
-		[InlineData("Fish_BNCF", 21)]
-		public void TheBossesAndSpecialFishDieWithTheirEffectAndTheSeatsGoldIsTheServers(string game, int kind)
+		[InlineData("Fish_LW", 59)]
+		[InlineData("Fish_Jurassic", 31)]
+		[InlineData("Fish_BNCF", 30)]
+		public void TheTappedSpecialFishDieWithTheirEffectAndTheSeatsGoldIsTheServers(string game, int kind)
 		{
 			EnterGame(game);
 			Press("ui_ingame_tools/child/Input_Lock_skill/button");
 			Press("ui_ingame_tools/child/Container/tweener/skills/auto_skill/button");
 			FishTable table = server.FishTableOf(Me);
 			TapAndShoot(kind, id => !table.Fish.ContainsKey(id));
+			Player.RunUntil(() => Self.IsCanFire && !Self.InfoInGameUser.isBossGameBlockState, 60000);
+			AssertGoldsMeet();
+		}
+
+		/// <summary>
+		/// Paths of the special fish of the games but Hw: the SSS lock screen's fish locked and shot until the server has
+		/// killed it; the client plays its death (the kill fish with the fish it lists, the golden peacock, the rainbow
+		/// phoenix's death after its feathers), and the seat's gold comes to the server's.
+		/// </summary>
+		[Theory]
+		[InlineData("type9", 23)]
+		[InlineData("type5", 20)]
+		[InlineData("type10", 21)]
+		public void TheLockScreensSpecialFishDieWithTheirEffectAndTheSeatsGoldIsTheServers(string type, int kind)
+		{
+			EnterGame("Fish_SSS");
+			FishTable table = server.FishTableOf(Me);
+			string skills = "ui_ingame_cannon/left_bottom/show/user_skill/";
+			Press(skills + "suoding/suoding/lock/button");
+			Player.RunUntil(() => Shown("ui_lock_skill_select_fourBeast/child/" + type), 5000);
+			Press("ui_lock_skill_select_fourBeast/child/" + type);
+			string auto = skills + "atuoFire/button";
+			Press(auto);
+			FishLockComponent locks = Self.GetComponent<FishLockComponent>();
+			long id = 0;
+			Player.RunUntil(() =>
+			{
+				id = id == 0 && locks.LockedFish?.FishInfo.FishBase.Id == kind ? locks.LockedFish.FishInfo.FishInstanceID : id;
+				return id != 0 && !table.Fish.ContainsKey(id);
+			}, 150000);
+			Press(auto);
 			Player.RunUntil(() => Self.IsCanFire && !Self.InfoInGameUser.isBossGameBlockState, 60000);
 			AssertGoldsMeet();
 		}

@@ -1,7 +1,7 @@
 // Stand-in for the game server: the deaths of the bosses and special fish of the fishing games other
 // than Fish_Hw, as HandleFishComponent.FishDie_Common and each fish's component read them. A hit's gold
 // is the shot's cost times the fish's rate, as for any fish; what the death carries besides:
-// - the golden peacock (20) and golden phoenix (54): a plain death (FishType 0);
+// - the golden peacock (20) and golden phoenix (19): a plain death (FishType 0);
 // - the lucky fish (fishArrayType lucky) and the king fish (king): FishType 2 and 3, taking with them
 //   the fish of their line still alive (Fishes, each with its gold);
 // - the compose fish (Compose) and the kill fish 23/24 (KillFish): the fish the client lists with the
@@ -225,7 +225,10 @@ namespace Server
 			return fish.ArrayType <= 2 || fish.ArrayType == (int) EFishArrayType.sy || fish.ArrayType == (int) EFishArrayType.sx;
 		}
 
-		/// <summary>The fish listed that are alive and may die with the main fish: killed, each paid cost times its rate, in the death.</summary>
+		/// <summary>
+		/// The fish listed that are alive and may die with the main fish: killed, each paid cost times its rate, in the death;
+		/// a golden peacock's gold is left out of SumGold, as the kill's client adds it apart (JinYingFishDie).
+		/// </summary>
 		private void TakeWith(FishTable table, M2C_FishDie die, long cost, IList<long> ids, System.Func<(int ConfigId, int Rate, int ArrayType), bool> may)
 		{
 			foreach (long id in ids ?? new List<long>())
@@ -236,7 +239,7 @@ namespace Server
 					table.Fish.Remove(id);
 					long gold = cost * fish.Rate;
 					die.Fishes.Add(new M_FishDieGold { Id = id, Gold = gold });
-					die.SumGold += gold;
+					die.SumGold += fish.ConfigId == (int) FormationFishType.GoldenPeacockBoss ? 0 : gold;
 				}
 			}
 		}

@@ -266,7 +266,9 @@ namespace Server
 				table.Fish.Remove(fishId);
 			}
 			++table.Kills;
-			this.PayWin(player, cost, die.SumGold);
+			// What the fish killed give (a golden peacock killed with another fish is paid apart from SumGold; the
+			// lightning dragon's Fishes hold its gold at rate 1).
+			this.PayWin(player, cost, System.Math.Max(die.SumGold, System.Linq.Enumerable.Sum(die.Fishes, f => f.Gold)));
 			session.Send(die);
 			this.SendToOthersAtTable(player, die);
 		}
