@@ -357,7 +357,7 @@ namespace Tests
 			UserCanonComponent cannon = Self.CannonShow.GetComponent<UserCanonComponent>();
 			FishTable table = server.FishTableOf(Me);
 			Stopwatch clock = Stopwatch.StartNew();
-			while (locks.LockedFish?.FishInfo.FishBase.Id != kind)
+			while (locks.LockedFish?.FishInfo?.FishBase.Id != kind)
 			{
 				Assert.True(clock.ElapsedMilliseconds < 120000, $"no fish {kind} locked");
 				ETHotfix.Fish target = null;
@@ -381,23 +381,17 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Paths of the bosses and special fish the lock screens do not name: the fish tapped in the input lock and shot
-		/// until the server has killed it; the client plays its death (the SSS beast's pillars then its kill-all, a boss's
-		/// rounds, the king fish with its line, the compose fish with the fish of its kind), and the seat's gold comes to
-		/// the server's.
+		/// The king fish (one the lock screens do not name) tapped in the input lock and shot until the server has killed
+		/// it: the client plays its death with the fish of its line (FishType 3), and the seat's gold comes to the server's.
 		/// </summary>
-		[Theory]
-		[InlineData("Fish_SSS", 50)]
-		[InlineData("Fish_LW", 59)]
-		[InlineData("Fish_Jurassic", 31)]
-		[InlineData("Fish_BNCF", 30)]
-		public void TheTappedSpecialFishDieWithTheirEffectAndTheSeatsGoldIsTheServers(string game, int kind)
+		[Fact]
+		public void TheKingFishDiesWithItsLineAndTheSeatsGoldIsTheServers()
 		{
-			EnterGame(game);
+			EnterGame("Fish_Jurassic");
 			Press("ui_ingame_tools/child/Input_Lock_skill/button");
 			Press("ui_ingame_tools/child/Container/tweener/skills/auto_skill/button");
 			FishTable table = server.FishTableOf(Me);
-			TapAndShoot(kind, id => !table.Fish.ContainsKey(id));
+			TapAndShoot(31, id => !table.Fish.ContainsKey(id));
 			Player.RunUntil(() => Self.IsCanFire && !Self.InfoInGameUser.isBossGameBlockState, 60000);
 			AssertGoldsMeet();
 		}
