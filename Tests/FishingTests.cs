@@ -134,9 +134,10 @@ namespace Tests
 			Player.RunUntil(() => table.Bullets.Count == 0, 30000);
 
 			// Each shot cost its rate (1), each fish hit paid 1 times its own rate (at least 2) on the server;
-			// the client keeps the same gold once the coins have flown.
+			// the client keeps the same gold once the coins have flown (and a boss hit has played its award).
 			Assert.True(Me.Info.NGold > before - 200);
-			Player.RunUntil(() => (long) self.InfoInGameUser.PlayerData.Gold == Me.Info.NGold, 10000);
+			Player.RunUntil(() => self.IsCanFire && !self.InfoInGameUser.isBossGameBlockState, 60000);
+			AssertGoldsMeet();
 		}
 
 		[Fact]

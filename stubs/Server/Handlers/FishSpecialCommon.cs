@@ -2,8 +2,8 @@
 // than Fish_Hw, as HandleFishComponent.FishDie_Common and each fish's component read them. A hit's gold
 // is the shot's cost times the fish's rate, as for any fish; what the death carries besides:
 // - the golden peacock (20) and golden phoenix (19): a plain death (FishType 0);
-// - the lucky fish (fishArrayType lucky) and the king fish (king): FishType 2 and 3, taking with them
-//   the fish of their line still alive (Fishes, each with its gold);
+// - the lucky fish (fishArrayType lucky): FishType 2; the king fish (king): FishType 3, taking with it
+//   the fish of its line still alive (Fishes, each with its gold);
 // - the compose fish (Compose) and the kill fish 23/24 (KillFish): the fish the client lists with the
 //   hit (C2M_HitFish.AuxiliaryFish) die with it and are paid, if alive and of the kind the client
 //   picks them by (the compose column's fish; fish an area effect can kill);
@@ -190,8 +190,10 @@ namespace Server
 					}
 					else if (arrayType == (int) EFishArrayType.lucky || arrayType == (int) EFishArrayType.king)
 					{
+						// The king takes the fish of its line; the lucky fish's client pays SumGold again for each fish it
+						// lists and has not got, so it lists itself alone.
 						M_FishLine own = table.Lines.First(l => l.Fishes.Any(p => p.Id == fishId));
-						this.TakeWith(table, die, cost, own.Fishes.Select(p => p.Id).ToList(), fish => true);
+						this.TakeWith(table, die, cost, arrayType == (int) EFishArrayType.king ? own.Fishes.Select(p => p.Id).ToList() : null, fish => true);
 						die.FishType = (int) (arrayType == (int) EFishArrayType.lucky ? EGunType.Gun_Points2 : EGunType.Zhenjinxianfa);
 						die.AwardNoticeId = ++this.awardNoticeIds;
 						return false;
