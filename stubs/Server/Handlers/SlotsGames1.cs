@@ -5,7 +5,8 @@
 // dragon), a scatter or a wild at most once on a reel and seldom; the reels are scored by the lines, ways and scatters that helper's Calculate finds (FFF
 // by SlotsFFFHelper's own pays), each paying the bet times the plain pay table below (the client
 // reads none). Free games, dragon picks, turntables and bonus games are kept per account until
-// played, and their wins paid when the round ends, as the client credits them. DFDC, DFDC_2 and
+// played, and their wins paid when the round ends, as the client credits them; a free game played
+// or a feature chosen is play (the idle time starts again). DFDC, DFDC_2 and
 // PigBank keep jackpot pools per bet, fed by 1 % of each stake. Rounds and pools are each server's own (GameServer).
 using System;
 using System.Collections.Generic;
@@ -167,6 +168,8 @@ namespace Server
 				return null;
 			}
 			round.Used++;
+			// A free game stakes nothing, and is play all the same, as Slots II's free spins.
+			player.Server.TakeBet(player, 0);
 			Spin spin = this.Play(player.Server, round, true);
 			round.Gold += spin.Gold + spin.JPGold;
 			round.Last = spin.Reels;
@@ -195,6 +198,7 @@ namespace Server
 			round.Pending = false;
 			round.LongType = longType;
 			round.Total += this.FreeGameTimes(longType);
+			server.TakeBet(server.LobbyPlayerOf(accountId), 0);
 			return true;
 		}
 
@@ -218,6 +222,7 @@ namespace Server
 			count = small[Random.Next(small.Count)] * big[Random.Next(big.Count)];
 			round.Total += count;
 			round.Pending = false;
+			server.TakeBet(server.LobbyPlayerOf(accountId), 0);
 			return true;
 		}
 
@@ -251,6 +256,7 @@ namespace Server
 			}
 			round.Pending = false;
 			round.Total += SlotsPigBankHelper.Calculate(round.Last).FreeGameCount;
+			server.TakeBet(server.LobbyPlayerOf(accountId), 0);
 			return true;
 		}
 
