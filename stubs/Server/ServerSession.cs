@@ -89,6 +89,7 @@ namespace Server
 			finally
 			{
 				this.Close();
+				this.Server.Left(this);
 			}
 		}
 

@@ -4,6 +4,7 @@
 // the gold red packets and gifts take and give, the VIP level, the chat settings and the password
 // state the client reads), the world chat with its red packets, and the gift records. An account
 // starts with OpeningGold and VIP 1 (OpeningVipExp), so that it can send red packets and gifts.
+// A player's friends online are pushed its row as it logs in or leaves and sits at a table or leaves it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -131,6 +132,7 @@ namespace Server
 		public M_Role_Base_Info RoleOf(SocialPlayer player)
 		{
 			bool online = this.OnlineSessionOf(player.AccountId) != null;
+			long tableId = this.lobbyPlayers[player.AccountId].TableId;
 			return new M_Role_Base_Info
 			{
 				Id = player.AccountId,
@@ -139,10 +141,34 @@ namespace Server
 				Vip = player.Vip,
 				PlayerType = player.Profile.PlayerType,
 				HeadFrame = player.Profile.HeadFrame,
-				// 0 offline, 1 in the lobby.
-				Postion = online ? 1 : 0,
+				// 0 offline, 1 in the lobby, else the table sat at (its room and number, as the client reads it).
+				Postion = !online ? 0 : tableId != 0 ? tableId : 1,
 				OfflineTimeStamp = player.OfflineTime,
+				PlayerState = player.Profile.PlayerState,
 			};
+		}
+
+		/// <summary>Tells the player's online friends its row (MH2C_Update_Friend_Position_Push): as it logs in or leaves, sits at a table or leaves it.</summary>
+		public void PushPosition(long accountId)
+		{
+			if (this.socialPlayers.TryGetValue(accountId, out SocialPlayer player))
+			{
+				M_Role_Base_Info role = this.RoleOf(player);
+				player.Friends.ForEach(friend => this.Push(friend, new MH2C_Update_Friend_Position_Push { Infos = { role } }));
+			}
+		}
+
+		/// <summary>A session ended: if the account was on it, it is offline from now.</summary>
+		internal void Left(ServerSession session)
+		{
+			lock (this.handleLock)
+			{
+				if (session.AccountId != 0 && this.GateSessionOf(session.AccountId) == session && this.socialPlayers.TryGetValue(session.AccountId, out SocialPlayer player))
+				{
+					player.OfflineTime = DateTime.UtcNow.Ticks;
+					this.PushPosition(session.AccountId);
+				}
+			}
 		}
 
 		public M_ChatUser_Info ChatUserOf(SocialPlayer player)

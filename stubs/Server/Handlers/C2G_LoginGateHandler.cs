@@ -1,8 +1,9 @@
 // Stand-in for the game server: the gate login. Takes a key the realm handed out for that account;
 // the session then belongs to the account, and a session the account is still on is told it logged
 // in elsewhere (RG2C_Kick type 2) and closed (the server takes no more requests from it); the
-// player starts in the lobby, out of any seat it had. A banned account (the setting's Banned) is
-// told so (RG2C_Kick type 1 with its days and the time it ends, UTC ticks) and refused.
+// player starts in the lobby, out of any seat it had, and its friends online are told it is there.
+// A banned account (the setting's Banned) is told so (RG2C_Kick type 1 with its days and the time
+// it ends, UTC ticks) and refused.
 using System;
 using ETHotfix;
 
@@ -40,6 +41,7 @@ namespace Server
 				session.Server.StandUp(player);
 				player.RoomId = 0;
 			}
+			session.Server.PushPosition(accountId);
 		}
 	}
 }

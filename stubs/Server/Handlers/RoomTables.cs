@@ -3,8 +3,8 @@
 // the number the client shows is n (the room screen counts on two pages of tables at least). A
 // fishing table has 4 seats, a roulette table 8, the other games 1. A seat is taken by the player
 // who sat there: taking or leaving it is told to the room's other players at its table list
-// (M2C_Other_Enter_Map, M2C_Other_Leave_Map) and to the table's (M2C_Other_Enter_Room,
-// M2C_Other_Leave_Room).
+// (M2C_Other_Enter_Map, M2C_Other_Leave_Map), to the table's (M2C_Other_Enter_Room,
+// M2C_Other_Leave_Room) and to the player's friends online (GameServer.PushPosition).
 using System.Collections.Generic;
 using System.Linq;
 using ETHotfix;
@@ -101,6 +101,7 @@ namespace Server
 			player.RoomId = RoomOfGameMap((int) (tableId / 10000));
 			player.Info.RecentEnterGameId = GameOfRoom(player.RoomId);
 			this.Seated(player);
+			this.PushPosition(player.Info.NPlayerId);
 			foreach (LobbyPlayer other in this.LobbyPlayers.Where(other => other != player && other.RoomId == player.RoomId))
 			{
 				if (other.TableId == 0)
@@ -147,6 +148,7 @@ namespace Server
 			player.TableId = 0;
 			player.Pos = -1;
 			this.Unseated(player);
+			this.PushPosition(player.Info.NPlayerId);
 			foreach (LobbyPlayer other in this.LobbyPlayers.Where(other => other != player && other.RoomId == player.RoomId))
 			{
 				if (other.TableId == 0)
