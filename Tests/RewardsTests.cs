@@ -224,6 +224,46 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AReceiptBoughtForAnotherAccountIsRefusedAndCreditedToItsOwn()
+		{
+			const string owner = "62-81239176";
+			LogIn("62-81239175", true);
+			Settle();
+			GoogleShopConfig_EN pack = LobbyRules.Rows<GoogleShopConfig_EN>().Last();
+			long gold = Me.Info.NGold;
+			// A pack bought for the owner (the store's obfuscatedAccountId), handed on here by the store listener's own code.
+			ConfigurationBuilder builder = ConfigurationBuilder.Instance(StandardPurchasingModule.Instance()).AddProduct(pack.Point, ProductType.Consumable);
+			builder.Configure<IGooglePlayConfiguration>().SetObfuscatedAccountId(server.AccountIdOf(owner).ToString());
+			GooglePaySDK listener = new GooglePaySDK();
+			PurchaseEventArgs bought = null;
+			TestStore.ApprovePurchases = true;
+			try
+			{
+				UnityPurchasing.Initialize(new PaySdk
+				{
+					_OnInitialized = (store, _) => store.InitiatePurchase(store.products.WithID(pack.Point)),
+					_ProcessPurchase = purchase => listener.ProcessPurchase(bought = purchase),
+				}, builder);
+				Player.RunUntil(() => View("ErrorCodeDialog") != null);
+			}
+			finally
+			{
+				TestStore.ApprovePurchases = false;
+			}
+			Assert.Equal("The order was not paid", Text("ErrorCodeDialog", "content"));
+			Assert.Equal(gold, Me.Info.NGold);
+
+			// The owner's account takes it (which spends the store's purchase: the run leaves none behind).
+			LogIn(owner, true);
+			Settle();
+			gold = Me.Info.NGold;
+			listener.ProcessPurchase(bought);
+			TapAward();
+			Assert.Equal(gold + pack.GoldNum + pack.ExtraGoldNum, Me.Info.NGold);
+			Settle();
+		}
+
+		[Fact]
 		public void ABoughtDiscountBoxOpensForItsGoldAndJoinsThePurchaseNotice()
 		{
 			LogIn("62-81239174", true);

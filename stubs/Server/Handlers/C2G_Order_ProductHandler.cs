@@ -6,10 +6,11 @@
 // TimeStamp1..3) or a discount gift bag (DisCountGiftBagConfig: Point_1 BaseGoldNum, Point_2 a box of
 // BoxGoldList at a random step; both vipExp and one of its purchases, and a record for the scrolling
 // notice), each in the three forms of the table. A transaction is credited once (State 2; 1 when seen
-// before), added to LobbyPlayer.Bought and pushed as G2C_Order (ShopEvent) with its rewards
-// (RewardSourceType.Order, and the VIP reward for a VIP level crossed). A product no table sells, or a
-// receipt the store did not issue for that order of that product (StorePurchases), is refused as not
-// paid (200901).
+// before), the store's purchase consumed (so no later server credits it), added to LobbyPlayer.Bought
+// and pushed as G2C_Order (ShopEvent) with its rewards (RewardSourceType.Order, and the VIP reward for
+// a VIP level crossed). A product no table sells, or a receipt the store did not issue for that order
+// of that product to this account (StorePurchases: its obfuscatedAccountId, the player id), or one
+// consumed, is refused as not paid (200901).
 using System;
 using System.Collections.Generic;
 using ETHotfix;
@@ -38,17 +39,19 @@ namespace Server
 
 		protected override void Run(ServerSession session, C2G_Order_Product request, G2C_Order_Product response)
 		{
-			Product product = Find(request.ProductId);
-			if (product == null || !UnityEngine.Purchasing.StorePurchases.Issued(request.TransactionID, request.PackageName, request.ProductId, request.PurchaseToken))
-			{
-				response.Error = LobbyFeatures.ERR_OrderNotPaid;
-				return;
-			}
-			if (!session.Server.OrdersCredited.Add(request.TransactionID))
+			if (session.Server.OrdersCredited.Contains(request.TransactionID))
 			{
 				response.State = Repeated;
 				return;
 			}
+			Product product = Find(request.ProductId);
+			if (product == null || !UnityEngine.Purchasing.StorePurchases.Issued(request.TransactionID, request.PackageName, request.ProductId, request.PurchaseToken, session.AccountId.ToString()))
+			{
+				response.Error = LobbyFeatures.ERR_OrderNotPaid;
+				return;
+			}
+			UnityEngine.Purchasing.StorePurchases.Consume(request.PurchaseToken);
+			session.Server.OrdersCredited.Add(request.TransactionID);
 			response.State = Credited;
 			LobbyPlayer player = session.Server.PlayerOf(session);
 			G2C_Order order = new G2C_Order { IsVerifySuccess = true, ProductId = request.ProductId, TransactionID = request.TransactionID };

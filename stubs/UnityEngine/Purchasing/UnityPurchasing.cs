@@ -2,7 +2,7 @@
 // answers unpaid: it initializes on the next frame, and every purchase fails with PaymentDeclined.
 // Only a test may set TestStore.ApprovePurchases; then a purchase succeeds with a receipt in the
 // Google Play form, made from the purchase itself, and the store keeps the purchase (StorePurchases),
-// as a game server asks the store whether a receipt is one it issued.
+// as a game server asks the store whether a receipt is one it issued, and consumes it once credited.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -123,15 +123,22 @@ namespace UnityEngine.Purchasing
             File.WriteAllText(Path.Combine(folder, purchaseToken), purchase);
         }
 
-        /// <summary>Whether the store issued the purchase token for that order of that product of that app.</summary>
-        public static bool Issued(string orderId, string packageName, string productId, string purchaseToken)
+        /// <summary>Whether the store issued the purchase token, not consumed, for that order of that product of that app, bought for that account (its obfuscatedAccountId).</summary>
+        public static bool Issued(string orderId, string packageName, string productId, string purchaseToken, string accountId)
         {
             if (!Guid.TryParseExact(purchaseToken, "N", out _) || !File.Exists(Path.Combine(folder, purchaseToken)))
             {
                 return false;
             }
             Dictionary<string, string> purchase = JsonSerializer.Deserialize<Dictionary<string, string>>(File.ReadAllText(Path.Combine(folder, purchaseToken)));
-            return purchase["orderId"] == orderId && purchase["packageName"] == packageName && purchase["productId"] == productId;
+            return purchase["orderId"] == orderId && purchase["packageName"] == packageName && purchase["productId"] == productId
+                && purchase["obfuscatedAccountId"] == accountId;
+        }
+
+        /// <summary>Consumes a purchase the server credited: the store keeps it no more, so no later server credits it again.</summary>
+        public static void Consume(string purchaseToken)
+        {
+            File.Delete(Path.Combine(folder, purchaseToken));
         }
     }
 
