@@ -9,6 +9,8 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_FreeGame_Select_SlotsPiggyBanker request, MP2C_FreeGame_Select_SlotsPiggyBanker response)
 		{
 			response.State = SlotsGame1.PigBank.ChooseFreeGames(session.Server, session.AccountId)? 0 : 1;
+			// A choice made is play (the idle time starts again).
+			session.Server.TakeBet(session.Server.PlayerOf(session), 0);
 		}
 	}
 }

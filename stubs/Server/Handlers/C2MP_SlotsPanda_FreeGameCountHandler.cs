@@ -9,6 +9,8 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_SlotsPanda_FreeGameCount request, MP2C_SlotsPanda_FreeGameCount response)
 		{
 			response.State = SlotsGame1.PANDA.TurnTable(session.Server, session.AccountId, out int scatters, out int count)? 0 : 1;
+			// A choice made is play (the idle time starts again).
+			session.Server.TakeBet(session.Server.PlayerOf(session), 0);
 			response.Scater = scatters;
 			response.Num = count;
 		}

@@ -6,7 +6,7 @@
 // by SlotsFFFHelper's own pays), each paying the bet times the plain pay table below (the client
 // reads none). Free games, dragon picks, turntables and bonus games are kept per account until
 // played, and their wins paid when the round ends, as the client credits them; a free game played
-// or a feature chosen is play (the idle time starts again). DFDC, DFDC_2 and
+// is play (the idle time starts again), and so is a feature chosen (its handler). DFDC, DFDC_2 and
 // PigBank keep jackpot pools per bet, fed by 1 % of each stake. Rounds and pools are each server's own (GameServer).
 using System;
 using System.Collections.Generic;
@@ -198,7 +198,6 @@ namespace Server
 			round.Pending = false;
 			round.LongType = longType;
 			round.Total += this.FreeGameTimes(longType);
-			server.TakeBet(server.LobbyPlayerOf(accountId), 0);
 			return true;
 		}
 
@@ -222,7 +221,6 @@ namespace Server
 			count = small[Random.Next(small.Count)] * big[Random.Next(big.Count)];
 			round.Total += count;
 			round.Pending = false;
-			server.TakeBet(server.LobbyPlayerOf(accountId), 0);
 			return true;
 		}
 
@@ -256,7 +254,6 @@ namespace Server
 			}
 			round.Pending = false;
 			round.Total += SlotsPigBankHelper.Calculate(round.Last).FreeGameCount;
-			server.TakeBet(server.LobbyPlayerOf(accountId), 0);
 			return true;
 		}
 
