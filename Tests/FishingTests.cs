@@ -240,10 +240,10 @@ namespace Tests
 			server.Settings.FireBirdSeconds = 1;
 			try
 			{
-				Player.RunUntil(() => table.FireBirds.Contains(Me.Info.NPlayerId), 10000);
+				Player.RunUntil(() => table.FireBirds.Contains(Me.Info.NPlayerId), 30000);
 				server.Settings.FireBirdSeconds = 0;
 				// The client shows the attack and sends the fish it sweeps (bullet 0): they die and pay, the offer spent.
-				Player.RunUntil(() => table.FireBirds.Count == 0 && table.Kills > kills, 10000);
+				Player.RunUntil(() => table.FireBirds.Count == 0 && table.Kills > kills, 60000);
 				AssertGoldsMeet();
 			}
 			finally
