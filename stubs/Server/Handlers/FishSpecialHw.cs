@@ -92,7 +92,8 @@ namespace Server
 			long main = die.Fishes[0].Gold;
 			if (configId >= 18)
 			{
-				die.Dragon = new M_Dragon_Die();
+				// The broach crab's strikes (FishSpecialCannons.cs) are already there.
+				die.Dragon = die.Dragon ?? new M_Dragon_Die();
 				die.AwardNoticeId = ++this.awardNoticeIds;
 			}
 			if (configId >= 20 && configId <= 40)
