@@ -235,20 +235,13 @@ namespace Tests
 		{
 			EnterGame("Fish_Jurassic");
 			FishTable table = server.FishTableOf(Me);
-			int kills = table.Kills;
-			server.Settings.FireBirdSeconds = 1;
-			try
-			{
-				Player.RunUntil(() => table.FireBirds.Contains(Me.Info.NPlayerId), 30000);
-				server.Settings.FireBirdSeconds = 0;
-				// The client shows the attack and sends the fish it sweeps (bullet 0): they die and pay, the offer spent.
-				Player.RunUntil(() => table.FireBirds.Count == 0 && table.Kills > kills, 60000);
-				AssertGoldsMeet();
-			}
-			finally
-			{
-				server.Settings.FireBirdSeconds = 180;
-			}
+			int kills = table.Kills, turns = table.FireBirdTurns;
+			// The attack is due (its time long past): offered once, the next one FireBirdSeconds later.
+			table.FireBirdAt = 0;
+			Player.RunUntil(() => table.FireBirdTurns > turns, 30000);
+			// The client shows the attack and sends the fish it sweeps (bullet 0): they die and pay, the offer spent.
+			Player.RunUntil(() => table.FireBirds.Count == 0 && table.Kills > kills, 60000);
+			AssertGoldsMeet();
 		}
 
 		[Fact]
