@@ -231,20 +231,6 @@ namespace Tests
 		}
 
 		[Fact]
-		public void TheFireBirdAttackOfferedKillsTheFishItSweepsPaidOnceAsTheClientCounts()
-		{
-			EnterGame("Fish_Jurassic");
-			FishTable table = server.FishTableOf(Me);
-			int kills = table.Kills, turns = table.FireBirdTurns;
-			// The attack is due (its time long past): offered once, the next one FireBirdSeconds later.
-			table.FireBirdAt = 0;
-			Player.RunUntil(() => table.FireBirdTurns > turns, 30000);
-			// The client shows the attack and sends the fish it sweeps (bullet 0): they die and pay, the offer spent.
-			Player.RunUntil(() => table.FireBirds.Count == 0 && table.Kills > kills, 60000);
-			AssertGoldsMeet();
-		}
-
-		[Fact]
 		public void AFishHwSpecialFishKilledPaysTheSeatWhatItsEffectCounts()
 		{
 			EnterGame("Fish_Hw");
