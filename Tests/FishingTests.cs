@@ -132,8 +132,9 @@ namespace Tests
 			UnityEngine.Input.Touch(UnityEngine.Vector3.zero, 0);
 			Player.RunUntil(() => table.Bullets.Count == 0, 30000);
 
-			// The client keeps the server's gold once the coins have flown.
-			Player.RunUntil(() => (long) self.InfoInGameUser.PlayerData.Gold == Me.Info.NGold, 10000);
+			// The client keeps the server's gold once the coins have flown (and a boss hit has played its award).
+			Player.RunUntil(() => self.IsCanFire && !self.InfoInGameUser.isBossGameBlockState, 60000);
+			AssertGoldsMeet();
 		}
 
 		[Fact]
@@ -361,43 +362,98 @@ namespace Tests
 			Press("ui_ingame_tools/child/Container/tweener/skills/auto_skill/button");
 			Assert.Equal(ELockMode.InputLock, Self.InfoInGameUser.LockMode);
 			Assert.False(Self.InfoInGameUser.IsAutoFireOpen);
-			FishLockComponent locks = Self.GetComponent<FishLockComponent>();
-			UnityEngine.Camera camera = UnityEngine.GameObject.FindGameObjectWithTag("MainCamera").GetComponent<UnityEngine.Camera>();
 
 			// The empty sea: nothing to lock.
 			UnityEngine.Input.Touch(new UnityEngine.Vector3(5, 5, 0), 0.05f);
 			Player.Frames(3);
-			Assert.Null(locks.LockedFish);
+			Assert.Null(Self.GetComponent<FishLockComponent>().LockedFish);
 
-			// A tap locks the fish under it: the card fish tapped, or one that swims in front of it; then another tap.
+			// A tap locks the card fish, shot at until it dies.
+			TapAndShoot(22, _ => me.Owed.Exists(o => o.Game.Type == (int) ESmallGameType.ScratchCard));
+
+			PlaySmallGames(me);
+			AssertGoldsMeet();
+		}
+
+		/// <summary>
+		/// In the input lock, taps a fish of the kind (or one that swims in front of it) until one of the kind is locked,
+		/// then taps it a shot at a time (no shot left flying to hit another fish) until done (with the fish locked).
+		/// </summary>
+		private static void TapAndShoot(int kind, Func<long, bool> done)
+		{
+			FishLockComponent locks = Self.GetComponent<FishLockComponent>();
+			UnityEngine.Camera camera = UnityEngine.GameObject.FindGameObjectWithTag("MainCamera").GetComponent<UnityEngine.Camera>();
 			FishComponent fish = ETHotfix.Game.Scene.GetComponent<FishComponent>();
 			UserCanonComponent cannon = Self.CannonShow.GetComponent<UserCanonComponent>();
 			FishTable table = server.FishTableOf(Me);
 			Stopwatch clock = Stopwatch.StartNew();
-			while (locks.LockedFish?.FishInfo.FishBase.Id != 20)
+			while (locks.LockedFish?.FishInfo?.FishBase.Id != kind)
 			{
-				Assert.True(clock.ElapsedMilliseconds < 60000, "no card fish locked");
-				ETHotfix.Fish card = null;
-				Player.RunUntil(() => (card = fish.GetActiveFishIdsByType(20).Select(fish.GetActiveFish).FirstOrDefault(f => f.IsCanLock(cannon.FirePos))) != null, 60000);
-				UnityEngine.Vector3 tap = camera.WorldToScreenPoint(card.Transform.position);
+				Assert.True(clock.ElapsedMilliseconds < 120000, $"no fish {kind} locked");
+				ETHotfix.Fish target = null;
+				Player.RunUntil(() => (target = fish.GetActiveFishIdsByType(kind).Select(fish.GetActiveFish).FirstOrDefault(f => f.IsCanLock(cannon.FirePos))) != null, 120000);
+				UnityEngine.Vector3 tap = camera.WorldToScreenPoint(target.Transform.position);
 				UnityEngine.Input.Touch(tap, 0.05f);
 				Player.RunUntil(() => locks.LockedFish != null, 2000);
 				UnityEngine.Vector3 locked = camera.WorldToScreenPoint(locks.LockedFish.Transform.position);
 				Assert.True(Math.Abs(locked.x - tap.x) < 60 && Math.Abs(locked.y - tap.y) < 60, $"{locked} locked, {tap} tapped");
 				Player.RunUntil(() => !UnityEngine.Input.GetMouseButton(0) && table.Bullets.Count == 0, 10000);
 			}
-			// Tapped again and again, a shot at a time, the locked fish is shot at until it dies (no shot left flying to
-			// hit another fish).
+			long id = locks.LockedFish.FishInfo.FishInstanceID;
 			Player.RunUntil(() =>
 			{
-				if (locks.LockedFish != null && !UnityEngine.Input.GetMouseButton(0) && table.Bullets.Count == 0)
+				if (locks.LockedFish != null && Self.IsCanFire && !UnityEngine.Input.GetMouseButton(0) && table.Bullets.Count == 0)
 				{
 					UnityEngine.Input.Touch(camera.WorldToScreenPoint(locks.LockedFish.Transform.position), 0.05f);
 				}
-				return me.Owed.Exists(o => o.Game.Type == (int) ESmallGameType.ScratchCard);
-			}, 30000);
+				return done(id);
+			}, 60000);
+		}
 
-			PlaySmallGames(me);
+		/// <summary>
+		/// The king fish (one the lock screens do not name) tapped in the input lock and shot until the server has killed
+		/// it: the client plays its death with the fish of its line (FishType 3), and the seat's gold comes to the server's.
+		/// </summary>
+		[Fact]
+		public void TheKingFishDiesWithItsLineAndTheSeatsGoldIsTheServers()
+		{
+			EnterGame("Fish_Jurassic");
+			Press("ui_ingame_tools/child/Input_Lock_skill/button");
+			Press("ui_ingame_tools/child/Container/tweener/skills/auto_skill/button");
+			FishTable table = server.FishTableOf(Me);
+			TapAndShoot(31, id => !table.Fish.ContainsKey(id));
+			Player.RunUntil(() => Self.IsCanFire && !Self.InfoInGameUser.isBossGameBlockState, 60000);
+			AssertGoldsMeet();
+		}
+
+		/// <summary>
+		/// Paths of the special fish of the games but Hw: the SSS lock screen's fish locked and shot until the server has
+		/// killed it; the client plays its death (the kill fish with the fish it lists, the golden peacock, the rainbow
+		/// phoenix's death after its feathers), and the seat's gold comes to the server's.
+		/// </summary>
+		[Theory]
+		[InlineData("type9", 23)]
+		[InlineData("type5", 20)]
+		[InlineData("type10", 21)]
+		public void TheLockScreensSpecialFishDieWithTheirEffectAndTheSeatsGoldIsTheServers(string type, int kind)
+		{
+			EnterGame("Fish_SSS");
+			FishTable table = server.FishTableOf(Me);
+			string skills = "ui_ingame_cannon/left_bottom/show/user_skill/";
+			Press(skills + "suoding/suoding/lock/button");
+			Player.RunUntil(() => Shown("ui_lock_skill_select_fourBeast/child/" + type), 5000);
+			Press("ui_lock_skill_select_fourBeast/child/" + type);
+			string auto = skills + "atuoFire/button";
+			Press(auto);
+			FishLockComponent locks = Self.GetComponent<FishLockComponent>();
+			long id = 0;
+			Player.RunUntil(() =>
+			{
+				id = id == 0 && locks.LockedFish?.FishInfo.FishBase.Id == kind ? locks.LockedFish.FishInfo.FishInstanceID : id;
+				return id != 0 && !table.Fish.ContainsKey(id);
+			}, 150000);
+			Press(auto);
+			Player.RunUntil(() => Self.IsCanFire && !Self.InfoInGameUser.isBossGameBlockState, 60000);
 			AssertGoldsMeet();
 		}
 

@@ -19,7 +19,7 @@ namespace Server
 			FishTable table = session.Server.FishTableOf(player);
 			if (table.Bullets.Remove((player.Info.NPlayerId, message.BulletId), out int rate))
 			{
-				session.Server.HitFish(session, message.MainFishId, rate, rate);
+				session.Server.HitFish(session, message.MainFishId, rate, rate, message.AuxiliaryFish);
 			}
 		}
 	}

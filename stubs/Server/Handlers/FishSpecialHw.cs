@@ -29,24 +29,6 @@ namespace Server
 		/// <summary>The first of the paths the zombie stands on (ZombieFishComponent: its spot is the path less 701).</summary>
 		public const int ZombiePaths = 701;
 
-		private long awardNoticeIds;
-
-		/// <summary>The fish id of the boss intro (M2C_Fish_BossComming) the game's fish comes after; 0 for none.</summary>
-		public static int BossComingOf(string game, long configId)
-		{
-			if (game != "Hw")
-			{
-				return 0;
-			}
-			switch ((FormationFishType) configId)
-			{
-				case FormationFishType.ZombieFish: return 70;
-				case FormationFishType.BullFish: return 80;
-				case FormationFishType.GoldenWealthFish: return 1000;
-				default: return 0;
-			}
-		}
-
 		/// <summary>The kinds of fish the Fish_Hw tables have had, beyond their plain fish (table id: count).</summary>
 		private readonly Dictionary<long, int> hwKinds = new Dictionary<long, int>();
 

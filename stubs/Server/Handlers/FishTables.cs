@@ -135,7 +135,7 @@ namespace Server
 				Dictionary<string, long> kind = this.KindOf(name, tableId, fish, index, n);
 				List<Dictionary<string, long>> kindPaths = PathsOf(name, kind["Id"], paths);
 				Dictionary<string, long> path = kindPaths[(int) (index % kindPaths.Count)];
-				long comes = BossComingOf(name, kind["Id"]) == 0 ? 0 : this.Settings.BossCommingSeconds * 10000000L;
+				long comes = BossIntroOf(GameOfRoom(RoomOfGameMap((int) (tableId / 10000))), (int) kind["Id"]) == 0 ? 0 : this.Settings.BossCommingSeconds * 10000000L;
 				M_FishLine line = new M_FishLine
 				{
 					Id = index, PathId = (int) path["Id"], Offset = "0_0_0|-80_0_0|-160_0_0", CreateTime = now + comes,
@@ -146,7 +146,9 @@ namespace Server
 					long id = this.fishIds++;
 					int configId = (int) kind["Id"];
 					int rate = (int) kind["rate"];
-					line.Fishes.Add(new M_FishPro { Id = id, ConfigId = configId, Odds = rate });
+					M_FishPro pro = new M_FishPro { Id = id, ConfigId = configId, Odds = rate };
+					this.NewSpecialFish(pro);
+					line.Fishes.Add(pro);
 					table.Fish[id] = (configId, rate, kind.TryGetValue("fishArrayType", out long arrayType) ? (int) arrayType : 0);
 				}
 				table.Lines.Add(line);
@@ -200,14 +202,14 @@ namespace Server
 			}
 			M2C_FishLines push = new M2C_FishLines();
 			push.Lines.AddRange(this.NewFishLines(tableId, FishLinesEach));
-			string game = FishTablesOf(GameOfRoom(RoomOfGameMap((int) (tableId / 10000))));
+			int game = GameOfRoom(RoomOfGameMap((int) (tableId / 10000)));
 			foreach (ServerSession session in sessions)
 			{
 				foreach (M_FishLine line in push.Lines)
 				{
-					if (BossComingOf(game, line.Fishes[0].ConfigId) != 0)
+					if (BossIntroOf(game, line.Fishes[0].ConfigId) != 0)
 					{
-						session.Send(new M2C_Fish_BossComming { FishId = BossComingOf(game, line.Fishes[0].ConfigId) });
+						session.Send(new M2C_Fish_BossComming { FishId = BossIntroOf(game, line.Fishes[0].ConfigId) });
 					}
 				}
 				session.Send(push);
@@ -262,11 +264,11 @@ namespace Server
 
 		/// <summary>
 		/// A hit of the player's on a fish, its cost already taken: the fish dies and pays the cost times its
-		/// rate (or gives the more that FishSmallGames.cs and FishSpecialCannons.cs tell); the player and the
-		/// others at the table are told (M2C_FishDie). A fish not alive gives nothing, nor does a cannon's fish while the
-		/// player holds a cannon.
+		/// rate (or gives the more that FishSmallGames.cs, FishSpecialCannons.cs, FishSpecialHw.cs and FishSpecialCommon.cs
+		/// tell, with the fish the client lists to die with it); the player and the others at the table are told
+		/// (M2C_FishDie). A fish not alive gives nothing, nor does a cannon's fish while the player holds a cannon.
 		/// </summary>
-		public void HitFish(ServerSession session, long fishId, int rate, long cost)
+		public void HitFish(ServerSession session, long fishId, int rate, long cost, IList<long> auxiliary = null)
 		{
 			LobbyPlayer player = this.PlayerOf(session);
 			FishTable table = this.FishTableOf(player);
@@ -281,13 +283,15 @@ namespace Server
 			};
 			die.Fishes.Add(new M_FishDieGold { Id = fishId, Gold = gold });
 			this.GiveSpecialCannon(player, fishId, fish.ConfigId, rate, die);
-			if (!this.GiveSmallGame(player, fish.ConfigId, fish.ArrayType, rate, die))
+			if (!(this.SpecialDeath(player, table, fishId, rate, cost, die, auxiliary) ?? this.GiveSmallGame(player, fish.ConfigId, fish.ArrayType, rate, die)))
 			{
 				table.Fish.Remove(fishId);
 			}
 			this.GiveHwSpecial(player, table, fish, rate, cost, die);
 			++table.Kills;
-			this.PayWin(player, cost, die.SumGold);
+			// What the fish killed give (a golden peacock killed with another fish is paid apart from SumGold; the
+			// lightning dragon's Fishes hold its gold at rate 1).
+			this.PayWin(player, cost, System.Math.Max(die.SumGold, System.Linq.Enumerable.Sum(die.Fishes, f => f.Gold)));
 			session.Send(die);
 			this.SendToOthersAtTable(player, die);
 		}
