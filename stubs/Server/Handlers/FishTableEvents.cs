@@ -5,7 +5,11 @@
 // next of its players in turn (M2C_HNG, to that player only; not in Fish_Hw, whose scene has no fire
 // bird): its client sends the attack as a C2M_HitFish of bullet 0 listing the fish it sweeps, which
 // are killed and paid at the player's cannon rate times their own (M2C_FishDie FishType FirePhoenix,
-// to the table), once an offer; a player not offered the attack gets nothing.
+// to the table), once an offer; a player not offered the attack gets nothing. The client shows one
+// attack a seat and counts the gold of the last sweep told when its bird has flown (HuoniaoShowComponent),
+// so a player is offered no other attack while one is on its screen: until its sweep's award notice
+// comes back (C2MAP_AwardNotice_Ack, once the gold is counted), or, for a sweep that paid nothing, its
+// turn FireBirdSeconds later; a player sitting down again has none on its screen.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,8 +26,8 @@ namespace Server
 		/// <summary>When the last tide came and the last fire-bird attack was offered (ticks).</summary>
 		public long TideAt, FireBirdAt;
 
-		/// <summary>The fire-bird attacks offered and not sent yet: the players' ids.</summary>
-		public readonly HashSet<long> FireBirds = new HashSet<long>();
+		/// <summary>The fire-bird attacks on the players' screens: their ids, with their sweep's award notice (0 until it is sent).</summary>
+		public readonly Dictionary<long, long> FireBirds = new Dictionary<long, long>();
 
 		/// <summary>The fire-bird attacks offered at the table, whose count picks the next player's turn.</summary>
 		public int FireBirdTurns;
@@ -80,11 +84,16 @@ namespace Server
 			if (this.Settings.FireBirdSeconds > 0 && now - table.FireBirdAt >= TimeSpan.TicksPerSecond * this.Settings.FireBirdSeconds
 					&& GameOfRoom(RoomOfGameMap((int) (tableId / 10000))) != (int) EServerGameId.Fish_Hw)
 			{
-				table.FireBirdAt = now;
-				ServerSession session = sessions[table.FireBirdTurns++ % sessions.Count];
-				table.FireBirds.Add(session.AccountId);
-				this.Say($"table {tableId}: the fire-bird attack offered to {session.AccountId}");
-				session.Send(new M2C_HNG());
+				ServerSession session = Enumerable.Range(table.FireBirdTurns, sessions.Count).Select(turn => sessions[turn % sessions.Count])
+						.FirstOrDefault(next => !table.FireBirds.ContainsKey(next.AccountId));
+				if (session != null)
+				{
+					table.FireBirdAt = now;
+					table.FireBirdTurns++;
+					table.FireBirds[session.AccountId] = 0;
+					this.Say($"table {tableId}: the fire-bird attack offered to {session.AccountId}");
+					session.Send(new M2C_HNG());
+				}
 			}
 		}
 
@@ -97,7 +106,7 @@ namespace Server
 		{
 			LobbyPlayer player = this.PlayerOf(session);
 			FishTable table = this.FishTableOf(player);
-			if (!table.FireBirds.Remove(player.Info.NPlayerId))
+			if (!table.FireBirds.TryGetValue(player.Info.NPlayerId, out long notice) || notice != 0)
 			{
 				return false;
 			}
@@ -112,11 +121,28 @@ namespace Server
 					++table.Kills;
 				}
 			}
+			if (die.SumGold > 0)
+			{
+				table.FireBirds[player.Info.NPlayerId] = die.AwardNoticeId = ++this.awardNoticeIds;
+			}
+			else
+			{
+				table.FireBirds.Remove(player.Info.NPlayerId);
+			}
 			this.PayWin(player, 0, die.SumGold);
 			this.Say($"{player.Info.NPlayerId}: the fire bird killed {die.Fishes.Count} fish for {die.SumGold}, gold {player.Info.NGold}");
 			session.Send(die);
 			this.SendToOthersAtTable(player, die);
 			return true;
+		}
+
+		/// <summary>An award shown to its end (C2MAP_AwardNotice_Ack): a fire-bird sweep's ends the attack on the player's screen.</summary>
+		public void AwardAcknowledged(LobbyPlayer player, long notice)
+		{
+			if (player.TableId != 0 && this.FishTableOf(player).FireBirds.TryGetValue(player.Info.NPlayerId, out long sweep) && sweep == notice)
+			{
+				this.FishTableOf(player).FireBirds.Remove(player.Info.NPlayerId);
+			}
 		}
 	}
 }

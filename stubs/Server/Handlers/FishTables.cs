@@ -174,6 +174,7 @@ namespace Server
 		{
 			FishTable table = this.FishTableOf(player);
 			table.Entered.Add(player.Info.NPlayerId);
+			table.FireBirds.Remove(player.Info.NPlayerId);
 			if (table.LineTimer == null)
 			{
 				long tableId = player.TableId;
