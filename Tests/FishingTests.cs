@@ -232,6 +232,25 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheFireBirdAttackKillsTheFishItSweepsPaidAsTheClientCountsOneOnTheScreenAtATime()
+		{
+			EnterGame("Fish_Jurassic");
+			FishTable table = server.FishTableOf(Me);
+			FishComponent fish = ETHotfix.Game.Scene.GetComponent<FishComponent>();
+			EPlayerPosition seat = ETHotfix.Game.Scene.GetComponent<PlayerComponent>().SelfPos;
+			int kills = table.Kills, turns = table.FireBirdTurns;
+			// Fish swim where the seat's bird sweeps; the attack is made due (its time long past): offered, its sweep paid.
+			Player.RunUntil(() => (seat == EPlayerPosition.left_bottom || seat == EPlayerPosition.right_up
+					? fish.GetActiveFishIdsByHuoniaogong_1_3() : fish.GetActiveFishIdsByHuoniaogong_2_4()).Any(), 30000);
+			table.FireBirdAt = 0;
+			Player.RunUntil(() => table.Kills > kills, 60000);
+			// Due again while that sweep is on the screen: offered only once its gold is counted, then it ends too.
+			table.FireBirdAt = 0;
+			Player.RunUntil(() => table.FireBirdTurns > turns + 1 && table.FireBirds.Count == 0, 60000);
+			AssertGoldsMeet();
+		}
+
+		[Fact]
 		public void AFishHwSpecialFishKilledPaysTheSeatWhatItsEffectCounts()
 		{
 			EnterGame("Fish_Hw");
