@@ -6,7 +6,7 @@
 //   the fish of its line still alive (Fishes, each with its gold);
 // - the compose fish (Compose) and the kill fish 23/24 (KillFish): the fish the client lists with the
 //   hit (C2M_HitFish.AuxiliaryFish) die with it and are paid, if alive and of the kind the client
-//   picks them by (the compose column's fish; fish an area effect can kill);
+//   picks them by (the compose column's fish, each told in a death of its own; fish an area effect can kill);
 // - the SSS beast (50): its line holds its four pillars (M_FishPro.State, 1 standing); each hit while
 //   one stands drops it (Ss: the pillar, the pillars left, its gold) and raises the beast's odds by
 //   a quarter (M2C_Fish_Odds to the table, read by New_SSSFishComponent); with none left it dies, with
@@ -176,7 +176,15 @@ namespace Server
 						string name = FishTablesOf(GameOfRoom(player.RoomId));
 						long compose = FishRows($"Fish{name}Config.txt").First(row => row["Id"] == configId)["compose"];
 						this.TakeWith(table, die, cost, auxiliary, fish => fish.ConfigId == compose);
-						die.FishType = (int) EGunType.Gun_Points2;
+						// The client pays a FishType-2 death's SumGold once for each fish it lists: each fish taken dies on its own.
+						foreach (M_FishDieGold taken in die.Fishes.Skip(1))
+						{
+							M2C_FishDie own = new M2C_FishDie { MainFishId = taken.Id, PlayerId = die.PlayerId, SumGold = taken.Gold, Pb1B1 = rate };
+							own.Fishes.Add(taken);
+							this.GateSessionOf(player.Info.NPlayerId)?.Send(own);
+							this.SendToOthersAtTable(player, own);
+						}
+						die.SumGold = die.Fishes[0].Gold;
 						return false;
 					}
 					else if (arrayType == (int) EFishArrayType.KillFish)

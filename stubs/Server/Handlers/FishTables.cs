@@ -107,7 +107,7 @@ namespace Server
 
 		/// <summary>
 		/// New fish lines for the table: count lines, the n-th on path n of the game's paths and with fish of
-		/// kind n of its fish, three fish a line, one behind the other (a boss, fishType 1, alone). The lines and fish gone by drop out.
+		/// kind n of its fish, three fish a line, one behind the other (a boss alone). The lines and fish gone by drop out.
 		/// </summary>
 		public List<M_FishLine> NewFishLines(long tableId, int count)
 		{
@@ -141,7 +141,10 @@ namespace Server
 					Id = index, PathId = (int) path["Id"], Offset = "0_0_0|-80_0_0|-160_0_0", CreateTime = now + comes,
 					EndTime = now + comes + FishLineTicks,
 				};
-				for (int i = 0; i < (kind.TryGetValue("fishType", out long spine) && spine == 1 ? 1 : 3); i++)
+				// A boss (a spine fish, or one of the boss kind) comes alone: the client plays one boss of a kind at a time.
+				bool alone = kind.TryGetValue("fishType", out long spine) && spine == 1
+						|| kind.TryGetValue("fishArrayType", out long array) && array == (long) EFishArrayType.boss;
+				for (int i = 0; i < (alone ? 1 : 3); i++)
 				{
 					long id = this.fishIds++;
 					int configId = (int) kind["Id"];
