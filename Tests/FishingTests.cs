@@ -411,17 +411,20 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// The king fish (one the lock screens do not name) tapped in the input lock and shot until the server has killed
-		/// it: the client plays its death with the fish of its line (FishType 3), and the seat's gold comes to the server's.
+		/// A fish the lock screens do not name tapped in the input lock and shot until the server has killed it: the client
+		/// plays its death (the king fish's with the fish of its line, FishType 3; the lightning dragon's rate steps and
+		/// bursts, a Fish_BNCF boss's), and the seat's gold comes to the server's.
 		/// </summary>
-		[Fact]
-		public void TheKingFishDiesWithItsLineAndTheSeatsGoldIsTheServers()
+		[Theory]
+		[InlineData("Fish_Jurassic", 31)]
+		[InlineData("Fish_BNCF", 58)]
+		public void AFishTappedInTheInputLockPlaysItsDeathAndTheSeatsGoldIsTheServers(string game, int kind)
 		{
-			EnterGame("Fish_Jurassic");
+			EnterGame(game);
 			Press("ui_ingame_tools/child/Input_Lock_skill/button");
 			Press("ui_ingame_tools/child/Container/tweener/skills/auto_skill/button");
 			FishTable table = server.FishTableOf(Me);
-			TapAndShoot(31, id => !table.Fish.ContainsKey(id));
+			TapAndShoot(kind, id => !table.Fish.ContainsKey(id));
 			Player.RunUntil(() => Self.IsCanFire && !Self.InfoInGameUser.isBossGameBlockState, 60000);
 			AssertGoldsMeet();
 		}

@@ -123,7 +123,7 @@ namespace Server
 					return true;
 				case FormationFishType.InvasionSSSBoss:
 					this.pillars.Remove(fishId);
-					this.TakeWith(table, die, cost, auxiliary, CanBoomDie);
+					this.TakeWith(table, die, cost, auxiliary, CanBoomDie, GameOfRoom(player.RoomId) == (int) EServerGameId.Fish_SSS);
 					break;
 				case FormationFishType.XiFangLongBoss:
 				case FormationFishType.FireDragonBoss:
@@ -189,7 +189,7 @@ namespace Server
 					}
 					else if (arrayType == (int) EFishArrayType.KillFish)
 					{
-						this.TakeWith(table, die, cost, auxiliary, CanBoomDie);
+						this.TakeWith(table, die, cost, auxiliary, CanBoomDie, configId == 23);
 					}
 					else
 					{
@@ -210,9 +210,10 @@ namespace Server
 
 		/// <summary>
 		/// The fish listed that are alive and may die with the main fish: killed, each paid cost times its rate, in the death;
-		/// a golden peacock's gold is left out of SumGold, as the kill's client adds it apart (JinYingFishDie).
+		/// a golden peacock's gold is left out of SumGold where the kill's client adds it apart (peacockApart: JinYingFishDie
+		/// with its wheel, the kill fish 23's and Fish_SSS's beast's; the mechanical bird's shows it in its SumGold).
 		/// </summary>
-		private void TakeWith(FishTable table, M2C_FishDie die, long cost, IList<long> ids, System.Func<(int ConfigId, int Rate, int ArrayType), bool> may)
+		private void TakeWith(FishTable table, M2C_FishDie die, long cost, IList<long> ids, System.Func<(int ConfigId, int Rate, int ArrayType), bool> may, bool peacockApart = false)
 		{
 			foreach (long id in ids ?? new List<long>())
 			{
@@ -222,7 +223,7 @@ namespace Server
 					table.Fish.Remove(id);
 					long gold = cost * fish.Rate;
 					die.Fishes.Add(new M_FishDieGold { Id = id, Gold = gold });
-					die.SumGold += fish.ConfigId == (int) FormationFishType.GoldenPeacockBoss ? 0 : gold;
+					die.SumGold += peacockApart && fish.ConfigId == (int) FormationFishType.GoldenPeacockBoss ? 0 : gold;
 				}
 			}
 		}
