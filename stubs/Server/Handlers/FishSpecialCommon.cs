@@ -6,11 +6,11 @@
 //   the fish of its line still alive (Fishes, each with its gold);
 // - the compose fish (Compose) and the kill fish 23/24 (KillFish): the fish the client lists with the
 //   hit (C2M_HitFish.AuxiliaryFish) die with it and are paid, if alive and of the kind the client
-//   picks them by (the compose column's fish; fish an area effect can kill);
+//   picks them by (the compose column's fish, each a death of its own; fish an area effect can kill);
 // - the SSS beast (50): its line holds its four pillars (M_FishPro.State, 1 standing); each hit while
 //   one stands drops it (Ss: the pillar, the pillars left, its gold) and raises the beast's odds by
-//   a quarter (M2C_Fish_Odds to the table, read by New_SSSFishComponent); with none left it dies, with
-//   every fish the client lists (its kill-all);
+//   a quarter (M2C_Fish_Odds to the table, read by New_SSSFishComponent); with none left it dies, in
+//   Fish_SSS with every fish the client lists (its kill-all);
 // - the bosses with rounds (56-62, 70): Dragon, the rounds of coins (FishCoinConfig ids) whose rates
 //   add up to the boss's rate, three rounds; the western dragon's hit places (NormalIndex), the
 //   lightning dragon's four rate steps (NormalIndex, 1 plus them its rate; Fishes[0] the gold of rate 1);
@@ -123,7 +123,8 @@ namespace Server
 					return true;
 				case FormationFishType.InvasionSSSBoss:
 					this.pillars.Remove(fishId);
-					this.TakeWith(table, die, cost, auxiliary, CanBoomDie);
+					// Fish_SSS's beast (SSSFishComponent) kills the fish listed; the other games' (New_SSSFishComponent) none.
+					this.TakeWith(table, die, cost, GameOfRoom(player.RoomId) == (int) EServerGameId.Fish_SSS ? auxiliary : null, CanBoomDie);
 					break;
 				case FormationFishType.XiFangLongBoss:
 				case FormationFishType.FireDragonBoss:
@@ -175,8 +176,12 @@ namespace Server
 					{
 						string name = FishTablesOf(GameOfRoom(player.RoomId));
 						long compose = FishRows($"Fish{name}Config.txt").First(row => row["Id"] == configId)["compose"];
-						this.TakeWith(table, die, cost, auxiliary, fish => fish.ConfigId == compose);
-						die.FishType = (int) EGunType.Gun_Points2;
+						// Each listed fish of its kind dies as a hit of its own (a death of FishType 2 would pay its SumGold
+						// once for each fish it lists).
+						foreach (long id in (auxiliary ?? new List<long>()).Where(id => table.Fish.TryGetValue(id, out var fish) && fish.ConfigId == compose))
+						{
+							this.HitFish(this.GateSessionOf(player.Info.NPlayerId), id, rate, cost);
+						}
 						return false;
 					}
 					else if (arrayType == (int) EFishArrayType.KillFish)
@@ -202,19 +207,22 @@ namespace Server
 
 		/// <summary>
 		/// The fish listed that are alive and may die with the main fish: killed, each paid cost times its rate, in the death;
-		/// a golden peacock's gold is left out of SumGold, as the kill's client adds it apart (JinYingFishDie).
+		/// one golden peacock at most, as the kill's client plays one (its gold is left out of SumGold where that client adds
+		/// it apart, JinYingFishDie with its wheel: all but the jixieniao's).
 		/// </summary>
 		private void TakeWith(FishTable table, M2C_FishDie die, long cost, IList<long> ids, System.Func<(int ConfigId, int Rate, int ArrayType), bool> may)
 		{
+			bool apart = table.Fish[die.MainFishId].ConfigId != (int) EFishType.X_jixieniao, peacock = false;
 			foreach (long id in ids ?? new List<long>())
 			{
 				if (id != die.MainFishId && table.Fish.TryGetValue(id, out (int ConfigId, int Rate, int ArrayType) fish) && may(fish)
-						&& !die.Fishes.Any(f => f.Id == id))
+						&& !die.Fishes.Any(f => f.Id == id) && !(peacock && fish.ConfigId == (int) FormationFishType.GoldenPeacockBoss))
 				{
 					table.Fish.Remove(id);
 					long gold = cost * fish.Rate;
+					peacock |= fish.ConfigId == (int) FormationFishType.GoldenPeacockBoss;
 					die.Fishes.Add(new M_FishDieGold { Id = id, Gold = gold });
-					die.SumGold += fish.ConfigId == (int) FormationFishType.GoldenPeacockBoss ? 0 : gold;
+					die.SumGold += apart && fish.ConfigId == (int) FormationFishType.GoldenPeacockBoss ? 0 : gold;
 				}
 			}
 		}

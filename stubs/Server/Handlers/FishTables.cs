@@ -8,6 +8,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Threading;
 using ETHotfix;
 using ETModel;
@@ -157,7 +158,10 @@ namespace Server
 			return lines;
 		}
 
-		/// <summary>The lines on screen at the table as a player sits down: new ones where none is left.</summary>
+		/// <summary>
+		/// The lines on screen at the table as a player sits down: new ones where none is left. A fish killed goes as id 0,
+		/// which the client leaves out (the others keep their places in the line).
+		/// </summary>
 		public List<M_FishLine> FishLinesOnScreen(LobbyPlayer player)
 		{
 			FishTable table = this.FishTableOf(player);
@@ -166,7 +170,12 @@ namespace Server
 			{
 				this.NewFishLines(player.TableId, FishLinesEach);
 			}
-			return table.Lines.FindAll(line => line.EndTime >= now);
+			List<M_FishLine> lines = table.Lines.FindAll(line => line.EndTime >= now).ConvertAll(MessageHelper.Clone);
+			foreach (M_FishPro pro in lines.SelectMany(line => line.Fishes))
+			{
+				pro.Id = table.Fish.ContainsKey(pro.Id) ? pro.Id : 0;
+			}
+			return lines;
 		}
 
 		/// <summary>The player's entry to its table has ended: it is pushed the table's new lines from now on.</summary>
