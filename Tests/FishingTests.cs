@@ -428,11 +428,13 @@ namespace Tests
 
 		/// <summary>
 		/// Paths of the special fish of the games but Hw: the SSS lock screen's fish locked and shot until the server has
-		/// killed it; the client plays its death (the kill fish with the fish it lists, the golden peacock, the rainbow
-		/// phoenix's death after its feathers), and the seat's gold comes to the server's.
+		/// killed it; the client plays its death (the kill fish with the fish it lists, a golden peacock among them paid
+		/// apart or in the wheel's gold, the golden peacock, the rainbow phoenix's death after its feathers), and the
+		/// seat's gold comes to the server's.
 		/// </summary>
 		[Theory]
 		[InlineData("type9", 23)]
+		[InlineData("type8", 24)]
 		[InlineData("type5", 20)]
 		[InlineData("type10", 21)]
 		public void TheLockScreensSpecialFishDieWithTheirEffectAndTheSeatsGoldIsTheServers(string type, int kind)
@@ -447,10 +449,16 @@ namespace Tests
 			Press(auto);
 			FishLockComponent locks = Self.GetComponent<FishLockComponent>();
 			long id = 0;
+			// Killed: gone from the table while its line swims (a fish whose line has ended gives way to the next locked).
 			Player.RunUntil(() =>
 			{
-				id = id == 0 && locks.LockedFish?.FishInfo.FishBase.Id == kind ? locks.LockedFish.FishInfo.FishInstanceID : id;
-				return id != 0 && !table.Fish.ContainsKey(id);
+				long now = DateTime.UtcNow.Ticks;
+				if (id != 0 && table.Lines.Exists(l => l.EndTime >= now && l.Fishes.Any(p => p.Id == id)))
+				{
+					return !table.Fish.ContainsKey(id);
+				}
+				id = locks.LockedFish?.FishInfo.FishBase.Id == kind ? locks.LockedFish.FishInfo.FishInstanceID : 0;
+				return false;
 			}, 150000);
 			Press(auto);
 			Player.RunUntil(() => Self.IsCanFire && !Self.InfoInGameUser.isBossGameBlockState, 60000);
