@@ -43,8 +43,11 @@ namespace Tests
 			if (server == null)
 			{
 				server = Player.NewServer();
-				// New fish lines every three seconds, so that the fish the tests look for come soon.
+				// New fish lines every three seconds, so that the fish the tests look for come soon; no fish tide or fire-bird
+				// attack, which come by the clock (a tide clears the sea, and the seat's gold after a sweep does not always
+				// come to the server's, issue 31), while a test waits at a table.
 				server.Settings.FishLineSeconds = 3;
+				server.Settings.FishTideSeconds = server.Settings.FireBirdSeconds = 0;
 			}
 			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
 			Player.LogInEstablished(server, Account);

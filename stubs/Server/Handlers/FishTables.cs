@@ -292,6 +292,10 @@ namespace Server
 			// What the fish killed give (a golden peacock killed with another fish is paid apart from SumGold; the
 			// lightning dragon's Fishes hold its gold at rate 1).
 			this.PayWin(player, cost, System.Math.Max(die.SumGold, System.Linq.Enumerable.Sum(die.Fishes, f => f.Gold)));
+			if (die.FishType != (int) EGunType.Gun_500 || fish.ConfigId >= (int) FormationFishType.GoldenPheonixBoss)
+			{
+				this.Say($"{player.Info.NPlayerId}: fish {fish.ConfigId} hit at rate {rate}, FishType {die.FishType}, {die.Fishes.Count} fish for {die.SumGold}, gold {player.Info.NGold}");
+			}
 			session.Send(die);
 			this.SendToOthersAtTable(player, die);
 		}
