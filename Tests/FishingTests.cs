@@ -43,8 +43,11 @@ namespace Tests
 			if (server == null)
 			{
 				server = Player.NewServer();
-				// New fish lines every three seconds, so that the fish the tests look for come soon.
+				// New fish lines every three seconds, so that the fish the tests look for come soon; no fish tide (it clears the
+				// sea) and no fire-bird attack by the clock while a test waits at a table: the fire-bird test makes it due.
 				server.Settings.FishLineSeconds = 3;
+				server.Settings.FishTideSeconds = 0;
+				server.Settings.FireBirdSeconds = 3600;
 			}
 			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
 			Player.LogInEstablished(server, Account);
