@@ -48,6 +48,8 @@ namespace Tests
 				server.Settings.FishLineSeconds = 3;
 				server.Settings.FishTideSeconds = 0;
 				server.Settings.FireBirdSeconds = 3600;
+				// No idle kick while a boss's award plays on a busy machine's slow frames (its time is the frames').
+				server.Settings.IdleSeconds = 3600;
 			}
 			Player.RunUntil(() => Scene == SceneType.Login || Scene == SceneType.Lobby, 30000);
 			Player.LogInEstablished(server, Account);
