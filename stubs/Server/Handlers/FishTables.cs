@@ -40,7 +40,7 @@ namespace Server
 
 	public sealed partial class GameServer
 	{
-		/// <summary>How long a fish line stays on screen, in ticks (40 s).</summary>
+		/// <summary>How long a fish line stays on screen, in ticks (40 s); a dragon's, its dragon line's (FishLineTicksOf).</summary>
 		public const long FishLineTicks = 40 * 10000000L;
 
 		/// <summary>The lines a table gets at a time.</summary>
@@ -80,7 +80,7 @@ namespace Server
 			return table;
 		}
 
-		/// <summary>The rows of a game table: each line a JSON object, of which only the numbers asked for are read.</summary>
+		/// <summary>The rows of a game table: each line a JSON object, of which only the numbers asked for (an array's length) are read.</summary>
 		private static List<Dictionary<string, long>> FishRows(string file)
 		{
 			List<Dictionary<string, long>> rows = new List<Dictionary<string, long>>();
@@ -97,6 +97,10 @@ namespace Server
 							if (property.Value.ValueKind == System.Text.Json.JsonValueKind.Number)
 							{
 								row[property.Name] = (long) property.Value.GetDouble();
+							}
+							else if (property.Value.ValueKind == System.Text.Json.JsonValueKind.Array)
+							{
+								row[property.Name] = property.Value.GetArrayLength();
 							}
 						}
 					}
@@ -140,7 +144,7 @@ namespace Server
 				M_FishLine line = new M_FishLine
 				{
 					Id = index, PathId = (int) path["Id"], Offset = "0_0_0|-80_0_0|-160_0_0", CreateTime = now + comes,
-					EndTime = now + comes + FishLineTicks,
+					EndTime = now + comes + FishLineTicksOf(kind["Id"], path["Id"]),
 				};
 				// A boss (a spine fish, or one of the boss kind) comes alone: the client plays one boss of a kind at a time.
 				bool alone = kind.TryGetValue("fishType", out long spine) && spine == 1
@@ -159,6 +163,16 @@ namespace Server
 				lines.Add(line);
 			}
 			return lines;
+		}
+
+		/// <summary>
+		/// How long a line of the fish swims, in ticks: a fire or lightning dragon turns at each point of the
+		/// FishDragonLineConfig row of its path, 13 s or 15 s a point (their components' StartRun); the others FishLineTicks.
+		/// </summary>
+		private static long FishLineTicksOf(long configId, long pathId)
+		{
+			long seconds = configId == (long) FormationFishType.FireDragonBoss ? 13 : configId == (long) FormationFishType.LightningDragonBoss ? 15 : 0;
+			return seconds == 0 ? FishLineTicks : seconds * FishRows("FishDragonLineConfig.txt").Find(row => row["Id"] == pathId)["Points"] * 10000000L;
 		}
 
 		/// <summary>
