@@ -137,7 +137,9 @@ namespace Tests
 			UnityEngine.Input.Touch(UnityEngine.Vector3.zero, 0);
 			Player.RunUntil(() => table.Bullets.Count == 0, 30000);
 
-			// The client keeps the server's gold once the coins have flown (and a boss hit has played its award).
+			// The client keeps the server's gold once the coins have flown (the small games won played, and a boss hit has
+			// played its award).
+			PlaySmallGames(server.FishPlayerOf(Me));
 			Player.RunUntil(() => self.IsCanFire && !self.InfoInGameUser.isBossGameBlockState, 60000);
 			AssertGoldsMeet();
 		}
