@@ -40,9 +40,6 @@ namespace Server
 
 	public sealed partial class GameServer
 	{
-		/// <summary>How long a fish line stays on screen, in ticks (40 s).</summary>
-		public const long FishLineTicks = 40 * 10000000L;
-
 		/// <summary>The lines a table gets at a time.</summary>
 		public const int FishLinesEach = 2;
 
@@ -140,7 +137,8 @@ namespace Server
 				M_FishLine line = new M_FishLine
 				{
 					Id = index, PathId = (int) path["Id"], Offset = "0_0_0|-80_0_0|-160_0_0", CreateTime = now + comes,
-					EndTime = now + comes + FishLineTicks,
+					// It ends when its path's duration has run (the client leaves out a line due to end within 3 s), not after its fish are gone.
+					EndTime = now + comes + path["duration"] * 10000000L,
 				};
 				// A boss (a spine fish, or one of the boss kind) comes alone: the client plays one boss of a kind at a time.
 				bool alone = kind.TryGetValue("fishType", out long spine) && spine == 1
