@@ -40,9 +40,6 @@ namespace Server
 
 	public sealed partial class GameServer
 	{
-		/// <summary>How long a fish line stays on screen, in ticks (40 s); a dragon's, its dragon line's (FishLineTicksOf).</summary>
-		public const long FishLineTicks = 40 * 10000000L;
-
 		/// <summary>The lines a table gets at a time.</summary>
 		public const int FishLinesEach = 2;
 
@@ -144,7 +141,9 @@ namespace Server
 				M_FishLine line = new M_FishLine
 				{
 					Id = index, PathId = (int) path["Id"], Offset = "0_0_0|-80_0_0|-160_0_0", CreateTime = now + comes,
-					EndTime = now + comes + FishLineTicksOf(kind["Id"], path["Id"]),
+					// It ends when its path's duration has run (the client leaves out a line due to end within 3 s), a dragon's when its
+					// dragon line has; not after its fish are gone.
+					EndTime = now + comes + FishLineTicksOf(kind["Id"], path),
 				};
 				// A boss (a spine fish, or one of the boss kind) comes alone: the client plays one boss of a kind at a time.
 				bool alone = kind.TryGetValue("fishType", out long spine) && spine == 1
@@ -167,12 +166,12 @@ namespace Server
 
 		/// <summary>
 		/// How long a line of the fish swims, in ticks: a fire or lightning dragon turns at each point of the
-		/// FishDragonLineConfig row of its path, 13 s or 15 s a point (their components' StartRun); the others FishLineTicks.
+		/// FishDragonLineConfig row of its path, 13 s or 15 s a point (their components' StartRun); the others their path's duration.
 		/// </summary>
-		private static long FishLineTicksOf(long configId, long pathId)
+		private static long FishLineTicksOf(long configId, Dictionary<string, long> path)
 		{
 			long seconds = configId == (long) FormationFishType.FireDragonBoss ? 13 : configId == (long) FormationFishType.LightningDragonBoss ? 15 : 0;
-			return seconds == 0 ? FishLineTicks : seconds * FishRows("FishDragonLineConfig.txt").Find(row => row["Id"] == pathId)["Points"] * 10000000L;
+			return (seconds == 0 ? path["duration"] : seconds * FishRows("FishDragonLineConfig.txt").Find(row => row["Id"] == path["Id"])["Points"]) * 10000000L;
 		}
 
 		/// <summary>
