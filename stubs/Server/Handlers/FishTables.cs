@@ -135,6 +135,14 @@ namespace Server
 			{
 				long index = this.fishLineIds++;
 				Dictionary<string, long> kind = this.KindOf(name, tableId, fish, index, n);
+				// A boss (a spine fish, or one of the boss kind) comes alone, and not while one of its kind swims: the client plays
+				// one boss of a kind at a time (a second death restarts the first's rounds before they pay).
+				bool alone = kind.TryGetValue("fishType", out long spine) && spine == 1
+						|| kind.TryGetValue("fishArrayType", out long array) && array == (long) EFishArrayType.boss;
+				if (alone && table.Fish.Values.Any(swims => swims.ConfigId == kind["Id"]))
+				{
+					continue;
+				}
 				List<Dictionary<string, long>> kindPaths = PathsOf(name, kind["Id"], paths);
 				Dictionary<string, long> path = kindPaths[(int) (index % kindPaths.Count)];
 				long comes = BossIntroOf(GameOfRoom(RoomOfGameMap((int) (tableId / 10000))), (int) kind["Id"]) == 0 ? 0 : this.Settings.BossCommingSeconds * 10000000L;
@@ -145,9 +153,6 @@ namespace Server
 					// dragon line has; not after its fish are gone.
 					EndTime = now + comes + FishLineTicksOf(kind["Id"], path),
 				};
-				// A boss (a spine fish, or one of the boss kind) comes alone: the client plays one boss of a kind at a time.
-				bool alone = kind.TryGetValue("fishType", out long spine) && spine == 1
-						|| kind.TryGetValue("fishArrayType", out long array) && array == (long) EFishArrayType.boss;
 				for (int i = 0; i < (alone ? 1 : 3); i++)
 				{
 					long id = this.fishIds++;
