@@ -486,7 +486,7 @@ namespace Tests
 				{
 					return !table.Fish.ContainsKey(id);
 				}
-				id = locks.LockedFish?.FishInfo.FishBase.Id == kind ? locks.LockedFish.FishInfo.FishInstanceID : 0;
+				id = locks.LockedFish?.FishInfo?.FishBase.Id == kind ? locks.LockedFish.FishInfo.FishInstanceID : 0;
 				return false;
 			}, 150000);
 			Press(auto);
