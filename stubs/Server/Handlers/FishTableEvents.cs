@@ -139,9 +139,10 @@ namespace Server
 		/// <summary>An award shown to its end (C2MAP_AwardNotice_Ack): a fire-bird sweep's ends the attack on the player's screen.</summary>
 		public void AwardAcknowledged(LobbyPlayer player, long notice)
 		{
-			if (player.TableId != 0 && this.FishTableOf(player).FireBirds.TryGetValue(player.Info.NPlayerId, out long sweep) && sweep == notice)
+			Dictionary<long, long> fireBirds = player.TableId == 0 ? null : this.FishTableOf(player).FireBirds;
+			if (fireBirds != null && fireBirds.TryGetValue(player.Info.NPlayerId, out long sweep) && sweep == notice)
 			{
-				this.FishTableOf(player).FireBirds.Remove(player.Info.NPlayerId);
+				fireBirds.Remove(player.Info.NPlayerId);
 			}
 		}
 	}
