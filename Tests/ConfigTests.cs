@@ -66,6 +66,28 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheLanguageSavedInSettingsIsTheNextStartsLanguage()
+		{
+			Player.Start();
+			// Settings saves the choice and quits; the next start reads the file again and its LanguageComponent takes it.
+			PlayerPrefsComponent.Instance.Save(PlayerPrefsSaveKey.Language, (int)ELanguageType.ID);
+			UnityEngine.PlayerPrefs.Reload();
+			try
+			{
+				ETHotfix.Game.Scene.RemoveComponent<LanguageComponent>();
+				ETHotfix.Game.Scene.AddComponent<LanguageComponent>();
+				Assert.Equal(ELanguageType.ID, LanguageComponent.Instance.LanguageType);
+				Assert.Equal(((LoadingTipConfig)Configs.Get(typeof(LoadingTipConfig), 3)).ID, LanguageComponent.Instance.GetLoadingTipContentString(3));
+			}
+			finally
+			{
+				PlayerPrefsComponent.Instance.DeletKey(PlayerPrefsSaveKey.Language);
+				ETHotfix.Game.Scene.RemoveComponent<LanguageComponent>();
+				ETHotfix.Game.Scene.AddComponent<LanguageComponent>();
+			}
+		}
+
+		[Fact]
 		public void EveryTextTheLanguageIdsNameIsInTheTable()
 		{
 			Player.Start();

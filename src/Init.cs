@@ -19,10 +19,10 @@ namespace ETHotfix
 				ETModel.Game.Scene.GetComponent<ResourcesComponent>().LoadBundle("config.unity3d");
 				Game.Scene.AddComponent<ConfigComponent>();
 				ETModel.Game.Scene.GetComponent<ResourcesComponent>().UnloadBundle("config.unity3d");
+				Game.Scene.AddComponent<PlayerPrefsComponent>();
 				Game.Scene.AddComponent<LanguageComponent>();
 				Game.Scene.AddComponent<FUIComponent>();
 				Game.Scene.AddComponent<FUIPackageComponent>();
-				Game.Scene.AddComponent<PlayerPrefsComponent>();
 				Game.Scene.AddComponent<WebConfigComponent>();
 				Game.Scene.AddComponent<RealmSessionComponent>();
 				Game.Scene.AddComponent<SessionComponent>();

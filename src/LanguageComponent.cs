@@ -13,14 +13,15 @@ namespace ETHotfix
 
 	/// <summary>
 	/// The texts in the chosen language: Language rows by Key (GetString), Language_HelpContent rows
-	/// by Key (GetHelpString) and LoadingTipConfig rows by Id. Needs ConfigComponent. A key that no
+	/// by Key (GetHelpString) and LoadingTipConfig rows by Id. Needs ConfigComponent, and
+	/// PlayerPrefsComponent for the language Settings saved (English where none is). A key that no
 	/// row has is logged and shown as the key itself.
 	/// </summary>
 	public class LanguageComponent : Component
 	{
 		public static LanguageComponent Instance;
 
-		public ELanguageType LanguageType = ELanguageType.EN;
+		public ELanguageType LanguageType;
 
 		private readonly Dictionary<string, Language> texts = new Dictionary<string, Language>();
 		private readonly Dictionary<string, Language_HelpContent> helpTexts = new Dictionary<string, Language_HelpContent>();
@@ -28,6 +29,7 @@ namespace ETHotfix
 		public void Awake()
 		{
 			Instance = this;
+			this.LanguageType = (ELanguageType)PlayerPrefsComponent.Instance.Load(PlayerPrefsSaveKey.Language, (int)ELanguageType.EN);
 			ConfigComponent configComponent = Game.Scene.GetComponent<ConfigComponent>();
 			foreach (IConfig config in configComponent.GetAll(typeof(Language)))
 			{
