@@ -90,11 +90,18 @@ namespace FairyGUI
 
         public EventListener onChanged => this.GetListener("onChanged");
 
-        /// <summary>A check button flips, a radio button turns on; either tells onChanged.</summary>
+        /// <summary>
+        /// A check button flips, a radio button turns on; either tells onChanged. The radio buttons related to one
+        /// controller are a group (tabs): one turned on turns the others off, and one whose page the controller has left is off.
+        /// </summary>
         private void Clicked()
         {
             if (this.relatedController != null)
             {
+                if (this.mode == ButtonMode.Radio && this.relatedController.selectedIndex != this.relatedPage)
+                {
+                    this._selected = false;
+                }
                 this.relatedController.selectedIndex = this.mode == ButtonMode.Check && this.relatedController.selectedIndex == this.relatedPage ? 0 : this.relatedPage;
             }
             if (!this.changeStateOnClick || this.mode == ButtonMode.Common || (this.mode == ButtonMode.Radio && this._selected))
@@ -102,6 +109,13 @@ namespace FairyGUI
                 return;
             }
             this._selected = this.mode == ButtonMode.Radio || !this._selected;
+            for (int i = 0; this.mode == ButtonMode.Radio && this.relatedController != null && i < this.parent.numChildren; i++)
+            {
+                if (this.parent.GetChildAt(i) is GButton other && other != this && other.relatedController == this.relatedController)
+                {
+                    other._selected = false;
+                }
+            }
             this.onChanged.Call();
         }
 
