@@ -39,7 +39,8 @@ namespace DG.Tweening
             this.waypointDistances.Add(0f);
             for (int i = 0; i + 1 < points.Count; ++i)
             {
-                if (this.pathType == PathType.CatmullRom)
+                // From where the transform already is at the first waypoint, no curve (DOTween adds no start waypoint there).
+                if (this.pathType == PathType.CatmullRom && points[i] != points[i + 1])
                 {
                     Vector3 p0 = points[Math.Max(i - 1, 0)];
                     Vector3 p3 = points[Math.Min(i + 2, points.Count - 1)];

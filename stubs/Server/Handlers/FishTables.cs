@@ -123,7 +123,9 @@ namespace Server
 			List<Dictionary<string, long>> fish = FishRows($"Fish{name}Config.txt");
 			List<Dictionary<string, long>> paths = FishRows($"Fish{name}PathConfig.txt");
 			long now = DateTime.UtcNow.Ticks;
-			foreach (M_FishLine gone in table.Lines.FindAll(line => line.EndTime < now))
+			// A line is gone once its last fish has swum: each swims its path's duration, starting its offset (80 apart) over the
+			// path's speed after the one before it (FishGenerateComponent), the third 1.6 s after the first.
+			foreach (M_FishLine gone in table.Lines.FindAll(line => line.EndTime + (line.Fishes.Count - 1) * 80 * 10000000L / paths.Find(path => path["Id"] == line.PathId)["speed"] < now))
 			{
 				foreach (M_FishPro pro in gone.Fishes)
 				{
