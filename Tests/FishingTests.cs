@@ -402,6 +402,41 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// A plain fish in the last seconds of its swim (past 900 of the 1100 its path runs to), tapped in the input lock and
+		/// shot, dies paid while its line is on the table: the server keeps a line until its last fish has swum (issue 38).
+		/// The frames go by real time, as the Launcher's, so that the client swims by the server's clock.
+		/// </summary>
+		[Fact]
+		public void AFishHitInTheLastSecondsOfItsSwimIsPaid()
+		{
+			EnterGame("Fish_Jurassic");
+			Press("ui_ingame_tools/child/Input_Lock_skill/button");
+			Press("ui_ingame_tools/child/Container/tweener/skills/auto_skill/button");
+			FishTable table = server.FishTableOf(Me);
+			FishComponent fishes = ETHotfix.Game.Scene.GetComponent<FishComponent>();
+			FishLockComponent locks = Self.GetComponent<FishLockComponent>();
+			UserCanonComponent cannon = Self.CannonShow.GetComponent<UserCanonComponent>();
+			UnityEngine.Camera camera = UnityEngine.GameObject.FindGameObjectWithTag("MainCamera").GetComponent<UnityEngine.Camera>();
+			Func<ETHotfix.Fish, bool> late = f => f?.FishInfo?.FishBase.Id < 19 && f.Transform.localPosition.x > 900 && f.IsCanLock(cannon.FirePos);
+			System.Collections.Generic.HashSet<long> seen = new System.Collections.Generic.HashSet<long>();
+			Stopwatch clock = Stopwatch.StartNew();
+			for (double last = 0; !seen.Any(id => !table.Fish.ContainsKey(id) && table.Lines.Exists(l => l.Fishes.Any(p => p.Id == id)));)
+			{
+				Assert.True(clock.ElapsedMilliseconds < 120000, "no fish paid in its last seconds");
+				ETHotfix.Fish[] swimming = table.Lines.SelectMany(l => l.Fishes).Select(p => fishes.GetActiveFish(p.Id)).Where(late).ToArray();
+				seen.UnionWith(swimming.Select(f => f.FishInfo.FishInstanceID));
+				if (swimming.Length > 0 && Self.IsCanFire && !UnityEngine.Input.GetMouseButton(0) && table.Bullets.Count == 0)
+				{
+					UnityEngine.Input.Touch(camera.WorldToScreenPoint((late(locks.LockedFish) ? locks.LockedFish : swimming[0]).Transform.position), 0.05f);
+				}
+				System.Threading.Thread.Sleep(10);
+				double now = clock.Elapsed.TotalSeconds;
+				UnityEngine.LowLevel.PlayerLoop.Frame((float) (now - last));
+				last = now;
+			}
+		}
+
+		/// <summary>
 		/// In the input lock, taps a fish of the kind (or one that swims in front of it) until one of the kind is locked,
 		/// then taps it a shot at a time (no shot left flying to hit another fish) until done (with the fish locked).
 		/// </summary>
