@@ -39,7 +39,7 @@ namespace DG.Tweening
             this.waypointDistances.Add(0f);
             for (int i = 0; i + 1 < points.Count; ++i)
             {
-                // From where the transform already is at the first waypoint, no curve (DOTween adds no start waypoint there).
+                // From where the transform already is at the first waypoint (the fish are placed there first), no curve: equal points make no loop.
                 if (this.pathType == PathType.CatmullRom && points[i] != points[i + 1])
                 {
                     Vector3 p0 = points[Math.Max(i - 1, 0)];
