@@ -75,10 +75,10 @@ namespace UnityEngine
             return near <= far;
         }
 
-        private static bool Overlap(BoxCollider a, BoxCollider b)
+        private static bool Overlap((Vector3 min, Vector3 max) a, (Vector3 min, Vector3 max) b)
         {
-            (Vector3 amin, Vector3 amax) = a.Box();
-            (Vector3 bmin, Vector3 bmax) = b.Box();
+            (Vector3 amin, Vector3 amax) = a;
+            (Vector3 bmin, Vector3 bmax) = b;
             return amin.x <= bmax.x && bmin.x <= amax.x && amin.y <= bmax.y && bmin.y <= amax.y && amin.z <= bmax.z && bmin.z <= amax.z;
         }
 
@@ -86,6 +86,8 @@ namespace UnityEngine
         {
             live.RemoveAll(c => c.destroyed);
             List<BoxCollider> now = live.FindAll(c => c.Live);
+            // Each box once a frame: a box walks its object's parents.
+            List<(Vector3, Vector3)> boxes = now.ConvertAll(c => c.Box());
             HashSet<(BoxCollider, BoxCollider)> still = new HashSet<(BoxCollider, BoxCollider)>();
             List<(BoxCollider, BoxCollider, string)> messages = new List<(BoxCollider, BoxCollider, string)>();
             for (int i = 0; i < now.Count; i++)
@@ -93,7 +95,7 @@ namespace UnityEngine
                 for (int j = i + 1; j < now.Count; j++)
                 {
                     BoxCollider a = now[i], b = now[j];
-                    if (a.gameObject == b.gameObject || !Overlap(a, b))
+                    if (a.gameObject == b.gameObject || !Overlap(boxes[i], boxes[j]))
                     {
                         continue;
                     }
