@@ -244,16 +244,19 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Runs frames of 10 ms until done says so, or fails once both the program's time and real time are past the timeout
-		/// (a busy machine runs fewer frames a second, and the program's animations take their own time).
+		/// Runs frames of 10 ms, each due 10 ms of real time after the last (its work included, so that the program's time keeps
+		/// up with the server's clock, which fish lines come by), until done says so, or fails once both the program's time and
+		/// real time are past the timeout (a busy machine runs fewer frames a second, and the program's animations take their own
+		/// time), or real time is past five times the timeout (a frame that takes minutes).
 		/// </summary>
 		public static void RunUntil(Func<bool> done, int timeoutMs = 5000)
 		{
 			Stopwatch clock = Stopwatch.StartNew();
 			for (int frames = 0; !done(); ++frames)
 			{
-				Assert.True(clock.ElapsedMilliseconds < timeoutMs || frames * 10 < timeoutMs, "timed out");
-				Thread.Sleep(10);
+				long elapsed = clock.ElapsedMilliseconds;
+				Assert.True(elapsed < timeoutMs || frames * 10 < timeoutMs && elapsed < 5L * timeoutMs, "timed out");
+				Thread.Sleep((int) Math.Max(0, (frames + 1) * 10 - elapsed));
 				PlayerLoop.Frame(0.01f);
 			}
 		}
