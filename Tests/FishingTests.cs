@@ -456,6 +456,23 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// Fish_Jurassic's lion dance (from its own boss bundle) tapped and killed: the birds' last round bursts across the
+		/// screen (the bursts in its coin pool), and the seat's gold comes to the server's.
+		/// </summary>
+		[Fact]
+		public void JurassicsLionDanceKilledBurstsInItsLastRound()
+		{
+			EnterGame("Fish_Jurassic");
+			Press("ui_ingame_tools/child/Input_Lock_skill/button");
+			Press("ui_ingame_tools/child/Container/tweener/skills/auto_skill/button");
+			FishTable table = server.FishTableOf(Me);
+			TapAndShoot((int) FormationFishType.LionDanceBossCome, id => !table.Fish.ContainsKey(id));
+			UnityEngine.Transform pool = ETHotfix.Game.Scene.GetComponent<InGameLionBridComponent>().ScorePool;
+			Player.RunUntil(() => Enumerable.Range(0, pool.childCount).Any(i => pool.GetChild(i).name == "Item_LionBrid_BaoZa"), 60000);
+			AssertGoldsMeet();
+		}
+
+		/// <summary>
 		/// Paths of the special fish of the games but Hw: the SSS lock screen's fish locked and shot until the server has
 		/// killed it; the client plays its death (the kill fish with the fish it lists, a golden peacock among them paid
 		/// apart or in the wheel's gold, the golden peacock, the rainbow phoenix's death after its feathers), and the
