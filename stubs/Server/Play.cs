@@ -1,7 +1,9 @@
 // Stand-in for the game server: a game's bet taken and its win paid. Every game takes its bets and
 // pays its wins here, so that what follows from play hangs on one place (the totals kept, the idle
 // time, keys and big wins: PlayTotals.cs). A seated player left below its bet, with relief gold to take,
-// is told so (MH2C_Gold_NotEnough, the table's cue for the relief window).
+// is told so (MH2C_Gold_NotEnough, the table's cue for the relief window). A seated player's client is
+// told each change as a reward of its game and room's table source (RewardSourceType.TableBegin + the
+// room), which it adds to its lobby gold without a popup, its table view having counted it already.
 namespace Server
 {
 	public sealed partial class GameServer
@@ -15,6 +17,7 @@ namespace Server
 				return false;
 			}
 			player.Info.NGold -= bet;
+			this.TellTableGold(player, -bet);
 			this.GainExperience(player, bet);
 			this.BetTaken(player, bet);
 			this.FeedGoldenWealth(player, bet);
@@ -45,7 +48,18 @@ namespace Server
 		public void PayWin(LobbyPlayer player, long bet, long win, ETHotfix.M_Rank_Info played = null)
 		{
 			player.Info.NGold += win;
+			this.TellTableGold(player, win);
 			this.WinPaid(player, bet, win, played);
+		}
+
+		private void TellTableGold(LobbyPlayer player, long gold)
+		{
+			if (player.TableId != 0 && gold != 0)
+			{
+				ETHotfix.M_Rewards rewards = new ETHotfix.M_Rewards { Type = ETHotfix.RewardSourceType.TableBegin + player.RoomId };
+				rewards.Rewards.Add(new ETHotfix.M_Reward { Type = ETHotfix.EGoodType.EGold, DiffValue = gold, FinalValue = player.Info.NGold });
+				this.Push(player.Info.NPlayerId, new ETHotfix.G2C_Rewardss_Actor_Message { Rewardss = new ETHotfix.M_Rewardss { Rewardss = { rewards } } });
+			}
 		}
 	}
 }
