@@ -217,6 +217,43 @@ namespace Tests
 			Player.RunUntil(() => Me.Info.NGold == gold - 300000, 5000);
 		}
 
+		[Fact]
+		public void ReliefGoldIsGivenAtTheTableAfterAFallFromAboveItsLine()
+		{
+			LogIn();
+			long gold = Me.Info.NGold;
+			VipConfig row = VIPHelper.GetVipConfig(VIPHelper.GetVipLv());
+			// The lobby's gold above the line, as the developer panel sets it; the wheel lights the 6.
+			void SetGold(long to) => SessionComponent.Instance.Session.Send(new C2MH_Test_Modify { Type = 1, Value = to - Me.Info.NGold });
+			SetGold(row.reliefGoldLimit + 1000);
+			Player.RunUntil(() => UserInfoComponent.Instance.UserInfo.NGold == row.reliefGoldLimit + 1000);
+			server.MmjlDraw = () => (6, new List<int> { 6 });
+			try
+			{
+				Sit("MMJL", "Table_8/TableList/#4/seat_1");
+				FUIMainViewComponent view = ETHotfix.Game.Scene.GetComponent<FUIMainViewComponent>();
+				Player.RunUntil(() => view.isCanBetting, 10000);
+				// 5000 a tap on the number 1 until less than a tap is left: the table opens the relief window.
+				for (int i = 0; i < 3; i++)
+				{
+					Click("MMJL_MainView/MainBet/changeRate_Button");
+				}
+				while (view.ScoreTotal >= view.Rate)
+				{
+					Click("MMJL_MainView/MainBet/bet_1");
+				}
+				Player.RunUntil(() => Find("ReliefGold/Btn_Get") != null, 10000);
+				long left = view.ScoreTotal;
+				Click("ReliefGold/Btn_Get");
+				Player.RunUntil(() => Me.Info.NGold == left + row.reliefGold, 10000);
+				Player.PlayUntil(() => view.ScoreTotal == left + row.reliefGold, 30000, "Award/block");
+			}
+			finally
+			{
+				SetGold(gold);
+			}
+		}
+
 		/// <summary>The poker machine at the seat, once it shows the player's gold and takes a bet.</summary>
 		private static FUIPAMAN_MainComponent SitAtMachine(string seat)
 		{
