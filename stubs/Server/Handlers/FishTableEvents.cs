@@ -9,7 +9,10 @@
 // attack a seat and counts the gold of the last sweep told when its bird has flown (HuoniaoShowComponent),
 // so a player is offered no other attack while one is on its screen: until its sweep's award notice
 // comes back (C2MAP_AwardNotice_Ack, once the gold is counted), or, for a sweep that paid nothing, its
-// turn FireBirdSeconds later; a player sitting down again has none on its screen.
+// turn FireBirdSeconds later; a player sitting down again has none on its screen. In Fish_SSS the
+// seat's award screen (AwardEffectComponent) shows one award at a time and a later one (a golden
+// phoenix's, peacock's or king fish's wheel, a card) replaces the sweep's, whose notice is then never
+// sent: there the player's turn comes FireBirdSeconds after its offer, as for a sweep that paid nothing.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -81,11 +84,13 @@ namespace Server
 				}
 				this.PushFishLines(tableId);
 			}
+			int game = GameOfRoom(RoomOfGameMap((int) (tableId / 10000)));
 			if (this.Settings.FireBirdSeconds > 0 && now - table.FireBirdAt >= TimeSpan.TicksPerSecond * this.Settings.FireBirdSeconds
-					&& GameOfRoom(RoomOfGameMap((int) (tableId / 10000))) != (int) EServerGameId.Fish_Hw)
+					&& game != (int) EServerGameId.Fish_Hw)
 			{
+				// Fish_SSS's award screen (AwardEffectComponent) sends no notice for an award a later one replaces: a sweep holds no turn there.
 				ServerSession session = Enumerable.Range(table.FireBirdTurns, sessions.Count).Select(turn => sessions[turn % sessions.Count])
-						.FirstOrDefault(next => !table.FireBirds.ContainsKey(next.AccountId));
+						.FirstOrDefault(next => !table.FireBirds.TryGetValue(next.AccountId, out long notice) || notice != 0 && game == (int) EServerGameId.Fish_SSS);
 				if (session != null)
 				{
 					table.FireBirdAt = now;
