@@ -238,10 +238,12 @@ namespace Tests
 			AssertGoldsMeet();
 		}
 
-		[Fact]
-		public void TheFireBirdAttackKillsTheFishItSweepsPaidAsTheClientCountsOneOnTheScreenAtATime()
+		[Theory]
+		[InlineData("Fish_Jurassic")]
+		[InlineData("Fish_SSS")]
+		public void TheFireBirdAttackKillsTheFishItSweepsPaidAsTheClientCountsOneOnTheScreenAtATime(string game)
 		{
-			EnterGame("Fish_Jurassic");
+			EnterGame(game);
 			FishTable table = server.FishTableOf(Me);
 			FishComponent fish = ETHotfix.Game.Scene.GetComponent<FishComponent>();
 			EPlayerPosition seat = ETHotfix.Game.Scene.GetComponent<PlayerComponent>().SelfPos;

@@ -12,7 +12,7 @@
 // turn FireBirdSeconds later; a player sitting down again has none on its screen. In Fish_SSS the
 // seat's award screen (AwardEffectComponent) shows one award at a time and a later one (a golden
 // phoenix's, peacock's or king fish's wheel, a card) replaces the sweep's, whose notice is then never
-// sent: there the player's turn comes FireBirdSeconds after its offer, as for a sweep that paid nothing.
+// sent: there a sweep holds the player's turn until its notice comes back or FireBirdSeconds after it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -31,6 +31,9 @@ namespace Server
 
 		/// <summary>The fire-bird attacks on the players' screens: their ids, with their sweep's award notice (0 until it is sent).</summary>
 		public readonly Dictionary<long, long> FireBirds = new Dictionary<long, long>();
+
+		/// <summary>When each player's last fire-bird sweep was paid (ticks).</summary>
+		public readonly Dictionary<long, long> FireBirdSweeps = new Dictionary<long, long>();
 
 		/// <summary>The fire-bird attacks offered at the table, whose count picks the next player's turn.</summary>
 		public int FireBirdTurns;
@@ -88,9 +91,11 @@ namespace Server
 			if (this.Settings.FireBirdSeconds > 0 && now - table.FireBirdAt >= TimeSpan.TicksPerSecond * this.Settings.FireBirdSeconds
 					&& game != (int) EServerGameId.Fish_Hw)
 			{
-				// Fish_SSS's award screen (AwardEffectComponent) sends no notice for an award a later one replaces: a sweep holds no turn there.
+				// Fish_SSS's award screen (AwardEffectComponent) sends no notice for an award a later one replaces: a sweep there holds
+				// the player's turn FireBirdSeconds at most.
 				ServerSession session = Enumerable.Range(table.FireBirdTurns, sessions.Count).Select(turn => sessions[turn % sessions.Count])
-						.FirstOrDefault(next => !table.FireBirds.TryGetValue(next.AccountId, out long notice) || notice != 0 && game == (int) EServerGameId.Fish_SSS);
+						.FirstOrDefault(next => !table.FireBirds.TryGetValue(next.AccountId, out long notice) || notice != 0 && game == (int) EServerGameId.Fish_SSS
+								&& now - table.FireBirdSweeps[next.AccountId] >= TimeSpan.TicksPerSecond * this.Settings.FireBirdSeconds);
 				if (session != null)
 				{
 					table.FireBirdAt = now;
@@ -129,6 +134,7 @@ namespace Server
 			if (die.SumGold > 0)
 			{
 				table.FireBirds[player.Info.NPlayerId] = die.AwardNoticeId = ++this.awardNoticeIds;
+				table.FireBirdSweeps[player.Info.NPlayerId] = DateTime.UtcNow.Ticks;
 			}
 			else
 			{
