@@ -439,11 +439,13 @@ namespace Tests
 		/// <summary>
 		/// A fish the lock screens do not name tapped in the input lock and shot until the server has killed it: the client
 		/// plays its death (the king fish's with the fish of its line, FishType 3; the lightning dragon's rate steps and
-		/// bursts, a Fish_BNCF boss's), and the seat's gold comes to the server's.
+		/// bursts, a Fish_BNCF boss's; the fire dragon's, which swims only once its Awake system runs), and the seat's gold
+		/// comes to the server's.
 		/// </summary>
 		[Theory]
 		[InlineData("Fish_Jurassic", 31)]
 		[InlineData("Fish_BNCF", 58)]
+		[InlineData("Fish_LW", 57)]
 		public void AFishTappedInTheInputLockPlaysItsDeathAndTheSeatsGoldIsTheServers(string game, int kind)
 		{
 			EnterGame(game);

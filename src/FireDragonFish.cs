@@ -13,11 +13,7 @@ namespace ETHotfix
     }
 
     //火龙
-    public class FireDragonFishComponent : Component
+    public partial class FireDragonFishComponent : Component
     {
-        public void Awake()
-        {
-        }
-
     }
 }

@@ -11,7 +11,7 @@ namespace ETHotfix
 	/// seconds of waiting on the client, one per entry in the route config's Points. Collects its
 	/// death data and rewards, then plays a timed death sequence.
 	/// </summary>
-	public class FireDragonFishComponent : Component
+	public partial class FireDragonFishComponent : Component
 	{
 		public EPlayerPosition pos;
 
