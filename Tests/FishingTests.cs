@@ -283,6 +283,32 @@ namespace Tests
 		}
 
 		[Fact]
+		public void FishHwsBlackPearlsHitTogetherPayTheSeatWhatTheServerPaid()
+		{
+			EnterGame("Fish_Hw");
+			FishTable table = server.FishTableOf(Me);
+			FishNewLockComponent locks = Self.GetComponent<FishNewLockComponent>();
+			// The lightning lock takes the black pearls (three a line) before the plain fish: one is killed while its line swims.
+			Func<long[]> pearls = () => table.Fish.Where(f => f.Value.ConfigId == (int) FormationFishType.BlackPearl).Select(f => f.Key).ToArray();
+			long[] alive = pearls();
+			Press("ui_ingame_skill/child/lightning");
+			Player.RunUntil(() =>
+			{
+				long now = DateTime.UtcNow.Ticks;
+				bool killed = alive.Any(id => !table.Fish.ContainsKey(id) && table.Lines.Exists(l => l.EndTime >= now && l.Fishes.Any(p => p.Id == id)));
+				alive = killed ? alive : pearls();
+				return killed;
+			}, 240000);
+			// While its effect plays, the lock goes on to another pearl of the line: its hits leave it swimming.
+			int shots = table.Shots;
+			Player.RunUntil(() => table.Shots > shots + 2 && locks.LockedFish?.FishInfo is InfoFish locked && alive.Contains(locked.FishInstanceID)
+					&& table.Fish.ContainsKey(locked.FishInstanceID), 60000);
+			Press("ui_ingame_skill/child/lightning");
+			// The pearl's effect ends with the gold its wheel counted on the seat: the server's.
+			Player.RunUntil(() => (long) Math.Round(Self.InfoInGameUser.PlayerData.Gold) == Me.Info.NGold, 120000);
+		}
+
+		[Fact]
 		public void TheRainbowPhoenixDropsFeathersAndTheFifthGivesAGoldenEggPaidWhenCrackedOrWhenThePlayerSitsDownAgain()
 		{
 			EnterGame("Fish_SSS");

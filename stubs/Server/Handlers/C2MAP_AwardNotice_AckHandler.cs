@@ -9,6 +9,7 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MAP_AwardNotice_Ack message)
 		{
+			session.Server.PearlShown(session.Server.PlayerOf(session), message.Id);
 			session.Server.AwardAcknowledged(session.Server.PlayerOf(session), message.Id);
 		}
 	}

@@ -72,10 +72,11 @@ namespace Server
 			}
 		}
 
-		/// <summary>The player sits down at a table: the cannons it held are gone.</summary>
+		/// <summary>The player sits down at a table: the cannons it held are gone, and the pearl's effect its screen played.</summary>
 		public void DropSpecialCannons(LobbyPlayer player)
 		{
 			this.specialCannons.Remove(player.Info.NPlayerId);
+			this.pearls.Remove(player.Info.NPlayerId);
 		}
 
 		/// <summary>

@@ -9,6 +9,9 @@
 // awards, a treasure among them wins its room's jackpot. The zombie stands at its spots (paths from
 // 701). The zombie, the bull and the golden wealth fish are announced (M2C_Fish_BossComming 70, 80,
 // 1000) and come BossCommingSeconds (server.json) later. Every special death gives an award notice id.
+// The client plays one black pearl at a time (its one InGameThunderComponent: a pearl's Play stops the one
+// before, whose wheel then never pays), so while a pearl's effect plays at a table, until its award notice
+// comes back (C2MAP_AwardNotice_Ack, as its wheel closes), a hit on a pearl leaves it swimming (the bullet spent).
 // The first line of each push to a Fish_Hw table is of its plain fish, which the bosses' effects clone.
 using System.Collections.Generic;
 using ETHotfix;
@@ -31,6 +34,25 @@ namespace Server
 
 		/// <summary>The kinds of fish the Fish_Hw tables have had, beyond their plain fish (table id: count).</summary>
 		private readonly Dictionary<long, int> hwKinds = new Dictionary<long, int>();
+
+		/// <summary>The black pearls whose effect plays: by the player who killed it, its death's award notice.</summary>
+		private readonly Dictionary<long, long> pearls = new Dictionary<long, long>();
+
+		/// <summary>Whether a hit of the player's on the fish leaves it swimming: a black pearl while one plays at the player's table.</summary>
+		private bool PlaysPearlFor(LobbyPlayer player, int configId)
+		{
+			return configId == (int) FormationFishType.BlackPearl && (this.pearls.ContainsKey(player.Info.NPlayerId)
+					|| System.Linq.Enumerable.Any(this.OthersAtTable(player), other => this.pearls.ContainsKey(other.AccountId)));
+		}
+
+		/// <summary>An award shown to its end (C2MAP_AwardNotice_Ack): the player's pearl's ends its effect.</summary>
+		public void PearlShown(LobbyPlayer player, long notice)
+		{
+			if (this.pearls.TryGetValue(player.Info.NPlayerId, out long pearl) && pearl == notice)
+			{
+				this.pearls.Remove(player.Info.NPlayerId);
+			}
+		}
 
 		/// <summary>
 		/// The kind of fish of a table's new line: the game's rows in turn; at a Fish_Hw table, whose bosses clone the
@@ -99,6 +121,9 @@ namespace Server
 						die.Dragon.NormalIndex.Add(this.Random.Next(HwSpots));
 					}
 					this.ThrowFish(die.Dragon.NormalFishes, 3, rate, die);
+					break;
+				case FormationFishType.BlackPearl:
+					this.pearls[player.Info.NPlayerId] = die.AwardNoticeId;
 					break;
 				case FormationFishType.VampireBatFish:
 					die.SumGold = main * VampireMultipliers[this.Random.Next(VampireMultipliers.Length)];

@@ -297,13 +297,15 @@ namespace Server
 		/// A hit of the player's on a fish, its cost already taken: the fish dies and pays the cost times its
 		/// rate (or gives the more that FishSmallGames.cs, FishSpecialCannons.cs, FishSpecialHw.cs and FishSpecialCommon.cs
 		/// tell, with the fish the client lists to die with it); the player and the others at the table are told
-		/// (M2C_FishDie). A fish not alive gives nothing, nor does a cannon's fish while the player holds a cannon.
+		/// (M2C_FishDie). A fish not alive gives nothing, nor does a cannon's fish while the player holds a cannon, nor a
+		/// black pearl while one plays at the table.
 		/// </summary>
 		public void HitFish(ServerSession session, long fishId, int rate, long cost, IList<long> auxiliary = null)
 		{
 			LobbyPlayer player = this.PlayerOf(session);
 			FishTable table = this.FishTableOf(player);
-			if (!table.Fish.TryGetValue(fishId, out (int ConfigId, int Rate, int ArrayType) fish) || this.HoldsCannonFor(player, fish.ConfigId))
+			if (!table.Fish.TryGetValue(fishId, out (int ConfigId, int Rate, int ArrayType) fish) || this.HoldsCannonFor(player, fish.ConfigId)
+					|| this.PlaysPearlFor(player, fish.ConfigId))
 			{
 				return;
 			}
