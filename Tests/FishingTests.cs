@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using ETHotfix;
 using ETModel;
 using FairyGUI;
@@ -82,6 +83,18 @@ namespace Tests
 		}
 
 		private static LobbyPlayer Me => server.PlayerOf(server.GateSessionOf(server.AccountIdOf(Account)));
+
+		/// <summary>
+		/// Reads the server's tables under the lock its handlers and timers write them in (a table's fish enumerated
+		/// while a line came threw).
+		/// </summary>
+		private static T Read<T>(Func<T> read)
+		{
+			lock (typeof(GameServer).GetField("handleLock", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(server))
+			{
+				return read();
+			}
+		}
 
 		/// <summary>From the lobby tile of the game through the room's quick start to a seat at a fishing table with fish on it.</summary>
 		private static void EnterGame(string game)
@@ -266,7 +279,7 @@ namespace Tests
 			FishTable table = server.FishTableOf(Me);
 			// A special fish (18 up: the bosses, the whirlwind and lightning fish) gone from the table while its line swims
 			// was killed.
-			Func<long[]> specials = () => table.Fish.Where(f => f.Value.ConfigId >= 18).Select(f => f.Key).ToArray();
+			Func<long[]> specials = () => Read(() => table.Fish.Where(f => f.Value.ConfigId >= 18).Select(f => f.Key).ToArray());
 			long[] alive = specials();
 			string auto = "ui_ingame_tools/child/Container/tweener/skills/auto_skill/button";
 			UnityEngine.Input.Touch(new UnityEngine.Vector3(960, 0, 0), 0.05f);
@@ -291,7 +304,7 @@ namespace Tests
 			FishTable table = server.FishTableOf(Me);
 			FishNewLockComponent locks = Self.GetComponent<FishNewLockComponent>();
 			// The lightning lock takes the black pearls (three a line) before the plain fish: one is killed while its line swims.
-			Func<long[]> pearls = () => table.Fish.Where(f => f.Value.ConfigId == (int) FormationFishType.BlackPearl).Select(f => f.Key).ToArray();
+			Func<long[]> pearls = () => Read(() => table.Fish.Where(f => f.Value.ConfigId == (int) FormationFishType.BlackPearl).Select(f => f.Key).ToArray());
 			long[] alive = pearls();
 			Press("ui_ingame_skill/child/lightning");
 			Player.RunUntil(() =>
@@ -343,7 +356,7 @@ namespace Tests
 			Player.RunUntil(() => me.Owed.Count > 0, 90000);
 			Press(auto);
 			Return();
-			long owed = me.Owed.Sum(o => o.Game.Gold), left = Me.Info.NGold;
+			long owed = Read(() => me.Owed.Sum(o => o.Game.Gold)), left = Me.Info.NGold;
 			Launcher.Terminal.Run("click Room/Btn_QuickGame");
 			Player.RunUntil(() => Scene == "Fish_SSS_Game" && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>()?.IsEnterTableFinished == true, 30000);
 			AssertGoldsMeet();
@@ -451,7 +464,7 @@ namespace Tests
 			for (double last = 0; !seen.Any(id => !table.Fish.ContainsKey(id) && table.Lines.Exists(l => l.Fishes.Any(p => p.Id == id)));)
 			{
 				Assert.True(clock.ElapsedMilliseconds < 120000, "no fish paid in its last seconds");
-				ETHotfix.Fish[] swimming = table.Lines.SelectMany(l => l.Fishes).Select(p => fishes.GetActiveFish(p.Id)).Where(late).ToArray();
+				ETHotfix.Fish[] swimming = Read(() => table.Lines.SelectMany(l => l.Fishes).ToArray()).Select(p => fishes.GetActiveFish(p.Id)).Where(late).ToArray();
 				seen.UnionWith(swimming.Select(f => f.FishInfo.FishInstanceID));
 				if (swimming.Length > 0 && Self.IsCanFire && !UnityEngine.Input.GetMouseButton(0) && table.Bullets.Count == 0)
 				{
