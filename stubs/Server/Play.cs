@@ -56,9 +56,10 @@ namespace Server
 		{
 			if (player.TableId != 0 && gold != 0)
 			{
-				ETHotfix.M_Rewards rewards = new ETHotfix.M_Rewards { Type = ETHotfix.RewardSourceType.TableBegin + player.RoomId };
-				rewards.Rewards.Add(new ETHotfix.M_Reward { Type = ETHotfix.EGoodType.EGold, DiffValue = gold, FinalValue = player.Info.NGold });
-				this.Push(player.Info.NPlayerId, new ETHotfix.G2C_Rewardss_Actor_Message { Rewardss = new ETHotfix.M_Rewardss { Rewardss = { rewards } } });
+				this.Push(player.Info.NPlayerId, new ETHotfix.G2C_Rewardss_Actor_Message
+				{
+					Rewardss = LobbyFeatures.Told(player, ETHotfix.RewardSourceType.TableBegin + player.RoomId, gold),
+				});
 			}
 		}
 	}

@@ -125,6 +125,12 @@ namespace Server
 		public static M_Rewardss Give(LobbyPlayer player, RewardSourceType source, long gold)
 		{
 			player.Server.GiveGold(player, gold);
+			return Told(player, source, gold);
+		}
+
+		/// <summary>A change of the profile's gold, told as one reward of the source.</summary>
+		public static M_Rewardss Told(LobbyPlayer player, RewardSourceType source, long gold)
+		{
 			M_Rewards rewards = new M_Rewards { Type = source };
 			rewards.Rewards.Add(new M_Reward { Type = EGoodType.EGold, DiffValue = gold, FinalValue = player.Info.NGold });
 			M_Rewardss rewardss = new M_Rewardss();
