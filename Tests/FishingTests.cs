@@ -323,6 +323,30 @@ namespace Tests
 			Player.RunUntil(() => (long) Math.Round(Self.InfoInGameUser.PlayerData.Gold) == Me.Info.NGold, 120000);
 		}
 
+		/// <summary>
+		/// Fish_Hw's broach crab shot where it swims until its cannon is won, the cannon fired from its button: its shell
+		/// strikes the fish it passes (their colliders meet), bursts, and its wheel pays the seat the server's gold.
+		/// </summary>
+		[Fact]
+		public void AWonBroachCannonsShellStrikesAndItsWheelPaysTheSeatTheServersGold()
+		{
+			EnterGame("Fish_Hw");
+			FishComponent fish = ETHotfix.Game.Scene.GetComponent<FishComponent>();
+			UserCanonComponent cannon = Self.CannonShow.GetComponent<UserCanonComponent>();
+			UnityEngine.Camera camera = UnityEngine.GameObject.FindGameObjectWithTag("MainCamera").GetComponent<UnityEngine.Camera>();
+			Player.RunUntil(() =>
+			{
+				ETHotfix.Fish crab = fish.GetActiveFishIdsByType((int) FormationFishType.BroachCannon).Select(fish.GetActiveFish).FirstOrDefault(f => f.IsCanLock(cannon.FirePos));
+				if (crab != null && !UnityEngine.Input.GetMouseButton(0))
+				{
+					UnityEngine.Input.Touch(camera.WorldToScreenPoint(crab.Transform.position), 0.05f);
+				}
+				return Self.InfoInGameUser.ESpecialCannon_Type == ESpecialCannon_Type.BroachCannon;
+			}, 240000);
+			Press($"ui_ingame_cannon/{Self.PlayerPosition}/show/cannon/broachCannon_Fire");
+			Player.RunUntil(() => (long) Math.Round(Self.InfoInGameUser.PlayerData.Gold) == Me.Info.NGold, 60000);
+		}
+
 		[Fact]
 		public void TheRainbowPhoenixDropsFeathersAndTheFifthGivesAGoldenEggPaidWhenCrackedOrWhenThePlayerSitsDownAgain()
 		{
