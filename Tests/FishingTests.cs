@@ -325,7 +325,9 @@ namespace Tests
 
 		/// <summary>
 		/// Fish_Hw's broach crab shot where it swims until its cannon is won, the cannon fired from its button: its shell
-		/// strikes the fish it passes (their colliders meet), bursts, and its wheel pays the seat the server's gold.
+		/// strikes the fish it passes (their colliders meet), bursts, and its wheel pays the seat the server's gold. A crab
+		/// comes once in 52 lines (156 s), and a bullet aimed at it may meet another fish first (the electromagnetic fish
+		/// behind it gives a cannon, and while that is held a crab hit is spent).
 		/// </summary>
 		[Fact]
 		public void AWonBroachCannonsShellStrikesAndItsWheelPaysTheSeatTheServersGold()
@@ -342,7 +344,7 @@ namespace Tests
 					UnityEngine.Input.Touch(camera.WorldToScreenPoint(crab.Transform.position), 0.05f);
 				}
 				return Self.InfoInGameUser.ESpecialCannon_Type == ESpecialCannon_Type.BroachCannon;
-			}, 240000);
+			}, 480000);
 			Press($"ui_ingame_cannon/{Self.PlayerPosition}/show/cannon/broachCannon_Fire");
 			Player.RunUntil(() => (long) Math.Round(Self.InfoInGameUser.PlayerData.Gold) == Me.Info.NGold, 60000);
 		}
