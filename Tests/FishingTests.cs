@@ -324,27 +324,29 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Fish_Hw's broach crab shot where it swims until its cannon is won, the cannon fired from its button: its shell
-		/// strikes the fish it passes (their colliders meet), bursts, and its wheel pays the seat the server's gold. A crab
-		/// comes once in 52 lines (156 s), and a bullet aimed at it may meet another fish first (the electromagnetic fish
-		/// behind it gives a cannon, and while that is held a crab hit is spent).
+		/// Fish_Hw's broach crab tapped in the lightning lock (whose own order leaves it out) and struck until its cannon is
+		/// won, the cannon fired from its button: its shell strikes the fish it passes (their colliders meet), bursts, and its
+		/// wheel pays the seat the server's gold. A crab comes once in 52 lines (156 s).
 		/// </summary>
 		[Fact]
 		public void AWonBroachCannonsShellStrikesAndItsWheelPaysTheSeatTheServersGold()
 		{
 			EnterGame("Fish_Hw");
 			FishComponent fish = ETHotfix.Game.Scene.GetComponent<FishComponent>();
+			FishNewLockComponent locks = Self.GetComponent<FishNewLockComponent>();
 			UserCanonComponent cannon = Self.CannonShow.GetComponent<UserCanonComponent>();
 			UnityEngine.Camera camera = UnityEngine.GameObject.FindGameObjectWithTag("MainCamera").GetComponent<UnityEngine.Camera>();
+			Press("ui_ingame_skill/child/lightning");
 			Player.RunUntil(() =>
 			{
 				ETHotfix.Fish crab = fish.GetActiveFishIdsByType((int) FormationFishType.BroachCannon).Select(fish.GetActiveFish).FirstOrDefault(f => f.IsCanLock(cannon.FirePos));
-				if (crab != null && !UnityEngine.Input.GetMouseButton(0))
+				if (crab != null && locks.LockedFish != crab && !UnityEngine.Input.GetMouseButton(0))
 				{
 					UnityEngine.Input.Touch(camera.WorldToScreenPoint(crab.Transform.position), 0.05f);
 				}
 				return Self.InfoInGameUser.ESpecialCannon_Type == ESpecialCannon_Type.BroachCannon;
-			}, 480000);
+			}, 300000);
+			Press("ui_ingame_skill/child/lightning");
 			Press($"ui_ingame_cannon/{Self.PlayerPosition}/show/cannon/broachCannon_Fire");
 			Player.RunUntil(() => (long) Math.Round(Self.InfoInGameUser.PlayerData.Gold) == Me.Info.NGold, 60000);
 		}
