@@ -1,6 +1,6 @@
 // Stand-in for FairyGUI.Controller and FairyGUI.Transition (FairyGUI UI library). A controller has
 // named pages and tells onChanged when its page changes; its display gears show an object on some
-// pages only. A transition plays for its duration from
+// pages only, and a child's controller may follow its page. A transition plays for its duration from
 // the player loop and then calls its completion callback; it animates nothing.
 using System;
 using System.Collections.Generic;
@@ -85,9 +85,24 @@ namespace FairyGUI
             {
                 gear.Key.gearShown = Array.IndexOf(gear.Value, value) >= 0;
             }
+            foreach (Controller follower in this.followers)
+            {
+                if (value < follower.pageCount)
+                {
+                    follower.selectedIndex = value;
+                }
+            }
         }
 
         private readonly Dictionary<GObject, int[]> gears = new Dictionary<GObject, int[]>();
+
+        private readonly List<Controller> followers = new List<Controller>();
+
+        /// <summary>A child's controller turned to this one's page with it (FairyGUI's change-page action to the same page).</summary>
+        internal void AddFollower(Controller follower)
+        {
+            this.followers.Add(follower);
+        }
 
         /// <summary>A display gear: the object is shown on these pages only (FairyGUI's GearDisplay).</summary>
         internal void AddDisplayGear(GObject obj, int[] pages)

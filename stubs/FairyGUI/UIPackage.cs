@@ -4,7 +4,8 @@
 // name and type (a child made from another component names it by url; a list names its default
 // item; a text, a data string, a group, "touchable": false, "visible": false or a display gear (a
 // controller and the pages it is shown on) where the package gives one, and a button's related controller
-// (the page its click selects). CreateObject builds blank objects of those types.
+// (the page its click selects); a controller's "changePage" names the children's controllers that turn to
+// its page with it. CreateObject builds blank objects of those types.
 using System;
 using System.Collections.Generic;
 using System.Text.Json;
@@ -329,6 +330,17 @@ namespace FairyGUI
                 foreach (KeyValuePair<GObject, string> pair in groups)
                 {
                     pair.Key.group = com.GetChild(pair.Value) as GGroup;
+                }
+            }
+            for (int i = 0; controllers.ValueKind == JsonValueKind.Array && i < controllers.GetArrayLength(); i++)
+            {
+                if (controllers[i].TryGetProperty("changePage", out JsonElement followers))
+                {
+                    foreach (JsonElement follower in followers.EnumerateArray())
+                    {
+                        GComponent child = com.GetChild(follower.GetProperty("object").GetString()).asCom;
+                        com.GetController(controllers[i].GetProperty("name").GetString()).AddFollower(child.GetController(follower.GetProperty("controller").GetString()));
+                    }
                 }
             }
             return obj;
