@@ -417,6 +417,36 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AnAvatarFrameChosenIsTheProfilesFrame()
+		{
+			LogIn();
+			UserInfo profile = server.LobbyPlayerOf(Info.NPlayerId).Info;
+			try
+			{
+				// Frame 1 held, as the VIP 5 gift bag gives it.
+				profile.TotalHeadFrame = Info.TotalHeadFrame = 1 << 1;
+				Launcher.Terminal.Run("click LobbyTop/playerInfo");
+				Player.RunUntil(() => Player.Shown("PersonalDetails/PlayerIcon"));
+				Launcher.Terminal.Run("click PersonalDetails/PlayerIcon");
+				Player.RunUntil(() => Player.Shown("PlayerIconSelect/Btn_IconFrame_Select"));
+				Launcher.Terminal.Run("click PlayerIconSelect/Btn_IconFrame_Select");
+				Launcher.Terminal.Run("click PlayerIconSelect/IconFrame_Select/List/1");
+				Launcher.Terminal.Run("click PlayerIconSelect/IconFrame_Select/Btn_Sure");
+				Player.RunUntil(() => Info.HeadFrame == 1);
+				Assert.Equal(1, profile.HeadFrame);
+				Assert.Equal(PlayerHelper.GetIconKuang((EPlayerType) Info.PlayerType, 1), Child<GLoader>("LobbyTop", "iconKuang").url);
+				Assert.True(server.GateSessionOf(Info.NPlayerId).Connected);
+			}
+			finally
+			{
+				// The social tests share the account.
+				profile.HeadFrame = Info.HeadFrame = 0;
+				profile.TotalHeadFrame = Info.TotalHeadFrame = 0;
+				FUIHelper.CloseAllWindows();
+			}
+		}
+
+		[Fact]
 		public void APhoneIsBoundWithTheCodeGivenForItOnlyOnce()
 		{
 			LogIn();

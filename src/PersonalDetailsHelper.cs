@@ -374,8 +374,8 @@ namespace ETHotfix
                         break;
                 }
 
-                // A password change stores Value2 in the cache; every other type stores Value.
-                if (g2CModifyInfo.Type == (long) EUpdateInfoType.Password)
+                // A password change or a head frame stores Value2 in the cache; every other type stores Value.
+                if (g2CModifyInfo.Type == (long) EUpdateInfoType.Password || g2CModifyInfo.Type == (long) EUpdateInfoType.HeadFrame)
                 {
                     UserInfoComponent.Instance.RefreshUserInfo((EUpdateInfoType) g2CModifyInfo.Type, g2CModifyInfo.Value2,false);
                 }

@@ -1,4 +1,4 @@
-// Stand-in for the game server: a change of the profile: the name (free while renames are left, else 5,000,000,000 gold, told as a Push reward of less gold; not one another player has), the icon, the head frame, the signature or the WhatsApp number.
+// Stand-in for the game server: a change of the profile: the name (free while renames are left, else 5,000,000,000 gold, told as a Push reward of less gold; not one another player has), the icon, the head frame (Value2), the signature or the WhatsApp number.
 using System.Linq;
 using ETHotfix;
 
@@ -45,7 +45,7 @@ namespace Server
 					player.Info.WhatsAppNum = request.Value;
 					break;
 				case EUpdateInfoType.HeadFrame:
-					player.Info.HeadFrame = int.Parse(request.Value);
+					player.Info.HeadFrame = request.Value2;
 					break;
 			}
 			response.RemainedNum = player.Info.ModifyNameRemainedNum;

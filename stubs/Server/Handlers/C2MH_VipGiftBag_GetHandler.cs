@@ -1,4 +1,4 @@
-// Stand-in for the game server: a VIP level's gift bag: once a level, up to the player's own (bit n of VipGiftBag is level n).
+// Stand-in for the game server: a VIP level's gift bag: once a level, up to the player's own (bit n of VipGiftBag is level n); its row's frame IconKuang sets bit IconKuang of TotalHeadFrame.
 using ETHotfix;
 
 namespace Server
@@ -17,7 +17,7 @@ namespace Server
 			else
 			{
 				player.Info.VipGiftBag |= 1 << request.Vip;
-				player.Info.TotalHeadFrame |= row.IconKuang;
+				player.Info.TotalHeadFrame |= 1 << row.IconKuang;
 				session.Send(new G2C_Rewardss_Actor_Message { Rewardss = LobbyFeatures.Give(player, RewardSourceType.VipGiftBag, row.VipGold) });
 			}
 			response.VipGiftBag = player.Info.VipGiftBag;
