@@ -147,13 +147,21 @@ namespace Server
 			return true;
 		}
 
-		/// <summary>An award shown to its end (C2MAP_AwardNotice_Ack): a fire-bird sweep's ends the attack on the player's screen.</summary>
+		/// <summary>
+		/// An award shown to its end (C2MAP_AwardNotice_Ack): a fire-bird sweep's ends the attack on the player's screen, a
+		/// fire or lightning dragon's of the player's its death at the table.
+		/// </summary>
 		public void AwardAcknowledged(LobbyPlayer player, long notice)
 		{
-			Dictionary<long, long> fireBirds = player.TableId == 0 ? null : this.FishTableOf(player).FireBirds;
-			if (fireBirds != null && fireBirds.TryGetValue(player.Info.NPlayerId, out long sweep) && sweep == notice)
+			FishTable table = player.TableId == 0 ? null : this.FishTableOf(player);
+			if (table != null && table.FireBirds.TryGetValue(player.Info.NPlayerId, out long sweep) && sweep == notice)
 			{
-				fireBirds.Remove(player.Info.NPlayerId);
+				table.FireBirds.Remove(player.Info.NPlayerId);
+			}
+			if (table != null && table.Deaths.TryGetValue(notice, out (int Kind, long Player) death) && death.Player == player.Info.NPlayerId)
+			{
+				table.Deaths.Remove(notice);
+				this.Say($"{player.Info.NPlayerId}: fish {death.Kind}'s death played, award notice {notice}");
 			}
 		}
 	}

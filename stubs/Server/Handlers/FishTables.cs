@@ -36,6 +36,9 @@ namespace Server
 
 		/// <summary>Pushes new lines while players are in; none while the table is empty.</summary>
 		public Timer LineTimer;
+
+		/// <summary>The fire and lightning dragons' deaths playing at the table: by their award notice, the kind and the killer.</summary>
+		public readonly Dictionary<long, (int Kind, long Player)> Deaths = new Dictionary<long, (int, long)>();
 	}
 
 	public sealed partial class GameServer
@@ -138,10 +141,12 @@ namespace Server
 				long index = this.fishLineIds++;
 				Dictionary<string, long> kind = this.KindOf(name, tableId, fish, index, n);
 				// A boss (a spine fish, or one of the boss kind) comes alone, and not while one of its kind swims: the client plays
-				// one boss of a kind at a time (a second death restarts the first's rounds before they pay).
+				// one boss of a kind at a time (a second death restarts the first's rounds before they pay); a fire or lightning
+				// dragon's not while one's death plays either, until its killer's award notice comes back or the killer is gone.
 				bool alone = kind.TryGetValue("fishType", out long spine) && spine == 1
 						|| kind.TryGetValue("fishArrayType", out long array) && array == (long) EFishArrayType.boss;
-				if (alone && table.Fish.Values.Any(swims => swims.ConfigId == kind["Id"]))
+				if (alone && (table.Fish.Values.Any(swims => swims.ConfigId == kind["Id"])
+						|| table.Deaths.Values.Any(death => death.Kind == kind["Id"] && table.Entered.Contains(death.Player))))
 				{
 					continue;
 				}
@@ -207,6 +212,10 @@ namespace Server
 			FishTable table = this.FishTableOf(player);
 			table.Entered.Add(player.Info.NPlayerId);
 			table.FireBirds.Remove(player.Info.NPlayerId);
+			foreach (long notice in table.Deaths.Where(death => death.Value.Player == player.Info.NPlayerId).Select(death => death.Key).ToList())
+			{
+				table.Deaths.Remove(notice);
+			}
 			if (table.LineTimer == null)
 			{
 				long tableId = player.TableId;
@@ -323,6 +332,10 @@ namespace Server
 				table.Fish.Remove(fishId);
 			}
 			this.GiveHwSpecial(player, table, fish, rate, cost, die);
+			if (fish.ConfigId == (int) FormationFishType.FireDragonBoss || fish.ConfigId == (int) FormationFishType.LightningDragonBoss)
+			{
+				table.Deaths[die.AwardNoticeId] = (fish.ConfigId, player.Info.NPlayerId);
+			}
 			++table.Kills;
 			// What the fish killed give (a golden peacock killed with another fish is paid apart from SumGold; the
 			// lightning dragon's Fishes hold its gold at rate 1).
