@@ -336,17 +336,32 @@ namespace Tests
 			FishNewLockComponent locks = Self.GetComponent<FishNewLockComponent>();
 			UserCanonComponent cannon = Self.CannonShow.GetComponent<UserCanonComponent>();
 			UnityEngine.Camera camera = UnityEngine.GameObject.FindGameObjectWithTag("MainCamera").GetComponent<UnityEngine.Camera>();
-			Press("ui_ingame_skill/child/lightning");
+			FishTable table = server.FishTableOf(Me);
+			string lightning = "ui_ingame_skill/child/lightning";
+			Press(lightning);
+			long tapped = 0;
 			Player.RunUntil(() =>
 			{
+				long now = DateTime.UtcNow.Ticks;
+				if (tapped != 0 && !table.Fish.ContainsKey(tapped))
+				{
+					if (table.Lines.Exists(l => l.EndTime >= now && l.Fishes.Any(p => p.Id == tapped)))
+					{
+						return true;
+					}
+					tapped = 0;
+				}
 				ETHotfix.Fish crab = fish.GetActiveFishIdsByType((int) FormationFishType.BroachCannon).Select(fish.GetActiveFish).FirstOrDefault(f => f.IsCanLock(cannon.FirePos));
-				if (crab != null && locks.LockedFish != crab && !UnityEngine.Input.GetMouseButton(0))
+				if (tapped == 0 && crab != null && locks.LockedFish != crab && !UnityEngine.Input.GetMouseButton(0))
 				{
 					UnityEngine.Input.Touch(camera.WorldToScreenPoint(crab.Transform.position), 0.05f);
 				}
-				return Self.InfoInGameUser.ESpecialCannon_Type == ESpecialCannon_Type.BroachCannon;
+				tapped = locks.LockedFish?.FishInfo is InfoFish locked && locked.FishBase.Id == (int) FormationFishType.BroachCannon ? locked.FishInstanceID : tapped;
+				return false;
 			}, 300000);
-			Press("ui_ingame_skill/child/lightning");
+			// The crab killed, the lock is let go before its cannon comes (while a cannon is held the lock's button is ignored).
+			Press(lightning);
+			Player.RunUntil(() => Self.InfoInGameUser.ESpecialCannon_Type == ESpecialCannon_Type.BroachCannon, 60000);
 			Press($"ui_ingame_cannon/{Self.PlayerPosition}/show/cannon/broachCannon_Fire");
 			Player.RunUntil(() => (long) Math.Round(Self.InfoInGameUser.PlayerData.Gold) == Me.Info.NGold, 60000);
 		}
