@@ -82,6 +82,9 @@ namespace Tests
 			Player.RunUntil(() => (long) Math.Round(Self.InfoInGameUser.PlayerData.Gold) == Me.Info.NGold, 30000);
 		}
 
+		/// <summary>The fish's line still swims on the server: a fish gone from the table while it does was killed.</summary>
+		private static bool LineSwims(FishTable table, long id) => table.Lines.Exists(l => l.EndTime >= DateTime.UtcNow.Ticks && l.Fishes.Any(p => p.Id == id));
+
 		private static LobbyPlayer Me => server.PlayerOf(server.GateSessionOf(server.AccountIdOf(Account)));
 
 		/// <summary>
@@ -286,8 +289,7 @@ namespace Tests
 			Press(auto);
 			Player.RunUntil(() =>
 			{
-				long now = DateTime.UtcNow.Ticks;
-				bool killed = alive.Any(id => !table.Fish.ContainsKey(id) && table.Lines.Exists(l => l.EndTime >= now && l.Fishes.Any(p => p.Id == id)));
+				bool killed = alive.Any(id => !table.Fish.ContainsKey(id) && LineSwims(table, id));
 				alive = specials();
 				return killed;
 			}, 120000);
@@ -309,8 +311,7 @@ namespace Tests
 			Press("ui_ingame_skill/child/lightning");
 			Player.RunUntil(() =>
 			{
-				long now = DateTime.UtcNow.Ticks;
-				bool killed = alive.Any(id => !table.Fish.ContainsKey(id) && table.Lines.Exists(l => l.EndTime >= now && l.Fishes.Any(p => p.Id == id)));
+				bool killed = alive.Any(id => !table.Fish.ContainsKey(id) && LineSwims(table, id));
 				alive = killed ? alive : pearls();
 				return killed;
 			}, 240000);
@@ -342,10 +343,9 @@ namespace Tests
 			long tapped = 0;
 			Player.RunUntil(() =>
 			{
-				long now = DateTime.UtcNow.Ticks;
 				if (tapped != 0 && !table.Fish.ContainsKey(tapped))
 				{
-					if (table.Lines.Exists(l => l.EndTime >= now && l.Fishes.Any(p => p.Id == tapped)))
+					if (LineSwims(table, tapped))
 					{
 						return true;
 					}
@@ -619,8 +619,7 @@ namespace Tests
 			// Killed: gone from the table while its line swims (a fish whose line has ended gives way to the next locked).
 			Player.RunUntil(() =>
 			{
-				long now = DateTime.UtcNow.Ticks;
-				if (id != 0 && table.Lines.Exists(l => l.EndTime >= now && l.Fishes.Any(p => p.Id == id)))
+				if (id != 0 && LineSwims(table, id))
 				{
 					return !table.Fish.ContainsKey(id);
 				}
