@@ -235,6 +235,30 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AGamesRoomWindowShowsARateButtonForEachOfItsRoomsOnlyAndEachEntersItsRoom()
+		{
+			LogIn();
+			// The rich rooms want VIP 3: the developer panel's VIP experience.
+			ETHotfix.SessionComponent.Instance.Session.Send(new C2MH_Test_Modify { Type = 2, Value = LobbyRules.Vip(3).exp });
+			Player.RunUntil(() => VIPHelper.GetVipLv() >= 3, 10000);
+			string[] buttons = { "Btn_NewPlayer", "Btn_Normal", "Btn_VIP", "Btn_Rich" };
+			// FFF's rooms are 0 to 2 (the novice room's button has no tap: a novice is placed there), Jurassic's 1 to 3.
+			foreach ((string game, string tables, int first) in new[] { ("Slots_FFF", "Table_1", 0), ("Fish_Jurassic", "Table_4", 1) })
+			{
+				EnterRoom(game, tables);
+				Assert.Equal(buttons.Skip(first).Take(3), buttons.Where(b => Player.Shown("Room/" + b)));
+				foreach (int rate in new[] { 3, 2, 1 }.Where(r => r >= first && r <= first + 2))
+				{
+					Player.RunUntil(() => !Player.Locked("ChangeRoomRate"));
+					Click("Room/" + buttons[rate]);
+					int room = (int) Enum.Parse(typeof(EServerMapId), $"{game}_Room_{rate}");
+					Player.RunUntil(() => Me.RoomId == room && ETHotfix.Game.Scene.GetComponent<RoomTableComponent>().RoomConfig.Id == room && !Player.Locked("ChangeRoomRate"), 20000);
+				}
+				Player.BackToLobby();
+			}
+		}
+
+		[Fact]
 		public void ASeatTakenMeanwhileIsRefusedByName()
 		{
 			LogIn();
