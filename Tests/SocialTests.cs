@@ -172,6 +172,23 @@ namespace Tests
 		}
 
 		[Fact]
+		public void PrivateMessagesFoundAtLoginLightTheChatButtonsDotAndReadingThemClearsItOnClose()
+		{
+			LogIn();
+			Player.LogOut();
+			other.Send(new C2CHAT_PrivateChatMessage { AccountId = server.AccountIdOf(Account), Content = "while away" });
+			Player.RunUntil(() => server.SocialOf(server.AccountIdOf(Account)).NotAcked.Count > 0);
+			LogIn();
+			Player.RunUntil(() => server.SocialOf(Me).NotAcked.Count == 0);
+			Assert.True(Player.Shown("MainChatCollect/redDot"));
+
+			FUIChatComponent chat = ETHotfix.Game.Scene.GetComponent<FUIChatComponent>();
+			chat.JumpView(OtherInfo);
+			chat.OnClickCloseButton();
+			Assert.False(Player.Shown("MainChatCollect/redDot"));
+		}
+
+		[Fact]
 		public void ATableChatMessageComesBackToTheRoomTab()
 		{
 			LogIn();

@@ -1,0 +1,13 @@
+using ETModel;
+
+namespace ETHotfix
+{
+    [Event("RefreshChatColletRedDot")]
+    public class RefreshChatColletRedDot_MainChatCollectEvent : AEvent
+    {
+        public override void Run()
+        {
+            Game.Scene.GetComponent<FUIMainChatCollectComponent>()?.RefreshRedDot();
+        }
+    }
+}
