@@ -355,6 +355,7 @@ namespace Tests
 			Assert.Equal("2,500", ((GComponent) item.First(o => o.name == "Gold")).GetChild("title").text);
 			Assert.Equal("x25", item.First(o => o.name == "Rate").text);
 			Assert.Equal("ui://Common_NoCompression/Slots_Zeus", ((GLoader) item.First(o => o.name == "GameIcon")).url);
+			Assert.Equal("ui://Common_NoCompression/Slots_Zeus", Descendants(Child<GComponent>("Rank", "RankSelf")).OfType<GLoader>().First(o => o.name == "GameIcon").url);
 			RankHelper.RequestMonthRankWinAsync((int) EServerGameId.Slots_DFDC).Coroutine();
 			Player.RunUntil(() => View("Waiting") == null && Child<GList>("Rank", "RankList").numItems == 0);
 			FUIHelper.CloseAllWindows();

@@ -144,7 +144,7 @@ namespace Server
 			return server.DiscountOrders;
 		}
 
-		/// <summary>A rank of the known players that have an item in it (itemOf gives null else), best first.</summary>
+		/// <summary>A rank of the known players that have an item in it (itemOf gives null else), best first; the own row's game is its item's.</summary>
 		public static void Rank(GameServer server, LobbyPlayer player, MH2C_Rank_Info response, Func<LobbyPlayer, M_RankItem> itemOf, int gameId)
 		{
 			List<M_RankItem> items = server.LobbyPlayers.Select(itemOf).Where(item => item != null).OrderByDescending(item => item.Score).ToList();
@@ -154,7 +154,7 @@ namespace Server
 			response.SelfScore = self?.Score ?? 0;
 			response.SelfTimeStamp = self?.TimeStamp ?? 0;
 			response.SelfOdds = self?.Odds ?? 0;
-			response.GameId = gameId;
+			response.GameId = self?.GameId ?? gameId;
 			response.LastResetTime = Now;
 		}
 	}
