@@ -275,6 +275,44 @@ namespace Tests
 			Assert.Equal(2, other.Call<G2C_Largess_Opt>(new C2G_Largess_Opt { RecordId = id, Opt = 1 }).State);
 		}
 
+		/// <summary>The gift row (its button) of that gold in the open conversation.</summary>
+		private static GButton GiftRow(string button, long gold)
+		{
+			return Descendants(GRoot.inst).OfType<GButton>().LastOrDefault(b => b.name == button && b.GetChild("money").text == GoldHelper.ToCommasNumber(gold));
+		}
+
+		[Fact]
+		public void AGiftTakenShowsAsClaimedInTheReceiversAndTheGiversConversation()
+		{
+			LogIn();
+			long gold = GiveGiftHelper.lowerGiveNum + 47;
+			// The conversation starts empty, as deleted (the device keeps it from runs whose server gave the same gift ids).
+			ChatHelper.ChatRecords_Dic.Remove(other.Id);
+			ChatHelper.DeletePrivateChatPlayerIdPrefsData(other.Id);
+			ETHotfix.Game.Scene.GetComponent<FUIChatComponent>().JumpView(OtherInfo);
+
+			// Received: taken as the gift window takes it, the open conversation's row shows it claimed.
+			Assert.Equal(0, other.Call<G2C_Largess_Send>(new C2G_Largess_Send { ReceivedId = (int)Me, Gold = gold, Password = "" }).State);
+			long received = server.Gifts.Keys.Max();
+			Player.RunUntil(() => GiftRow("Btn_GiveGiftLeftChat", gold) != null);
+			GiveGiftHelper.RequestGetGiveOperateAsync(received, 2).Coroutine();
+			Player.RunUntil(() => GiftRow("Btn_GiveGiftLeftChat", gold)?.GetController("state").selectedIndex == (int)EGiveGiftState.HaveGet);
+
+			// Given and taken by Other: the giver's row learns it by asking once, then shows it claimed.
+			GiveGiftHelper.RequestSendAsync(gold, OtherInfo, "").Coroutine();
+			Player.RunUntil(() => GiftRow("Btn_GiveGiftRightChat", gold) != null);
+			long given = server.Gifts.Keys.Max();
+			Assert.Equal(0, other.Call<G2C_Largess_Opt>(new C2G_Largess_Opt { RecordId = given, Opt = 2 }).State);
+			GiftRow("Btn_GiveGiftRightChat", gold).onClick.Call();
+			Player.RunUntil(() => GiftRow("Btn_GiveGiftRightChat", gold)?.GetController("state").selectedIndex == (int)EGiveGiftState.HaveGet);
+
+			// Both are saved so in the conversation's record.
+			PlayerPrivateChat saved = ETHotfix.Game.Scene.GetComponent<PlayerPrefsComponent>().Load<PlayerPrivateChat>("PrivateChatPlayer" + Me + other.Id, null);
+			Assert.Equal(EGiveGiftState.HaveGet, saved.Msgs.Single(m => m.GiveGiftInfo?.Id == received).GiveGiftInfo.State);
+			Assert.Equal(EGiveGiftState.HaveGet, saved.Msgs.Single(m => m.GiveGiftInfo?.Id == given).GiveGiftInfo.State);
+			ETHotfix.Game.Scene.GetComponent<FUIChatComponent>().Hide();
+		}
+
 		/// <summary>Waits for the award window and taps it until it takes a tap, as the player does: the lobby's gold changes then.</summary>
 		private static void TapAward(long gold)
 		{
