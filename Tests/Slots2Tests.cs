@@ -228,6 +228,31 @@ namespace Tests
 			Spin("GatotMain", SlotsGame2.Gatot, () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 6, 5);
 		}
 
+		/// <summary>
+		/// Gatot (issue 47 item 3): a win of a hundred bets asks for a good review at level 8, and below
+		/// it does not.
+		/// </summary>
+		[Fact]
+		public void Gatot_AWinOfAHundredBetsAsksForAGoodReviewAtLevelEightAndNotBelow()
+		{
+			FUIGatotMainComponent game = Enter<FUIGatotMainComponent>("Slots_Gatot");
+			Player.PlayUntil(() => game.YaFen <= 1000, 30000, "GatotMain/Slots_BottomMenu/Btn_Reduce");
+			long bet = game.YaFen;
+			PlayerPrefsComponent.Instance.DeletKey(PlayerPrefsSaveKey.GoodEvaluateInfo + UserInfoComponent.Instance.UserInfo.NPlayerId);
+			foreach (int level in new[] { 7, 8 })
+			{
+				ETHotfix.SessionComponent.Instance.Session.Send(new C2MH_Test_Modify { Type = 4, Value = LobbyRules.Row<PlayerLevelConfig>(level).exp });
+				Player.RunUntil(() => LvUpHelper.GetPlayerLv() == level);
+				Player.Rig(SlotsGame2.Gatot, nobody => SlotsGame2.Gatot.Settle(nobody, nobody.Info.NPlayerId, bet, SlotsGame2.Normal, out bool free).Multiple >= 10000 && !free);
+				M_Slots_Zeus_Info before = game.SlotsInfo;
+				Player.PlayUntil(() => game.SlotsInfo != before, 15000, "GatotMain/Slots_BottomMenu/begin");
+				Player.PlayUntil(() => !game.FSMComponent.isRunState, 60000, "Gatot_BigWin/Btn_SkipWin");
+				Assert.Equal(level, LvUpHelper.GetPlayerLv());
+				Assert.Equal(level == 8, Player.Shown("GoodEvaluateDialog"));
+			}
+			InLobby();
+		}
+
 		[Fact]
 		public void Mahjong_SpinsOnFiveReelsThatKeepSixSymbols()
 		{

@@ -63,4 +63,24 @@ namespace ETHotfix
             base.Dispose();
         }
     }
+
+    /// <summary>
+    /// Raised after a big win: the dialog shows once to a player of its unlock level whose
+    /// good-review gift bag is not claimed yet.
+    /// </summary>
+    [Event("Show_GoodEvaluate")]
+    public class Show_GoodEvaluateEvent : AEvent
+    {
+        public override void Run()
+        {
+            string key = PlayerPrefsSaveKey.GoodEvaluateInfo + UserInfoComponent.Instance.UserInfo.NPlayerId;
+            if (LvUpHelper.GetPlayerLv() >= LvUpHelper.GetLimitLv(EPlayerLevelLimitFunction.GoodEvaluate)
+                && !UserInfoComponent.Instance.GetGiftBagState(EGiftBagType.GoodEvaluateGiftBag)
+                && !Game.Scene.GetComponent<PlayerPrefsComponent>().Load(key, false))
+            {
+                Game.Scene.GetComponent<PlayerPrefsComponent>().Save(key, true);
+                Game.Scene.GetComponent<FUIGoodEvaluateDialogComponent>().Show();
+            }
+        }
+    }
 }
