@@ -139,7 +139,7 @@ namespace ETHotfix
 					{
 						// During a jump the request uses a fresh copy of the activity, not the
 						// object from the list.
-						ActivityHelper.RequestRankActivityAsync(new RankActivityType() { Time = type.Time, Type = type.Type}).Coroutine();
+						ActivityHelper.RequestRankActivityAsync(new RankActivityType() { Time = type.Time, Type = jumpType}).Coroutine();
 					}
 					else
 					{
@@ -150,7 +150,7 @@ namespace ETHotfix
 			}
 			if(jumpType != 0)
 			{
-				ActivityHelper.RequestRankActivityAsync(new RankActivityType() { Time = type.Time, Type = type.Type }).Coroutine();
+				ActivityHelper.RequestRankActivityAsync(new RankActivityType() { Time = type.Time, Type = jumpType }).Coroutine();
 			}else 	
 				ActivityHelper.RequestRankActivityAsync(type).Coroutine();
 		}
