@@ -26,6 +26,7 @@ namespace ETHotfix
         private Transform label;
         private WaitForSeconds forSeconds;
         private CoroutineManager coroutineManager;
+        private InfoGetBigFishEffect pendingAward;
 
         public void Awake()
         {
@@ -61,15 +62,21 @@ namespace ETHotfix
             {
                 MusicSoundComponent.Instance.PlaySound(hitBossAward.audioName, 1);
             }
+            pendingAward = hitBossAward;
             coroutineManager.StartCoroutine(HideCortinue(hitBossAward));
         }
 
         /// <summary>
         /// Stops the pending hide from an earlier effect. Because of this, a new catch restarts the
-        /// 3 s timer, and the earlier award's acknowledgement is never sent.
+        /// 3 s timer, and the earlier award's acknowledgement is sent right away.
         /// </summary>
         public void ShowEffect(InfoGetBigFishEffect hitBossAward)
         {
+            if (pendingAward != null && Game.Scene.GetComponent<PlayerComponent>().IsSelf(pendingAward.playerPosition))
+            {
+                FishHelper.RequestAckAward(pendingAward.AwardNoticeId);
+            }
+            pendingAward = null;
             coroutineManager.StopAllCoroutines();
             GameObject.SetActive(true);
             particle.Play();
@@ -82,6 +89,7 @@ namespace ETHotfix
         private IEnumerator HideCortinue(InfoGetBigFishEffect info)
         {
             yield return forSeconds;
+            pendingAward = null;
             GameObject.SetActive(false);
             if (Game.Scene.GetComponent<PlayerComponent>().IsSelf(info.playerPosition))
             {
