@@ -163,7 +163,7 @@ namespace ETHotfix {
         private IEnumerator Play(M2C_FishDie info) {
             // 震动屏幕
             Game.Scene.GetComponent<FishShakeCameraComponent>().PlayShake(E_ShakeCamera_Type.Boss_Die, 0.8f);
-            MusicSoundComponent.Instance.StopCanStopSound("sound_goldDragon_loop");
+            MusicSoundComponent.Instance.StopCanStopSound("sound_bwl_fly");
             MusicSoundComponent.Instance.PlaySound("sound_bwl_diie", 1f);
             // Shake lasts 4 s with a random strength of 15 to 30 by 10 to 20 and 30 to 60 vibrato,
             // so no two deaths look alike.
