@@ -12,12 +12,12 @@ namespace ETHotfix
                 //绑定状态 启动游戏
                 if (UserInfoComponent.Instance.BindState == 1)
                 {
-                    // Shows the popup but does not return this. The chain therefore runs on at
-                    // once, and the next popup may open over this one.
+                    // Shows the popup and returns this, so the chain waits for this one.
                     if (!UserInfoComponent.Instance.GetGiftBagState(EGiftBagType.Bind) &&
                     LvUpHelper.GetPlayerLv() >= LvUpHelper.GetLimitLv(EPlayerLevelLimitFunction.NewPlayer))
                     {
                         Game.Scene.GetComponent<FUIBindFaceBookComponent>()?.ActivePopupWindow(true);
+                        return this;
                     }
                 }
                 else  if (!UserInfoComponent.Instance.GetIsNewPlayer()
