@@ -40,9 +40,9 @@ namespace ETHotfix
 			{
 				Game.EventSystem.Run("HideWaiting");
 				Log.Error($"请求MH2C_BindFacebook失败：{g2C_Binding_Phone.Error}");
+				return g2C_Binding_Phone.Error;
 			}
-			// HideWaiting also runs after an error, and State is still read and returned even when
-			// Error is non-zero.
+			// State is read and returned only when Error is zero.
 			Game.EventSystem.Run("HideWaiting");
 			if (g2C_Binding_Phone.State == 0)
 			{
