@@ -312,6 +312,11 @@ namespace ETHotfix
             List<Fish> fishList = new List<Fish>();
 	        for (int i = 0; i < list.Count; i++)
 	        {
+                if (list[i].FishInfo == null)
+                {
+                    continue;
+                }
+
                 gold_1 += (Game.Scene.GetComponent<GameConfigComponent>()
                              .Get(typeof(FishHwConfig), (int) list[i].FishInfo.FishBase.Id) as FishHwConfig).rate *
                          info.Pb1B1;
