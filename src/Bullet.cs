@@ -171,12 +171,23 @@ namespace ETHotfix
                     }
                     else
                     {
-                        // When moving left and up, only the left wall is tested.
-                        tmpTiem = (startLocalPos.x - Boundry.x) / speedX;
-                        dir.x = Mathf.Abs(dir.x);
-                        startLocalPos.y = startLocalPos.y + tmpTiem * speedY;
-                        startLocalPos.x = Boundry.x;
-                        time += tmpTiem;
+                        // When moving left and up, the nearer of the top and left walls is hit.
+                        tmpTiem = (Boundry.w - startLocalPos.y) / speedY;
+                        tmpTiem1 = (startLocalPos.x - Boundry.x) / speedX;
+                        if (tmpTiem < tmpTiem1)
+                        {
+                            dir.y = -Mathf.Abs(dir.y);
+                            startLocalPos.x = startLocalPos.x - tmpTiem * speedX;
+                            startLocalPos.y = Boundry.w;
+                            time += tmpTiem;
+                        }
+                        else
+                        {
+                            dir.x = Mathf.Abs(dir.x);
+                            startLocalPos.y = startLocalPos.y + tmpTiem1 * speedY;
+                            startLocalPos.x = Boundry.x;
+                            time += tmpTiem1;
+                        }
                     }
                 }
                 else
@@ -202,13 +213,24 @@ namespace ETHotfix
                     }
                     else
                     {
-                        // When moving left and down, the time is taken from the bottom wall but
-                        // the bullet is placed on the left wall.
-                        tmpTiem = (startLocalPos.y - Boundry.y) / speedY;
-                        dir.x = Mathf.Abs(dir.x);
-                        startLocalPos.y = startLocalPos.y - tmpTiem * speedY;
-                        startLocalPos.x = Boundry.x;
-                        time += tmpTiem;
+                        // When moving left and down, the nearer of the left and bottom walls is
+                        // hit.
+                        tmpTiem = (startLocalPos.x - Boundry.x) / speedX;
+                        tmpTiem1 = (startLocalPos.y - Boundry.y) / speedY;
+                        if (tmpTiem < tmpTiem1)
+                        {
+                            dir.x = Mathf.Abs(dir.x);
+                            startLocalPos.y = startLocalPos.y - tmpTiem * speedY;
+                            startLocalPos.x = Boundry.x;
+                            time += tmpTiem;
+                        }
+                        else
+                        {
+                            dir.y = Mathf.Abs(dir.y);
+                            startLocalPos.y = Boundry.y;
+                            startLocalPos.x = startLocalPos.x - tmpTiem1 * speedX;
+                            time += tmpTiem1;
+                        }
                     }
                 }
             }
