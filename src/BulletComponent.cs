@@ -284,6 +284,11 @@ namespace ETHotfix
 				}
 			}
 
+			foreach (var Bullet in cached_range_bullet_quque)
+			{
+				Bullet.Dispose ();
+			}
+
 			foreach (var Bullet in active_range_bullet_list)
 			{
 				Bullet.Dispose ();
