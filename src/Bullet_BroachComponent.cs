@@ -211,6 +211,7 @@ namespace ETHotfix
         IEnumerator CreateCloneFish(long instanceId)
         {
             Fish fish = Game.Scene.GetComponent<FishComponent>().GetCloneFish(instanceId);
+            int strikeIndex = CurrentIndex;
             // When FishInfo is null, nothing is paid and the strike still counts, so
             // IsEnoughCondition is never set by this strike.
             if (fish.FishInfo != null)
@@ -226,7 +227,7 @@ namespace ETHotfix
                     this.ZhuanPanItem.AddScore(fish_gold);
                 }
                 currentGold += fish_gold;
-                if (CurrentIndex == info.Dragon.NormalFishes[0].Fishes.count - 1)
+                if (strikeIndex == info.Dragon.NormalFishes[0].Fishes.count - 1)
                 {
                     IsEnoughCondition = true;
                 }
@@ -248,9 +249,11 @@ namespace ETHotfix
             // Only fish within 300 units of the blast point pay out here.
             listCache.AddRange(Game.Scene.GetComponent<FishComponent>().GetActiveFishIdsByPanXie(pos, 300));
 
-            // Trims list to a prefix whose running payout stays within currentGold. The result is
-            // not read in this method.
+            // Trims list to a prefix whose running payout stays within currentGold. Only the
+            // trimmed fish pay out below.
+            list = listCache.FindAll(f => f.FishInfo != null);
             CalcFinalFishs(currentGold, 15);
+            listCache = list;
 
             for (int i = 0; i < listCache.Count; i++)
             {
