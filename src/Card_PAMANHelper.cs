@@ -159,7 +159,7 @@ namespace ETHotfix
                 case EPAMAN_CardType.One_Pair:
                     // Only One_Pair produces indexes; every other hand type returns an empty list.
                     List<int> ls_tran1 = new List<int>(ls_sum);
-                    for (int i = 0; i < ls_tran1.Count; i++)
+                    for (int i = ls_tran1.Count - 1; i >= 0; i--)
                     {
                         if (ls_tran1[i] == 0 || ls_tran1[i] == 1)
                             ls_tran1.RemoveAt(i);
