@@ -53,6 +53,7 @@ namespace ETHotfix
         {
             base.OnCloseButtonClick();
             // Closing the window also quits.
+            isQuit = true;
             Quit();
         }
 
