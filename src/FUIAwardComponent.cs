@@ -52,7 +52,7 @@ namespace ETHotfix
             // Only entries with a positive DiffValue are counted. The list still renders indexes 0
             // to count-1, so non-positive entries must come after the positive ones.
             int rewardCount = 0;
-            for (int i = 0; i < this.rewardsInfo.Rewards.count; i++)
+            for (int i = 0; i < this.rewardsInfo.Rewards.Count; i++)
             {
                 if (this.rewardsInfo.Rewards[i].DiffValue > 0)
                 {
