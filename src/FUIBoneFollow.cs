@@ -146,6 +146,7 @@ namespace ETHotfix
         private Vector3 worldPos;
         private Vector3 screenPos;
         private Camera camera;
+        private Transform skeletonTransform;
         private bool valid;
         public BoneFollow(GObject obj,bool followXYPosition, bool followLocalScale)
         {
@@ -162,6 +163,7 @@ namespace ETHotfix
         {
             // Returns null if the skeleton has no bone with that name. Update then does nothing.
             bone = skeleton.skeleton.FindBone(name);
+            skeletonTransform = skeleton.transform;
         }
 
         public void Start()
@@ -180,6 +182,7 @@ namespace ETHotfix
             if (followXYPosition)
             {
                 worldPos.Set(bone.WorldX, bone.WorldY, 0f);
+                worldPos = skeletonTransform.TransformPoint(worldPos);
                 // Projects the bone's world position to the screen, using the FairyGUI stage
                 // camera captured in the constructor.
                 screenPos = camera.WorldToScreenPoint(worldPos);
