@@ -462,6 +462,11 @@ namespace ETHotfix
 		//新增一条世界聊天记录
 		public void AddMsg(M_ChatMessage_Public msg)
 		{
+			// Until the history request has filled the list there is nowhere to store the message.
+			if (ChatHelper.PublicChatList == null)
+			{
+				return;
+			}
 			//没有打开聊天室的情况下，只保留最大条数的数据
 			if (!isOpen &&
 			    ChatHelper.PublicChatList.Count >= ChatHelper.MaxChatMsgCount)
