@@ -136,7 +136,7 @@ namespace ETHotfix
 						{
 							// Virtual list rows are recycled; the texture is applied only if the
 							// row still exists and still shows the same player.
-							if (gList != null && gList.GetChildAt(gList.ItemIndexToChildIndex(index))!=null && role.Id == accountId)
+							if (gList != null && gList.GetChildAt(gList.ItemIndexToChildIndex(index))!=null && PlayerId == accountId)
 							{
 								if ((float)texture.width / texture.height > 1f)
 								{
@@ -192,7 +192,7 @@ namespace ETHotfix
 					{
 						// Virtual list rows are recycled; the texture is applied only if the row
 						// still exists and still shows the same player.
-						if (gList != null && gList.GetChildAt(gList.ItemIndexToChildIndex(index))!=null && role.Id == accountId)
+						if (gList != null && gList.GetChildAt(gList.ItemIndexToChildIndex(index))!=null && PlayerId == accountId)
 						{
 							if ((float)texture.width / texture.height > 1f)
 							{
