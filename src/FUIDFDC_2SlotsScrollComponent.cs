@@ -204,6 +204,7 @@ namespace ETHotfix
 		/// </summary>
 		public async ETVoid PlayWin(List<int> info,List<List<int>> info_1,CancellationToken cancellationToken)
 		{
+			bTrue = true;
 			MusicSoundComponent.Instance.PlaySound("sound_dfdc2_line_3");
 			foreach (var item in info)
 			{
@@ -216,13 +217,14 @@ namespace ETHotfix
 			StopAllWin();
 			if (info_1.Count > 0)
 			{
-				bTrue = true;
-				// Only StopAllMovie or cancellation ends this loop, and cells lit in one pass are
-				// not cleared before the next group is shown.
+				// Only StopAllMovie or cancellation ends this loop, and cells of the previous group
+				// are cleared before the next group is shown.
 				while (bTrue)
 				{
 					foreach (var item in info_1)
 					{
+						HideAllApertures();
+						StopAllWin();
 						foreach (var item1 in item)
 						{
 							Apertures(item1, true);
