@@ -17,6 +17,7 @@ namespace ETHotfix
     {
         private FUIFFFAllWin fui_FFFAllWin;
         private CancellationTokenSource cancellationTokenSource;
+        private Tweener countTween;
         public void Awake()
         {
             CreateView();
@@ -46,6 +47,8 @@ namespace ETHotfix
             // The one-second delay lets the spin result settle first. The token is created only
             // after it, so this wait itself cannot be cancelled.
             await SlotsHelper.Wait(1000);
+            if (this.IsDisposed || fui_FFFAllWin == null)
+                return;
             cancellationTokenSource = new CancellationTokenSource();
   
             PlayAllWinAnim(type,goldNum,cancellationTokenSource.Token).Coroutine();
@@ -67,10 +70,10 @@ namespace ETHotfix
             double baseScore = 0;
             // Counts the shown amount from 0 up to goldNum in a straight line over 3 seconds, then
             // pulses the text.
-            DOTween.To(() => baseScore, value =>
+            (countTween = DOTween.To(() => baseScore, value =>
             {
                 GoldHelper.SetGold(fui_FFFAllWin.JpWinText, (long) value);
-            }, (double) goldNum, 3f).SetEase(Ease.Linear).onComplete = () =>
+            }, (double) goldNum, 3f).SetEase(Ease.Linear)).onComplete = () =>
             {
                 SlotsHelper.PlayGoldScale(fui_FFFAllWin.JpWinText).Coroutine();
             };
@@ -106,6 +109,8 @@ namespace ETHotfix
             if(this.IsDisposed)
                 return;
             base.Dispose();
+            countTween?.Kill();
+            countTween = null;
             fui_FFFAllWin.Dispose();
             fui_FFFAllWin = null;
             cancellationTokenSource?.Cancel();
