@@ -106,7 +106,7 @@ namespace ETHotfix
             {
                 scrollItem.iconNew.url = @"ui://Slots_FFF@FFFGame_NoCompression/" + this.cardType.ToString();
             }
-            scrollItem.iconNew.movieClip.SetPlaySettings(1, -1, 1, 0);
+            scrollItem.iconNew.movieClip.SetPlaySettings(1, -1, 0, 0);
             scrollItem.iconNew.movieClip.playing = true;
         }
 
