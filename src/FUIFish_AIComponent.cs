@@ -848,7 +848,7 @@ namespace ETHotfix
         {
             string str = fish_AI.Lose_Frame.content.text.Replace(",", "");
 
-            if (!string.IsNullOrWhiteSpace(str))
+            if (!string.IsNullOrWhiteSpace(str) && regexInput.Match(str).Success)
             {
                 // This reformats with thousands separators as the user types. The text must
                 // already be digits apart from commas for the conversion to succeed.
@@ -861,7 +861,7 @@ namespace ETHotfix
         {
             string str = fish_AI.Win_Frame.content.text.Replace(",", "");
 
-            if (!string.IsNullOrWhiteSpace(str))
+            if (!string.IsNullOrWhiteSpace(str) && regexInput.Match(str).Success)
             {
                 long input = Convert.ToInt64(str);
                 fish_AI.Win_Frame.content.text = GoldHelper.ToCommasNumber(input);
@@ -872,7 +872,7 @@ namespace ETHotfix
         {
             string str = fish_AI.BigWin_Frame.content.text.Replace(",", "");
 
-            if (!string.IsNullOrWhiteSpace(str))
+            if (!string.IsNullOrWhiteSpace(str) && regexInput.Match(str).Success)
             {
                 long input = Convert.ToInt64(str);
                 fish_AI.BigWin_Frame.content.text = GoldHelper.ToCommasNumber(input);
@@ -883,7 +883,7 @@ namespace ETHotfix
         {
             string str = fish_AI.BulletCount_Frame.content.text.Replace(",", "");
 
-            if (!string.IsNullOrWhiteSpace(str))
+            if (!string.IsNullOrWhiteSpace(str) && regexInput.Match(str).Success)
             {
                 long input = Convert.ToInt64(str);
                 fish_AI.BulletCount_Frame.content.text = GoldHelper.ToCommasNumber(input);
