@@ -154,9 +154,12 @@ namespace ETHotfix
             MusicSoundComponent.Instance.PlayButtonClickSound();
             CurrentPage = EFriendSelectPage.Friend;
             ClearSearchInput();
-            Friend_Helper.SortFriendByOnLineState();
-            friend_Component.RefreshView();
-            UpdateOnLineFriendCount();
+            if (Friend_Helper.Friend_List != null)
+            {
+                Friend_Helper.SortFriendByOnLineState();
+                friend_Component.RefreshView();
+                UpdateOnLineFriendCount();
+            }
         }
 
         private void OnClickApplyFriendButton()
@@ -208,15 +211,15 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// Friend_List, FriendApply_List and BlackPlayer_List are read without a null check here,
-        /// so the tab's list must already be loaded. The Search tab does nothing here.
+        /// A tab whose list request is still pending shows its empty tip. The Search tab does
+        /// nothing here.
         /// </summary>
         public void OnQuickSearchPlayer(string content)
         {
             switch (CurrentPage)
             {
                 case EFriendSelectPage.Friend:
-                    if (Friend_Helper.Friend_List.Count > 0)
+                    if (Friend_Helper.Friend_List != null && Friend_Helper.Friend_List.Count > 0)
                     {
                         Friend_Helper.QuickSearchPlayer(CurrentPage, content);
                         friend_Component.SetSearchView();
@@ -228,7 +231,7 @@ namespace ETHotfix
                         return;
                     }
                 case EFriendSelectPage.FriendApply:
-                    if (Friend_Helper.FriendApply_List.Count > 0)
+                    if (Friend_Helper.FriendApply_List != null && Friend_Helper.FriendApply_List.Count > 0)
                     {
                         Friend_Helper.QuickSearchPlayer(CurrentPage, content);
                         friendApply_Component.SetSearchView();
@@ -240,7 +243,7 @@ namespace ETHotfix
                         return;
                     }
                 case EFriendSelectPage.BlackList:
-                    if (Friend_Helper.BlackPlayer_List.Count > 0)
+                    if (Friend_Helper.BlackPlayer_List != null && Friend_Helper.BlackPlayer_List.Count > 0)
                     {
                         Friend_Helper.QuickSearchPlayer(CurrentPage, content);
                         blackPlayer_Component.SetSearchView();
