@@ -139,9 +139,9 @@ namespace ETHotfix
 			WinText = null;
 			// Nested bindings are disposed here because they were created in Awake; only nulling
 			// them would leave them registered.
-			center.Dispose();
+			center?.Dispose();
 			center = null;
-			Btn_SkipWin.Dispose();
+			Btn_SkipWin?.Dispose();
 			Btn_SkipWin = null;
 			show = null;
 			hide = null;
