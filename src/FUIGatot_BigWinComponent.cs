@@ -181,6 +181,7 @@ namespace ETHotfix
             tweener_score.onComplete = () =>
             {
                 isComplete = true;
+                Game.EventSystem.Run("Gatot_StopAddGold");
                 MusicSoundComponent.Instance.StopMusic();
                 MusicSoundComponent.Instance.PlaySound(GetCloseSound(type));
             };
