@@ -58,7 +58,7 @@ namespace ETHotfix
             int remove_count = Items.Count + infos_count - 5;
             if (remove_count > 0)
             {
-                for (int i = 0; i < remove_count; i++)
+                for (int i = 0; i < remove_count && Items.Count > 0; i++)
                 {
                     Items[0].Dispose();
                     Items.RemoveAt(0);
