@@ -108,11 +108,16 @@ namespace ETHotfix
 
         private void PlayAddGold(long gold)
         {
+            if (tweener != null && tweener.IsActive())
+            {
+                tweener.Complete();
+            }
+
             double finalGold = currentGold + gold;
             double baseScore = currentGold;
 
             // Counts from the old total to the new total in 0.6 s; a second win that arrives
-            // before this one finishes starts from the old base.
+            // before this one finishes first completes it and then counts on from its total.
             tweener = DOTween.To(() => { return baseScore; }, (double value) => { Main.Gold.text = GoldHelper.ToCommasNumber((long)value); }, finalGold, 0.6f).SetEase(Ease.Linear);
             tweener.onComplete = () => { currentGold = finalGold; InitGoldX = Main.Gold.x; };
         }

@@ -18,6 +18,20 @@ namespace DG.Tweening
             t.KillNow();
         }
 
+        /// <summary>Jumps to the end and calls OnComplete; the tween is then killed.</summary>
+        public static void Complete(this Tween t)
+        {
+            if (t != null && t.active && t.owner == null && !t.completed && !t.Infinite)
+            {
+                t.GotoPosition(t.FullDuration);
+            }
+        }
+
+        public static bool IsActive(this Tween t)
+        {
+            return t != null && t.active;
+        }
+
         public static T Pause<T>(this T t) where T : Tween
         {
             if (t != null && t.active)
