@@ -170,6 +170,7 @@ namespace ETHotfix
             
             base.Dispose();
             
+            fuiItem_GoogleShop.buyButton.onClick.Remove(OnClickBuyButton);
             fuiItem_GoogleShop.Dispose();
             fuiItem_GoogleShop = null;
         }
