@@ -158,23 +158,23 @@ namespace ETHotfix
 			this.goldNumText = null;
 			// Child bindings are disposed before their fields are cleared, because this binding
 			// created them in Awake. Plain controls and controllers are only dereferenced.
-			this.buyButton.Dispose();
+			this.buyButton?.Dispose();
 			this.buyButton = null;
-			this.playerInfo.Dispose();
+			this.playerInfo?.Dispose();
 			this.playerInfo = null;
 			this.Btn_ChangeUserInfo = null;
 			this.Btn_SetPwd = null;
 			this.Btn_KeFu = null;
-			this.LobbyTop_Menu.Dispose();
+			this.LobbyTop_Menu?.Dispose();
 			this.LobbyTop_Menu = null;
-			this.Btn_menu.Dispose();
+			this.Btn_menu?.Dispose();
 			this.Btn_menu = null;
-			this.Btn_MonthlyCard.Dispose();
+			this.Btn_MonthlyCard?.Dispose();
 			this.Btn_MonthlyCard = null;
-			this.Btn_Discount.Dispose();
+			this.Btn_Discount?.Dispose();
 			this.Btn_Discount = null;
 			this.Btn_GiftBag = null;
-			this.Btn_OnLine.Dispose();
+			this.Btn_OnLine?.Dispose();
 			this.Btn_OnLine = null;
 			this.addGold = null;
 		}
