@@ -112,7 +112,7 @@ namespace ETHotfix
         {
             fuiLvUp.nextLvText.text = rewardInfo.Reason.Value2.ToString();
             int m = 0;
-            for (int i = 0; i < rewardInfo.Rewards.count; i++)
+            for (int i = 0; i < rewardInfo.Rewards.Count; i++)
             {
                 if (rewardInfo.Rewards[i].DiffValue > 0)
                 {
@@ -133,7 +133,15 @@ namespace ETHotfix
         
         void ItemRenderer(int index, GObject gObject)
         {
-            FUIItem_GoodsAwardComponent.GetFromPool(gObject,this).SetData(rewardInfo.Rewards[index]);
+            int n = -1;
+            for (int i = 0; i < rewardInfo.Rewards.Count; i++)
+            {
+                if (rewardInfo.Rewards[i].DiffValue > 0 && ++n == index)
+                {
+                    FUIItem_GoodsAwardComponent.GetFromPool(gObject,this).SetData(rewardInfo.Rewards[i]);
+                    return;
+                }
+            }
         }
         
         public override void Dispose()
