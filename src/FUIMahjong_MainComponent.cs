@@ -1275,6 +1275,8 @@ namespace ETHotfix
             }
 
             SlotsInfo = null;
+
+            UnityEngine.Time.timeScale = 1f;
         }
         #endregion
     }
