@@ -210,12 +210,11 @@ namespace ETHotfix
 
         public void RefreshBalckState(int state)
         {
-            // The controller is set from the stored state, and only afterwards is the stored state
-            // set to 1. The state argument is not used.
-            fuiOtherPlayer.BlackControl.selectedIndex = playerInfo.BlacklistState;
+            // The controller and the stored state are both set from the state argument.
+            fuiOtherPlayer.BlackControl.selectedIndex = state;
             if (playerInfo != null)
             {
-                playerInfo.BlacklistState = 1;
+                playerInfo.BlacklistState = state;
             }
         }
 
