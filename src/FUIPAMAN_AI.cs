@@ -161,14 +161,14 @@ namespace ETHotfix
             GObjectHelper.Remove(self);
             self = null;
             YaFenTime_List = null;
-            // This Dispose call runs on a null field if Awake returned early or never ran.
-            Times_Frame.Dispose();
+            // These fields stay null if Awake returned early or never ran.
+            Times_Frame?.Dispose();
             Times_Frame = null;
-            Rate_Frame.Dispose();
+            Rate_Frame?.Dispose();
             Rate_Frame = null;
-            Win_Frame.Dispose();
+            Win_Frame?.Dispose();
             Win_Frame = null;
-            Lose_Frame.Dispose();
+            Lose_Frame?.Dispose();
             Lose_Frame = null;
             Btn_Rate_Select = null;
             Btn_Times_Select = null;
