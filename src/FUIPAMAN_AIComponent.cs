@@ -708,13 +708,13 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// This reformats the text on every keystroke. Convert.ToInt64 throws on non-digits or on
-        /// more than 19 digits, because the regex is not checked here.
+        /// This reformats the text on every keystroke. Text that does not match the regex is left
+        /// as typed until focus leaves the box.
         /// </summary>
         private void OnChangeLose()
         {
             string content = fuiPAMAN_Ai.Lose_Frame.content.text.Replace(",", "");
-            if (!string.IsNullOrWhiteSpace(content))
+            if (!string.IsNullOrWhiteSpace(content) && regexInput.Match(content).Success)
             {
                 long num = Convert.ToInt64(content);
                 fuiPAMAN_Ai.Lose_Frame.content.text = GoldHelper.ToCommasNumber(num);
@@ -724,7 +724,7 @@ namespace ETHotfix
         private void OnChangeWin()
         {
             string content = fuiPAMAN_Ai.Win_Frame.content.text.Replace(",", "");
-            if (!string.IsNullOrWhiteSpace(content))
+            if (!string.IsNullOrWhiteSpace(content) && regexInput.Match(content).Success)
             {
                 long num = Convert.ToInt64(content);
                 fuiPAMAN_Ai.Win_Frame.content.text = GoldHelper.ToCommasNumber(num);
@@ -734,7 +734,7 @@ namespace ETHotfix
         private void OnChangeRate()
         {
             string content = fuiPAMAN_Ai.Rate_Frame.content.text.Replace(",", "");
-            if (!string.IsNullOrWhiteSpace(content))
+            if (!string.IsNullOrWhiteSpace(content) && regexInput.Match(content).Success)
             {
                 long num = Convert.ToInt64(content);
                 fuiPAMAN_Ai.Rate_Frame.content.text = GoldHelper.ToCommasNumber(num);
@@ -744,7 +744,7 @@ namespace ETHotfix
         private void OnChangeTimes()
         {
             string content = fuiPAMAN_Ai.Times_Frame.content.text.Replace(",", "");
-            if (!string.IsNullOrWhiteSpace(content))
+            if (!string.IsNullOrWhiteSpace(content) && regexInput.Match(content).Success)
             {
                 long num = Convert.ToInt64(content);
                 fuiPAMAN_Ai.Times_Frame.content.text = GoldHelper.ToCommasNumber(num);
