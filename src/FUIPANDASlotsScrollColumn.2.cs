@@ -108,6 +108,7 @@ namespace ETHotfix
                 time = 0;
                 delayTime = 0;
                 isResult = false;
+                isSetResult = false;
                 scrollState = EScrollState.Result;
             }
         }
