@@ -26,7 +26,7 @@ namespace ETHotfix
         public Action<List<int>> PlayThreeGold { get; set; }
         public Action StopAnim { get; set; }
         /// <summary>
-        /// Keeps PlayWinAsync looping. It is cleared only by StopAllMovie.
+        /// Keeps PlayWinAsync looping. It is cleared by StopAllMovie or an empty win dictionary.
         /// </summary>
         private bool bTrue;
 
@@ -95,7 +95,7 @@ namespace ETHotfix
         {
             // The loop cycles through every win entry until StopAllMovie, showing each for 2 s and
             // then a 0.5 s gap. An empty dictionary never starts the loop.
-            if (info.Count > 0) bTrue = true;
+            bTrue = info.Count > 0;
             while (bTrue)
             {
                 foreach (var item in info)
