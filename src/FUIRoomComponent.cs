@@ -148,7 +148,8 @@ namespace ETHotfix
                 // Integer division comes first, so any leftover below 1 KB is dropped before the
                 // conversion to double.
                 double size = gameEntity.TotalSize / 1024 * 1d / 1024;
-                FUIDialogComponent.Instance.ShowQueueCancelSure(DialogLanguageId.GameDownLoad($"{size:F2}"),null,
+                FUIDialogComponent.Instance.ShowQueueCancelSure(DialogLanguageId.GameDownLoad($"{size:F2}"),
+                    () => { Game.Scene.GetComponent<MutexLockComponent>().Leave("EnterTable"); },
                     () => { RoomHelper.QuickStartAsync().Coroutine(); },true);
                 return;
             }
@@ -167,7 +168,7 @@ namespace ETHotfix
                 return;
             }
             MusicSoundComponent.Instance.PlayButtonClickSound();
-            // Tapping the rate already in use does nothing and keeps the lock held.
+            // Tapping the rate already in use does nothing and releases the lock.
             if (roomTableComponent.RoomConfig.RoomRateIndex != Convert.ToInt32(index))
             {
                 // Builds the map enum name from the current game and the index, for example
@@ -186,6 +187,10 @@ namespace ETHotfix
                 roomTableComponent.RoomConfig = cfg;
                 RoomHelper.EnterRoomAsync().Coroutine();
                 RefreshRoomState(Convert.ToInt32(index));
+            }
+            else
+            {
+                Game.Scene.GetComponent<MutexLockComponent>().Leave("ChangeRoomRate");
             }
         }
         
