@@ -73,6 +73,7 @@ namespace ETHotfix
             // wait, before any count has started, still be honoured.
             tweener_1 = null;
             isComplete = false;
+            mainWin.Btn_SkipWin.self.visible = true;
             SetTimeScale();
             DelaySet(gold, multiple,gameName);
         }
