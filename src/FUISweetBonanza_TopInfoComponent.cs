@@ -122,10 +122,14 @@ namespace ETHotfix
         ///<param name="gold">添加的金币数量</param>
         private void PlayAddGold(long gold)
         {
+            if (tweener != null && tweener.IsActive())
+            {
+                tweener.Complete();
+            }
             double finalGold = currentGold + gold;
             double baseScore = currentGold;
             // Counts from the old total to the new one over 0.6s; currentGold only changes on
-            // completion, so a second call before then starts from the stale value.
+            // completion, so a running count-up is completed first.
             tweener = DOTween.To(() => { return baseScore; }, (value) =>
               {
                   Main.Gold.text = GoldHelper.ToCommasNumber((long)value);
