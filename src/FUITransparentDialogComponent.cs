@@ -46,10 +46,11 @@ namespace ETHotfix
 
         /// <summary>
         /// Each call makes a new token source and starts another countdown loop. The old source is
-        /// not cancelled here.
+        /// cancelled first so its loop ends.
         /// </summary>
         public void QuitGameTip()
         {
+            cancellationTokenSource?.Cancel();
             cancellationTokenSource = new CancellationTokenSource();
             IsCanCountDown = true;
             ChangeTime(cancellationTokenSource.Token).Coroutine();
@@ -62,7 +63,7 @@ namespace ETHotfix
             int time = 9;
             // Cancelling clears the shared flag, which also stops any other loop still running.
             token.Register(()=> { IsCanCountDown = false; });
-            while (IsCanCountDown)
+            while (IsCanCountDown && !token.IsCancellationRequested)
             {
                 transparentDialog.TipText.text = DialogLanguageId.GetTimeOutQuitGame(time < 0 ? 0 : time);
                 // The flag is read only after the one-second wait, so text may update once more
