@@ -141,11 +141,13 @@ namespace ETHotfix
 				{
 					foreach (var infos in info_1)
 					{
+						HideAllApertures();
+						StopAllWin();
 						foreach (int i in infos)
 						{
 							Apertures(i, true);
-							// Frames from the previous line are not cleared here, so highlights
-							// build up while lines cycle.
+							// Frames from the previous line are cleared above, so only this
+							// line is lit while lines cycle.
 							PlayWin(i);
 						}
 						await SlotsHelper.Wait(2000, cancellationToken);
