@@ -112,6 +112,7 @@ namespace ETHotfix
             time = 0;
             delayTime = 0;
             isResult = false;
+            isSetResult = false;
             scrollState = EScrollState.Result;
         }
 
