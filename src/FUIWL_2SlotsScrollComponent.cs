@@ -162,12 +162,15 @@ namespace ETHotfix
                 StopAllWin();
             }
             
+            if (isStopMovie)
+                return;
+            
             foreach (var index in info)
             {
                 Apertures(index, true);
 
 
-                // Calls the cell directly, so it plays even when isStopMovie is set.
+                // Calls the cell directly; this loop is skipped once isStopMovie is set.
                 scrollItems[index].PlayWin();
 
             }
@@ -302,7 +305,7 @@ namespace ETHotfix
 
         public void Reload(IList<int> result)
         {
-            var results = SlotsWLHelper.Result(result);
+            var results = SlotsWL_2Helper.Result(result);
             for (int i = 0; i < slotsScrollColumns.Length; i++)
             {
                 slotsScrollColumns[i].Reload(new int[]{results[i, 0], results[i, 1], results[i, 2]});
