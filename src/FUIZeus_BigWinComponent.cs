@@ -137,22 +137,28 @@ namespace ETHotfix
             Main.Spine.spineAnimation.AnimationState.SetAnimation(0, "stand01", false);
 
             await SlotsHelper.WaitUntilCancel(1000);
+            if (IsDisposed) return;
             Main.loop_title.Play(-1, 0f, null);
             Main.loop_text.Play(-1, 0f, null);
             await SlotsHelper.WaitUntilCancel(200);
+            if (IsDisposed) return;
             Main.Spine.spineAnimation.AnimationState.SetAnimation(0, "stand02", true);
 
             await SlotsHelper.WaitUntilCancel(1500);
+            if (IsDisposed) return;
             Main.loop_text.Stop(true, false);
             Main.loop_title.Stop(true, false);
             Main.exit.Play();
 
             await SlotsHelper.WaitUntilCancel(800);
+            if (IsDisposed) return;
             Main.Spine.spineAnimation.AnimationState.SetAnimation(0, "stand03", false);
 
             await SlotsHelper.WaitUntilCancel(300);
+            if (IsDisposed) return;
             CloseParticleSystem(type);
             await SlotsHelper.WaitUntilCancel(500);
+            if (IsDisposed) return;
             if (Window.IsShowing)
             {
                 // Only the instance still showing releases the state machine's BigWinTcs, so the
@@ -183,6 +189,7 @@ namespace ETHotfix
             tweener_score.onComplete = () =>
             {
                 isComplete = true;
+                Game.EventSystem.Run("Zeus_StopAddGold");
                 MusicSoundComponent.Instance.StopMusic();
                 MusicSoundComponent.Instance.PlaySound(GetCloseSound(type));
             };
@@ -242,16 +249,20 @@ namespace ETHotfix
         private async ETVoid AutoHide()
         {
             await SlotsHelper.WaitUntilCancel(700);
+            if (IsDisposed) return;
             Main.loop_text.Stop(true, false);
             Main.loop_title.Stop(true, false);
             Main.exit.Play();
 
             await SlotsHelper.WaitUntilCancel(800);
+            if (IsDisposed) return;
             Main.Spine.spineAnimation.AnimationState.SetAnimation(0, "stand03", false);
 
             await SlotsHelper.WaitUntilCancel(300);
+            if (IsDisposed) return;
             CloseParticleSystem(type);
             await SlotsHelper.WaitUntilCancel(500);
+            if (IsDisposed) return;
             if (Window.IsShowing)
             {
                 Game.Scene.GetComponent<FUIZeusMainComponent>()?.FSMComponent.BigWinTcs.TrySetResult();
@@ -345,6 +356,7 @@ namespace ETHotfix
             // Cancels any running sequence so no awaited step touches the disposed view.
             cancellationTokenSource?.Cancel();
             cancellationTokenSource = null;
+            tweener_score?.Kill();
         }
     }
 }
