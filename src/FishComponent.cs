@@ -406,9 +406,11 @@ namespace ETHotfix
 				if (fishInstanceIds.Count > 0)
 				{
 					var instanceId_index = RandomHelper.RandomNumber(0, fishInstanceIds.Count);
-					// The indexer throws if an id in the type list is no longer in
-					// active_fish_dict.
-					return active_fish_dict[fishInstanceIds[instanceId_index]];
+					// An id in the type list that is no longer in active_fish_dict gives null.
+					if (active_fish_dict.TryGetValue(fishInstanceIds[instanceId_index], out Fish fish))
+					{
+						return fish;
+					}
 				}
 			}
 
