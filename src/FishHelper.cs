@@ -111,9 +111,8 @@ namespace ETHotfix
                     //炮台恢复
                     for (int i = 0; i < response.Bullets.Count; i++)
                     {
-                        // Every bullet's RoleId must match a joined player, because the lookup
-                        // result is used without a null check.
-                        playerComponent.GetPlayerById(response.Bullets[i].RoleId).InitBullet(response.Bullets[i]);
+                        // A bullet whose RoleId matches no joined player is skipped.
+                        playerComponent.GetPlayerById(response.Bullets[i].RoleId)?.InitBullet(response.Bullets[i]);
                     }
                     FishBgComponent fishBgComponent = Game.Scene.GetComponent<FishBgComponent>();
                     if (fishBgComponent != null)
