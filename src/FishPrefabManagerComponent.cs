@@ -469,8 +469,9 @@ namespace ETHotfix
             int offsetX = isAwake ? 600 : 350;
             int offsetY = isAwake ? 350 : 300;
 
-            float x = UnityEngine.Random.Range(this.GetDragonHitPos(index).x - offsetX, this.GetDragonHitPos(index).x + offsetX);
-            float y = UnityEngine.Random.Range(this.GetDragonHitPos(index).y - offsetY, this.GetDragonHitPos(index).y + offsetY);
+            Vector3 hitPos = this.ConvertCoinLocalPos(this.GetDragonHitPos(index));
+            float x = UnityEngine.Random.Range(hitPos.x - offsetX, hitPos.x + offsetX);
+            float y = UnityEngine.Random.Range(hitPos.y - offsetY, hitPos.y + offsetY);
 
             // Points outside the field are pulled back to 50 to 99 units inside the x edge.
             // Integer Random.Range excludes its upper bound.
