@@ -63,18 +63,18 @@ namespace ETHotfix
 
 
                 // Cancelling makes an EnterGameAsync still in flight skip its init steps and leave
-                // IsEnterTableFinished false.
+                // IsEnterTableFinished false; resume then rebuilds the table.
                 cancellationTokenSource?.Cancel();
-                cancellationTokenSource = null;
                 // While false, every M2C handler below returns early, so server messages during
                 // the pause are ignored until the table is rebuilt.
                 Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished = false;
             }
             else
             {
-                // Resume rebuilds only if the first load reached 100 and the player was not timed
-                // out; otherwise the existing load path or the leave flow owns the scene.
-                if (RoomHelper.IsTimeoutLeaveGame || Game.Scene.GetComponent<LoaderComponent>().Progress != 100)
+                // Resume rebuilds only if the first load reached 100, the player was not timed
+                // out and the pause cancelled an entry; otherwise the first entry still loading its
+                // packages or the leave flow owns the scene.
+                if (RoomHelper.IsTimeoutLeaveGame || Game.Scene.GetComponent<LoaderComponent>().Progress != 100 || cancellationTokenSource?.IsCancellationRequested != true)
                 {
                     return;
                 }
@@ -201,14 +201,15 @@ namespace ETHotfix
             GameScene.AddComponent<FishConfigComponent>();
             GameScene.AddComponent<TransmitMessageComponent>();
 
-            // The token is created before the packages load so a pause during loading can cancel
-            // the first entry.
-            cancellationTokenSource = new CancellationTokenSource();
+            // The token is created after the packages load, so a pause during loading has no entry
+            // to cancel and resume rebuilds nothing.
+            cancellationTokenSource = null;
             await GameScene.AddPackageAsync("fish_allgame/FishAllGame");
             await GameScene.AddPackageAsync("fish_new_common/FishNewCommon");
 			await GameScene.AddPackageAsync("Novice");
             await GameScene.LoadBundleAsync(FishHelper.FishInGameRoomInfoBundleName);
             await GameScene.LoadBundleAsync(FishHelper.FishInGameToolBundleName);
+            cancellationTokenSource = new CancellationTokenSource();
             await EnterGameAsync(cancellationTokenSource.Token);
             // Added only after the table is entered, so it is not rebuilt by pause or table
             // change.
