@@ -121,20 +121,18 @@ namespace ETHotfix
 						JsonHelper.ToJson(new HideHuoniaogongTransmit()));
 				}
 				// Cancelling flips isCancel inside a running EnterGameAsync. That stops its final
-				// setup after the awaited server entry returns. Nulling the source makes a second
-				// pause a no-op.
+				// setup after the awaited server entry returns, and resume rebuilds the table.
 				cancellationTokenSource?.Cancel();
-				cancellationTokenSource = null;
 				Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished = false;
 			}
 			else
 			{
-				// On resume, the table is rebuilt only if the game has not already left on timeout
-				// and the initial load reached 100. Otherwise the first EnterScene is still
-				// running or the scene is leaving.
+				// On resume, the table is rebuilt only if the game has not already left on timeout,
+				// the initial load reached 100 and the pause cancelled an entry. Otherwise the
+				// first EnterScene is still loading its packages or the scene is leaving.
 				if (RoomHelper.IsTimeoutLeaveGame == false)
 				{
-					if (Game.Scene.GetComponent<LoaderComponent>().Progress == 100)
+					if (Game.Scene.GetComponent<LoaderComponent>().Progress == 100 && cancellationTokenSource?.IsCancellationRequested == true)
 					{
 						ClearForPause();
 						cancellationTokenSource = new System.Threading.CancellationTokenSource();
@@ -191,13 +189,15 @@ namespace ETHotfix
 		/// </summary>
 		private async ETTask EnterScene()
 		{
-			cancellationTokenSource = new System.Threading.CancellationTokenSource();
+			// A pause while the packages load has no entry to cancel and resume rebuilds nothing.
+			cancellationTokenSource = null;
 			GameScene.AddComponent<FishConfigComponent>();
 			GameScene.AddComponent<TransmitMessageComponent>();
 			await GameScene.AddPackageAsync("fish_allgame/FishAllGame");
 			await GameScene.AddPackageAsync("fish_new_common/FishNewCommon");
 			await GameScene.LoadBundleAsync(FishHelper.FishInGameRoomInfoBundleName);
 			await GameScene.LoadBundleAsync(FishHelper.FishInGameToolBundleName);
+			cancellationTokenSource = new System.Threading.CancellationTokenSource();
 			await EnterGameAsync(cancellationTokenSource.Token);
 			GameScene.AddComponent<CannonRateSelectComponent>();
 		}
