@@ -119,7 +119,7 @@ namespace ETHotfix
 
         public void SetSearchView()
         {
-            isSearchState = true;
+            isSearchState = Friend_Helper.FriendApply_SearchList.Count > 0;
             if (Friend_Helper.FriendApply_SearchList.Count > 0)
             {
                 fuiFriend.ApplyList.itemRenderer = RenderViewForSearch;
@@ -129,8 +129,8 @@ namespace ETHotfix
             else
             {
                 FUITipComponent.Instance.ShowView(TipLanguageId.SearchApplyNull);
-                // No match keeps the full list on screen, but isSearchState is already true, so
-                // later RefreshList calls draw the empty search list.
+                // No match keeps the full list on screen, and isSearchState stays false, so
+                // later RefreshList calls draw the full list.
                 fuiFriend.No_Apply.Visible = Friend_Helper.FriendApply_List.Count <= 0;
             }
         }
