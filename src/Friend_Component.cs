@@ -133,8 +133,7 @@ namespace ETHotfix
         public void SetSearchView()
         {
             isSearchState = true;
-            // Empty search shows a tip and keeps whatever list was rendered before, yet
-            // isSearchState is already true.
+            // Empty search shows a tip and falls back to the plain friend list.
             if (Friend_Helper.Friend_SearchList.Count > 0)
             {
                 fuiFriend.FriendList.itemRenderer = RenderViewForSearch;
@@ -144,6 +143,9 @@ namespace ETHotfix
             else
             {
                 FUITipComponent.Instance.ShowView(TipLanguageId.SearchFriendNull);
+                isSearchState = false;
+                fuiFriend.FriendList.itemRenderer = RenderView;
+                fuiFriend.FriendList.numItems = Friend_Helper.Friend_List.Count;
                 fuiFriend.No_Friend.Visible = Friend_Helper.Friend_List.Count <= 0;
             }
         }
