@@ -100,7 +100,7 @@ namespace ETHotfix
 		private static float childRadiusDiss(GObject child)
 		{
 			// Half the diagonal times |sin(rotation)|. A 30x40 child has a half-diagonal of 25.
-			return (Mathf.Sqrt(child.actualWidth * child.actualWidth + child.actualHeight* child.actualHeight)) * 0.5f  * Mathf.Abs(Mathf.Sin(child.rotation));
+			return (Mathf.Sqrt(child.actualWidth * child.actualWidth + child.actualHeight* child.actualHeight)) * 0.5f  * Mathf.Abs(Mathf.Sin(child.rotation * Mathf.Deg2Rad));
 		}
 	}
 	
