@@ -41,6 +41,8 @@ namespace ETHotfix
 
         HashSet<string> downloadedBundles = new HashSet<string>();
 
+        HashSet<string> failedBundles = new HashSet<string>();
+
         public List<UnityWebRequestAsync> webRequests = new List<UnityWebRequestAsync>();
 
         public async ETTask StartAsync()
@@ -162,6 +164,7 @@ namespace ETHotfix
             try
             {
                 this.downloadedBundles.Clear();
+                this.failedBundles.Clear();
 
                 if (this.bundles.Count == 0)
                 {
@@ -211,7 +214,10 @@ namespace ETHotfix
                                 }
                                 catch (Exception e)
                                 {
-                                    this.bundles.Enqueue(downloading);
+                                    if (this.failedBundles.Add(downloading))
+                                    {
+                                        this.bundles.Enqueue(downloading);
+                                    }
                                     Log.Error($"download bundle error: {downloading}\n{e}");
                                 }
                                 finally
