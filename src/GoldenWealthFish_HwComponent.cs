@@ -32,6 +32,7 @@ namespace ETHotfix
         GameObject collider_lock_2;
         private float stayTime = 0;
         Coroutine coroutine_jp;
+        private int jpRequestId;
         Coroutine coroutine_time;
         Coroutine coroutine_sound;
         Transform boom_pos;
@@ -122,6 +123,8 @@ namespace ETHotfix
         void ResetFish()
         {
             fishSwim = null;
+            jpRequestId++;
+            coroutine_jp = null;
             tweener?.Kill();
             State = EGoldenWealthState.None;
             SetCollider();
@@ -222,7 +225,12 @@ namespace ETHotfix
         {
             this.pos = pos;
             fishDie_Info = info;
-            fish.StopCoroutine(coroutine_jp);
+            jpRequestId++;
+            if (coroutine_jp != null)
+            {
+                fish.StopCoroutine(coroutine_jp);
+                coroutine_jp = null;
+            }
             fish.StopCoroutine(coroutine_time);
             fish.StopCoroutine(coroutine_sound);
             stayTime = 0f;
@@ -393,12 +401,17 @@ namespace ETHotfix
         }
         private async ETVoid RequestJp()
         {
+            int requestId = ++jpRequestId;
             MH2C_GoldenWealth_JP response = (MH2C_GoldenWealth_JP)await SessionComponent.Instance.Session.Call(new C2MH_GoldenWealth_JP());
             // On error the jackpot label does not count up for this run.
             if (!response.Error.Equals(ErrorCode.ERR_Success))
             {
                 Game.EventSystem.Run("HideWaiting");
                 Log.Error($"C2MH_GoldenWealth_JP：{response.Error}");
+                return;
+            }
+            if (requestId != jpRequestId)
+            {
                 return;
             }
             Jp = MessageHelper.Clone(response).JP;
