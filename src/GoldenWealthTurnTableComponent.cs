@@ -370,7 +370,7 @@ namespace ETHotfix
                     FinalResult.Add(0);
                 }
 
-                for (int i = 0; i < info.List.count; i++)
+                for (int i = 0; i < info.List.Count; i++)
                 {
                     FinalResult.Add(info.List[i]);
                 }
