@@ -291,9 +291,9 @@ namespace ETHotfix
                         }
                         else // 有可能Fish已经被回收，但是金币还是会以特效的方式加到自己身上
                         {
-                            // When a listed fish is already gone, SumGold is credited, not that
-                            // fish's own Gold. This happens once per missing fish.
-                            player.AddScore(info.SumGold);
+                            // When a listed fish is already gone, that fish's own Gold is
+                            // credited directly.
+                            player.AddScore(fishDieGoldPair.Gold);
                         }
                     }
                 }
@@ -531,10 +531,9 @@ namespace ETHotfix
                 yield return new WaitForSeconds(1.6f);
                 player.GetComponent<ShowCoinAndScoreComponent>().CreateCoin(coinNum, 
                     coinType, fishEffectPos, targetPos, ECoinFromType.None);
-                // Each fish adds sumGold, so with several fish in the list the total is added once
-                // per fish.
+                // Each fish adds its own gold, so the listed fish together add the total.
                 player.GetComponent<ShowCoinAndScoreComponent>().AddScore(
-                    pos, sumGold,pb, killPlayerId, eCoinShowType);
+                    pos, gold,pb, killPlayerId, eCoinShowType);
             }
         }
         

@@ -164,8 +164,7 @@ namespace Server
 					}
 					else if (arrayType == (int) EFishArrayType.lucky || arrayType == (int) EFishArrayType.king)
 					{
-						// The king takes the fish of its line; the lucky fish's client pays SumGold again for each fish it
-						// lists and has not got, so it lists itself alone.
+						// The king takes the fish of its line; the lucky fish lists itself alone.
 						M_FishLine own = table.Lines.First(l => l.Fishes.Any(p => p.Id == fishId));
 						this.TakeWith(table, die, cost, arrayType == (int) EFishArrayType.king ? own.Fishes.Select(p => p.Id).ToList() : null, fish => true);
 						die.FishType = (int) (arrayType == (int) EFishArrayType.lucky ? EGunType.Gun_Points2 : EGunType.Zhenjinxianfa);
@@ -176,8 +175,7 @@ namespace Server
 					{
 						string name = FishTablesOf(GameOfRoom(player.RoomId));
 						long compose = FishRows($"Fish{name}Config.txt").First(row => row["Id"] == configId)["compose"];
-						// Each listed fish of its kind dies as a hit of its own (a death of FishType 2 would pay its SumGold
-						// once for each fish it lists).
+						// Each listed fish of its kind dies as a hit of its own.
 						foreach (long id in (auxiliary ?? new List<long>()).Where(id => table.Fish.TryGetValue(id, out var fish) && fish.ConfigId == compose))
 						{
 							this.HitFish(this.GateSessionOf(player.Info.NPlayerId), id, rate, cost);
