@@ -182,7 +182,7 @@ namespace ETHotfix
 			{
 				// Firing is unlocked again only for the local player, and only when that player is
 				// not blocked.
-				if (!MoveInfo.IsOtherPlayer && !player.InfoInGameUser.isBlockState)
+				if (Game.Scene.GetComponent<PlayerComponent> ().IsSelf (PlayerPos) && !player.InfoInGameUser.isBlockState)
 				{
 					player.SetFireEnable (true);
 					Game.Scene.GetComponent<InGameCannonComponent> ().SetBlockIngameEvent (false);
