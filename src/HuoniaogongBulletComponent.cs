@@ -48,6 +48,10 @@ namespace ETHotfix
 				else
 				{
 					bullet = CreateBullet ();
+					if (bullet == null)
+					{
+						return null;
+					}
 				}
 				active_bullets_dict[playerPos].Add (bullet);
 				return bullet;
