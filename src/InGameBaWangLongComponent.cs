@@ -369,13 +369,14 @@ namespace ETHotfix
 
         private IEnumerator _Fire_Finished()
         {
+            int hitIndex = CurrentHit_Index;
             CreateCoinAndScore();
             yield return new WaitForSeconds(2.9f);
             // Round 0 is counted earlier, in PlayTweener. This call covers rounds with index above
-            // 1.
-            if (CurrentHit_Index > 1)
+            // 0.
+            if (hitIndex > 0)
             {
-                TweenScore(CurrentHit_Index);
+                TweenScore(hitIndex);
             }
             yield return new WaitForSeconds(0.5f);
             MusicSoundComponent.Instance.PlaySound("sound_lw_jb_shou", 1f);
