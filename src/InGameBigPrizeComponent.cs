@@ -144,7 +144,7 @@ namespace ETHotfix
         public List<long> GetScoreFromFish(List<int> fishes)
         {
             List<long> scores = new List<long>();
-            for (int i = 0; i < fishes.Count; i++)
+            for (int i = 0; fishes != null && i < fishes.Count; i++)
             {
                 FishCoinConfig fishCoinConfig = (FishCoinConfig)configComponent.Get(typeof(FishCoinConfig), fishes[i]);
                 // Ids with no config entry are skipped, so the list can be shorter than the input
