@@ -318,7 +318,7 @@ namespace ETHotfix
             HitCount++;
             CoroutineManager.StartCoroutine(PlaySmash());
             
-            CoroutineManager.StartCoroutine(CreateCloneFish(fishs, Vector3.zero, false));
+            CoroutineManager.StartCoroutine(CreateCloneFish(fishs, Vector3.zero, true));
         }
 
         /// <summary>
