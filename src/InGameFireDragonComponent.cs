@@ -211,7 +211,7 @@ namespace ETHotfix
             PaoBei_Label.text = GoldHelper.ToAbbreviationNumber(FishDie_Info.Pb1B1);
             // WildFishes has one entry per hit, so Hits_Count is the last index, not the count.
             // For example, 3 entries give Hits_Count 2 and hits 0, 1, 2.
-            Hits_Count = FishDie_Info.Dragon.WildFishes.count - 1;
+            Hits_Count = FishDie_Info.Dragon.WildFishes.Count - 1;
 
             // Only one of the two score labels shows, and Score_Label points at it for TweenScore.
             Score_Label = player.InfoInGameUser.IsOtherPlayer ? Score_Other_Label : Score_Self_Label;
