@@ -262,11 +262,12 @@ namespace ETHotfix
 
 		private IEnumerator _Fire_Finished()
 		{
+			int hitIndex = CurrentHit_Index;
 			CreateCoinAndScore();
 			yield return new WaitForSeconds(2.9f);
-			// CurrentHit_Index has already moved on by now, so ScoreIndex trails it and counts the
-			// previous wave.
-			if (CurrentHit_Index > 1)
+			// CurrentHit_Index may have moved on by now, so the wave read before the wait decides:
+			// the first wave was counted in PlayTweener, each later one is counted here.
+			if (hitIndex > 0)
 			{
 				ScoreIndex++;
 				TweenScore(GetScore(FishDie_Info.Dragon.WildFishes[ScoreIndex].Fishes));
