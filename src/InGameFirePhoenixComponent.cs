@@ -513,13 +513,13 @@ namespace ETHotfix
         /// <summary>
         /// The id passed in only sets the gold value. The fish that visibly dies is any awake fish
         /// picked at random, and it is cloned so the live fish stays in play. If no awake fish
-        /// exist the random pick has nothing to index.
+        /// exist nothing is cloned.
         /// </summary>
         void CreateSingleCloneFish(int id)
         {
             List<Fish> fishs = fishComponent.GetActiveFishIdsByBullAwake();
-            Fish fish = fishs[RandomHelper.RandomNumber(0, fishs.Count)];
-            if (fish.FishInfo != null)
+            Fish fish = fishs.Count > 0 ? fishs[RandomHelper.RandomNumber(0, fishs.Count)] : null;
+            if (fish != null && fish.FishInfo != null)
             {
                 Fish fish_C = fishComponent.GetCloneFish(fish.FishInfo.FishInstanceID);
                 long gold = (configComponent.Get(typeof(FishHwConfig), id) as FishHwConfig).rate * fishDie_Info.Pb1B1;
@@ -635,7 +635,7 @@ namespace ETHotfix
         /// <summary>
         /// Keeps the leading fish from the list while their summed value stays within the gold the
         /// server reported as still unpaid. The check runs before each add, so up to maxCount+1
-        /// fish can be kept. The loop reads FishInfo without a null check, unlike CreateCloneFish.
+        /// fish can be kept. Fish without FishInfo are skipped, as in CreateCloneFish.
         /// </summary>
         void CalcFinalFishs(long currentGold, int maxCount)
         {
@@ -643,6 +643,10 @@ namespace ETHotfix
             List<Fish> temp = new List<Fish>();
             for (int i = 0; i < list.Count; i++)
             {
+                if (list[i].FishInfo == null)
+                {
+                    continue;
+                }
                 gold += (configComponent.Get(typeof(FishHwConfig), (int)list[i].FishInfo.FishBase.Id) as FishHwConfig).rate * fishDie_Info.Pb1B1;
                 if (gold > currentGold || temp.Count > maxCount)
                 {
@@ -695,6 +699,7 @@ namespace ETHotfix
         void TweenScore(int currentIndex)
         {
             Score_Obj.SetActive(true);
+            currentIndex = Mathf.Min(currentIndex, Hit_Gold_List.Count - 1);
             double baseScore = CurrentHitGold;
             CurrentHitGold = Hit_Gold_List[currentIndex];
             DOTween.To(() => baseScore, value => Score_Label.text = GoldHelper.ToCommasNumber((long)value),
