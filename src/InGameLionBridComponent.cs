@@ -206,7 +206,7 @@ namespace ETHotfix
             // Hits_Count is the index of the last round: with 3 wild-fish groups the rounds are 0,
             // 1 and 2, and round 2 explodes. An empty list gives -1, which CurrentHit_Index never
             // equals.
-            Hits_Count = info.Dragon.WildFishes.count - 1;
+            Hits_Count = info.Dragon.WildFishes.Count - 1;
 
             player = Game.Scene.GetComponent<PlayerComponent>().GetPlayerByPos(pos);
 
