@@ -23,6 +23,7 @@ namespace ETHotfix
         GameConfigComponent configComponent;
         List<Fish> list;
         long gold;
+        bool fishKilled;
 
         public CoroutineManager CoroutineManager { get; private set; }
         public void Awake()
@@ -104,9 +105,20 @@ namespace ETHotfix
 
         public void Play(M2C_FishDie info, EPlayerPosition pos, Vector3 die_Pos, List<SpecialFishInfo> fishes)
         {
+            // An effect still in progress gets its fish killed and its wheel finalised first.
+            if (GameObject.activeSelf && ZhuanPanItem != null)
+            {
+                if (!fishKilled)
+                {
+                    IEnumerator kill = CreateCloneFish();
+                    kill.MoveNext();
+                }
+                ZhuanPanItem.AddScore(0, true, true);
+            }
             // Reset stops every coroutine and hides all parts, so a new Play cancels any effect
             // already in progress.
             Reset();
+            fishKilled = false;
             list = new List<Fish>();
             FishDie_Info = info;
             player = Game.Scene.GetComponent<PlayerComponent>().GetPlayerByPos(pos);
@@ -147,6 +159,7 @@ namespace ETHotfix
         /// </summary>
         IEnumerator CreateCloneFish()
         {
+            fishKilled = true;
             // Candidates are appended to the fresh list that Play created, and then trimmed by
             // CalcFinalFishs before any fish is killed.
             list.AddRange(fishComponent.GetActiveFishIdsByThunder());
