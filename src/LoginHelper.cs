@@ -52,7 +52,7 @@ namespace ETHotfix
 				else
 				{
 					// 开始登录到网关
-					ContinueLogin(r2CLogin.Address, r2CLogin.Key, r2CLogin.AccountId).Coroutine();
+					await ContinueLogin(r2CLogin.Address, r2CLogin.Key, r2CLogin.AccountId);
 				}
 			}
 			catch (Exception e)
