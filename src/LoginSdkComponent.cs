@@ -143,6 +143,12 @@ namespace ETHotfix
 
             if (success)
             {
+                if (WebConfigComponent.Instance.WebConfig.UpdateState == 1)
+                {
+                    LoginHelper.AutoLoginTcs.TrySetResult(false);
+                    return;
+                }
+
                 if (WebConfigComponent.Instance.WebConfig.IsMaintenance)
                 {
                     LoginHelper.AutoLoginTcs.TrySetResult(false);
