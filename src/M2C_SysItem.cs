@@ -116,6 +116,7 @@ namespace ETHotfix
 		{
              // These resets undo values left over from a pooled instance before the stream is
              // read.
+             Type = 0;
              DiffValue = 0;
             FinalValue = 0;
             PlayerId = 0;
