@@ -46,9 +46,23 @@ namespace ETHotfix
                 {
                     //单人聊天界面删除好友
                     Game.Scene.GetComponent<FUIChatComponent>()?.DeleteFriend(MessageHelper.Clone<M_Role_Base_Info>(message.Info));
-                    // Removal of the cached entry happens only through the friend view, so with
-                    // the view closed Friend_List keeps the friend.
-                    Game.Scene.GetComponent<FUIFriendComponent>()?.friend_Component.RemoveData(MessageHelper.Clone<M_Role_Base_Info>(message.Info));
+                    // With the friend view open it removes the cached entry; otherwise it is
+                    // removed from Friend_List here.
+                    FUIFriendComponent friendUI = Game.Scene.GetComponent<FUIFriendComponent>();
+                    if (friendUI != null)
+                    {
+                        friendUI.friend_Component.RemoveData(MessageHelper.Clone<M_Role_Base_Info>(message.Info));
+                    }
+                    else
+                    {
+                        for (int i = Friend_Helper.Friend_List.Count - 1; i >= 0; i--)
+                        {
+                            if (Friend_Helper.Friend_List[i].Id == message.Info.Id)
+                            {
+                                Friend_Helper.Friend_List.RemoveAt(i);
+                            }
+                        }
+                    }
                 }
                 //更新在线好友数
                 Game.Scene.GetComponent<FUIFriendComponent>()?.UpdateOnLineFriendCount();
