@@ -40,7 +40,7 @@ namespace ETHotfix
 
         /// <summary>
         /// Takes the last pooled layer, or creates one if the pool is empty. Alpha is set on the
-        /// single layer that moderLayer points to.
+        /// layer being shown.
         /// </summary>
         public FUIWindowComponent Show(int sortingOrder,float alpha)
         {
@@ -49,7 +49,7 @@ namespace ETHotfix
                 CreateModalLayer();
             }
             FUIWindowComponent fUIWindowComponent = fuis[fuis.Count - 1];
-            moderLayer.block.alpha = alpha;
+            fUIWindowComponent.GetParent<FUIModalLayer>().block.alpha = alpha;
        
             fuis.RemoveAt(fuis.Count-1);
             hashSet.Add(fUIWindowComponent);
