@@ -12,8 +12,18 @@ namespace ETHotfix
         public static async ETVoid RequestPlayerInfoForChatAsync(long playerId)
         {
             Game.EventSystem.Run(ETModel.EventIdType.ShowWaitingDefault);
-            MH2C_RoleInfo_Get roleInfoResponse = (MH2C_RoleInfo_Get)await SessionComponent.Instance.Session.Call(
-                new C2MH_RoleInfo_Get() { AccountId = playerId }, true);
+            MH2C_RoleInfo_Get roleInfoResponse;
+            try
+            {
+                roleInfoResponse = (MH2C_RoleInfo_Get)await SessionComponent.Instance.Session.Call(
+                    new C2MH_RoleInfo_Get() { AccountId = playerId }, true);
+            }
+            catch (Exception e)
+            {
+                Game.EventSystem.Run(ETModel.EventIdType.HideWaiting);
+                Log.Error(e.ToString());
+                return;
+            }
             if (roleInfoResponse.Error != ErrorCode.ERR_Success)
             {
                 Game.EventSystem.Run(ETModel.EventIdType.HideWaiting);
@@ -26,8 +36,18 @@ namespace ETHotfix
         public static async ETVoid RequestPlayerInfoAsync(long playerId, int currentPlayerState = -1)
         {
             Game.EventSystem.Run(ETModel.EventIdType.ShowWaitingDefault);
-            MH2C_RoleInfo_Get roleInfoResponse = (MH2C_RoleInfo_Get)await SessionComponent.Instance.Session.Call(
-                new C2MH_RoleInfo_Get() { AccountId = playerId }, true);
+            MH2C_RoleInfo_Get roleInfoResponse;
+            try
+            {
+                roleInfoResponse = (MH2C_RoleInfo_Get)await SessionComponent.Instance.Session.Call(
+                    new C2MH_RoleInfo_Get() { AccountId = playerId }, true);
+            }
+            catch (Exception e)
+            {
+                Game.EventSystem.Run(ETModel.EventIdType.HideWaiting);
+                Log.Error(e.ToString());
+                return;
+            }
             if (roleInfoResponse.Error != ErrorCode.ERR_Success)
             {
                 Game.EventSystem.Run(ETModel.EventIdType.HideWaiting);
