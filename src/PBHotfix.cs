@@ -503,6 +503,7 @@ namespace ETHotfix {
       return size;
     }
     public void MergeFrom(pb::CodedInputStream input) {
+      type_ = (EGoodType)0;
       diffValue_ = 0L;
       finalValue_ = 0L;
       // Nested messages held from an earlier use go back to the pool before the reference is
@@ -622,6 +623,7 @@ namespace ETHotfix {
         MessagePool.Instance.Recycle(reason_);
       }
       reason_ = null;
+      type_ = (RewardSourceType)0;
       uint tag;
       while ((tag = input.ReadTag()) != 0) {
       switch(tag) {
