@@ -59,8 +59,17 @@ namespace ETHotfix
 		
 		public void ShowView()
 		{
-			// Convert.ToInt32 throws when SPic is an uploaded photo key that is not a number.
-			SetIconIndex(Convert.ToInt32(UserInfoComponent.Instance.UserInfo.SPic));
+			// An uploaded photo key that is not a number leaves no icon selected.
+			int iconIndex;
+			if (TryGetIconIndex(UserInfoComponent.Instance.UserInfo.SPic, out iconIndex))
+			{
+				SetIconIndex(iconIndex);
+			}
+			else
+			{
+				SelectIconIndex = -1;
+				Main.Btn_Sure.visible = false;
+			}
 			UpdateIconSelect();
 			UpdateIconFrame();
 		}
@@ -76,7 +85,8 @@ namespace ETHotfix
 		public void SetIconIndex(int index)
 		{
 			SelectIconIndex = index;
-			if (SelectIconIndex != Convert.ToInt32(UserInfoComponent.Instance.UserInfo.SPic))
+			int currentIndex;
+			if (!TryGetIconIndex(UserInfoComponent.Instance.UserInfo.SPic, out currentIndex) || SelectIconIndex != currentIndex)
 			{
 				Main.Btn_Sure.visible = true;
 			}
@@ -84,6 +94,16 @@ namespace ETHotfix
 			{
 				Main.Btn_Sure.visible = false;
 			}
+		}
+		
+		private static bool TryGetIconIndex(string sPic, out int index)
+		{
+			if (sPic == null)
+			{
+				index = 0;
+				return true;
+			}
+			return int.TryParse(sPic, out index);
 		}
 		
 		private void OnClickPhotoButton()
