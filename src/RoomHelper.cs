@@ -25,12 +25,13 @@ namespace ETHotfix
             // type.
             G2C_EnterMap g2CEnterMap = (G2C_EnterMap)await SessionComponent.Instance.Session.Call(new C2G_EnterMap() { MapType = (int)roomTableComponent.RoomConfig.Id });
 
-            // On failure the waiting view is hidden, but the two mutex locks below are not
-            // released.
+            // On failure the waiting view is hidden and the two mutex locks are released.
             if (!g2CEnterMap.Error.Equals(ErrorCode.ERR_Success))
             {
                 Game.EventSystem.Run(EventIdType.HideWaiting);
                 Log.Error($"请求G2C_EnterMap失败：{g2CEnterMap.Error}");
+                Game.Scene.GetComponent<MutexLockComponent>().Leave("EnterGameEntity");
+                Game.Scene.GetComponent<MutexLockComponent>().Leave("ChangeRoomRate");
                 return;
             }
           
@@ -339,9 +340,11 @@ namespace ETHotfix
         
         public static string GetTabeleName(int mapType, long tableId)
         {
-            // Blanks every occurrence of the map type's digits, then parses the rest. With mapType
-            // 12 and tableId 120005 this gives " 0005", then "5".
-            return Convert.ToInt32(tableId.ToString().Replace(mapType.ToString(), " ")).ToString();
+            // Strips the map type's digits from the front, then parses the rest. With mapType
+            // 12 and tableId 120005 this gives "0005", then "5".
+            string id = tableId.ToString();
+            string prefix = mapType.ToString();
+            return Convert.ToInt32(id.StartsWith(prefix, StringComparison.Ordinal) ? id.Substring(prefix.Length) : id).ToString();
         }
     }
 }
