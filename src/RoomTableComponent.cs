@@ -39,7 +39,7 @@ namespace ETHotfix
             
             TableId_List = ids;
             // Everything below reads RoomConfig, so RoomConfig must be set before Init runs.
-            TotaltableCount = TableId_List.count;
+            TotaltableCount = TableId_List.Count;
             // Starts with two pages counted as shown. With 6 tables per page that is 12.
             CurrentCount = RoomConfig.SignlePageTableCount * 2;
             CurrentPage = 1;
