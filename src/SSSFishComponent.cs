@@ -232,9 +232,13 @@ namespace ETHotfix
 
                     if (moveY != null)
                     {
-                        // Stopping the coroutine leaves its looping tween running. The shake still
-                        // ends when that tween's own 3 s timer kills it.
+                        // Stopping the coroutine leaves its looping tween running, so the shake
+                        // tweens on the victim are killed here.
                         GetParent<Fish>().StopCoroutine(moveY);
+                    }
+                    if (item.fish.FishInfo.FishBase.effectType == 0)
+                    {
+                        item.fish.Transform.DOKill();
                     }
 
                     PlayDie(item);
