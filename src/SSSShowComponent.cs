@@ -108,8 +108,7 @@ namespace ETHotfix
 
 		public IEnumerator PlayZhuziDropOut (ZhuZiInfo info)
 		{
-            // Stored in a field, so a second drop started before Stay finishes awards through the
-            // newer player.
+            // Stored in a field; Stay looks the player up again by seat for its own award.
             player = Game.Scene.GetComponent<PlayerComponent>().GetPlayerByPos(info.pos);
             // Timings: 0.5s before the symbol appears, 1s on screen, 1s move, then 1s + 4s of
             // effects before the award.
@@ -121,9 +120,8 @@ namespace ETHotfix
             MusicSoundComponent.Instance.PlaySound("sound_sss_drop");
 
             yield return new WaitForSeconds(1f);
-            // A world position is passed to a local move, so the result depends on the parent's
-            // transform.
-            target.DOLocalMove(EndValuePos.position, 1f).onComplete = () =>
+            // Moves in world space to the end marker, whatever the parent's transform.
+            target.DOMove(EndValuePos.position, 1f).onComplete = () =>
             {
                 coroutineManager.StartCoroutine(Stay(target, info));
             };
@@ -136,6 +134,7 @@ namespace ETHotfix
             yield return new WaitForSeconds(1f);
             MusicSoundComponent.Instance.PlaySound("sound_sss_tanchu");
             yield return new WaitForSeconds(4f);
+            Player player = Game.Scene.GetComponent<PlayerComponent>().GetPlayerByPos(info.pos);
             if (Game.Scene.GetComponent<GameSceneComponent>().CurrentGameScene == "Fish_SSS_Game")
             {
                 player.GetComponent<FishAwardComponent>().PlayBossZhuanPan(info.AwardGold, EDie_FishType.Normal, info.AwardNoticeId, info.KillPlayerId);
