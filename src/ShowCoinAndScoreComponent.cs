@@ -211,7 +211,6 @@ namespace ETHotfix
                         Coin coinTwo = Game.Scene.GetComponent<CoinComponent>().GetCoin(coinType);
                         Vector3 startValueTwo = startPos + offset[i];
                         coinTwo.Play(TansfromWorld(startValueTwo), target, fromType);
-                        i++;
                     }
                     yield return new WaitForSeconds(0.0333333344f);
                 }
