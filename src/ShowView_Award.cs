@@ -27,7 +27,7 @@ namespace ETHotfix
                         // The VIP level-up popup is queued before the award popup, so it shows
                         // first. The award popup is only queued if the level-up carried items.
                         Game.Scene.GetComponent<FUIVipUpComponent>().ShowInQueue(rewardss.Rewardss[i]);
-                        if (rewardss.Rewardss[i].Rewards.count > 0)
+                        if (rewardss.Rewardss[i].Rewards.Count > 0)
                         {
                             Game.Scene.GetComponent<FUIAwardComponent>().ShowInQueue(rewardss.Rewardss[i]);
                         }
@@ -62,7 +62,7 @@ namespace ETHotfix
                 }
                 else
                 {
-                    if (rewardss.Rewardss[i].Rewards.count > 0)
+                    if (rewardss.Rewardss[i].Rewards.Count > 0)
                     {
                         // Daily free gold goes to the effect view instead of the award queue. The
                         // entry is cloned, so that view holds its own copy rather than the
