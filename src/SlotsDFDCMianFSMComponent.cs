@@ -275,10 +275,13 @@ namespace ETHotfix
 						await SlotsHelper.Wait(result.result.Count * 500 + 1400 - 1000, cancellationToken);
 					}
 				}
+				else if (multiple >= 5)
+				{
+					Game.Scene.GetComponent<FUISlots_WinComponent>()?.SetData(main.SlotsInfo.Gold, multiple, "Slots_DFDC_Game");
+					param.BigWinTcs = new ETTaskCompletionSource();
+				}
 
-				// This also applies when result is empty, provided Gold/YaFen is still 5 or more.
-				// In that case BigWinTcs was not created here and holds whatever value an earlier
-				// spin left.
+				// Both paths above created BigWinTcs for this spin, with or without winning lines.
 				if (multiple >= 5)
 				{
 					await param.BigWinTcs.Task;
