@@ -176,11 +176,15 @@ namespace ETHotfix
                             Run(param);
                             break;
                         case E_Bet_State.LockWithVip:
+                            param.Main.Ai_Component.StopAi();
                             Game.EventSystem.Run<bool>("AutoPopupBrokeGiftBag", false);
+                            param.SetState(param.Idle_State);
                             break;
                         case E_Bet_State.LockWithVipAndBind:
+                            param.Main.Ai_Component.StopAi();
                             Game.EventSystem.Run<bool>("AutoPopupBrokeGiftBag", false);
                             Game.EventSystem.Run("ShowView_BindAward");
+                            param.SetState(param.Idle_State);
                             break;
                         // The relief gift flag is true only when gold is below
                         // VIPHelper.ReliefLimit.
@@ -314,9 +318,14 @@ namespace ETHotfix
                         }
                     }
                 }
+                else if (multiple >= 5)
+                {
+                    Game.Scene.GetComponent<FUISlots_WinComponent>()
+                        ?.SetData(main.SlotsInfo.Gold, multiple, "Slots_DFDC_2_Game");
+                    param.BigWinTcs = new ETTaskCompletionSource();
+                }
 
-                // Also reached with no winning lines if Gold/YaFen is still at least 5; BigWinTcs
-                // then depends on an earlier spin having set it.
+                // Both big-win paths above created BigWinTcs for this spin.
                 if (multiple >= 5)
                 {
                     // Music switches back and the win is added only after the big-win panel
