@@ -168,11 +168,11 @@ namespace ETHotfix
                 for (int j = 0; j < 5; j++)
                 {
                     int item = GetSlotsItem(ItemDic, i, RowCount_Dic[i]);
-                    // Symbols above 10 are multipliers; only the last one read on each reel is
-                    // kept, so two on one reel count once.
+                    // Symbols above 10 are multipliers; every one read is kept, including two on
+                    // one reel.
                     if (item > 10)
                     {
-                        SpecialDragonDic[i] = item;
+                        SpecialDragonDic[SpecialDragonDic.Count] = item;
                     }
                     if (CardType_Dic.ContainsKey(item))
                     {
@@ -214,7 +214,7 @@ namespace ETHotfix
                             int newResult = GetSlotsItem(ItemDic, item.Key, RowCount_Dic[item.Key]);
                             if(newResult > 10)
                             {
-                                SpecialDragonDic[item.Key] = newResult;
+                                SpecialDragonDic[SpecialDragonDic.Count] = newResult;
                             }
                             if (CardType_Dic.ContainsKey(newResult))
                             {
