@@ -130,6 +130,7 @@ namespace ETHotfix
             GameObject.SetActive(true);
             otherPlayersmallGameList.Clear();
             otherPlayerPlayList.Clear();
+            queue.Clear();
             otherPlayerCurrent = null;
             coroutineManager.StopAllCoroutines();
             playSmallGameCoroutine = null;
@@ -139,8 +140,7 @@ namespace ETHotfix
                 {
                     i.GameObject.SetActive(false);
                 }
-                // Puts visible slots back into the pool. Items still waiting in queue are not
-                // cleared here.
+                // Puts visible slots back into the pool.
                 items.AddRange(visibleItems);
                 visibleItems.Clear();
             }
@@ -316,6 +316,7 @@ namespace ETHotfix
                 item.GameObject.SetActive(false);
 
                 open.SetData(item.Info, 0);
+                Check();
                 open.GameObject.transform.localPosition = positions[0].localPosition;
 
                 // Open runs only once the 0.3 s tween completes.
