@@ -296,6 +296,8 @@ namespace ETHotfix
             // Fields are reset here because the instance may come from the pool. Any field that is
             // not reset keeps its earlier value when the incoming stream omits it.
             Type = 0;
+            Source = 0;
+            ItemType = 0;
             Diff = 0L;
             RecordValue = 0L;
             // Pooled item messages are handed back before the list is emptied.
@@ -438,6 +440,8 @@ namespace ETHotfix
         public void MergeFrom(CodedInputStream input)
         {
             Type = 0;
+            Source = 0;
+            ItemType = 0;
             Diff = 0L;
             RecordValue = 0L;
             for (int i = 0; i < Items.Count; i++)
