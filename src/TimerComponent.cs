@@ -39,12 +39,22 @@ namespace ETHotfix
         {
              // Dividing by Time.timeScale keeps waits matched to game speed: 1000 ms at scale 2
              // waits 500 ms.
+             await WaitWhilePaused(cancellationToken);
              await ETModel.TimerComponent.Instance.WaitAsync((long)(time /Time.timeScale),cancellationToken);
+        }
+
+        private static async ETTask WaitWhilePaused(CancellationToken cancellationToken)
+        {
+            while (Time.timeScale == 0)
+            {
+                await ETModel.TimerComponent.Instance.WaitAsync(1, cancellationToken);
+            }
         }
         
         
         public async ETTask WaitAsync(long time)
         {
+            await WaitWhilePaused(default);
             await ETModel.TimerComponent.Instance.WaitAsync((long)(time /Time.timeScale));
         }
 
@@ -53,7 +63,9 @@ namespace ETHotfix
         /// </summary>
         public async ETTask WaitUntilCancelAsync(long time)
         {
-            await ETModel.TimerComponent.Instance.WaitAsync((long)(time /Time.timeScale),cancellationTokenSource.Token);
+            CancellationToken token = cancellationTokenSource.Token;
+            await WaitWhilePaused(token);
+            await ETModel.TimerComponent.Instance.WaitAsync((long)(time /Time.timeScale),token);
         }
         
         public void CancelToken()
