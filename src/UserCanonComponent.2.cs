@@ -485,7 +485,7 @@ namespace ETHotfix
             // The angle from left runs 0..180. Rotating by 90 minus that angle maps straight up to
             // 0°, left to +90° and right to -90°.
             float angle = Vector3.Angle(Vector3.left, dir);
-            paoAxis.eulerAngles = Vector3.forward * (90f - angle);
+            paoAxis.localEulerAngles = Vector3.forward * (90f - angle);
 
             Vector3 localPos = Game.Scene.GetComponent<FishPrefabManagerComponent>().ConvertBulletLocalPos(cannon_Braoach.position);
             localPos.z = 0;
