@@ -265,8 +265,8 @@ namespace ETHotfix
                 coroutineManager.StopCoroutine(autoFireCoroutine_sprite);
             }
             autoLabelSprite.SetActive(true);
-            // Both blinking sprites end hidden, so an idle auto-fire slot shows neither of them.
-            autoSprite.gameObject.SetActive(false);
+            // The blink ends on the main sprite, so an idle auto-fire slot shows its icon.
+            autoSprite.gameObject.SetActive(true);
             autoSprite2.SetActive(false);
         }
 
