@@ -13,7 +13,7 @@ namespace ETHotfix
 
 		public static List<int> CanGetVipGiftBagList { get; set; }
 
-		public static long ReliefLimit => GetVipConfig(1).reliefGoldLimit;
+		public static long ReliefLimit => GetVipConfig(GetVipLv()).reliefGoldLimit;
 
 		/// <summary>
 		/// Rebuilds the list of tiers 1 to 20 whose gift is unlocked and not yet claimed; bit i of
