@@ -85,6 +85,10 @@ namespace ETHotfix
 
         private void PlayAddGold(long gold)
         {
+            if (tweener != null && tweener.IsActive())
+            {
+                tweener.Kill(true);
+            }
             double finalGold = currentGold + gold;
             double baseScore = currentGold;
             // Counts up linearly over 0.6 from the previous total, e.g. 200 then +300 runs
