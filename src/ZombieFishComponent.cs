@@ -226,6 +226,7 @@ namespace ETHotfix
         {            
             // The skeleton is reinitialised so the end animation starts from a clean pose.
             fish_spine.Initialize(true);
+            fish_spine.AnimationState.Event -= OnDieStateEvent; fish_spine.AnimationState.Event += OnDieStateEvent;
             SpineFishComponent.Play("power_guitar_end",false,0,1);     
             yield return new WaitForSeconds(3f);
             Game.Scene.GetComponent<InGameZombieComponent>().HitDisable();
