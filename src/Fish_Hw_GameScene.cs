@@ -54,17 +54,17 @@ namespace ETHotfix
                 FishHelper.LockSkillFish(0, 0);
 
                 // Cancelling makes a running EnterGameAsync skip its init steps and leave the
-                // table not ready.
+                // table not ready; resume then rebuilds it.
                 cancellationTokenSource?.Cancel();
-                cancellationTokenSource = null;
                 // Handlers below ignore server messages while this is false.
                 Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished = false;
 
             }
             else
             {
-                // Rebuild on resume only after a finished first load and when not timed out.
-                if (RoomHelper.IsTimeoutLeaveGame || Game.Scene.GetComponent<LoaderComponent>().Progress != 100)
+                // Rebuild on resume only after a finished first load, when not timed out and when
+                // the pause cancelled an entry.
+                if (RoomHelper.IsTimeoutLeaveGame || Game.Scene.GetComponent<LoaderComponent>().Progress != 100 || cancellationTokenSource?.IsCancellationRequested != true)
                 {
                     return;
                 }
@@ -180,8 +180,9 @@ namespace ETHotfix
 
         private async ETTask EnterScene()
         {
-            // Created before loading so a pause during the first entry can cancel it.
-            cancellationTokenSource = new CancellationTokenSource();
+            // Created after loading, so a pause while the packages load has no entry to cancel
+            // and resume rebuilds nothing.
+            cancellationTokenSource = null;
             GameScene.AddComponent<FishConfigComponent>();
             GameScene.AddComponent<TransmitMessageComponent>();
 
@@ -189,6 +190,7 @@ namespace ETHotfix
             await GameScene.AddPackageAsync("Novice");
             await GameScene.LoadBundleAsync(FishHelper.FishInGameRoomInfoBundleName);
             await GameScene.LoadBundleAsync(FishHelper.FishInGameToolBundleName);
+            cancellationTokenSource = new CancellationTokenSource();
             await EnterGameAsync(cancellationTokenSource.Token);
             // Added once, after entry; pause and table change do not rebuild it.
             GameScene.AddComponent<CannonRateSelectComponent>();
