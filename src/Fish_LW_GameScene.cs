@@ -115,19 +115,18 @@ namespace ETHotfix
 					Game.Scene.GetComponent<TransmitMessageComponent>().Send(
 						JsonHelper.ToJson(new HideHuoniaogongTransmit()));
 				}
-				// Cancelling makes a running EnterGameAsync skip its final setup. Nulling the
-				// source makes repeated pauses harmless.
+				// Cancelling makes a running EnterGameAsync skip its final setup, and resume
+				// rebuilds the table.
 				cancellationTokenSource?.Cancel();
-				cancellationTokenSource = null;
 				Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished = false;
 			}
 			else
 			{
-				// The table is rebuilt on resume only if no timeout leave happened and the initial
-				// load completed at 100.
+				// The table is rebuilt on resume only if no timeout leave happened, the initial
+				// load completed at 100 and the pause cancelled an entry.
 				if (RoomHelper.IsTimeoutLeaveGame == false)
 				{
-					if (Game.Scene.GetComponent<LoaderComponent>().Progress == 100)
+					if (Game.Scene.GetComponent<LoaderComponent>().Progress == 100 && cancellationTokenSource?.IsCancellationRequested == true)
 					{
 						ClearForPause();
 						cancellationTokenSource = new System.Threading.CancellationTokenSource();
@@ -176,7 +175,8 @@ namespace ETHotfix
 
 		private async ETTask EnterScene()
 		{
-			cancellationTokenSource = new System.Threading.CancellationTokenSource();
+			// A pause while the packages load has no entry to cancel and resume rebuilds nothing.
+			cancellationTokenSource = null;
 			GameScene.AddComponent<FishConfigComponent>();
 			GameScene.AddComponent<TransmitMessageComponent>();
 			await GameScene.AddPackageAsync("fish_allgame/FishAllGame");
@@ -186,6 +186,7 @@ namespace ETHotfix
 			await GameScene.AddPackageAsync("Novice");
 			await GameScene.LoadBundleAsync(FishHelper.FishInGameRoomInfoBundleName);
 			await GameScene.LoadBundleAsync(FishHelper.FishInGameToolBundleName);
+			cancellationTokenSource = new System.Threading.CancellationTokenSource();
 			await EnterGameAsync(cancellationTokenSource.Token);
 			GameScene.AddComponent<CannonRateSelectComponent>();
 		}
