@@ -70,16 +70,16 @@ namespace ETHotfix
 
 				// Cancelling lets an EnterGameAsync still awaiting the server skip the final
 				// setup, and the flag reset makes table messages be ignored until the next entry
-				// finishes.
+				// finishes, which resume starts.
 				cancellationTokenSource?.Cancel();
-				cancellationTokenSource = null;
 				Game.Scene.GetComponent<RoomTableComponent>().IsEnterTableFinished = false;
 			}
 			else
 			{
-				// Rebuild on resume only if the game had finished loading (progress 100) and no
-				// timeout leave is pending; otherwise the normal load or leave path handles it.
-				if (!RoomHelper.IsTimeoutLeaveGame && Game.Scene.GetComponent<LoaderComponent>().Progress == 100)
+				// Rebuild on resume only if the game had finished loading (progress 100), no
+				// timeout leave is pending and the pause cancelled an entry; otherwise the normal
+				// load or leave path handles it.
+				if (!RoomHelper.IsTimeoutLeaveGame && Game.Scene.GetComponent<LoaderComponent>().Progress == 100 && cancellationTokenSource?.IsCancellationRequested == true)
 				{
 					ClearForPause();
 					cancellationTokenSource = new CancellationTokenSource();
@@ -180,7 +180,8 @@ namespace ETHotfix
 
 		private async ETModel.ETTask EnterScene()
 		{
-			cancellationTokenSource = new CancellationTokenSource();
+			// A pause while the packages load has no entry to cancel and resume rebuilds nothing.
+			cancellationTokenSource = null;
 			
 			this.GameScene.AddComponent<FishConfigComponent>();
 			this.GameScene.AddComponent<TransmitMessageComponent>();
@@ -190,6 +191,7 @@ namespace ETHotfix
 			await this.GameScene.LoadBundleAsync(FishHelper.FishInGameRoomInfoBundleName);
 			await this.GameScene.LoadBundleAsync(FishHelper.FishInGameToolBundleName);
 
+			cancellationTokenSource = new CancellationTokenSource();
 			await EnterGameAsync(cancellationTokenSource.Token);
 			
 			this.GameScene.AddComponent<CannonRateSelectComponent>();
