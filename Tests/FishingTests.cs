@@ -658,6 +658,41 @@ namespace Tests
 			Player.RunUntil(() => gold.text == GoldHelper.ToCommasNumber(Me.Info.NGold), 10000);
 		}
 
+		/// <summary>
+		/// The game paused while its own screens load (its loading bar's bundles loaded, its table not yet entered) and
+		/// resumed: its table is entered, and holding the screen fires and kills as at any table.
+		/// </summary>
+		[Theory]
+		[InlineData("Fish_BNCF")]
+		[InlineData("Fish_Jurassic")]
+		[InlineData("Fish_Hw")]
+		[InlineData("Fish_LW")]
+		[InlineData("Fish_SSS")]
+		public void AGamePausedWhileItsScreensLoadEntersItsTableOnceResumed(string game)
+		{
+			LogIn();
+			Launcher.Terminal.Run($"click Lobby/GameList/{game}/spine_GLoader");
+			Player.RunUntil(() => Scene == SceneType.Room && ETHotfix.Game.Scene.GetComponent<FUIRoomComponent>() != null
+					&& ETHotfix.Game.Scene.GetComponent<FUILobbyComponent>() == null, 30000);
+			Launcher.Terminal.Run("click Room/Btn_QuickGame");
+			// Its loading bar's bundles loaded and its own packages loading (its table's components not yet added): paused a frame.
+			Player.RunUntil(() => Scene == game + "_Game" && ETHotfix.Game.Scene.GetComponent<TransmitMessageComponent>() != null
+					&& ETHotfix.Game.Scene.GetComponent<PlayerComponent>() == null, 30000);
+			UnityEngine.LowLevel.PlayerLoop.SendToAll("OnApplicationPause", true);
+			Player.Frames(1);
+			UnityEngine.LowLevel.PlayerLoop.SendToAll("OnApplicationPause", false);
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<RoomTableComponent>()?.IsEnterTableFinished == true
+					&& ETHotfix.Game.Scene.GetComponent<FishEventComponent>() != null, 30000);
+			Assert.NotEqual(0, Me.TableId);
+
+			FishTable table = server.FishTableOf(Me);
+			int kills = table.Kills;
+			UnityEngine.Input.Touch(new UnityEngine.Vector3(960, 0, 0), 20);
+			Player.RunUntil(() => table.Kills > kills, 25000);
+			UnityEngine.Input.Touch(UnityEngine.Vector3.zero, 0);
+			Player.RunUntil(() => table.Bullets.Count == 0, 30000);
+		}
+
 		[Fact]
 		public void KeysDroppedByPlayCountOnTheKeyPageAsTheServerCountsThem()
 		{
