@@ -66,7 +66,7 @@ namespace ETHotfix
 
 		/// <summary>
 		/// Reuses a cached area shot when one exists; otherwise it creates one, which returns null
-		/// while the asset is not loaded, and that null still goes into the active list.
+		/// while the asset is not loaded; that null is returned without going into the active list.
 		/// </summary>
 		public Range_Bullet GetRangeBullet ()
 		{
@@ -78,6 +78,10 @@ namespace ETHotfix
 			else
 			{
 				bullet = CreateRangeBullet ();
+				if (bullet == null)
+				{
+					return null;
+				}
 			}
 			active_range_bullet_list.Add (bullet);
 			return bullet;
@@ -127,6 +131,10 @@ namespace ETHotfix
 				else
 				{
 					bullet = CreateDoubleBullet (bulletType);
+				}
+				if (bullet == null)
+				{
+					return null;
 				}
 
 				active_bullets.Add (bullet);
@@ -180,6 +188,10 @@ namespace ETHotfix
 					// requested, which RecycleBullet relies on later.
 					cached_bullet_dict [bulletType] = new Queue<Bullet> ();
 					bullet = CreateBullet (bulletType);
+				}
+				if (bullet == null)
+				{
+					return null;
 				}
 				active_bullets.Add (bullet);
 				return bullet;
