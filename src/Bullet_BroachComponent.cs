@@ -529,13 +529,18 @@ namespace ETHotfix
             else
             {
                 bullet = CreateBullet();
+                if (bullet == null)
+                {
+                    return null;
+                }
             }
             current_bullet_queue.Add(bullet);
             return bullet;
         }
 
         /// <summary>
-        /// Returns null when the asset is not loaded, so GetBullet can add null to the active list.
+        /// Returns null when the asset is not loaded; GetBullet then returns it without adding it to
+        /// the active list.
         /// </summary>
         private Bullet_BroachComponent CreateBullet()
         {
