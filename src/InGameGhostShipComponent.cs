@@ -900,6 +900,7 @@ namespace ETHotfix
 
             MusicSoundComponent.Instance.PlaySound("sound_lw_jb_shou");
 
+            currentIndex = Mathf.Min(currentIndex, Hit_Gold_List.Count - 1);
             var baseScore = (double)CurrentHitGold;
 
             CurrentHitGold = Hit_Gold_List[currentIndex];
