@@ -594,6 +594,30 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// Fish_Jurassic's four-beast fish (the SSS beast) tapped and shot until the server drops its first pillar: the
+		/// pillar's symbol flies to the seat's marker (the seat's display away from the screen's middle) and plays there,
+		/// and the seat's gold comes to the server's.
+		/// </summary>
+		[Fact]
+		public void JurassicsFourBeastFishDropsAPillarWhoseSymbolFliesToTheSeatsMarker()
+		{
+			EnterGame("Fish_Jurassic");
+			Press("ui_ingame_tools/child/Input_Lock_skill/button");
+			Press("ui_ingame_tools/child/Container/tweener/skills/auto_skill/button");
+			FishTable table = server.FishTableOf(Me);
+			UnityEngine.Transform show = Self.CannonShow.Transform.Find("ssszhuziShow");
+			UnityEngine.Transform marker = show.Find("endValuePos");
+			// The first pillar standing drops first: its symbol is the first of the display's.
+			UnityEngine.Transform symbol = show.Find("qinglong");
+			TapAndShoot((int) FormationFishType.InvasionSSSBoss, id => Read(() => table.Lines.SelectMany(l => l.Fishes).Any(p => p.Id == id && p.State.Contains(0))));
+			// Shown as it drops, hidden once it has flown (its effect plays where it came to).
+			Player.RunUntil(() => symbol.gameObject.activeSelf, 10000);
+			Player.RunUntil(() => !symbol.gameObject.activeSelf, 10000);
+			Assert.True((symbol.position - marker.position).magnitude < 1, $"flown to {symbol.position}, the marker at {marker.position}");
+			AssertGoldsMeet();
+		}
+
+		/// <summary>
 		/// Paths of the special fish of the games but Hw: the SSS lock screen's fish locked and shot until the server has
 		/// killed it; the client plays its death (the kill fish with the fish it lists, a golden peacock among them paid
 		/// apart or in the wheel's gold, the golden peacock, the rainbow phoenix's death after its feathers), and the
