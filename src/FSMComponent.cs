@@ -282,8 +282,12 @@ namespace ETHotfix
                         await SlotsHelper.Wait(500);
                     }
                 }
-                // Also entered without a win line when multiple is 5 or more. BigWinTcs must then
-                // already exist from an earlier spin.
+                else if (multiple >= 5)
+                {
+                    Game.Scene.GetComponent<FUISlots_WinComponent>()?.SetData(main.SlotsInfo.Gold, Convert.ToInt32(multiple), "Slots_PANDA_Game");
+                    param.BigWinTcs = new ETTaskCompletionSource();
+                }
+                // Both paths above created BigWinTcs for this spin, with or without a win line.
                 if (multiple >= 5)
                 {
                     await param.BigWinTcs.Task;
