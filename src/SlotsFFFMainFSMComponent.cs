@@ -275,8 +275,13 @@ namespace ETHotfix
                         await PlayWin(result, false, cancellationToken);
                     }
                 }
-                // Both paths waited on here created BigWinTcs above; the wait holds until the
-                // big-win view sends FFFBigWinFinish.
+                else if (multiple >= 5)
+                {
+                    Game.Scene.GetComponent<FUISlots_WinComponent>()?.SetData(main.SlotsInfo.Gold, multiple, "Slots_FFF_Game");
+                    param.BigWinTcs = new ETTaskCompletionSource();
+                }
+                // Both paths waited on here created BigWinTcs above, with or without win lines; the
+                // wait holds until the big-win view sends FFFBigWinFinish.
                 if (param.Main.SlotsInfo.Overall > 0 || multiple >= 5)
                 {
                     await param.BigWinTcs.Task;//等待大赢消失
