@@ -161,14 +161,18 @@ namespace ETHotfix
 							Run(param);
 							break;
 
-						// The locked-bet states only raise popups and leave the machine in this
-						// state.
+						// The locked-bet states raise their popups, stop auto play and go back to
+						// Idle.
 						case E_Bet_State.LockWithVip:
+							param.Main.Ai_Component.StopAi();
 							Game.EventSystem.Run<bool>("AutoPopupBrokeGiftBag", false);
+							param.SetState(param.Idle_State);
 							break;
 						case E_Bet_State.LockWithVipAndBind:
+							param.Main.Ai_Component.StopAi();
 							Game.EventSystem.Run<bool>("AutoPopupBrokeGiftBag", false);
 							Game.EventSystem.Run("ShowView_BindAward");
+							param.SetState(param.Idle_State);
 							break;
 
 						// When gold runs out, auto play stops, and the relief flag is passed only
