@@ -123,14 +123,17 @@ namespace ETHotfix
                         case E_Bet_State.Normal:
                             Run();
                             break;
-                        // Locked bets only show popups; the state stays AutoStart and no spin
-                        // starts.
+                        // Locked bets show popups, stop auto play and go back to Idle.
                         case E_Bet_State.LockWithVip:
+                            param.Main.Ai_Component.StopAi();
                             Game.EventSystem.Run("AutoPopupBrokeGiftBag", false);
+                            param.SetState(param.Idle_State);
                             break;
                         case E_Bet_State.LockWithVipAndBind:
+                            param.Main.Ai_Component.StopAi();
                             Game.EventSystem.Run("AutoPopupBrokeGiftBag", false);
                             Game.EventSystem.Run("ShowView_BindAward");
+                            param.SetState(param.Idle_State);
                             break;
                         // With too little gold, auto play stops and the popup is told whether the
                         // balance is below the relief limit.
