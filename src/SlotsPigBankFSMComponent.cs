@@ -148,11 +148,15 @@ namespace ETHotfix
                             Run(param);
                             break;
                         case E_Bet_State.LockWithVip:
+                            param.Main.Ai_Component.StopAi();
                             Game.EventSystem.Run<bool>("AutoPopupBrokeGiftBag", false);
+                            param.SetState(param.Idle_State);
                             break;
                         case E_Bet_State.LockWithVipAndBind:
+                            param.Main.Ai_Component.StopAi();
                             Game.EventSystem.Run<bool>("AutoPopupBrokeGiftBag", false);
                             Game.EventSystem.Run("ShowView_BindAward");
+                            param.SetState(param.Idle_State);
                             break;
                         // Stops the AI before going back to Idle so FinishState does not chain
                         // another auto spin.
