@@ -75,13 +75,15 @@ namespace ETHotfix
                             Run();
                             return;
                         case E_Bet_State.LockWithVip:
+                            param.Main.Ai_Component.StopAi();
                             Game.EventSystem.Run("AutoPopupBrokeGiftBag", false);
-                            // The VIP-locked cases only show popups and stay in this state without
-                            // spinning.
+                            param.SetState(param.Idle_State);
                             break;
                         case E_Bet_State.LockWithVipAndBind:
+                            param.Main.Ai_Component.StopAi();
                             Game.EventSystem.Run("AutoPopupBrokeGiftBag", false);
                             Game.EventSystem.Run("ShowView_BindAward");
+                            param.SetState(param.Idle_State);
                             break;
                         case E_Bet_State.GoldNoEnough:
                             param.Main.Ai_Component.StopAi();
