@@ -157,14 +157,17 @@ namespace ETHotfix
 	                        case E_Bet_State.Normal:
 	                            Run(param);
 	                            break;
-	                        // The locked cases show popups but set no state, so the machine stays
-	                        // in AutoStart without spinning.
+	                        // The locked cases show popups, stop auto play and go back to Idle.
 	                        case E_Bet_State.LockWithVip:
+	                            param.Main.Ai_Component.StopAi();
 	                            Game.EventSystem.Run("AutoPopupBrokeGiftBag", false);
+	                            param.SetState(param.Idle_State);
 	                            break;
 	                        case E_Bet_State.LockWithVipAndBind:
+	                            param.Main.Ai_Component.StopAi();
 	                            Game.EventSystem.Run("AutoPopupBrokeGiftBag", false);
                                 Game.EventSystem.Run("ShowView_BindAward");
+	                            param.SetState(param.Idle_State);
 	                            break;
 	                        case E_Bet_State.GoldNoEnough:
 	                            param.Main.Ai_Component.StopAi();
