@@ -321,13 +321,18 @@ namespace ETHotfix
                             case E_Bet_State.Normal:
                                 Run();
                                 break;
-                            // For locked bets a prompt is shown but the state does not change.
+                            // For locked bets a prompt is shown, auto play stops and the state
+                            // goes back to Idle.
                             case E_Bet_State.LockWithVip:
+                                param.Main.Ai_Component.StopAi();
                                 Game.EventSystem.Run("AutoPopupBrokeGiftBag", false);
+                                param.SetState(param.Idle_State);
                                 break;
                             case E_Bet_State.LockWithVipAndBind:
+                                param.Main.Ai_Component.StopAi();
                                 Game.EventSystem.Run("AutoPopupBrokeGiftBag", false);
                                 Game.EventSystem.Run("ShowView_BindAward");
+                                param.SetState(param.Idle_State);
                                 break;
                             case E_Bet_State.GoldNoEnough:
                                 param.Main.Ai_Component.StopAi();
