@@ -134,6 +134,30 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// WL (issue 58): a spin won on two lines shows both, then one line at a time, each lit alone.
+		/// </summary>
+		[Fact]
+		public void WL_AWinOnTwoLinesShowsThemOneAtATime()
+		{
+			FUIWLMainComponent wl = Enter<FUIWLMainComponent>("Slots_WL");
+			List<List<int>> lines = null;
+			Player.Rig(SlotsGame1.WL, wl.CurrentGoldRate, (spin, round) =>
+			{
+				lines = SlotsWLHelper.Calculate(spin.Reels, false).result;
+				return round == null && spin.Gold < 5 * wl.YaFen && lines.Count == 2 && lines[0].Except(lines[1]).Any() && lines[1].Except(lines[0]).Any();
+			});
+			FUIWLAperture[] apertures = (FUIWLAperture[]) typeof(FUIWLSlotsScrollComponent).GetField("apertures", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(wl.SlotsScrollComponent);
+			List<int> Lit() => Enumerable.Range(0, apertures.Length).Where(i => apertures[i].di.selectedIndex == 1).ToList();
+			Click("WLMain/Slots_BottomMenu/begin");
+			// Both lines together first, then the first line alone, then the second.
+			Player.RunUntil(() => Lit().SequenceEqual(lines[0].Distinct().OrderBy(i => i)), 30000);
+			Player.RunUntil(() => lines[1].All(Lit().Contains), 10000);
+			Assert.Equal(lines[1].Distinct().OrderBy(i => i), Lit());
+			Player.RunUntil(() => Player.Idle(wl.FSMComponent) && wl.SelfGold == wl.totalGold, 30000);
+			InLobby();
+		}
+
+		/// <summary>
 		/// WL_2 (items 1, 3 and 4): the dragon picked gives its free games, in which a spin tap sends
 		/// nothing (issue 33); three red packets or more in one open the red packet jackpot, which pays
 		/// what the screen shows for its tier.
