@@ -357,6 +357,18 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ALetterTypedIntoAnAutoPlayLimitIsRefusedWithTheFormatTip()
+		{
+			LogIn();
+			SitAtMachine("Table_1/TableList/#1/seat_1");
+			Launcher.Terminal.Run("hold PAMAN_Main/Btn_bet 2");
+			Player.RunUntil(() => Launcher.Terminal.Idle, 10000);
+			// Typed into the loss limit, the box takes the keystrokes and, left, says its format is wrong.
+			Launcher.Terminal.Run("text PAMAN_Main/PAMAN_AI/Lose_Frame/content 5x");
+			Assert.Contains(TipLanguageId.InputFormatWrong, Tips());
+		}
+
+		[Fact]
 		public void AutoPlayBetsTheChosenStagesOpensAndScoresByItselfUntilStopped()
 		{
 			LogIn();
