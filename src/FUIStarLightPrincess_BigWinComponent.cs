@@ -164,6 +164,7 @@ namespace ETHotfix
                 SlotsHelper.PlayGoldScale(Main.WinText).Coroutine();
                 // Once the count has finished, a click no longer counts as a skip.
                 isComplete = true;
+                Game.EventSystem.Run("StarLightPrincess_StopAddGold");
                 MusicSoundComponent.Instance.StopMusic();
                 MusicSoundComponent.Instance.PlaySound(GetCloseSound(type), 1f);
             };
