@@ -130,8 +130,7 @@ namespace ETHotfix
             tweener_score.onComplete = () =>
             {
                 isComplete = true;
-                // In replay the stop event fires when the count finishes; in live play it fires
-                // only on skip.
+                // The stop event fires when the count finishes, in replay and in live play.
                 Game.EventSystem.Run("SweetBonanza_StopAddGold");
                 MusicSoundComponent.Instance.StopMusic();
                 MusicSoundComponent.Instance.PlaySound(GetCloseSound(type), 1);
@@ -180,6 +179,7 @@ namespace ETHotfix
             tweener_score.onComplete = () =>
             {
                 isComplete = true;
+                Game.EventSystem.Run("SweetBonanza_StopAddGold");
                 MusicSoundComponent.Instance.StopMusic();
                 MusicSoundComponent.Instance.PlaySound(GetCloseSound(type), 1);
             };
