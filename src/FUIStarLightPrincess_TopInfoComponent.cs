@@ -88,11 +88,14 @@ namespace ETHotfix
         }
         private void PlayAddGold(long gold)
         {
+            if (tweener != null && tweener.IsActive())
+            {
+                tweener.Kill(true);
+            }
             double finalGold = currentGold + gold;
             double baseScore = currentGold;
 
-            // The tween starts from the last total that finished. If a second win starts before
-            // the first tween completes, it counts from the old total too.
+            // A tween still running is completed first, so a second win counts on from its total.
             tweener = DG.Tweening.DOTween.To(() => baseScore, (double value) =>
             {
                 Main.Gold.text = GoldHelper.ToCommasNumber((long)value);
