@@ -114,6 +114,7 @@ namespace ETHotfix
 				time = 0f;
 				delayTime = 0f;
 				isResult = false;
+				isSetResult = false;
 				scrollState = EScrollState.Result;
 			}
 		}
