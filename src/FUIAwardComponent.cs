@@ -49,8 +49,7 @@ namespace ETHotfix
             this.fuiAward.awardList.visible = false;
             PlaySpine().Coroutine();
             DelayCanClose().Coroutine();
-            // Only entries with a positive DiffValue are counted. The list still renders indexes 0
-            // to count-1, so non-positive entries must come after the positive ones.
+            // Only entries with a positive DiffValue are counted and rendered.
             int rewardCount = 0;
             for (int i = 0; i < this.rewardsInfo.Rewards.Count; i++)
             {
@@ -151,7 +150,15 @@ namespace ETHotfix
         }
         private void ItemRenderer(int index, FairyGUI.GObject gObject)
         {
-            FUIItem_GoodsAwardComponent.GetFromPool(gObject, this).SetData(rewardsInfo.Rewards[index]);
+            int n = -1;
+            for (int i = 0; i < rewardsInfo.Rewards.Count; i++)
+            {
+                if (rewardsInfo.Rewards[i].DiffValue > 0 && ++n == index)
+                {
+                    FUIItem_GoodsAwardComponent.GetFromPool(gObject, this).SetData(rewardsInfo.Rewards[i]);
+                    return;
+                }
+            }
 
         }
         public override void Dispose()
