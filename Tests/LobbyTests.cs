@@ -383,6 +383,24 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AGamesActivityButtonOpensTheActivityRankOfItsTab()
+		{
+			LogIn();
+			// A win today in Fish_SSS, the second tab's games; the first tab's are Fish_BNCF's.
+			LobbyPlayer me = server.LobbyPlayerOf(Info.NPlayerId);
+			me.RoomId = (int) EServerMapId.Fish_SSS_Room_1;
+			server.PayWin(me, 10, 700);
+			me.RoomId = 0;
+			// A game tile's activity button (a slots tile's opens the second tab).
+			ETHotfix.Game.Scene.GetComponent<FUIActivityComponent>().JumpRankView((int) ActivityType.EActSs);
+			// The second tab selected, and the board shown the second tab's, its title too.
+			Player.RunUntil(() => View("Waiting") == null && Child<GList>("Rank_Component", "RankTabList").selectedIndex == 1
+					&& View("Rank_Component").GetController("Type").selectedIndex == (int) ActivityType.EActSs - 1
+					&& Child<GList>("Rank_Component", "RankList").numItems == 1);
+			FUIHelper.CloseAllWindows();
+		}
+
+		[Fact]
 		public void ARenameIsFreeOnceThenCostsGold()
 		{
 			LogIn();
