@@ -223,6 +223,43 @@ namespace Tests
 			PigBank();
 		}
 
+		/// <summary>Adds gold (type 1) or VIP experience (2) on the server, as the developer panel does, until done says so.</summary>
+		private static void Modify(int type, long value, Func<LobbyPlayer, bool> done)
+		{
+			ETHotfix.SessionComponent.Instance.Session.Send(new C2MH_Test_Modify { Type = type, Value = value });
+			Player.RunUntil(() => done(server.LobbyPlayerOf(UserInfoComponent.Instance.UserInfo.NPlayerId)));
+		}
+
+		[Fact]
+		public void TooLittleGoldForTheBetOffersTheReliefGoldBelowThePlayersOwnVipLimit()
+		{
+			LogIn("62-81239111");
+			LobbyPlayer me = server.LobbyPlayerOf(UserInfoComponent.Instance.UserInfo.NPlayerId);
+			long gold = me.Info.NGold;
+			long vipExp = me.Info.VipExp;
+			// VIP 2: its relief limit 20,000, VIP 1's 15,000; 17,000 gold, less than the second bet level's stake.
+			Modify(2, VIPHelper.GetVipConfig(2).exp - vipExp, p => p.Info.VipExp == VIPHelper.GetVipConfig(2).exp);
+			Modify(1, 17000 - gold, p => p.Info.NGold == 17000);
+			try
+			{
+				Player.RunUntil(() => VIPHelper.GetVipLv() == 2 && UserInfoComponent.Instance.UserInfo.NGold == 17000, 10000);
+				FUIHelper.CloseAllWindows();
+				Assert.True(UserInfoComponent.Instance.UserInfo.JjjRemainedNum > 0);
+				Assert.True(17000 < VIPHelper.GetVipConfig(2).reliefGoldLimit);
+				dynamic main = Enter("Slots_DFDC", "Slots_DFDC_Game", () => ETHotfix.Game.Scene.GetComponent<FUIDFDCMainComponent>());
+				Player.PlayUntil(() => (long)main.YaFen > 17000, 10000, "DFDCMain/Slots_BottomMenu/Btn_Add");
+				Assert.Equal(E_Bet_State.GoldNoEnough, (E_Bet_State)main.E_Bet_State);
+				Player.PlayUntil(() => ETHotfix.Game.Scene.GetComponent<FUIReliefGoldComponent>()?.Window.IsShowing == true, 10000, "DFDCMain/Slots_BottomMenu/begin");
+				FUIHelper.CloseAllWindows();
+				Player.BackToLobby();
+			}
+			finally
+			{
+				Modify(1, gold - server.LobbyPlayerOf(UserInfoComponent.Instance.UserInfo.NPlayerId).Info.NGold, p => p.Info.NGold == gold);
+				Modify(2, vipExp - VIPHelper.GetVipConfig(2).exp, p => p.Info.VipExp == vipExp);
+			}
+		}
+
 		/// <summary>Reels are given row by row: five a row, three rows (as the server sends them).</summary>
 		private static List<int> Rows(params int[] rows)
 		{
