@@ -128,8 +128,8 @@ namespace ETHotfix
         }
 
         /// <summary>
-        /// Enters search mode even when nothing matched; the tip is shown, but the list keeps its
-        /// current contents.
+        /// Enters search mode only when something matched; otherwise the tip is shown and the list
+        /// falls back to the full block list.
         /// </summary>
         public void SetSearchView()
         {
@@ -143,6 +143,9 @@ namespace ETHotfix
             else
             {
                 FUITipComponent.Instance.ShowView(TipLanguageId.SearchBlackNull);
+                isSearchState = false;
+                fuiFriend.BlackList.itemRenderer = RenderView;
+                fuiFriend.BlackList.numItems = Friend_Helper.BlackPlayer_List.Count;
                 // The empty hint here reflects the full block list, not the search results.
                 fuiFriend.No_Black.Visible = Friend_Helper.BlackPlayer_List.Count <= 0;
             }
