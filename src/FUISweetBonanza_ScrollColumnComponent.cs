@@ -870,7 +870,7 @@ namespace ETHotfix
             // it after 0.5 s, and nothing is followed if the skeleton has no such bone.
             while (isFllower && bone != null)
             {
-                Vector3 originPos = new Vector3(bone.WorldX, bone.WorldY, 0);
+                Vector3 originPos = Item_Spine.spineAnimation.transform.TransformPoint(new Vector3(bone.WorldX, bone.WorldY, 0));
                 Vector3 screenPos = StageCamera.main.WorldToScreenPoint(originPos);
                 // Unity screen y runs up from the bottom and FairyGUI's runs down from the top, so
                 // y is flipped before GlobalToLocal.
