@@ -407,6 +407,30 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AutoLoginThatLosesTheGateOnTheWayEndsAsFailed()
+		{
+			AtLoginScreen();
+			LoginSdkComponent sdk = ETHotfix.Game.Scene.GetComponent<LoginSdkComponent>();
+			LoginSaveInfo saved = sdk.LoginSaveInfo;
+			try
+			{
+				sdk.LoginSaveInfo = new LoginSaveInfo { account = "62-81230016", pwd = "secret123", loginSdkType = (int)ELoginServiceType.Phone };
+				long id = server.AccountIdOf("62-81230016");
+				sdk.AutoLogin();
+				// The gate goes while the player's info is still asked for: the start, which waits on the auto login, goes on to the login screen.
+				Player.RunUntil(() => server.GateSessionOf(id) != null, 10000);
+				server.GateSessionOf(id).Close();
+				Player.RunUntil(() => LoginHelper.AutoLoginTcs.Task.IsCompleted, 10000);
+				Assert.False(LoginHelper.AutoLoginTcs.Task.GetResult());
+			}
+			finally
+			{
+				sdk.LoginSaveInfo = saved;
+				FUIHelper.CloseAllWindows();
+			}
+		}
+
+		[Fact]
 		public void ABannedAccountIsToldForHowLongAndStaysOut()
 		{
 			AtLoginScreen();
