@@ -251,6 +251,38 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AFriendOrBlockedPlayerTakenAwayAfterASearchWithNoMatchLeavesNoRowBehind()
+		{
+			LogIn();
+			other.Call<MH2C_Apply_Add_Friend>(new C2MH_Apply_Add_Friend { AccountId = Me });
+			Player.RunUntil(() => Friend_Helper.FriendApply_List != null && Friend_Helper.FriendApply_List.Any(p => p.Id == other.Id));
+			Friend_Helper.RequestOperationFriendApplyAsync(1, OtherInfo).Coroutine();
+			Player.RunUntil(() => Friend_Helper.IsFriend(other.Id));
+			FUIFriendComponent friends = ETHotfix.Game.Scene.GetComponent<FUIFriendComponent>();
+			friends.Show();
+			GComponent window = GRoot.inst.GetChildren().OfType<GComponent>().SelectMany(Descendants).OfType<GComponent>().First(c => c.name == "Friend");
+			GObject Child(string name) => Descendants(window).First(o => o.name == name);
+
+			// The search finds no one, so the full list stays; the friend ended then leaves it.
+			Child("quickSearch_Input").text = "no such name";
+			Child("Btn_QuickSearch").onClick.Call();
+			WaitTip(TipLanguageId.SearchFriendNull);
+			Friend_Helper.RequestRemoveFriend(OtherInfo);
+			Assert.Equal(Friend_Helper.Friend_List.Count, ((GList) Child("FriendList")).numItems);
+
+			// The same on the block list.
+			Friend_Helper.RequestAddBlackListAsync(OtherInfo).Coroutine();
+			Player.RunUntil(() => Friend_Helper.BlackPlayer_List.Any(p => p.Id == other.Id));
+			Child("Btn_BlackList").onClick.Call();
+			Child("quickSearch_Input").text = "no such name";
+			Child("Btn_QuickSearch").onClick.Call();
+			WaitTip(TipLanguageId.SearchBlackNull);
+			Friend_Helper.RequestRemoveBlackList(OtherInfo);
+			Assert.Equal(Friend_Helper.BlackPlayer_List.Count, ((GList) Child("BlackList")).numItems);
+			friends.Hide();
+		}
+
+		[Fact]
 		public void AcceptingTheRequestOfAPlayerWhoBlocksThePlayerOnlyTakesTheRequestAway()
 		{
 			LogIn();
