@@ -454,6 +454,29 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ABanNoticeClosedLeavesTheNextLoginIn()
+		{
+			AtLoginScreen();
+			server.SetPassword("62-81230018", "secret123");
+			server.Settings.Banned["62-81230018"] = 3;
+			Click("Login", "accountButton");
+			Type("PhoneLogin", "inputPhoneNumText", "81230018");
+			Type("PhoneLogin", "inputPassWordText", "secret123");
+			Click("PhoneLogin", "sureButton");
+			Player.RunUntil(() => Descendants(GRoot.inst).Any(o => o.name == "AccountBanned" && o.internalVisible));
+			Click("AccountBanned", "closeButton");
+			FUIHelper.CloseAllWindows();
+
+			// A guest logs in at once and is still in when the notice's 10 seconds are over.
+			Click("Login", "guestButton");
+			long id = server.AccountIdOf(ETHotfix.Game.Scene.GetComponent<PlayerPrefsComponent>().Load<string>("GuestId", null) + "_0");
+			InLobbyAs(id);
+			Player.Wait(11000);
+			Assert.Equal(SceneType.Lobby, Scene);
+			Assert.NotNull(server.GateSessionOf(id));
+		}
+
+		[Fact]
 		public void TheStoreDeclinesAPurchaseAndThePlayerIsToldPaymentFailed()
 		{
 			Server();
