@@ -147,6 +147,28 @@ namespace Tests
 		}
 
 		[Fact]
+		public void APlayerBlockedFromItsProfileShowsBlockedThereAndUnblockedAgain()
+		{
+			LogIn();
+			OtherPlayerHelper.RequestPlayerInfoAsync(other.Id).Coroutine();
+			GComponent profile = null;
+			Player.RunUntil(() => (profile = GRoot.inst.GetChildren().OfType<GComponent>().SelectMany(Descendants).OfType<GComponent>()
+					.FirstOrDefault(c => c.name == "OtherPlayer" && c.internalVisible)) != null);
+			Controller black = profile.GetController("BlackControl");
+			Assert.Equal(0, black.selectedIndex);
+
+			Descendants(profile).First(o => o.name == "Btn_Black").onClick.Call();
+			GComponent dialog = GRoot.inst.GetChildren().OfType<GComponent>().SelectMany(Descendants).OfType<GComponent>().Last(c => c.name == "Dialog");
+			Descendants(dialog).First(o => o.name == "quickPlayButton").onClick.Call();
+			Player.RunUntil(() => Friend_Helper.BlackPlayer_List.Any(p => p.Id == other.Id));
+			Assert.Equal(1, black.selectedIndex);
+
+			Friend_Helper.RequestRemoveBlackList(OtherInfo);
+			Assert.Equal(0, black.selectedIndex);
+			FUIHelper.CloseAllWindows();
+		}
+
+		[Fact]
 		public void PrivateMessagesJoinTheConversationNewestFiftyAndAreAcknowledged()
 		{
 			LogIn();
