@@ -114,6 +114,9 @@ namespace ETHotfix
         /// <param name="gList"></param>
         public static void RequestIcon(M_ChatUser_Info info, GLoader icon, int index, GList gList)
         {
+            // The loader keeps the id it shows now, so a photo that arrives after the row was
+            // reused for another player is dropped.
+            icon.data = info.Id;
             // A Pic equal to the player's own id marks an uploaded photo. Any other value names a
             // built-in icon.
             if (info.Pic.Equals(info.Id.ToString()))
@@ -131,7 +134,7 @@ namespace ETHotfix
                     }
 
                     // 请求完成后, icon的指定位置对应的id
-                    if (info.Id == accountId)
+                    if (Equals(icon.data, accountId))
                     {
                         // Textures wider than they are tall are stretched to fill freely, while
                         // square or tall ones are scaled to match height. For example, 200x100
@@ -146,11 +149,6 @@ namespace ETHotfix
                         }
                         icon.texture = new NTexture(texture);
                     }
-                    else
-                    {
-                        // 未下载, 保持默认头像
-                        icon.url = PlayerHelper.GetIcon("9");
-                    }
                 });
             }
             else
@@ -160,6 +158,7 @@ namespace ETHotfix
         }
         public static void RequestIcon(PrivatePlayerInfo info, GLoader icon, int index, GList gList)
         {
+            icon.data = info.Id;
             if (info.Pic.Equals(info.Id.ToString()))
             {
                 // 显示默认头像
@@ -173,7 +172,7 @@ namespace ETHotfix
                     }
 
                     // 请求完成后, icon的指定位置对应的id
-                    if (info.Id == accountId)
+                    if (Equals(icon.data, accountId))
                     {
                         if ((float)texture.width / texture.height > 1f)
                         {
@@ -194,6 +193,7 @@ namespace ETHotfix
         }
         public static void RequestIcon(M_Role_Base_Info info, GLoader icon, int index, GList gList)
         {
+            icon.data = info.Id;
             if (info.Pic.Equals(info.Id.ToString()))
             {
                 // 显示默认头像
@@ -207,7 +207,7 @@ namespace ETHotfix
                     }
 
                     // 请求完成后, icon的指定位置对应的id
-                    if (info.Id == accountId)
+                    if (Equals(icon.data, accountId))
                     {
                         if ((float)texture.width / texture.height > 1f)
                         {
