@@ -214,6 +214,25 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// PANDA (item 2): a big win the player skipped, the next big win shows its skip button again
+		/// and is skipped as well.
+		/// </summary>
+		[Fact]
+		public void PANDA_AfterASkippedBigWinTheNextBigWinCanBeSkippedToo()
+		{
+			FUIPANDAMainComponent panda = Enter<FUIPANDAMainComponent>("Slots_PANDA");
+			for (int i = 0; i < 2; i++)
+			{
+				Player.Rig(SlotsGame1.PANDA, panda.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * panda.YaFen && round == null);
+				Click("PANDAMain/Slots_BottomMenu/begin");
+				Player.RunUntil(() => Player.Shown("##Slots_Win"), 30000);
+				Assert.True(Player.Shown("##Slots_Win/Btn_SkipWin"));
+				Player.PlayUntil(() => !Player.Shown("##Slots_Win") && Player.Idle(panda.FSMComponent) && panda.SelfGold == ServerGold, 60000, "##Slots_Win/Btn_SkipWin");
+			}
+			InLobby();
+		}
+
+		/// <summary>
 		/// PigBank (item 5): three banks offer the bonus game or free games; the bonus game chosen is
 		/// played on the server's spins and pays what its merged pigs won.
 		/// </summary>
