@@ -221,6 +221,25 @@ namespace Tests
 			Spin("SweetBonanzaMain", SlotsGame2.SweetBonanza, () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 6, 5);
 		}
 
+		/// <summary>
+		/// SweetBonanza: a winning spin's winners fall away from their reels (several from one reel),
+		/// the symbols above drop into their place, and the game pays the server's win and waits for
+		/// the next spin.
+		/// </summary>
+		[Fact]
+		public void SweetBonanza_AWinTumblesAndIsPaid()
+		{
+			FUISweetBonanzaMainComponent game = Enter<FUISweetBonanzaMainComponent>("Slots_SweetBonanza");
+			long bet = game.YaFen;
+			long id = server.AccountIdOf(Account);
+			Player.Rig(SlotsGame2.SweetBonanza, nobody => SlotsGame2.SweetBonanza.Settle(nobody, nobody.Info.NPlayerId, bet, SlotsGame2.Normal, out bool free).Gold > 0 && !free);
+			Player.PlayUntil(() => game.SlotsInfo != null, 15000, "SweetBonanzaMain/Slots_BottomMenu/begin");
+			Assert.True(game.SlotsInfo.Gold > 0);
+			Player.PlayUntil(() => !game.FSMComponent.isRunState && game.SelfGold == game.totalGold, 60000, "SweetBonanza_BigWin/Btn_SkipWin");
+			Assert.Equal(server.LobbyPlayerOf(id).Info.NGold, game.totalGold);
+			InLobby();
+		}
+
 		[Fact]
 		public void Gatot_Spins()
 		{
