@@ -106,6 +106,33 @@ namespace Tests
 			InLobby();
 		}
 		/// <summary>
+		/// DFDC_2: a small win of two line groups or more shows all its cells, then each group on its
+		/// own in turn, the cells of the group before put out.
+		/// </summary>
+		[Fact]
+		public void DFDC_2_TheWinsLineGroupsAreShownOneAtATime()
+		{
+			FUIDFDC_2MainComponent dfdc2 = Enter<FUIDFDC_2MainComponent>("Slots_DFDC_2");
+			long stake = dfdc2.YaFen;
+			// Two groups at least, the second not holding all cells of the first.
+			Player.Rig(SlotsGame1.DFDC_2, dfdc2.CurrentGoldRate, (spin, round) =>
+			{
+				List<List<int>> groups = SlotsDFDC_2Helper.Calculate(spin.Reels).result;
+				return round == null && spin.JPType == 0 && spin.Gold > 0 && spin.Gold < 5 * stake && groups.Count > 1 && groups[0].Except(groups[1]).Any();
+			});
+			FUIDFDC_2Aperture[] apertures = (FUIDFDC_2Aperture[]) typeof(FUIDFDC_2SlotsScrollComponent).GetField("apertures", BindingFlags.NonPublic | BindingFlags.Instance)
+					.GetValue(dfdc2.SlotsScrollComponent);
+			Func<HashSet<int>> lit = () => Enumerable.Range(0, apertures.Length).Where(i => apertures[i].state.selectedIndex == 1).ToHashSet();
+			M_Slots_DFDC2Info before = dfdc2.SlotsInfo;
+			Click("DFDC_2Main/Slots_BottomMenu/begin");
+			Player.RunUntil(() => dfdc2.SlotsInfo != before && Player.Idle(dfdc2.FSMComponent), 30000);
+			List<List<int>> lines = dfdc2.FSMComponent.SlotsDFDCResult.result;
+			Player.RunUntil(() => lit().SetEquals(lines[1]), 10000);
+			Player.RunUntil(() => lit().SetEquals(lines[0]), 4000 * lines.Count);
+			InLobby();
+		}
+
+		/// <summary>
 		/// WL (items 1 and 3): three coins offer the dragons; the player leaves before picking (logs
 		/// out and in again) and comes back to the game, which offers the unfinished free games and
 		/// the pick again; the dragon picked gives its free games, and the round's wins are paid at
