@@ -700,12 +700,8 @@ namespace ETHotfix
 			return size;
 		}
 
-		/// <summary>
-		/// Unlike the other fields, itemType_ is not reset here. A pooled instance whose previous
-		/// type was not ENone keeps that type when the incoming item is ENone, since ENone is never
-		/// sent.
-		/// </summary>
 		public void MergeFrom(Google.Protobuf.CodedInputStream input) {
+			this.itemType_ = EGoodType.ENone;
 			this.diff_ = 0L;
 			this.final_ = 0L;
 			uint tag;
@@ -809,10 +805,6 @@ namespace ETHotfix
 			return size;
 		}
 
-		/// <summary>
-		/// source_ is not reset along with the other fields, so a reused request with no source on
-		/// the wire keeps the previous Source.
-		/// </summary>
 		public void MergeFrom(Google.Protobuf.CodedInputStream input) {
 			// Pooled G_Sys_Item entries are returned to the pool before the list is cleared. A
 			// caller must not keep references to Items after this message is parsed again.
@@ -820,6 +812,7 @@ namespace ETHotfix
 				MessagePool.Instance.Recycle(items_[i]);
 			}
 			this.items_.Clear();
+			this.source_ = RewardSourceType.RewardNone;
 			this.rpcId_ = 0;
 			this.actorId_ = 0L;
 			uint tag;
