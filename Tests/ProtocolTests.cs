@@ -60,6 +60,37 @@ namespace Tests
 		}
 
 		[Fact]
+		public void APooledRewardOrItemMessageReadAgainKeepsNoStaleType()
+		{
+			// A zero type is not on the wire: the instance read again holds zero, not the type of its last message.
+			M_Rewards rewards = new M_Rewards();
+			byte[] typed = ProtobufHelper.ToBytes(new M_Rewards { Type = RewardSourceType.Mail, Rewards = { new M_Reward { Type = EGoodType.EGold, DiffValue = 5 } } });
+			ProtobufHelper.FromBytes(rewards, typed, 0, typed.Length);
+			M_Reward reward = rewards.Rewards.Single();
+			byte[] untyped = ProtobufHelper.ToBytes(new M_Rewards { Rewards = { new M_Reward { DiffValue = 6 } } });
+			ProtobufHelper.FromBytes(rewards, untyped, 0, untyped.Length);
+			Assert.Same(reward, rewards.Rewards.Single());
+			Assert.Equal(RewardSourceType.RewardNone, rewards.Type);
+			Assert.Equal(EGoodType.ENone, reward.Type);
+			Assert.Equal(6, reward.DiffValue);
+
+			MP2G_Sys_Item_Message sys = new MP2G_Sys_Item_Message();
+			typed = ProtobufHelper.ToBytes(new MP2G_Sys_Item_Message { Type = 1, Source = RewardSourceType.Mail, ItemType = EMP2GSysType.ESysGold, Diff = 5 });
+			ProtobufHelper.FromBytes(sys, typed, 0, typed.Length);
+			untyped = ProtobufHelper.ToBytes(new MP2G_Sys_Item_Message { Type = 1, Diff = 6 });
+			ProtobufHelper.FromBytes(sys, untyped, 0, untyped.Length);
+			Assert.Equal(RewardSourceType.RewardNone, sys.Source);
+			Assert.Equal(EMP2GSysType.ESysNone, sys.ItemType);
+
+			M2C_SysItem item = new M2C_SysItem();
+			typed = ProtobufHelper.ToBytes(new M2C_SysItem { Type = EGoodType.EGold, DiffValue = 5 });
+			ProtobufHelper.FromBytes(item, typed, 0, typed.Length);
+			untyped = ProtobufHelper.ToBytes(new M2C_SysItem { DiffValue = 6 });
+			ProtobufHelper.FromBytes(item, untyped, 0, untyped.Length);
+			Assert.Equal(EGoodType.ENone, item.Type);
+		}
+
+		[Fact]
 		public void TheLoginRequestsGetTheirPairedResponsesOverTcp()
 		{
 			GameServer gameServer = Server();
