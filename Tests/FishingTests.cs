@@ -201,6 +201,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheSeatsAutoButtonShowsItsIconWhileAutoFireIsOff()
+		{
+			EnterGame("Fish_SSS");
+			string auto = $"ui_ingame_cannon/{Self.PlayerPosition}/show/user_skill/atuoFire/";
+			Assert.True(Shown(auto + "mask (1)"));
+			Press(auto + "button");
+			Assert.True(Self.InfoInGameUser.IsAutoFireOpen);
+			Player.Frames(2);
+			Press(auto + "button");
+			Assert.False(Self.InfoInGameUser.IsAutoFireOpen);
+			Assert.True(Shown(auto + "mask (1)"));
+			Assert.False(Shown(auto + "mask (2)"));
+		}
+
+		[Fact]
 		public void TheMenuOpensTheFishBookWithTheRowsOfItsTableAndReturningLeavesNoGameScreenBehind()
 		{
 			EnterGame("Fish_LW");
