@@ -502,7 +502,7 @@ namespace Tests
 
 		/// <summary>
 		/// A plain fish in the last seconds of its swim (past 900 of the 1100 its path runs to), tapped in the input lock and
-		/// shot, dies paid while its line is on the table: the server keeps a line until its last fish has swum (issue 38).
+		/// shot, dies paid while its line is on the table: the server keeps a line until its last fish has swum.
 		/// The frames go by real time, as the Launcher's, so that the client swims by the server's clock.
 		/// </summary>
 		[Fact]

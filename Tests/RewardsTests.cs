@@ -10,7 +10,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// Levels, VIP and store orders (issue 17): the program logged in to the server stand-in in this
+	/// Levels, VIP and store orders: the program logged in to the server stand-in in this
 	/// process; a novice plays up its levels, and purchases the store approves (a test's own switch) are
 	/// credited and shown as the program's shop code reads them.
 	/// </summary>

@@ -147,7 +147,7 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Zeus's bought free spins (items 6 and 7): a free spin whose last grid holds no multiplier
+		/// Zeus's bought free spins: a free spin whose last grid holds no multiplier
 		/// pays its lines without the one carried, as the game counts it; left in the middle (as a
 		/// lost connection leaves it) and played on, the round ends with the game's gold and the
 		/// server's agreeing.
@@ -248,7 +248,7 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Gatot (issue 47 item 3): a win of a hundred bets asks for a good review at level 8, and below
+		/// Gatot: a win of a hundred bets asks for a good review at level 8, and below
 		/// it does not.
 		/// </summary>
 		[Fact]

@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
 	/// <summary>
-	/// The slots games played against the server stand-in as a player plays them (issue 20): bets
+	/// The slots games played against the server stand-in as a player plays them: bets
 	/// taken, wins paid, free games, picks, turntables, bonus and jackpot games carried through to the
 	/// gold the server keeps. Where a test needs a spin of a kind, it seeds the server's draws with a
 	/// seed that gives one (tried first on an account of a server no one plays on).
@@ -63,7 +63,7 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// DFDC (items 1, 4 and 11): the bet is taken and the win paid as the server settles them;
+		/// DFDC: the bet is taken and the win paid as the server settles them;
 		/// mid-spin the game's menu does not open; the jackpots show the server's pools of the bet, and
 		/// bats on the three middle reels open the jackpot game, which pays its pool.
 		/// </summary>
@@ -133,7 +133,7 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// WL (items 1 and 3): three coins offer the dragons; the player leaves before picking (logs
+		/// WL: three coins offer the dragons; the player leaves before picking (logs
 		/// out and in again) and comes back to the game, which offers the unfinished free games and
 		/// the pick again; the dragon picked gives its free games, and the round's wins are paid at
 		/// its end.
@@ -161,7 +161,7 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// WL (issue 58): a spin won on two lines shows both, then one line at a time, each lit alone.
+		/// WL: a spin won on two lines shows both, then one line at a time, each lit alone.
 		/// </summary>
 		[Fact]
 		public void WL_AWinOnTwoLinesShowsThemOneAtATime()
@@ -185,8 +185,8 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// WL_2 (items 1, 3 and 4): the dragon picked gives its free games, in which a spin tap sends
-		/// nothing (issue 33); three red packets or more in one open the red packet jackpot, which pays
+		/// WL_2: the dragon picked gives its free games, in which a spin tap sends
+		/// nothing; three red packets or more in one open the red packet jackpot, which pays
 		/// what the screen shows for its tier.
 		/// </summary>
 		[Fact]
@@ -211,7 +211,7 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// PANDA (items 1 and 2): a win of five bets or more shows the big win, after which the game
+		/// PANDA: a win of five bets or more shows the big win, after which the game
 		/// waits for the next spin; three scatters show the turntable with the multiples and free games
 		/// of that many scatters; turned, it gives the server's free games, and the prize taken in
 		/// their place ends them, paid.
@@ -241,7 +241,7 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// PANDA (item 2): a big win the player skipped, the next big win shows its skip button again
+		/// PANDA: a big win the player skipped, the next big win shows its skip button again
 		/// and is skipped as well.
 		/// </summary>
 		[Fact]
@@ -260,7 +260,7 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// PigBank (item 5): three banks offer the bonus game or free games; the bonus game chosen is
+		/// PigBank: three banks offer the bonus game or free games; the bonus game chosen is
 		/// played on the server's spins and pays what its merged pigs won.
 		/// </summary>
 		[Fact]
@@ -283,7 +283,7 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// FFF (items 1 and 10): ten spins of auto play from the auto list, the first a win of five
+		/// FFF: ten spins of auto play from the auto list, the first a win of five
 		/// bets or more, which shows the big win; the gold at the end the server's.
 		/// </summary>
 		[Fact]
@@ -304,7 +304,7 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Zeus (items 6 and 9): bought free spins that retrigger are counted alike by the game and the
+		/// Zeus: bought free spins that retrigger are counted alike by the game and the
 		/// server to their end; the month's win rank then carries the round, which plays back.
 		/// </summary>
 		[Fact]
@@ -352,7 +352,7 @@ namespace Tests
 		}
 
 		/// <summary>
-		/// Mahjong (item 8): scatters that drop in with the cascades start the free spins, as the game
+		/// Mahjong: scatters that drop in with the cascades start the free spins, as the game
 		/// counts them on the last grid, and the free spins end as the server counts them.
 		/// </summary>
 		[Fact]
