@@ -110,21 +110,21 @@ namespace Tests
 		}
 
 		/// <summary>Seeds the server's draws so that the game's next paid spin at the bet is one wanted picks.</summary>
-		public static void Rig(Server.SlotsGame1 game, long bet, Func<Server.SlotsGame1.Spin, Server.SlotsGame1.Round, bool> wanted)
+		public static void Rig(Server.LineSlotsGame game, long bet, Func<Server.LineSlotsGame.Spin, Server.LineSlotsGame.Round, bool> wanted)
 		{
 			Rig(game, nobody => wanted(game.Settle(nobody, nobody.Info.NPlayerId, bet), game.RoundOf(nobody.Server, nobody.Info.NPlayerId)));
 		}
 
-		/// <summary>Seeds SlotsGame1's draws so that the play tried (by a player of a server no one plays on) is one wanted.</summary>
-		public static void Rig(Server.SlotsGame1 game, Func<Server.LobbyPlayer, bool> wanted)
+		/// <summary>Seeds LineSlotsGame's draws so that the play tried (by a player of a server no one plays on) is one wanted.</summary>
+		public static void Rig(Server.LineSlotsGame game, Func<Server.LobbyPlayer, bool> wanted)
 		{
-			Rig(seed => Server.SlotsGame1.Random = new System.Random(seed), wanted);
+			Rig(seed => Server.LineSlotsGame.Random = new System.Random(seed), wanted);
 		}
 
-		/// <summary>Seeds SlotsGame2's draws so that the play tried (by a player of a server no one plays on) is one wanted.</summary>
-		public static void Rig(Server.SlotsGame2 game, Func<Server.LobbyPlayer, bool> wanted)
+		/// <summary>Seeds TumblingSlotsGame's draws so that the play tried (by a player of a server no one plays on) is one wanted.</summary>
+		public static void Rig(Server.TumblingSlotsGame game, Func<Server.LobbyPlayer, bool> wanted)
 		{
-			Rig(seed => Server.SlotsGame2.Random = new System.Random(seed), wanted);
+			Rig(seed => Server.TumblingSlotsGame.Random = new System.Random(seed), wanted);
 		}
 
 		/// <summary>

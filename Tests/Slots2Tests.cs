@@ -59,7 +59,7 @@ namespace Tests
 		}
 
 		/// <summary>A spin from the spin button: the result comes back for the bet shown, in the game's reels, and the FSM goes back to idle.</summary>
-		private static void Spin(string root, SlotsGame2 game, Func<M_Slots_Zeus_Info> info, Func<long> bet, Func<bool> running, int reels, int rows)
+		private static void Spin(string root, TumblingSlotsGame game, Func<M_Slots_Zeus_Info> info, Func<long> bet, Func<bool> running, int reels, int rows)
 		{
 			// The server's draws seeded so that the spin starts no free spins (a round of them is played in the free spin tests).
 			Player.Rig(game, nobody =>
@@ -88,7 +88,7 @@ namespace Tests
 			Assert.Null(zeus.SlotsInfo);
 			FUIHelper.CloseAllWindows();
 			Player.PlayUntil(() => zeus.YaFen == 1000, 30000, "ZeusMain/Slots_BottomMenu/Btn_Reduce");
-			Spin("ZeusMain", SlotsGame2.Zeus, () => zeus.SlotsInfo, () => zeus.YaFen, () => zeus.FSMComponent.isRunState, 6, 5);
+			Spin("ZeusMain", TumblingSlotsGame.Zeus, () => zeus.SlotsInfo, () => zeus.YaFen, () => zeus.FSMComponent.isRunState, 6, 5);
 		}
 
 		[Fact]
@@ -110,7 +110,7 @@ namespace Tests
 			Assert.Equal(1000, again.YaFen);
 			Launcher.Terminal.Run("click Dialog/quickPlayButton");
 			Player.RunUntil(() => again.FSMComponent.TotalFreeGameCount == 15 && Player.Shown("Zeus_FreeGameAdd"), 10000);
-			Player.PlayUntil(() => SlotsGame2.Zeus.FreeGameOf(server, id).Used > 0, 60000, "Zeus_FreeGameAdd/Btn_Skin");
+			Player.PlayUntil(() => TumblingSlotsGame.Zeus.FreeGameOf(server, id).Used > 0, 60000, "Zeus_FreeGameAdd/Btn_Skin");
 			Player.RunUntil(() => again.FSMComponent.FreeGameUseNum > 0, 30000);
 			InLobby();
 		}
@@ -119,7 +119,7 @@ namespace Tests
 		public void Zeus_ARecordedSpinFromTheRankIsReplayedWithItsOwnReels()
 		{
 			InLobby();
-			M_Slots_Zeus_Info spin = SlotsGame2.Zeus.Spin(100, 0, 0, out _, out _);
+			M_Slots_Zeus_Info spin = TumblingSlotsGame.Zeus.Spin(100, 0, 0, out _, out _);
 			M_Slots_Info record = new M_Slots_Info();
 			foreach (M_Slots_Zeus_Item reel in spin.Result)
 			{
@@ -158,34 +158,34 @@ namespace Tests
 			FUIZeusMainComponent zeus = Enter<FUIZeusMainComponent>("Slots_Zeus");
 			long id = server.AccountIdOf(Account);
 			string[] windows = { "Zeus_FreeGameAdd/Btn_Skin", "Zeus_FreeGameWin/Btn_Skin", "Zeus_BigWin/Btn_SkipWin" };
-			if (SlotsGame2.Zeus.FreeGameOf(server, id) != null)
+			if (TumblingSlotsGame.Zeus.FreeGameOf(server, id) != null)
 			{
 				// Free spins an earlier test left owed are played out first, the server's draws seeded so that they add no more.
-				SlotsGame2.FreeGame owed = SlotsGame2.Zeus.FreeGameOf(server, id);
-				Player.Rig(SlotsGame2.Zeus, nobody => Enumerable.Range(owed.Used, owed.Total - owed.Used).All(i =>
+				TumblingSlotsGame.FreeGame owed = TumblingSlotsGame.Zeus.FreeGameOf(server, id);
+				Player.Rig(TumblingSlotsGame.Zeus, nobody => Enumerable.Range(owed.Used, owed.Total - owed.Used).All(i =>
 				{
-					SlotsGame2.Zeus.Spin(owed.Bet, 0, 0, out int scatters, out _);
+					TumblingSlotsGame.Zeus.Spin(owed.Bet, 0, 0, out int scatters, out _);
 					return scatters < 3;
 				}));
 				Player.RunUntil(() => Player.Shown("Dialog"), 5000);
 				Launcher.Terminal.Run("click Dialog/quickPlayButton");
-				Player.PlayUntil(() => SlotsGame2.Zeus.FreeGameOf(server, id) == null && !zeus.FSMComponent.IsInFreeGame && !zeus.FSMComponent.isRunState, 300000, windows);
+				Player.PlayUntil(() => TumblingSlotsGame.Zeus.FreeGameOf(server, id) == null && !zeus.FSMComponent.IsInFreeGame && !zeus.FSMComponent.isRunState, 300000, windows);
 			}
 			Player.PlayUntil(() => zeus.YaFen == 1000, 30000, "ZeusMain/Slots_BottomMenu/Btn_Reduce");
 			long bet = zeus.YaFen;
 			// The server's draws seeded so that the bought round has such a spin.
 			int spin = -1;
-			Player.Rig(SlotsGame2.Zeus, nobody =>
+			Player.Rig(TumblingSlotsGame.Zeus, nobody =>
 			{
 				long trial = nobody.Info.NPlayerId;
 				spin = -1;
-				SlotsGame2.Zeus.Settle(nobody, trial, bet, SlotsGame2.BuyFree, out _);
-				while (SlotsGame2.Zeus.FreeGameOf(nobody.Server, trial) is SlotsGame2.FreeGame freeGame)
+				TumblingSlotsGame.Zeus.Settle(nobody, trial, bet, TumblingSlotsGame.BuyFree, out _);
+				while (TumblingSlotsGame.Zeus.FreeGameOf(nobody.Server, trial) is TumblingSlotsGame.FreeGame freeGame)
 				{
 					int carried = freeGame.CarriedRate, used = freeGame.Used;
-					M_Slots_Zeus_Info info = SlotsGame2.Zeus.PlayFree(nobody, trial, out _);
+					M_Slots_Zeus_Info info = TumblingSlotsGame.Zeus.PlayFree(nobody, trial, out _);
 					if (spin < 0 && carried > 0 && freeGame.CarriedRate == carried && info.Gold > 0 && info.Result.All(reel => !reel.Result.Contains(10))
-							&& SlotsGame2.Zeus.FreeGameOf(nobody.Server, trial) != null)
+							&& TumblingSlotsGame.Zeus.FreeGameOf(nobody.Server, trial) != null)
 					{
 						spin = used;
 					}
@@ -195,13 +195,13 @@ namespace Tests
 			long gold = zeus.totalGold;
 			Player.PlayUntil(() => Player.Shown("Zeus_BuyFree_Dialog"), 10000, "ZeusMain/Left_Menu/Btn_BuyFree");
 			Launcher.Terminal.Run("click Zeus_BuyFree_Dialog/Btn_Sure");
-			Player.PlayUntil(() => SlotsGame2.Zeus.FreeGameOf(server, id)?.Used > spin + 1, 300000, windows);
+			Player.PlayUntil(() => TumblingSlotsGame.Zeus.FreeGameOf(server, id)?.Used > spin + 1, 300000, windows);
 			Assert.Equal(gold - bet * 100, server.LobbyPlayerOf(id).Info.NGold);
 
 			FUIZeusMainComponent again = Enter<FUIZeusMainComponent>("Slots_Zeus");
 			Player.RunUntil(() => Player.Shown("Dialog"), 5000);
 			Launcher.Terminal.Run("click Dialog/quickPlayButton");
-			Player.PlayUntil(() => SlotsGame2.Zeus.FreeGameOf(server, id) == null && !again.FSMComponent.IsInFreeGame && !again.FSMComponent.isRunState, 300000, windows);
+			Player.PlayUntil(() => TumblingSlotsGame.Zeus.FreeGameOf(server, id) == null && !again.FSMComponent.IsInFreeGame && !again.FSMComponent.isRunState, 300000, windows);
 			Assert.Equal(server.LobbyPlayerOf(id).Info.NGold, again.totalGold);
 			InLobby();
 		}
@@ -211,14 +211,14 @@ namespace Tests
 		{
 			FUIStarLightPrincessMainComponent game = Enter<FUIStarLightPrincessMainComponent>("Slots_StarLightPrincess");
 			Assert.Equal(100, game.YaFen);
-			Spin("StarLightPrincessMain", SlotsGame2.StarLightPrincess, () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 6, 5);
+			Spin("StarLightPrincessMain", TumblingSlotsGame.StarLightPrincess, () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 6, 5);
 		}
 
 		[Fact]
 		public void SweetBonanza_Spins()
 		{
 			FUISweetBonanzaMainComponent game = Enter<FUISweetBonanzaMainComponent>("Slots_SweetBonanza");
-			Spin("SweetBonanzaMain", SlotsGame2.SweetBonanza, () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 6, 5);
+			Spin("SweetBonanzaMain", TumblingSlotsGame.SweetBonanza, () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 6, 5);
 		}
 
 		/// <summary>
@@ -232,7 +232,7 @@ namespace Tests
 			FUISweetBonanzaMainComponent game = Enter<FUISweetBonanzaMainComponent>("Slots_SweetBonanza");
 			long bet = game.YaFen;
 			long id = server.AccountIdOf(Account);
-			Player.Rig(SlotsGame2.SweetBonanza, nobody => SlotsGame2.SweetBonanza.Settle(nobody, nobody.Info.NPlayerId, bet, SlotsGame2.Normal, out bool free).Gold > 0 && !free);
+			Player.Rig(TumblingSlotsGame.SweetBonanza, nobody => TumblingSlotsGame.SweetBonanza.Settle(nobody, nobody.Info.NPlayerId, bet, TumblingSlotsGame.Normal, out bool free).Gold > 0 && !free);
 			Player.PlayUntil(() => game.SlotsInfo != null, 15000, "SweetBonanzaMain/Slots_BottomMenu/begin");
 			Assert.True(game.SlotsInfo.Gold > 0);
 			Player.PlayUntil(() => !game.FSMComponent.isRunState && game.SelfGold == game.totalGold, 60000, "SweetBonanza_BigWin/Btn_SkipWin");
@@ -244,7 +244,7 @@ namespace Tests
 		public void Gatot_Spins()
 		{
 			FUIGatotMainComponent game = Enter<FUIGatotMainComponent>("Slots_Gatot");
-			Spin("GatotMain", SlotsGame2.Gatot, () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 6, 5);
+			Spin("GatotMain", TumblingSlotsGame.Gatot, () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 6, 5);
 		}
 
 		/// <summary>
@@ -262,7 +262,7 @@ namespace Tests
 			{
 				ETHotfix.SessionComponent.Instance.Session.Send(new C2MH_Test_Modify { Type = 4, Value = LobbyRules.Row<PlayerLevelConfig>(level).exp });
 				Player.RunUntil(() => LvUpHelper.GetPlayerLv() == level);
-				Player.Rig(SlotsGame2.Gatot, nobody => SlotsGame2.Gatot.Settle(nobody, nobody.Info.NPlayerId, bet, SlotsGame2.Normal, out bool free).Multiple >= 10000 && !free);
+				Player.Rig(TumblingSlotsGame.Gatot, nobody => TumblingSlotsGame.Gatot.Settle(nobody, nobody.Info.NPlayerId, bet, TumblingSlotsGame.Normal, out bool free).Multiple >= 10000 && !free);
 				M_Slots_Zeus_Info before = game.SlotsInfo;
 				Player.PlayUntil(() => game.SlotsInfo != before, 15000, "GatotMain/Slots_BottomMenu/begin");
 				Player.PlayUntil(() => !game.FSMComponent.isRunState, 60000, "Gatot_BigWin/Btn_SkipWin");
@@ -276,7 +276,7 @@ namespace Tests
 		public void Mahjong_SpinsOnFiveReelsThatKeepSixSymbols()
 		{
 			FUIMahjong_MainComponent game = Enter<FUIMahjong_MainComponent>("Slots_Mahjong");
-			Spin("Mahjong_Main", SlotsGame2.Mahjong, () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 5, 6);
+			Spin("Mahjong_Main", TumblingSlotsGame.Mahjong, () => game.SlotsInfo, () => game.YaFen, () => game.FSMComponent.isRunState, 5, 6);
 		}
 		private static List<Slots_Item> Reels(params int[][] reels)
 		{

@@ -72,10 +72,10 @@ namespace Tests
 		{
 			FUIDFDCMainComponent dfdc = Enter<FUIDFDCMainComponent>("Slots_DFDC");
 			long bet = dfdc.CurrentGoldRate;
-			Assert.Equal(SlotsGame1.DFDC.Jackpot(server, bet, 1), JpInfoComponent.Instance.Slots_DFDC_JpInfo.Mini);
-			Assert.Equal(SlotsGame1.DFDC.Jackpot(server, bet, 4), JpInfoComponent.Instance.Slots_DFDC_JpInfo.Grand);
+			Assert.Equal(LineSlotsGame.DFDC.Jackpot(server, bet, 1), JpInfoComponent.Instance.Slots_DFDC_JpInfo.Mini);
+			Assert.Equal(LineSlotsGame.DFDC.Jackpot(server, bet, 4), JpInfoComponent.Instance.Slots_DFDC_JpInfo.Grand);
 
-			Player.Rig(SlotsGame1.DFDC, bet, (spin, round) => spin.Gold > 0 && spin.JPType == 0 && round == null);
+			Player.Rig(LineSlotsGame.DFDC, bet, (spin, round) => spin.Gold > 0 && spin.JPType == 0 && round == null);
 			long before = ServerGold;
 			Click("DFDCMain/Slots_BottomMenu/begin");
 			Click("DFDCMain/Menu/Btn_menu");
@@ -85,7 +85,7 @@ namespace Tests
 			Assert.Equal(before - dfdc.YaFen + dfdc.SlotsInfo.Gold, ServerGold);
 			Assert.Equal(ServerGold, dfdc.SelfGold);
 
-			Player.Rig(SlotsGame1.DFDC, bet, (spin, round) => spin.JPType > 0 && round == null);
+			Player.Rig(LineSlotsGame.DFDC, bet, (spin, round) => spin.JPType > 0 && round == null);
 			before = ServerGold;
 			Click("DFDCMain/Slots_BottomMenu/begin");
 			Player.RunUntil(() => Player.Shown("DFDCJpMain"), 30000);
@@ -115,7 +115,7 @@ namespace Tests
 			FUIDFDC_2MainComponent dfdc2 = Enter<FUIDFDC_2MainComponent>("Slots_DFDC_2");
 			long stake = dfdc2.YaFen;
 			// Two groups at least, the second not holding all cells of the first.
-			Player.Rig(SlotsGame1.DFDC_2, dfdc2.CurrentGoldRate, (spin, round) =>
+			Player.Rig(LineSlotsGame.DFDC_2, dfdc2.CurrentGoldRate, (spin, round) =>
 			{
 				List<List<int>> groups = SlotsDFDC_2Helper.Calculate(spin.Reels).result;
 				return round == null && spin.JPType == 0 && spin.Gold > 0 && spin.Gold < 5 * stake && groups.Count > 1 && groups[0].Except(groups[1]).Any();
@@ -142,7 +142,7 @@ namespace Tests
 		public void WL_TheDragonsAreOfferedAgainAfterComingBackAndThePickedOneGivesItsFreeGames()
 		{
 			FUIWLMainComponent wl = Enter<FUIWLMainComponent>("Slots_WL");
-			Player.Rig(SlotsGame1.WL, wl.CurrentGoldRate, (spin, round) => round != null);
+			Player.Rig(LineSlotsGame.WL, wl.CurrentGoldRate, (spin, round) => round != null);
 			long before = ServerGold;
 			Click("WLMain/Slots_BottomMenu/begin");
 			Player.RunUntil(() => Player.Shown("WLFreeGame"), 30000);
@@ -153,7 +153,7 @@ namespace Tests
 			Player.RunUntil(() => Player.Shown("Dialog"), 10000);
 			Click("Dialog/quickPlayButton");
 			Player.RunUntil(() => Player.Shown("WLFreeGame"), 10000);
-			Player.PlayUntil(() => SlotsGame1.WL.RoundOf(server, Id)?.Total == 15 && wl.FSMComponent.IsInFreeGame, 20000, "WLFreeGame/btn_3");
+			Player.PlayUntil(() => LineSlotsGame.WL.RoundOf(server, Id)?.Total == 15 && wl.FSMComponent.IsInFreeGame, 20000, "WLFreeGame/btn_3");
 			Assert.Equal(E_WL_LongType.Long_2, wl.LongType);
 			Player.PlayUntil(() => !wl.FSMComponent.IsInFreeGame && Player.Idle(wl.FSMComponent) && wl.SelfGold == wl.totalGold, 180000);
 			Assert.Equal(ServerGold, wl.SelfGold);
@@ -168,7 +168,7 @@ namespace Tests
 		{
 			FUIWLMainComponent wl = Enter<FUIWLMainComponent>("Slots_WL");
 			List<List<int>> lines = null;
-			Player.Rig(SlotsGame1.WL, wl.CurrentGoldRate, (spin, round) =>
+			Player.Rig(LineSlotsGame.WL, wl.CurrentGoldRate, (spin, round) =>
 			{
 				lines = SlotsWLHelper.Calculate(spin.Reels, false).result;
 				return round == null && spin.Gold < 5 * wl.YaFen && lines.Count == 2 && lines[0].Except(lines[1]).Any() && lines[1].Except(lines[0]).Any();
@@ -193,8 +193,8 @@ namespace Tests
 		public void WL_2_RedPacketsPayTheJackpotTheScreenShows()
 		{
 			FUIWL_2MainComponent wl2 = Enter<FUIWL_2MainComponent>("Slots_WL_2");
-			Player.Rig(SlotsGame1.WL_2, nobody => SlotsGame1.WL_2.Settle(nobody, nobody.Info.NPlayerId, wl2.YaFen) != null
-					&& SlotsGame1.WL_2.Pick(nobody.Server, nobody.Info.NPlayerId, 0) && SlotsGame1.WL_2.PlayFree(nobody, nobody.Info.NPlayerId, out _).JPType > 0);
+			Player.Rig(LineSlotsGame.WL_2, nobody => LineSlotsGame.WL_2.Settle(nobody, nobody.Info.NPlayerId, wl2.YaFen) != null
+					&& LineSlotsGame.WL_2.Pick(nobody.Server, nobody.Info.NPlayerId, 0) && LineSlotsGame.WL_2.PlayFree(nobody, nobody.Info.NPlayerId, out _).JPType > 0);
 			Click("WL_2Main/Slots_BottomMenu/begin");
 			Player.RunUntil(() => Player.Shown("WL_2FreeGame"), 30000);
 			Player.PlayUntil(() => wl2.SlotsInfo.JPType > 0, 30000, "WL_2FreeGame/btn_1");
@@ -205,7 +205,7 @@ namespace Tests
 			string[] tiers = { "", "MiniText", "MinorText", "MajorText", "GrandText" };
 			Assert.Equal(Text("WL_2Main/" + tiers[wl2.SlotsInfo.JPType]), GoldHelper.ToCommasNumber(wl2.SlotsInfo.RedPacketGold));
 			string[] packets = Enumerable.Range(1, 15).Select(i => "WL_2Main/JpMain/redPacket_" + i).Concat(new[] { "WL_2JpWin/Btn_KembaliKeGame", "WL_2FreeGameWin/Btn_KembaliKeGame" }).ToArray();
-			Player.PlayUntil(() => SlotsGame1.WL_2.RoundOf(server, Id) == null && !wl2.FSMComponent.IsInFreeGame && Player.Idle(wl2.FSMComponent) && wl2.SelfGold == ServerGold, 240000, packets);
+			Player.PlayUntil(() => LineSlotsGame.WL_2.RoundOf(server, Id) == null && !wl2.FSMComponent.IsInFreeGame && Player.Idle(wl2.FSMComponent) && wl2.SelfGold == ServerGold, 240000, packets);
 			Assert.Equal(ServerGold, wl2.SelfGold);
 			InLobby();
 		}
@@ -220,23 +220,23 @@ namespace Tests
 		public void PANDA_ABigWinEndsTheTurntableGivesTheFreeGamesAndThePrizeTakenEndsThem()
 		{
 			FUIPANDAMainComponent panda = Enter<FUIPANDAMainComponent>("Slots_PANDA");
-			Player.Rig(SlotsGame1.PANDA, panda.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * panda.YaFen && round == null);
+			Player.Rig(LineSlotsGame.PANDA, panda.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * panda.YaFen && round == null);
 			Click("PANDAMain/Slots_BottomMenu/begin");
 			Player.PlayUntil(() => Player.Shown("##Slots_Win"), 30000);
 			Player.PlayUntil(() => !Player.Shown("##Slots_Win") && Player.Idle(panda.FSMComponent) && panda.SelfGold == ServerGold, 60000, "##Slots_Win/Btn_SkipWin");
 
-			Player.Rig(SlotsGame1.PANDA, panda.CurrentGoldRate, (spin, round) => round != null);
+			Player.Rig(LineSlotsGame.PANDA, panda.CurrentGoldRate, (spin, round) => round != null);
 			Click("PANDAMain/Slots_BottomMenu/begin");
 			Player.RunUntil(() => Player.Shown("PANDATurnTable"), 30000);
-			int scatters = SlotsGame1.PANDA.RoundOf(server, Id).Scatters;
+			int scatters = LineSlotsGame.PANDA.RoundOf(server, Id).Scatters;
 			Assert.Equal("x" + SlotsPANDAHelper.ScaterTimes_Dic[scatters][2], Text("PANDATurnTable/small_TurnTable/scater_3"));
 			Assert.Equal(SlotsPANDAHelper.FreeGameTimes_Dic[scatters][3].ToString(), Text("PANDATurnTable/big_TurnTable/freeGame_4"));
 			Click("PANDATurnTable/Btn_ZhuanPan");
 			Player.RunUntil(() => Player.Shown("PANDAFreeGame"), 30000);
 			int games = panda.FSMComponent.TotalFreeGameCount;
-			Assert.Equal(SlotsGame1.PANDA.RoundOf(server, Id).Total, games);
+			Assert.Equal(LineSlotsGame.PANDA.RoundOf(server, Id).Total, games);
 			Click("PANDAFreeGame/Btn_CreditPrize");
-			Player.RunUntil(() => SlotsGame1.PANDA.RoundOf(server, Id) == null && Player.Idle(panda.FSMComponent) && panda.SelfGold == ServerGold, 60000);
+			Player.RunUntil(() => LineSlotsGame.PANDA.RoundOf(server, Id) == null && Player.Idle(panda.FSMComponent) && panda.SelfGold == ServerGold, 60000);
 			InLobby();
 		}
 
@@ -250,7 +250,7 @@ namespace Tests
 			FUIPANDAMainComponent panda = Enter<FUIPANDAMainComponent>("Slots_PANDA");
 			for (int i = 0; i < 2; i++)
 			{
-				Player.Rig(SlotsGame1.PANDA, panda.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * panda.YaFen && round == null);
+				Player.Rig(LineSlotsGame.PANDA, panda.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * panda.YaFen && round == null);
 				Click("PANDAMain/Slots_BottomMenu/begin");
 				Player.RunUntil(() => Player.Shown("##Slots_Win"), 30000);
 				Assert.True(Player.Shown("##Slots_Win/Btn_SkipWin"));
@@ -267,7 +267,7 @@ namespace Tests
 		public void PigBank_ThreeBanksOfferTheBonusGameWhichIsPlayedAndPaid()
 		{
 			FUIPigBankMainComponent pigBank = Enter<FUIPigBankMainComponent>("Slots_PigBank");
-			Player.Rig(SlotsGame1.PigBank, pigBank.CurrentGoldRate, (spin, round) => spin.Type == 2);
+			Player.Rig(LineSlotsGame.PigBank, pigBank.CurrentGoldRate, (spin, round) => spin.Type == 2);
 			long before = ServerGold;
 			Click("PigBank_Main/Slots_BottomMenu/begin");
 			Player.RunUntil(() => pigBank.FSMComponent.GetType().GetField("fsm", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pigBank.FSMComponent)
@@ -290,7 +290,7 @@ namespace Tests
 		public void FFF_AutoPlayRunsItsTenSpinsAndABigWinShowsItsScreen()
 		{
 			FUIFFFMainComponent fff = Enter<FUIFFFMainComponent>("Slots_FFF");
-			Player.Rig(SlotsGame1.FFF, fff.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * 9 * fff.CurrentGoldRate && spin.Overall == 0 && round == null);
+			Player.Rig(LineSlotsGame.FFF, fff.CurrentGoldRate, (spin, round) => spin.Gold >= 5 * 9 * fff.CurrentGoldRate && spin.Overall == 0 && round == null);
 			// A long press on the spin button opens the auto list.
 			Launcher.Terminal.Run("hold FFFMain/Slots_BottomMenu/begin 1");
 			Player.RunUntil(() => Launcher.Terminal.Idle, 10000);
@@ -319,17 +319,17 @@ namespace Tests
 			}
 			long bet = zeus.YaFen;
 			// A bought round retriggered once (20 spins) that wins.
-			Player.Rig(SlotsGame2.Zeus, nobody =>
+			Player.Rig(TumblingSlotsGame.Zeus, nobody =>
 			{
 				long gold = nobody.Info.NGold;
-				SlotsGame2.Zeus.Settle(nobody, nobody.Info.NPlayerId, bet, SlotsGame2.BuyFree, out _);
+				TumblingSlotsGame.Zeus.Settle(nobody, nobody.Info.NPlayerId, bet, TumblingSlotsGame.BuyFree, out _);
 				int total = 0;
-				while (SlotsGame2.Zeus.FreeGameOf(nobody.Server, nobody.Info.NPlayerId) is SlotsGame2.FreeGame freeGame)
+				while (TumblingSlotsGame.Zeus.FreeGameOf(nobody.Server, nobody.Info.NPlayerId) is TumblingSlotsGame.FreeGame freeGame)
 				{
 					total = freeGame.Total;
-					SlotsGame2.Zeus.PlayFree(nobody, nobody.Info.NPlayerId, out _);
+					TumblingSlotsGame.Zeus.PlayFree(nobody, nobody.Info.NPlayerId, out _);
 				}
-				return total == 20 && nobody.Info.NGold > gold - bet * SlotsGame2.Zeus.BuyFreeRate / 100;
+				return total == 20 && nobody.Info.NGold > gold - bet * TumblingSlotsGame.Zeus.BuyFreeRate / 100;
 			});
 			Player.PlayUntil(() => Player.Shown("Zeus_BuyFree_Dialog"), 10000, "ZeusMain/Left_Menu/Btn_BuyFree");
 			Click("Zeus_BuyFree_Dialog/Btn_Sure");
@@ -337,7 +337,7 @@ namespace Tests
 			Player.PlayUntil(() =>
 			{
 				total = Math.Max(total, zeus.FSMComponent.TotalFreeGameCount);
-				return total > 15 && SlotsGame2.Zeus.FreeGameOf(server, Id) == null && !zeus.FSMComponent.IsInFreeGame && !zeus.FSMComponent.isRunState;
+				return total > 15 && TumblingSlotsGame.Zeus.FreeGameOf(server, Id) == null && !zeus.FSMComponent.IsInFreeGame && !zeus.FSMComponent.isRunState;
 			}, 300000, "Zeus_FreeGameAdd/Btn_Skin", "Zeus_FreeGameWin/Btn_Skin", "Zeus_BigWin/Btn_SkipWin");
 			Assert.Equal(20, total);
 
@@ -360,16 +360,16 @@ namespace Tests
 		{
 			FUIMahjong_MainComponent mahjong = Enter<FUIMahjong_MainComponent>("Slots_Mahjong");
 			long bet = mahjong.YaFen;
-			Player.Rig(SlotsGame2.Mahjong, nobody =>
+			Player.Rig(TumblingSlotsGame.Mahjong, nobody =>
 			{
-				M_Slots_Zeus_Info spin = SlotsGame2.Mahjong.Settle(nobody, nobody.Info.NPlayerId, bet, SlotsGame2.Normal, out bool isFreeGame);
+				M_Slots_Zeus_Info spin = TumblingSlotsGame.Mahjong.Settle(nobody, nobody.Info.NPlayerId, bet, TumblingSlotsGame.Normal, out bool isFreeGame);
 				return isFreeGame && spin.Result.Sum(reel => reel.Result.Take(4).Count(symbol => symbol == 9)) < 3;
 			});
 			Click("Mahjong_Main/Slots_BottomMenu/begin");
 			string[] windows = { "Mahjong_FreeGameAdd/Btn_SkipWin", "Mahjong_FreeGameWin/Btn_SkipWin", "Mahjong_BigWin/Btn_SkipWin" };
 			Player.PlayUntil(() => mahjong.FSMComponent.IsInFreeGame, 60000, windows);
-			Assert.Equal(SlotsGame2.Mahjong.FreeGameOf(server, Id).Total, mahjong.FSMComponent.TotalFreeGameCount);
-			Player.PlayUntil(() => SlotsGame2.Mahjong.FreeGameOf(server, Id) == null && !mahjong.FSMComponent.IsInFreeGame && !mahjong.FSMComponent.isRunState, 300000, windows);
+			Assert.Equal(TumblingSlotsGame.Mahjong.FreeGameOf(server, Id).Total, mahjong.FSMComponent.TotalFreeGameCount);
+			Player.PlayUntil(() => TumblingSlotsGame.Mahjong.FreeGameOf(server, Id) == null && !mahjong.FSMComponent.IsInFreeGame && !mahjong.FSMComponent.isRunState, 300000, windows);
 			InLobby();
 		}
 

@@ -109,7 +109,7 @@ namespace Tests
 
 
 		/// <summary>One spin from the begin button: the bet comes off, the server's reels come back and the game waits for the next spin.</summary>
-		private static void Spin(string screen, SlotsGame1 game, dynamic main, int lastSymbol, bool keepsItsState = true)
+		private static void Spin(string screen, LineSlotsGame game, dynamic main, int lastSymbol, bool keepsItsState = true)
 		{
 			// The server's draws (the same at any bet) seeded so that the spin is a plain one (free games, jackpots and bonus games are SlotsPlayTests').
 			Player.Rig(game, (long)main.YaFen, (spin, round) => round == null && spin.JPType == 0 && spin.Type == 0);
@@ -142,12 +142,12 @@ namespace Tests
 		{
 			dynamic main = Enter("Slots_DFDC", "Slots_DFDC_Game", () => ETHotfix.Game.Scene.GetComponent<FUIDFDCMainComponent>());
 			Assert.Equal(100, (long)main.CurrentGoldRate);
-			Spin("DFDCMain", SlotsGame1.DFDC, main, 17);
+			Spin("DFDCMain", LineSlotsGame.DFDC, main, 17);
 			long bet = main.YaFen;
 			Player.RunUntil(() => !(bool)main.FSMComponent.isRunState, 60000);
 			Player.PlayUntil(() => (long)main.YaFen != bet, 10000, "DFDCMain/Slots_BottomMenu/Btn_Add");
 			Assert.Equal(bet * 2, (long)main.YaFen);
-			Spin("DFDCMain", SlotsGame1.DFDC, main, 17);
+			Spin("DFDCMain", LineSlotsGame.DFDC, main, 17);
 			Player.RunUntil(() => !(bool)main.FSMComponent.isRunState, 60000);
 			Player.PlayUntil(() => (long)main.YaFen != bet * 2, 10000, "DFDCMain/Slots_BottomMenu/Btn_Reduce");
 			Assert.Equal(bet, (long)main.YaFen);
@@ -168,42 +168,42 @@ namespace Tests
 		private static void DFDC_2()
 		{
 			dynamic main = Enter("Slots_DFDC_2", "Slots_DFDC_2_Game", () => ETHotfix.Game.Scene.GetComponent<FUIDFDC_2MainComponent>());
-			Spin("DFDC_2Main", SlotsGame1.DFDC_2, main, 17);
+			Spin("DFDC_2Main", LineSlotsGame.DFDC_2, main, 17);
 			Player.BackToLobby();
 		}
 
 		private static void FFF()
 		{
 			dynamic main = Enter("Slots_FFF", "Slots_FFF_Game", () => ETHotfix.Game.Scene.GetComponent<FUIFFFMainComponent>());
-			Spin("FFFMain", SlotsGame1.FFF, main, 11);
+			Spin("FFFMain", LineSlotsGame.FFF, main, 11);
 			Player.BackToLobby();
 		}
 
 		private static void WL()
 		{
 			dynamic main = Enter("Slots_WL", "Slots_WL_Game", () => ETHotfix.Game.Scene.GetComponent<FUIWLMainComponent>());
-			Spin("WLMain", SlotsGame1.WL, main, 13);
+			Spin("WLMain", LineSlotsGame.WL, main, 13);
 			Player.BackToLobby();
 		}
 
 		private static void WL_2()
 		{
 			dynamic main = Enter("Slots_WL_2", "Slots_WL_2_Game", () => ETHotfix.Game.Scene.GetComponent<FUIWL_2MainComponent>());
-			Spin("WL_2Main", SlotsGame1.WL_2, main, 13);
+			Spin("WL_2Main", LineSlotsGame.WL_2, main, 13);
 			Player.BackToLobby();
 		}
 
 		private static void PANDA()
 		{
 			dynamic main = Enter("Slots_PANDA", "Slots_PANDA_Game", () => ETHotfix.Game.Scene.GetComponent<FUIPANDAMainComponent>());
-			Spin("PANDAMain", SlotsGame1.PANDA, main, 12, false);
+			Spin("PANDAMain", LineSlotsGame.PANDA, main, 12, false);
 			Player.BackToLobby();
 		}
 
 		private static void PigBank()
 		{
 			dynamic main = Enter("Slots_PigBank", "Slots_PigBank_Game", () => ETHotfix.Game.Scene.GetComponent<FUIPigBankMainComponent>());
-			Spin("PigBank_Main", SlotsGame1.PigBank, main, 12);
+			Spin("PigBank_Main", LineSlotsGame.PigBank, main, 12);
 			Player.BackToLobby();
 		}
 

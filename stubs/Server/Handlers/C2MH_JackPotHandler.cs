@@ -1,6 +1,6 @@
 // Stand-in for the game server: the jackpot of each game in the lobby, pushed when asked for (the
 // client sends the ask and awaits no answer): for the games that keep a jackpot pool (DFDC, DFDC_2,
-// PigBank: SlotsGame1's pools, fed by their stakes), the Grand their tile shows, as the game would
+// PigBank: LineSlotsGame's pools, fed by their stakes), the Grand their tile shows, as the game would
 // pay it at the bet the player's game starts at: its table info's bet, or in DFDC_2's novice room
 // (where a novice is seated) the highest bet of DFDC_2NewPlayerYaFenRateConfig the player's level
 // unlocks, as SlotsDFDC_2Helper.FindMaxIndex picks it. The other games keep no pool (WL_2's red
@@ -19,9 +19,9 @@ namespace Server
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
 			MH2C_JackPot push = new MH2C_JackPot();
-			foreach (SlotsGame1 slots in SlotsGame1.All.Where(g => g.HasJackpot))
+			foreach (LineSlotsGame slots in LineSlotsGame.All.Where(g => g.HasJackpot))
 			{
-				long bet = slots == SlotsGame1.DFDC_2 && LobbyRules.IsNovice(player) ? NoviceBet(Progress.Level(player.Info.Exp)) : slots.FirstBet;
+				long bet = slots == LineSlotsGame.DFDC_2 && LobbyRules.IsNovice(player) ? NoviceBet(Progress.Level(player.Info.Exp)) : slots.FirstBet;
 				push.Info.Add(new M_JackPot_Info { GameId = (int) slots.Id, JP = slots.Jackpot(session.Server, bet, 4) });
 			}
 			session.Send(push);

@@ -1,5 +1,5 @@
 // Stand-in for the game server: PigBank's bonus game chosen over the free games answers the bonus game,
-// played and paid at once (SlotsGame1); state 1 where no choice is owed.
+// played and paid at once (LineSlotsGame); state 1 where no choice is owed.
 using ETHotfix;
 
 namespace Server
@@ -8,7 +8,7 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_FreeGame_Select_SlotsPiggyBanker_Bonus request, MP2C_FreeGame_Select_SlotsPiggyBanker_Bonus response)
 		{
-			M_Slots_PiggyBanker_Bonus_Info bonus = SlotsGame1.PigBank.ChooseBonus(session.Server.PlayerOf(session), session.AccountId);
+			M_Slots_PiggyBanker_Bonus_Info bonus = LineSlotsGame.PigBank.ChooseBonus(session.Server.PlayerOf(session), session.AccountId);
 			response.State = bonus == null? 1 : 0;
 			response.BonusInfo = bonus ?? new M_Slots_PiggyBanker_Bonus_Info();
 		}

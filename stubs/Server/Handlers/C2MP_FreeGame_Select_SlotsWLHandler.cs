@@ -1,5 +1,5 @@
 // Stand-in for the game server: the WL dragon picked (SelectItem 18 minus E_WL_LongType) gives the
-// account's round its free games (SlotsGame1); state 1 where no pick is owed.
+// account's round its free games (LineSlotsGame); state 1 where no pick is owed.
 using ETHotfix;
 
 namespace Server
@@ -8,7 +8,7 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_FreeGame_Select_SlotsWL request, MP2C_FreeGame_Select_SlotsWL response)
 		{
-			response.State = SlotsGame1.WL.Pick(session.Server, session.AccountId, 18 - request.SelectItem)? 0 : 1;
+			response.State = LineSlotsGame.WL.Pick(session.Server, session.AccountId, 18 - request.SelectItem)? 0 : 1;
 			// A choice made is play (the idle time starts again).
 			session.Server.TakeBet(session.Server.PlayerOf(session), 0);
 			response.SelectItem = request.SelectItem;

@@ -1,4 +1,4 @@
-// Stand-in for the game server: one DFDC_2 free game of the account's round (SlotsGame1); state 1 where none is owed.
+// Stand-in for the game server: one DFDC_2 free game of the account's round (LineSlotsGame); state 1 where none is owed.
 using ETHotfix;
 
 namespace Server
@@ -8,8 +8,8 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_FreeGame_SlotsDFDC2 request, MP2C_FreeGame_SlotsDFDC2 response)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			long bet = SlotsGame1.DFDC_2.RoundOf(session.Server, session.AccountId)?.Bet ?? 0;
-			SlotsGame1.Spin spin = SlotsGame1.DFDC_2.PlayFree(player, session.AccountId, out int remaining);
+			long bet = LineSlotsGame.DFDC_2.RoundOf(session.Server, session.AccountId)?.Bet ?? 0;
+			LineSlotsGame.Spin spin = LineSlotsGame.DFDC_2.PlayFree(player, session.AccountId, out int remaining);
 			response.State = spin == null? 1 : 0;
 			response.FreeGame = C2MP_Settle_SlotsDFDC2Handler.Info(session.Server, spin, bet);
 			response.RemainingCount = remaining;

@@ -1,4 +1,4 @@
-// Stand-in for the game server: one DFDC free game of the account's round (SlotsGame1); state 1 where none is owed.
+// Stand-in for the game server: one DFDC free game of the account's round (LineSlotsGame); state 1 where none is owed.
 using ETHotfix;
 
 namespace Server
@@ -8,7 +8,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_FreeGame_SlotsDFDC request, MP2C_FreeGame_SlotsDFDC response)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			SlotsGame1.Spin spin = SlotsGame1.DFDC.PlayFree(player, session.AccountId, out int remaining);
+			LineSlotsGame.Spin spin = LineSlotsGame.DFDC.PlayFree(player, session.AccountId, out int remaining);
 			response.State = spin == null? 1 : 0;
 			response.FreeGame = C2MP_Settle_SlotsDFDCHandler.Info(spin);
 			response.RemainingCount = remaining;

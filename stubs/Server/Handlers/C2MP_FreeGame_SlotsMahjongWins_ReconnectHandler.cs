@@ -8,7 +8,7 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_FreeGame_SlotsMahjongWins_Reconnect request, MP2C_FreeGame_SlotsMahjongWins_Reconnect response)
 		{
-			SlotsGame2.FreeGame freeGame = SlotsGame2.Mahjong.FreeGameOf(session.Server, session.AccountId);
+			TumblingSlotsGame.FreeGame freeGame = TumblingSlotsGame.Mahjong.FreeGameOf(session.Server, session.AccountId);
 			if (freeGame == null)
 			{
 				response.State = 1;

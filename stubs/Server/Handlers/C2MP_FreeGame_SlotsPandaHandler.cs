@@ -1,4 +1,4 @@
-// Stand-in for the game server: one PANDA free game of the account's round (SlotsGame1); state 1 where
+// Stand-in for the game server: one PANDA free game of the account's round (LineSlotsGame); state 1 where
 // none is owed (or the turntable is still to turn).
 using ETHotfix;
 
@@ -9,7 +9,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_FreeGame_SlotsPanda request, MP2C_FreeGame_SlotsPanda response)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			SlotsGame1.Spin spin = SlotsGame1.PANDA.PlayFree(player, session.AccountId, out int remaining);
+			LineSlotsGame.Spin spin = LineSlotsGame.PANDA.PlayFree(player, session.AccountId, out int remaining);
 			response.State = spin == null? 1 : 0;
 			response.FreeGame = C2MP_Settle_SlotsPandaHandler.Info(spin);
 			response.RemainingCount = remaining;

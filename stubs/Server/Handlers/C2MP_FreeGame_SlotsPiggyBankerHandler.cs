@@ -1,4 +1,4 @@
-// Stand-in for the game server: one PigBank free game of the account's round (SlotsGame1), Type 1 with
+// Stand-in for the game server: one PigBank free game of the account's round (LineSlotsGame), Type 1 with
 // its bonus game where six pigs start one; state 1 where none is owed.
 using ETHotfix;
 
@@ -9,7 +9,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_FreeGame_SlotsPiggyBanker request, MP2C_FreeGame_SlotsPiggyBanker response)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			SlotsGame1.Spin spin = SlotsGame1.PigBank.PlayFree(player, session.AccountId, out int remaining);
+			LineSlotsGame.Spin spin = LineSlotsGame.PigBank.PlayFree(player, session.AccountId, out int remaining);
 			response.State = spin == null? 1 : 0;
 			response.Type = spin?.Type ?? 0;
 			response.Info = C2MP_Settle_SlotsPiggyBankerHandler.Info(spin);

@@ -8,7 +8,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_FreeGame_SlotsSweetBonanza request, MP2C_FreeGame_SlotsSweetBonanza response)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			M_Slots_Zeus_Info info = SlotsGame2.SweetBonanza.PlayFree(player, session.AccountId, out int remaining);
+			M_Slots_Zeus_Info info = TumblingSlotsGame.SweetBonanza.PlayFree(player, session.AccountId, out int remaining);
 			response.State = info == null? 1 : 0;
 			response.FreeGame = info ?? new M_Slots_Zeus_Info();
 			response.RemainingCount = remaining;

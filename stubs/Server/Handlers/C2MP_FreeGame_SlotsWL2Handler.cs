@@ -1,5 +1,5 @@
 // Stand-in for the game server: one WL_2 free game of the account's round, at the picked dragon's
-// multiple (SlotsGame1); state 1 where none is owed.
+// multiple (LineSlotsGame); state 1 where none is owed.
 using ETHotfix;
 
 namespace Server
@@ -9,7 +9,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_FreeGame_SlotsWL2 request, MP2C_FreeGame_SlotsWL2 response)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			SlotsGame1.Spin spin = SlotsGame1.WL_2.PlayFree(player, session.AccountId, out int remaining);
+			LineSlotsGame.Spin spin = LineSlotsGame.WL_2.PlayFree(player, session.AccountId, out int remaining);
 			response.State = spin == null? 1 : 0;
 			response.FreeGame = C2MP_Settle_SlotsWL2Handler.Info(spin);
 			response.RemainingCount = remaining;

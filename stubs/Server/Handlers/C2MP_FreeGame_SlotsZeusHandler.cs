@@ -8,7 +8,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_FreeGame_SlotsZeus request, MP2C_FreeGame_SlotsZeus response)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			M_Slots_Zeus_Info info = SlotsGame2.Zeus.PlayFree(player, session.AccountId, out int remaining);
+			M_Slots_Zeus_Info info = TumblingSlotsGame.Zeus.PlayFree(player, session.AccountId, out int remaining);
 			response.State = info == null? 1 : 0;
 			response.FreeGame = info ?? new M_Slots_Zeus_Info();
 			response.RemainingCount = remaining;

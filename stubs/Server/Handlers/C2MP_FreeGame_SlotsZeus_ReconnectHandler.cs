@@ -8,7 +8,7 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_FreeGame_SlotsZeus_Reconnect request, MP2C_FreeGame_SlotsZeus_Reconnect response)
 		{
-			SlotsGame2.FreeGame freeGame = SlotsGame2.Zeus.FreeGameOf(session.Server, session.AccountId);
+			TumblingSlotsGame.FreeGame freeGame = TumblingSlotsGame.Zeus.FreeGameOf(session.Server, session.AccountId);
 			if (freeGame == null)
 			{
 				response.State = 1;

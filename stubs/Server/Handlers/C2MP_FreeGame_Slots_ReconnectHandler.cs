@@ -1,6 +1,6 @@
 // Stand-in for the game server: asked on entering DFDC, DFDC_2, FFF, WL, WL_2, PANDA or PigBank (the
 // game of the player's room) whether free games were left unfinished: state 0 with the round kept
-// (SlotsGame1: its bet, count, games played, win so far, last reels, the dragon picked, whether the
+// (LineSlotsGame: its bet, count, games played, win so far, last reels, the dragon picked, whether the
 // turntable is still to turn), else state 1.
 using ETHotfix;
 
@@ -10,8 +10,8 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_FreeGame_Slots_Reconnect request, MP2C_FreeGame_Slots_Reconnect response)
 		{
-			SlotsGame1 game = SlotsGame1.OfRoom(session.Server.PlayerOf(session).RoomId);
-			SlotsGame1.Round round = game?.RoundOf(session.Server, session.AccountId);
+			LineSlotsGame game = LineSlotsGame.OfRoom(session.Server.PlayerOf(session).RoomId);
+			LineSlotsGame.Round round = game?.RoundOf(session.Server, session.AccountId);
 			if (round == null)
 			{
 				response.State = 1;
@@ -22,7 +22,7 @@ namespace Server
 			response.CurrentTotalCount = round.Total;
 			response.UsedCount = round.Used;
 			response.Gold = round.Gold;
-			response.IsNeedSelectFreeGame = game == SlotsGame1.PANDA && round.Pending;
+			response.IsNeedSelectFreeGame = game == LineSlotsGame.PANDA && round.Pending;
 			response.Result.AddRange(round.Last);
 		}
 	}

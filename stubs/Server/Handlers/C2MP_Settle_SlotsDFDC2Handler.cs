@@ -1,4 +1,4 @@
-// Stand-in for the game server: a DFDC_2 spin (SlotsGame1) is pushed back as MP2C_Settle_SlotsDFDC2 with
+// Stand-in for the game server: a DFDC_2 spin (LineSlotsGame) is pushed back as MP2C_Settle_SlotsDFDC2 with
 // the bet's Grand jackpot after it; state 1 where the bet is refused.
 using ETHotfix;
 
@@ -9,13 +9,13 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_Settle_SlotsDFDC2 message)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			SlotsGame1.Spin spin = SlotsGame1.DFDC_2.Settle(player, session.AccountId, message.Bet);
+			LineSlotsGame.Spin spin = LineSlotsGame.DFDC_2.Settle(player, session.AccountId, message.Bet);
 			session.Send(new MP2C_Settle_SlotsDFDC2 { State = spin == null? 1 : 0, Info = Info(session.Server, spin, message.Bet), TotalGold = player.Info.NGold });
 		}
 
-		public static M_Slots_DFDC2Info Info(GameServer server, SlotsGame1.Spin spin, long bet)
+		public static M_Slots_DFDC2Info Info(GameServer server, LineSlotsGame.Spin spin, long bet)
 		{
-			M_Slots_DFDC2Info info = new M_Slots_DFDC2Info { GrandJp = SlotsGame1.DFDC_2.Jackpot(server, bet, 4) };
+			M_Slots_DFDC2Info info = new M_Slots_DFDC2Info { GrandJp = LineSlotsGame.DFDC_2.Jackpot(server, bet, 4) };
 			if (spin != null)
 			{
 				info.Result.AddRange(spin.Reels);

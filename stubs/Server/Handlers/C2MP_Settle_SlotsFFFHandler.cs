@@ -1,4 +1,4 @@
-// Stand-in for the game server: a FFF spin (SlotsGame1) is pushed back as MP2C_Settle_SlotsFFF; state 1
+// Stand-in for the game server: a FFF spin (LineSlotsGame) is pushed back as MP2C_Settle_SlotsFFF; state 1
 // where the bet is refused.
 using ETHotfix;
 
@@ -9,11 +9,11 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_Settle_SlotsFFF message)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			SlotsGame1.Spin spin = SlotsGame1.FFF.Settle(player, session.AccountId, message.Bet);
+			LineSlotsGame.Spin spin = LineSlotsGame.FFF.Settle(player, session.AccountId, message.Bet);
 			session.Send(new MP2C_Settle_SlotsFFF { State = spin == null? 1 : 0, Info = Info(spin), TotalGold = player.Info.NGold });
 		}
 
-		public static M_Slots_FFF_Info Info(SlotsGame1.Spin spin)
+		public static M_Slots_FFF_Info Info(LineSlotsGame.Spin spin)
 		{
 			M_Slots_FFF_Info info = new M_Slots_FFF_Info();
 			if (spin != null)

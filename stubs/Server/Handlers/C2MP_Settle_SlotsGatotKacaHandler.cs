@@ -10,7 +10,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_Settle_SlotsGatotKaca message)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			M_Slots_Zeus_Info info = SlotsGame2.Gatot.Settle(player, session.AccountId, message.Bet, message.Type, out bool isFreeGame);
+			M_Slots_Zeus_Info info = TumblingSlotsGame.Gatot.Settle(player, session.AccountId, message.Bet, message.Type, out bool isFreeGame);
 			session.Send(new MP2C_Settle_SlotsGatotKaca
 			{
 				State = info == null? 1 : 0, Info = info ?? new M_Slots_Zeus_Info(), IsFreeGame = isFreeGame, TotalGold = player.Info.NGold,

@@ -1,4 +1,4 @@
-// Stand-in for the game server: a PANDA spin (SlotsGame1) is pushed back as MP2C_Settle_SlotsPanda; state 1
+// Stand-in for the game server: a PANDA spin (LineSlotsGame) is pushed back as MP2C_Settle_SlotsPanda; state 1
 // where the bet is refused.
 using ETHotfix;
 
@@ -9,11 +9,11 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_Settle_SlotsPanda message)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			SlotsGame1.Spin spin = SlotsGame1.PANDA.Settle(player, session.AccountId, message.Bet);
+			LineSlotsGame.Spin spin = LineSlotsGame.PANDA.Settle(player, session.AccountId, message.Bet);
 			session.Send(new MP2C_Settle_SlotsPanda { State = spin == null? 1 : 0, Info = Info(spin), TotalGold = player.Info.NGold });
 		}
 
-		public static M_Slots_Panda_Info Info(SlotsGame1.Spin spin)
+		public static M_Slots_Panda_Info Info(LineSlotsGame.Spin spin)
 		{
 			M_Slots_Panda_Info info = new M_Slots_Panda_Info();
 			if (spin != null)

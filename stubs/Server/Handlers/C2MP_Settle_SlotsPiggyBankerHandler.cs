@@ -1,4 +1,4 @@
-// Stand-in for the game server: a PigBank spin (SlotsGame1) is pushed back as MP2C_Settle_SlotsPiggyBanker:
+// Stand-in for the game server: a PigBank spin (LineSlotsGame) is pushed back as MP2C_Settle_SlotsPiggyBanker:
 // Type 1 with its bonus game where six pigs start one, Type 2 where three banks offer the choice, else 0;
 // state 1 where the bet is refused. Then the bet's Major and Grand, grown by it (MP2C_SlotsPiggyBanker_JP).
 using ETHotfix;
@@ -10,16 +10,16 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_Settle_SlotsPiggyBanker message)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			SlotsGame1.Spin spin = SlotsGame1.PigBank.Settle(player, session.AccountId, message.Bet);
+			LineSlotsGame.Spin spin = LineSlotsGame.PigBank.Settle(player, session.AccountId, message.Bet);
 			session.Send(new MP2C_Settle_SlotsPiggyBanker
 			{
 				State = spin == null? 1 : 0, Type = spin?.Type ?? 0, Info = Info(spin), BonusInfo = spin?.Bonus ?? new M_Slots_PiggyBanker_Bonus_Info(),
 				TotalGold = player.Info.NGold,
 			});
-			session.Send(new MP2C_SlotsPiggyBanker_JP { Major = SlotsGame1.PigBank.Jackpot(session.Server, message.Bet, 3), Grand = SlotsGame1.PigBank.Jackpot(session.Server, message.Bet, 4) });
+			session.Send(new MP2C_SlotsPiggyBanker_JP { Major = LineSlotsGame.PigBank.Jackpot(session.Server, message.Bet, 3), Grand = LineSlotsGame.PigBank.Jackpot(session.Server, message.Bet, 4) });
 		}
 
-		public static M_Slots_PiggyBanker_Info Info(SlotsGame1.Spin spin)
+		public static M_Slots_PiggyBanker_Info Info(LineSlotsGame.Spin spin)
 		{
 			M_Slots_PiggyBanker_Info info = new M_Slots_PiggyBanker_Info();
 			if (spin != null)

@@ -1,4 +1,4 @@
-// Stand-in for the game server: a WL_2 spin (SlotsGame1) is pushed back as MP2C_Settle_SlotsWL2; state 1
+// Stand-in for the game server: a WL_2 spin (LineSlotsGame) is pushed back as MP2C_Settle_SlotsWL2; state 1
 // where the bet is refused.
 using ETHotfix;
 
@@ -9,11 +9,11 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_Settle_SlotsWL2 message)
 		{
 			LobbyPlayer player = session.Server.PlayerOf(session);
-			SlotsGame1.Spin spin = SlotsGame1.WL_2.Settle(player, session.AccountId, message.Bet);
+			LineSlotsGame.Spin spin = LineSlotsGame.WL_2.Settle(player, session.AccountId, message.Bet);
 			session.Send(new MP2C_Settle_SlotsWL2 { State = spin == null? 1 : 0, Info = Info(spin), TotalGold = player.Info.NGold });
 		}
 
-		public static M_Slots_WL2_Info Info(SlotsGame1.Spin spin)
+		public static M_Slots_WL2_Info Info(LineSlotsGame.Spin spin)
 		{
 			M_Slots_WL2_Info info = new M_Slots_WL2_Info();
 			if (spin != null)

@@ -1,4 +1,4 @@
-// Stand-in for the game server: a DFDC_2 bet chosen answers its Grand jackpot (SlotsGame1's pool of that bet).
+// Stand-in for the game server: a DFDC_2 bet chosen answers its Grand jackpot (LineSlotsGame's pool of that bet).
 using ETHotfix;
 
 namespace Server
@@ -7,7 +7,7 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_SlotsDFDC2_Switch_Bet request, MP2C_SlotsDFDC2_Switch_Bet response)
 		{
-			response.GrandJp = SlotsGame1.DFDC_2.Jackpot(session.Server, request.Bet, 4);
+			response.GrandJp = LineSlotsGame.DFDC_2.Jackpot(session.Server, request.Bet, 4);
 		}
 	}
 }

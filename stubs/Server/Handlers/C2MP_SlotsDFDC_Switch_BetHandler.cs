@@ -1,4 +1,4 @@
-// Stand-in for the game server: a DFDC bet chosen answers its four jackpots (SlotsGame1's pools of that bet).
+// Stand-in for the game server: a DFDC bet chosen answers its four jackpots (LineSlotsGame's pools of that bet).
 using ETHotfix;
 
 namespace Server
@@ -13,7 +13,7 @@ namespace Server
 
 		public static MP2C_SlotsDFDC_Switch_Bet Pools(GameServer server, long bet)
 		{
-			SlotsGame1 game = SlotsGame1.DFDC;
+			LineSlotsGame game = LineSlotsGame.DFDC;
 			return new MP2C_SlotsDFDC_Switch_Bet { Mini = game.Jackpot(server, bet, 1), Minor = game.Jackpot(server, bet, 2), Major = game.Jackpot(server, bet, 3), Grand = game.Jackpot(server, bet, 4) };
 		}
 	}

@@ -1,5 +1,5 @@
 // Stand-in for the game server: PANDA's turntable turned answers the scatters that started it and the
-// free games it gives (SlotsGame1.TurnTable); state 1 where no turntable is owed.
+// free games it gives (LineSlotsGame.TurnTable); state 1 where no turntable is owed.
 using ETHotfix;
 
 namespace Server
@@ -8,7 +8,7 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_SlotsPanda_FreeGameCount request, MP2C_SlotsPanda_FreeGameCount response)
 		{
-			response.State = SlotsGame1.PANDA.TurnTable(session.Server, session.AccountId, out int scatters, out int count)? 0 : 1;
+			response.State = LineSlotsGame.PANDA.TurnTable(session.Server, session.AccountId, out int scatters, out int count)? 0 : 1;
 			// A choice made is play (the idle time starts again).
 			session.Server.TakeBet(session.Server.PlayerOf(session), 0);
 			response.Scater = scatters;

@@ -1,4 +1,4 @@
-// Stand-in for the game server: a PigBank bet chosen answers its Major and Grand jackpots (SlotsGame1's pool of that bet).
+// Stand-in for the game server: a PigBank bet chosen answers its Major and Grand jackpots (LineSlotsGame's pool of that bet).
 using ETHotfix;
 
 namespace Server
@@ -7,8 +7,8 @@ namespace Server
 	{
 		protected override void Run(ServerSession session, C2MP_SlotsPiggyBanker_Switch_Bet request, MP2C_SlotsPiggyBanker_Switch_Bet response)
 		{
-			response.Major = SlotsGame1.PigBank.Jackpot(session.Server, request.Bet, 3);
-			response.Grand = SlotsGame1.PigBank.Jackpot(session.Server, request.Bet, 4);
+			response.Major = LineSlotsGame.PigBank.Jackpot(session.Server, request.Bet, 3);
+			response.Grand = LineSlotsGame.PigBank.Jackpot(session.Server, request.Bet, 4);
 		}
 	}
 }

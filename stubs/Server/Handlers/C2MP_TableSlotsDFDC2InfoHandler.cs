@@ -11,7 +11,7 @@ namespace Server
 			response.Gold = SlotsRules.GoldOf(session);
 			response.Bet = SlotsRules.FirstRow("DFDC_2YaFenRateConfig", "rate");
 			response.Symbol = (int) SlotsRules.FirstRow("DFDC_2YaFenRateConfig", "symbol");
-			response.GrandJp = SlotsGame1.DFDC_2.Jackpot(session.Server, response.Bet, 4);
+			response.GrandJp = LineSlotsGame.DFDC_2.Jackpot(session.Server, response.Bet, 4);
 		}
 	}
 }

@@ -1,5 +1,5 @@
 // Stand-in for the game server: entering Gatot answers the player's gold and the reels of a spin
-// to show (SlotsGame2).
+// to show (TumblingSlotsGame).
 using ETHotfix;
 
 namespace Server
@@ -9,7 +9,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_TableSlotsGatotKacaInfo request, MP2C_TableSlotsGatotKacaInfo response)
 		{
 			response.Gold = session.Server.PlayerOf(session).Info.NGold;
-			response.Result.AddRange(SlotsGame2.Gatot.Spin(100, 0, 0, out _, out _).Result);
+			response.Result.AddRange(TumblingSlotsGame.Gatot.Spin(100, 0, 0, out _, out _).Result);
 		}
 	}
 }

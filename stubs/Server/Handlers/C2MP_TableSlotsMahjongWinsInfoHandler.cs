@@ -1,5 +1,5 @@
 // Stand-in for the game server: entering Mahjong answers the player's gold and the reels of a spin
-// to show (SlotsGame2).
+// to show (TumblingSlotsGame).
 using ETHotfix;
 
 namespace Server
@@ -9,7 +9,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_TableSlotsMahjongWinsInfo request, MP2C_TableSlotsMahjongWinsInfo response)
 		{
 			response.Gold = session.Server.PlayerOf(session).Info.NGold;
-			response.Result.AddRange(SlotsGame2.Mahjong.Spin(100, 0, 0, out _, out _).Result);
+			response.Result.AddRange(TumblingSlotsGame.Mahjong.Spin(100, 0, 0, out _, out _).Result);
 		}
 	}
 }

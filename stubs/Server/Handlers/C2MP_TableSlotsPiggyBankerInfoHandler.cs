@@ -10,8 +10,8 @@ namespace Server
 		{
 			response.Gold = SlotsRules.GoldOf(session);
 			response.Bet = SlotsRules.FirstRow("PigBankYaFenRateConfig", "rate");
-			response.Major = SlotsGame1.PigBank.Jackpot(session.Server, response.Bet, 3);
-			response.Grand = SlotsGame1.PigBank.Jackpot(session.Server, response.Bet, 4);
+			response.Major = LineSlotsGame.PigBank.Jackpot(session.Server, response.Bet, 3);
+			response.Grand = LineSlotsGame.PigBank.Jackpot(session.Server, response.Bet, 4);
 		}
 	}
 }

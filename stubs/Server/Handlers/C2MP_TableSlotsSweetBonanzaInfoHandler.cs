@@ -1,5 +1,5 @@
 // Stand-in for the game server: entering SweetBonanza answers the player's gold and the reels of a spin
-// to show (SlotsGame2).
+// to show (TumblingSlotsGame).
 using ETHotfix;
 
 namespace Server
@@ -9,7 +9,7 @@ namespace Server
 		protected override void Run(ServerSession session, C2MP_TableSlotsSweetBonanzaInfo request, MP2C_TableSlotsSweetBonanzaInfo response)
 		{
 			response.Gold = session.Server.PlayerOf(session).Info.NGold;
-			response.Result.AddRange(SlotsGame2.SweetBonanza.Spin(100, 0, 0, out _, out _).Result);
+			response.Result.AddRange(TumblingSlotsGame.SweetBonanza.Spin(100, 0, 0, out _, out _).Result);
 		}
 	}
 }

@@ -16,31 +16,31 @@ using Google.Protobuf.Collections;
 
 namespace Server
 {
-	public sealed class SlotsGame1
+	public sealed class LineSlotsGame
 	{
 		public static Random Random = new Random();
 
 		/// <summary>Pay of a run by its length (index), times the symbol's value and the bet.</summary>
 		private static readonly int[] lengths = { 0, 0, 1, 2, 5, 15 };
 
-		public static readonly SlotsGame1 DFDC = new SlotsGame1(EServerGameId.Slots_DFDC, 88, 88,
+		public static readonly LineSlotsGame DFDC = new LineSlotsGame(EServerGameId.Slots_DFDC, 88, 88,
 			new[] { 0, 4, 4, 5, 5, 7, 9, 14, 0, 18, 0, 27, 0, 36, 0, 54, 0, 54 }, new[] { 0, 10, 25, 50, 500 }, new[] { 0, 10, 20, 30, 40 });
-		public static readonly SlotsGame1 DFDC_2 = new SlotsGame1(EServerGameId.Slots_DFDC_2, 88, 88,
+		public static readonly LineSlotsGame DFDC_2 = new LineSlotsGame(EServerGameId.Slots_DFDC_2, 88, 88,
 			new[] { 0, 4, 4, 5, 5, 7, 9, 14, 0, 18, 0, 27, 0, 36, 0, 54, 0, 54 }, new[] { 0, 10, 25, 50, 500 }, new[] { 0, 0, 0, 0, 100 });
-		public static readonly SlotsGame1 FFF = new SlotsGame1(EServerGameId.Slots_FFF, 9, 9, null, null, null);
-		public static readonly SlotsGame1 WL = new SlotsGame1(EServerGameId.Slots_WL, 30, 30,
+		public static readonly LineSlotsGame FFF = new LineSlotsGame(EServerGameId.Slots_FFF, 9, 9, null, null, null);
+		public static readonly LineSlotsGame WL = new LineSlotsGame(EServerGameId.Slots_WL, 30, 30,
 			new[] { 0, 4, 4, 5, 5, 6, 8, 0, 9, 11, 15, 19, 0, 22, 22, 22, 22, 22, 22 }, null, null);
-		public static readonly SlotsGame1 WL_2 = new SlotsGame1(EServerGameId.Slots_WL_2, 1, 30,
+		public static readonly LineSlotsGame WL_2 = new LineSlotsGame(EServerGameId.Slots_WL_2, 1, 30,
 			new[] { 0, 4, 4, 5, 5, 6, 8, 0, 9, 11, 15, 19, 0, 22, 22, 22, 22, 22, 22 }, null, null);
-		public static readonly SlotsGame1 PANDA = new SlotsGame1(EServerGameId.Slots_PANDA, 25, 25,
+		public static readonly LineSlotsGame PANDA = new LineSlotsGame(EServerGameId.Slots_PANDA, 25, 25,
 			new[] { 0, 4, 4, 6, 6, 8, 10, 12, 16, 20, 30, 30 }, null, null);
-		public static readonly SlotsGame1 PigBank = new SlotsGame1(EServerGameId.Slots_PigBank, 50, 50,
+		public static readonly LineSlotsGame PigBank = new LineSlotsGame(EServerGameId.Slots_PigBank, 50, 50,
 			new[] { 0, 4, 4, 5, 5, 7, 10, 12, 18, 24, 24 }, new[] { 0, 10, 50, 100, 500 }, new[] { 0, 0, 0, 40, 60 });
 
-		public static readonly SlotsGame1[] All = { DFDC, DFDC_2, FFF, WL, WL_2, PANDA, PigBank };
+		public static readonly LineSlotsGame[] All = { DFDC, DFDC_2, FFF, WL, WL_2, PANDA, PigBank };
 
 		/// <summary>The game of a room (EServerMapId *_Room_*), null where it is none of these.</summary>
-		public static SlotsGame1 OfRoom(int roomId)
+		public static LineSlotsGame OfRoom(int roomId)
 		{
 			return All.FirstOrDefault(game => (int) game.Id == GameServer.GameOfRoom(roomId));
 		}
@@ -60,7 +60,7 @@ namespace Server
 
 		private readonly int[] shares;
 
-		private SlotsGame1(EServerGameId id, int baseScore, int units, int[] values, int[] seeds, int[] shares)
+		private LineSlotsGame(EServerGameId id, int baseScore, int units, int[] values, int[] seeds, int[] shares)
 		{
 			this.Id = id;
 			this.BaseScore = baseScore;
@@ -537,7 +537,7 @@ namespace Server
 				SlotsPigBankBounsHelper.BounsPos_Dic = new Dictionary<int, Dictionary<int, string>>();
 				for (int id = 1; id <= 11; id++)
 				{
-					PigBankBonusConfig row = SlotsGame2.Row<PigBankBonusConfig>(id);
+					PigBankBonusConfig row = TumblingSlotsGame.Row<PigBankBonusConfig>(id);
 					SlotsPigBankBounsHelper.BounsIndex_Dic[id] = SlotsPigBankBounsHelper.TransformIndex(row.IndexArray);
 					SlotsPigBankBounsHelper.BounsPos_Dic[id] = SlotsPigBankBounsHelper.TransformPos(row.PosAarray);
 				}
@@ -555,10 +555,10 @@ namespace Server
 
 	public sealed partial class GameServer
 	{
-		/// <summary>The jackpot pools of this server's slots games (SlotsGame1), by game and bet.</summary>
-		public readonly Dictionary<(SlotsGame1, long), long> SlotsPools = new Dictionary<(SlotsGame1, long), long>();
+		/// <summary>The jackpot pools of this server's slots games (LineSlotsGame), by game and bet.</summary>
+		public readonly Dictionary<(LineSlotsGame, long), long> SlotsPools = new Dictionary<(LineSlotsGame, long), long>();
 
-		/// <summary>The rounds of this server's slots games (SlotsGame1) not yet played out, by game and account.</summary>
-		public readonly Dictionary<(SlotsGame1, long), SlotsGame1.Round> SlotsRounds = new Dictionary<(SlotsGame1, long), SlotsGame1.Round>();
+		/// <summary>The rounds of this server's slots games (LineSlotsGame) not yet played out, by game and account.</summary>
+		public readonly Dictionary<(LineSlotsGame, long), LineSlotsGame.Round> SlotsRounds = new Dictionary<(LineSlotsGame, long), LineSlotsGame.Round>();
 	}
 }

@@ -15,15 +15,15 @@ using ETModel;
 
 namespace Server
 {
-	public sealed class SlotsGame2
+	public sealed class TumblingSlotsGame
 	{
-		public static readonly SlotsGame2 Zeus = new SlotsGame2("Zeus", false, 25);
-		public static readonly SlotsGame2 StarLightPrincess = new SlotsGame2("StarLightPrincess", false, 25);
-		public static readonly SlotsGame2 SweetBonanza = new SlotsGame2("SweetBonanza", false, 23);
-		public static readonly SlotsGame2 Gatot = new SlotsGame2("Gatot", false, 25);
-		public static readonly SlotsGame2 Mahjong = new SlotsGame2("Mahjong", true, 18);
+		public static readonly TumblingSlotsGame Zeus = new TumblingSlotsGame("Zeus", false, 25);
+		public static readonly TumblingSlotsGame StarLightPrincess = new TumblingSlotsGame("StarLightPrincess", false, 25);
+		public static readonly TumblingSlotsGame SweetBonanza = new TumblingSlotsGame("SweetBonanza", false, 23);
+		public static readonly TumblingSlotsGame Gatot = new TumblingSlotsGame("Gatot", false, 25);
+		public static readonly TumblingSlotsGame Mahjong = new TumblingSlotsGame("Mahjong", true, 18);
 
-		public static readonly SlotsGame2[] All = { Zeus, StarLightPrincess, SweetBonanza, Gatot, Mahjong };
+		public static readonly TumblingSlotsGame[] All = { Zeus, StarLightPrincess, SweetBonanza, Gatot, Mahjong };
 
 		public EServerGameId Id => (EServerGameId) Enum.Parse(typeof(EServerGameId), "Slots_" + this.Name);
 
@@ -45,7 +45,7 @@ namespace Server
 
 		public static Random Random = new Random();
 
-		private SlotsGame2(string name, bool isMahjong, int maxSymbol)
+		private TumblingSlotsGame(string name, bool isMahjong, int maxSymbol)
 		{
 			this.Name = name;
 			this.IsMahjong = isMahjong;
@@ -501,7 +501,7 @@ namespace Server
 
 	public sealed partial class GameServer
 	{
-		/// <summary>The free spins owed in this server's slots games (SlotsGame2), by game and account.</summary>
-		public readonly Dictionary<(SlotsGame2, long), SlotsGame2.FreeGame> SlotsFreeGames = new Dictionary<(SlotsGame2, long), SlotsGame2.FreeGame>();
+		/// <summary>The free spins owed in this server's slots games (TumblingSlotsGame), by game and account.</summary>
+		public readonly Dictionary<(TumblingSlotsGame, long), TumblingSlotsGame.FreeGame> SlotsFreeGames = new Dictionary<(TumblingSlotsGame, long), TumblingSlotsGame.FreeGame>();
 	}
 }
