@@ -168,7 +168,7 @@ namespace Server
 				return null;
 			}
 			round.Used++;
-			// A free game stakes nothing, and is play all the same, as Slots II's free spins.
+			// A free game stakes nothing, and is play all the same, as the tumbling games' free spins.
 			player.Server.TakeBet(player, 0);
 			Spin spin = this.Play(player.Server, round, true);
 			round.Gold += spin.Gold + spin.JPGold;
