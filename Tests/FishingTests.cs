@@ -201,6 +201,21 @@ namespace Tests
 		}
 
 		[Fact]
+		public void TheSeatsAutoButtonShowsItsIconWhileAutoFireIsOff()
+		{
+			EnterGame("Fish_SSS");
+			string auto = $"ui_ingame_cannon/{Self.PlayerPosition}/show/user_skill/atuoFire/";
+			Assert.True(Shown(auto + "mask (1)"));
+			Press(auto + "button");
+			Assert.True(Self.InfoInGameUser.IsAutoFireOpen);
+			Player.Frames(2);
+			Press(auto + "button");
+			Assert.False(Self.InfoInGameUser.IsAutoFireOpen);
+			Assert.True(Shown(auto + "mask (1)"));
+			Assert.False(Shown(auto + "mask (2)"));
+		}
+
+		[Fact]
 		public void TheMenuOpensTheFishBookWithTheRowsOfItsTableAndReturningLeavesNoGameScreenBehind()
 		{
 			EnterGame("Fish_LW");
@@ -487,7 +502,7 @@ namespace Tests
 
 		/// <summary>
 		/// A plain fish in the last seconds of its swim (past 900 of the 1100 its path runs to), tapped in the input lock and
-		/// shot, dies paid while its line is on the table: the server keeps a line until its last fish has swum (issue 38).
+		/// shot, dies paid while its line is on the table: the server keeps a line until its last fish has swum.
 		/// The frames go by real time, as the Launcher's, so that the client swims by the server's clock.
 		/// </summary>
 		[Fact]
@@ -594,6 +609,30 @@ namespace Tests
 		}
 
 		/// <summary>
+		/// Fish_Jurassic's four-beast fish (the SSS beast) tapped and shot until the server drops its first pillar: the
+		/// pillar's symbol flies to the seat's marker (the seat's display away from the screen's middle) and plays there,
+		/// and the seat's gold comes to the server's.
+		/// </summary>
+		[Fact]
+		public void JurassicsFourBeastFishDropsAPillarWhoseSymbolFliesToTheSeatsMarker()
+		{
+			EnterGame("Fish_Jurassic");
+			Press("ui_ingame_tools/child/Input_Lock_skill/button");
+			Press("ui_ingame_tools/child/Container/tweener/skills/auto_skill/button");
+			FishTable table = server.FishTableOf(Me);
+			UnityEngine.Transform show = Self.CannonShow.Transform.Find("ssszhuziShow");
+			UnityEngine.Transform marker = show.Find("endValuePos");
+			// The first pillar standing drops first: its symbol is the first of the display's.
+			UnityEngine.Transform symbol = show.Find("qinglong");
+			TapAndShoot((int) FormationFishType.InvasionSSSBoss, id => Read(() => table.Lines.SelectMany(l => l.Fishes).Any(p => p.Id == id && p.State.Contains(0))));
+			// Shown as it drops, hidden once it has flown (its effect plays where it came to).
+			Player.RunUntil(() => symbol.gameObject.activeSelf, 10000);
+			Player.RunUntil(() => !symbol.gameObject.activeSelf, 10000);
+			Assert.True((symbol.position - marker.position).magnitude < 1, $"flown to {symbol.position}, the marker at {marker.position}");
+			AssertGoldsMeet();
+		}
+
+		/// <summary>
 		/// Paths of the special fish of the games but Hw: the SSS lock screen's fish locked and shot until the server has
 		/// killed it; the client plays its death (the kill fish with the fish it lists, a golden peacock among them paid
 		/// apart or in the wheel's gold, the golden peacock, the rainbow phoenix's death after its feathers), and the
@@ -656,6 +695,41 @@ namespace Tests
 			Player.RunUntil(() => table.Bullets.Count == 0, 30000);
 			AssertGoldsMeet();
 			Player.RunUntil(() => gold.text == GoldHelper.ToCommasNumber(Me.Info.NGold), 10000);
+		}
+
+		/// <summary>
+		/// The game paused while its own screens load (its loading bar's bundles loaded, its table not yet entered) and
+		/// resumed: its table is entered, and holding the screen fires and kills as at any table.
+		/// </summary>
+		[Theory]
+		[InlineData("Fish_BNCF")]
+		[InlineData("Fish_Jurassic")]
+		[InlineData("Fish_Hw")]
+		[InlineData("Fish_LW")]
+		[InlineData("Fish_SSS")]
+		public void AGamePausedWhileItsScreensLoadEntersItsTableOnceResumed(string game)
+		{
+			LogIn();
+			Launcher.Terminal.Run($"click Lobby/GameList/{game}/spine_GLoader");
+			Player.RunUntil(() => Scene == SceneType.Room && ETHotfix.Game.Scene.GetComponent<FUIRoomComponent>() != null
+					&& ETHotfix.Game.Scene.GetComponent<FUILobbyComponent>() == null, 30000);
+			Launcher.Terminal.Run("click Room/Btn_QuickGame");
+			// Its loading bar's bundles loaded and its own packages loading (its table's components not yet added): paused a frame.
+			Player.RunUntil(() => Scene == game + "_Game" && ETHotfix.Game.Scene.GetComponent<TransmitMessageComponent>() != null
+					&& ETHotfix.Game.Scene.GetComponent<PlayerComponent>() == null, 30000);
+			UnityEngine.LowLevel.PlayerLoop.SendToAll("OnApplicationPause", true);
+			Player.Frames(1);
+			UnityEngine.LowLevel.PlayerLoop.SendToAll("OnApplicationPause", false);
+			Player.RunUntil(() => ETHotfix.Game.Scene.GetComponent<RoomTableComponent>()?.IsEnterTableFinished == true
+					&& ETHotfix.Game.Scene.GetComponent<FishEventComponent>() != null, 30000);
+			Assert.NotEqual(0, Me.TableId);
+
+			FishTable table = server.FishTableOf(Me);
+			int kills = table.Kills;
+			UnityEngine.Input.Touch(new UnityEngine.Vector3(960, 0, 0), 20);
+			Player.RunUntil(() => table.Kills > kills, 25000);
+			UnityEngine.Input.Touch(UnityEngine.Vector3.zero, 0);
+			Player.RunUntil(() => table.Bullets.Count == 0, 30000);
 		}
 
 		[Fact]

@@ -407,6 +407,30 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AutoLoginThatLosesTheGateOnTheWayEndsAsFailed()
+		{
+			AtLoginScreen();
+			LoginSdkComponent sdk = ETHotfix.Game.Scene.GetComponent<LoginSdkComponent>();
+			LoginSaveInfo saved = sdk.LoginSaveInfo;
+			try
+			{
+				sdk.LoginSaveInfo = new LoginSaveInfo { account = "62-81230016", pwd = "secret123", loginSdkType = (int)ELoginServiceType.Phone };
+				long id = server.AccountIdOf("62-81230016");
+				sdk.AutoLogin();
+				// The gate goes while the player's info is still asked for: the start, which waits on the auto login, goes on to the login screen.
+				Player.RunUntil(() => server.GateSessionOf(id) != null, 10000);
+				server.GateSessionOf(id).Close();
+				Player.RunUntil(() => LoginHelper.AutoLoginTcs.Task.IsCompleted, 10000);
+				Assert.False(LoginHelper.AutoLoginTcs.Task.GetResult());
+			}
+			finally
+			{
+				sdk.LoginSaveInfo = saved;
+				FUIHelper.CloseAllWindows();
+			}
+		}
+
+		[Fact]
 		public void ABannedAccountIsToldForHowLongAndStaysOut()
 		{
 			AtLoginScreen();
@@ -427,6 +451,29 @@ namespace Tests
 			Player.Frames(10);
 			Assert.Equal(SceneType.Login, Scene);
 			Assert.Null(server.GateSessionOf(id));
+		}
+
+		[Fact]
+		public void ABanNoticeClosedLeavesTheNextLoginIn()
+		{
+			AtLoginScreen();
+			server.SetPassword("62-81230018", "secret123");
+			server.Settings.Banned["62-81230018"] = 3;
+			Click("Login", "accountButton");
+			Type("PhoneLogin", "inputPhoneNumText", "81230018");
+			Type("PhoneLogin", "inputPassWordText", "secret123");
+			Click("PhoneLogin", "sureButton");
+			Player.RunUntil(() => Descendants(GRoot.inst).Any(o => o.name == "AccountBanned" && o.internalVisible));
+			Click("AccountBanned", "closeButton");
+			FUIHelper.CloseAllWindows();
+
+			// A guest logs in at once and is still in when the notice's 10 seconds are over.
+			Click("Login", "guestButton");
+			long id = server.AccountIdOf(ETHotfix.Game.Scene.GetComponent<PlayerPrefsComponent>().Load<string>("GuestId", null) + "_0");
+			InLobbyAs(id);
+			Player.Wait(11000);
+			Assert.Equal(SceneType.Lobby, Scene);
+			Assert.NotNull(server.GateSessionOf(id));
 		}
 
 		[Fact]

@@ -109,7 +109,7 @@ namespace Tests
 
 
 		/// <summary>One spin from the begin button: the bet comes off, the server's reels come back and the game waits for the next spin.</summary>
-		private static void Spin(string screen, SlotsGame1 game, dynamic main, int lastSymbol, bool keepsItsState = true)
+		private static void Spin(string screen, LineSlotsGame game, dynamic main, int lastSymbol, bool keepsItsState = true)
 		{
 			// The server's draws (the same at any bet) seeded so that the spin is a plain one (free games, jackpots and bonus games are SlotsPlayTests').
 			Player.Rig(game, (long)main.YaFen, (spin, round) => round == null && spin.JPType == 0 && spin.Type == 0);
@@ -142,12 +142,12 @@ namespace Tests
 		{
 			dynamic main = Enter("Slots_DFDC", "Slots_DFDC_Game", () => ETHotfix.Game.Scene.GetComponent<FUIDFDCMainComponent>());
 			Assert.Equal(100, (long)main.CurrentGoldRate);
-			Spin("DFDCMain", SlotsGame1.DFDC, main, 17);
+			Spin("DFDCMain", LineSlotsGame.DFDC, main, 17);
 			long bet = main.YaFen;
 			Player.RunUntil(() => !(bool)main.FSMComponent.isRunState, 60000);
 			Player.PlayUntil(() => (long)main.YaFen != bet, 10000, "DFDCMain/Slots_BottomMenu/Btn_Add");
 			Assert.Equal(bet * 2, (long)main.YaFen);
-			Spin("DFDCMain", SlotsGame1.DFDC, main, 17);
+			Spin("DFDCMain", LineSlotsGame.DFDC, main, 17);
 			Player.RunUntil(() => !(bool)main.FSMComponent.isRunState, 60000);
 			Player.PlayUntil(() => (long)main.YaFen != bet * 2, 10000, "DFDCMain/Slots_BottomMenu/Btn_Reduce");
 			Assert.Equal(bet, (long)main.YaFen);
@@ -168,42 +168,42 @@ namespace Tests
 		private static void DFDC_2()
 		{
 			dynamic main = Enter("Slots_DFDC_2", "Slots_DFDC_2_Game", () => ETHotfix.Game.Scene.GetComponent<FUIDFDC_2MainComponent>());
-			Spin("DFDC_2Main", SlotsGame1.DFDC_2, main, 17);
+			Spin("DFDC_2Main", LineSlotsGame.DFDC_2, main, 17);
 			Player.BackToLobby();
 		}
 
 		private static void FFF()
 		{
 			dynamic main = Enter("Slots_FFF", "Slots_FFF_Game", () => ETHotfix.Game.Scene.GetComponent<FUIFFFMainComponent>());
-			Spin("FFFMain", SlotsGame1.FFF, main, 11);
+			Spin("FFFMain", LineSlotsGame.FFF, main, 11);
 			Player.BackToLobby();
 		}
 
 		private static void WL()
 		{
 			dynamic main = Enter("Slots_WL", "Slots_WL_Game", () => ETHotfix.Game.Scene.GetComponent<FUIWLMainComponent>());
-			Spin("WLMain", SlotsGame1.WL, main, 13);
+			Spin("WLMain", LineSlotsGame.WL, main, 13);
 			Player.BackToLobby();
 		}
 
 		private static void WL_2()
 		{
 			dynamic main = Enter("Slots_WL_2", "Slots_WL_2_Game", () => ETHotfix.Game.Scene.GetComponent<FUIWL_2MainComponent>());
-			Spin("WL_2Main", SlotsGame1.WL_2, main, 13);
+			Spin("WL_2Main", LineSlotsGame.WL_2, main, 13);
 			Player.BackToLobby();
 		}
 
 		private static void PANDA()
 		{
 			dynamic main = Enter("Slots_PANDA", "Slots_PANDA_Game", () => ETHotfix.Game.Scene.GetComponent<FUIPANDAMainComponent>());
-			Spin("PANDAMain", SlotsGame1.PANDA, main, 12, false);
+			Spin("PANDAMain", LineSlotsGame.PANDA, main, 12, false);
 			Player.BackToLobby();
 		}
 
 		private static void PigBank()
 		{
 			dynamic main = Enter("Slots_PigBank", "Slots_PigBank_Game", () => ETHotfix.Game.Scene.GetComponent<FUIPigBankMainComponent>());
-			Spin("PigBank_Main", SlotsGame1.PigBank, main, 12);
+			Spin("PigBank_Main", LineSlotsGame.PigBank, main, 12);
 			Player.BackToLobby();
 		}
 
@@ -221,6 +221,43 @@ namespace Tests
 			WL_2();
 			PANDA();
 			PigBank();
+		}
+
+		/// <summary>Adds gold (type 1) or VIP experience (2) on the server, as the developer panel does, until done says so.</summary>
+		private static void Modify(int type, long value, Func<LobbyPlayer, bool> done)
+		{
+			ETHotfix.SessionComponent.Instance.Session.Send(new C2MH_Test_Modify { Type = type, Value = value });
+			Player.RunUntil(() => done(server.LobbyPlayerOf(UserInfoComponent.Instance.UserInfo.NPlayerId)));
+		}
+
+		[Fact]
+		public void TooLittleGoldForTheBetOffersTheReliefGoldBelowThePlayersOwnVipLimit()
+		{
+			LogIn("62-81239111");
+			LobbyPlayer me = server.LobbyPlayerOf(UserInfoComponent.Instance.UserInfo.NPlayerId);
+			long gold = me.Info.NGold;
+			long vipExp = me.Info.VipExp;
+			// VIP 2: its relief limit 20,000, VIP 1's 15,000; 17,000 gold, less than the second bet level's stake.
+			Modify(2, VIPHelper.GetVipConfig(2).exp - vipExp, p => p.Info.VipExp == VIPHelper.GetVipConfig(2).exp);
+			Modify(1, 17000 - gold, p => p.Info.NGold == 17000);
+			try
+			{
+				Player.RunUntil(() => VIPHelper.GetVipLv() == 2 && UserInfoComponent.Instance.UserInfo.NGold == 17000, 10000);
+				FUIHelper.CloseAllWindows();
+				Assert.True(UserInfoComponent.Instance.UserInfo.JjjRemainedNum > 0);
+				Assert.True(17000 < VIPHelper.GetVipConfig(2).reliefGoldLimit);
+				dynamic main = Enter("Slots_DFDC", "Slots_DFDC_Game", () => ETHotfix.Game.Scene.GetComponent<FUIDFDCMainComponent>());
+				Player.PlayUntil(() => (long)main.YaFen > 17000, 10000, "DFDCMain/Slots_BottomMenu/Btn_Add");
+				Assert.Equal(E_Bet_State.GoldNoEnough, (E_Bet_State)main.E_Bet_State);
+				Player.PlayUntil(() => ETHotfix.Game.Scene.GetComponent<FUIReliefGoldComponent>()?.Window.IsShowing == true, 10000, "DFDCMain/Slots_BottomMenu/begin");
+				FUIHelper.CloseAllWindows();
+				Player.BackToLobby();
+			}
+			finally
+			{
+				Modify(1, gold - server.LobbyPlayerOf(UserInfoComponent.Instance.UserInfo.NPlayerId).Info.NGold, p => p.Info.NGold == gold);
+				Modify(2, vipExp - VIPHelper.GetVipConfig(2).exp, p => p.Info.VipExp == vipExp);
+			}
 		}
 
 		/// <summary>Reels are given row by row: five a row, three rows (as the server sends them).</summary>

@@ -1,72 +1,85 @@
-using DG.Tweening;
-using ETModel;
 using UnityEngine;
-
+using ETModel;
+using FairyGUI;
+using DG.Tweening;
 namespace ETHotfix
 {
-    [ObjectSystem]
-    public class Item_LionBrid_PrizeComponentAwakeSystem : AwakeSystem<Item_LionBrid_PrizeComponent, GameObject, EScoreType>
-    {
-        public override void Awake(Item_LionBrid_PrizeComponent self, GameObject a, EScoreType b)
-        {
-            self.Awake(a,b);
-        }
-    }
-
     [HideInHierarchy]
-    public class Item_LionBrid_PrizeComponent : Component
+    public class Item_LionBrid_PrizeComponent : Entity
     {
-        private Transform trans;
-
-        private UILabelTools PrizeTextTools;
-
         /// <summary>
-        /// The pool is chosen by score type at Awake, so this instance always returns to the pool
-        /// it was created for.
+        /// Pooled floating score label: scales in, then rises 430 units while fading, then returns
+        /// itself to the boss effect pool.
         /// </summary>
-        private ObjectPool<Item_LionBrid_PrizeComponent> belongTo;
+        private Transform trans;
+        private UILabel score_label;
+        private TweenPosition tweenPosition;
+        private TweenAlpha tweenAlpha;
+        private TweenScale tweenScale;
+        private InGameBossEffectPoolComponent poolComponent;
 
-        public void Awake(GameObject gameObject, EScoreType type)
+        private Vector3 from;
+        public EScoreType ScoreType;
+
+        public void Awake(GameObject gameObject, EScoreType scoreType)
         {
             GameObject = gameObject;
+
             GameObject.AddComponent<ComponentView>().Component = this;
 
             trans = GameObject.transform;
-
-            PrizeTextTools = trans.Find("label").GetComponent<UILabelTools>();
-            PrizeTextTools.SetMeshRenderSortingOrder(FishSortOrder.BossUI + 2);
-
-            belongTo = Game.Scene.GetComponent<InGamePrizeEffectPoolComponent>().GetPrizeEffectPool(type);
+            ScoreType = scoreType;
+            score_label = trans.GetComponent<UILabel>();
+            tweenPosition = trans.GetComponent<TweenPosition>();
+            tweenAlpha = trans.GetComponent<TweenAlpha>();
+            tweenScale = trans.GetComponent<TweenScale>();
+            // Scale finishing starts the rise and fade, so Play only needs to start the scale
+            // tween.
+            tweenScale.AddOnFinished(OnTweenScaleFinished);
+            // Recycling waits on the position tween, not the alpha one despite the handler's name.
+            tweenPosition.AddOnFinished(OnTweenAlphaFinished);
+            poolComponent = Game.Scene.GetComponent<InGameBossEffectPoolComponent>();
         }
 
-        public void Play(long Prize)
+        public void Play(Vector3 from, long score)
         {
-            // Random x within -180 to 179; it scales up from zero (set in Reset) over 0.1 s and
-            // recycles 2 s later.
-            trans.localPosition = new Vector3(UnityEngine.Random.Range(-180, 180), 0, 0);
-
-            Sequence SCALE_UP_SEQ = DOTween.Sequence();
-            SCALE_UP_SEQ.Append(trans.DOScale(1f, 0.1f));
-            SCALE_UP_SEQ.AppendInterval(2f).OnComplete(()=> Recycle());
-
-            PrizeTextTools.SetText("+" + (long)Prize);
+            // Kept so the rise in OnTweenScaleFinished starts from this spawn point.
+            this.from = from;
+            trans.localPosition = from;
+            trans.localEulerAngles = Vector3.zero;
+            score_label.text = GoldHelper.ToCommasNumber(score);
+            tweenAlpha.ResetToBeginning();
+            tweenScale.ResetToBeginning();
+            tweenScale.PlayForward();
         }
 
-        public void Reset()
+        private void OnTweenScaleFinished()
         {
+            tweenPosition.ResetToBeginning();
+            tweenPosition.from = from;
+            // Rises straight up 430 units, e.g. from (0,100,0) to (0,530,0).
+            tweenPosition.to = new Vector3(from.x, from.y + 430, from.z);
+            tweenPosition.PlayForward();
+            tweenAlpha.ResetToBeginning();
+            tweenAlpha.PlayForward();
+
+        }
+        private void OnTweenAlphaFinished()
+        {
+            RecycleScore();
+        }
+
+        public void ResetScore()
+        {
+            // Parked far off-screen instead of deactivated while it waits in the pool.
             trans.localPosition = Vector3.one * 6000f;
-            // Scale zero keeps the label hidden until Play scales it up.
-            trans.localScale = Vector3.zero;
+            trans.localScale = Vector3.one;
+            trans.localEulerAngles = Vector3.zero;
         }
 
-        public void Recycle()
+        public void RecycleScore()
         {
-            // Deactivated before going back to the pool, unlike the other effects, which only move
-            // off screen.
-            GameObject.SetActive(false);
-
-            belongTo.Recycle(this);
+            poolComponent.Recycle(this);
         }
-
     }
 }

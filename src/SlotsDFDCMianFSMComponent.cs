@@ -161,14 +161,18 @@ namespace ETHotfix
 							Run(param);
 							break;
 
-						// The locked-bet states only raise popups and leave the machine in this
-						// state.
+						// The locked-bet states raise their popups, stop auto play and go back to
+						// Idle.
 						case E_Bet_State.LockWithVip:
+							param.Main.Ai_Component.StopAi();
 							Game.EventSystem.Run<bool>("AutoPopupBrokeGiftBag", false);
+							param.SetState(param.Idle_State);
 							break;
 						case E_Bet_State.LockWithVipAndBind:
+							param.Main.Ai_Component.StopAi();
 							Game.EventSystem.Run<bool>("AutoPopupBrokeGiftBag", false);
 							Game.EventSystem.Run("ShowView_BindAward");
+							param.SetState(param.Idle_State);
 							break;
 
 						// When gold runs out, auto play stops, and the relief flag is passed only
@@ -275,10 +279,13 @@ namespace ETHotfix
 						await SlotsHelper.Wait(result.result.Count * 500 + 1400 - 1000, cancellationToken);
 					}
 				}
+				else if (multiple >= 5)
+				{
+					Game.Scene.GetComponent<FUISlots_WinComponent>()?.SetData(main.SlotsInfo.Gold, multiple, "Slots_DFDC_Game");
+					param.BigWinTcs = new ETTaskCompletionSource();
+				}
 
-				// This also applies when result is empty, provided Gold/YaFen is still 5 or more.
-				// In that case BigWinTcs was not created here and holds whatever value an earlier
-				// spin left.
+				// Both paths above created BigWinTcs for this spin, with or without winning lines.
 				if (multiple >= 5)
 				{
 					await param.BigWinTcs.Task;

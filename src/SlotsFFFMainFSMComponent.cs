@@ -154,14 +154,18 @@ namespace ETHotfix
                             case E_Bet_State.Normal:
                                 Run(param);
                                 break;
-                            // The locked states show popups but change no state and stop no
-                            // auto-play, so the machine stays in AutoStart.
+                            // The locked states show popups, stop auto-play and go back to
+                            // Idle.
                             case E_Bet_State.LockWithVip:
+                                param.Main.Ai_Component.StopAi();
                                 Game.EventSystem.Run("AutoPopupBrokeGiftBag", false);
+                                param.SetState(param.Idle_State);
                                 break;
                             case E_Bet_State.LockWithVipAndBind:
+                                param.Main.Ai_Component.StopAi();
                                 Game.EventSystem.Run("AutoPopupBrokeGiftBag", false);
                                 Game.EventSystem.Run("ShowView_BindAward");
+                                param.SetState(param.Idle_State);
                                 break;
                             case E_Bet_State.GoldNoEnough:
                                 param.Main.Ai_Component.StopAi();
@@ -275,8 +279,13 @@ namespace ETHotfix
                         await PlayWin(result, false, cancellationToken);
                     }
                 }
-                // Both paths waited on here created BigWinTcs above; the wait holds until the
-                // big-win view sends FFFBigWinFinish.
+                else if (multiple >= 5)
+                {
+                    Game.Scene.GetComponent<FUISlots_WinComponent>()?.SetData(main.SlotsInfo.Gold, multiple, "Slots_FFF_Game");
+                    param.BigWinTcs = new ETTaskCompletionSource();
+                }
+                // Both paths waited on here created BigWinTcs above, with or without win lines; the
+                // wait holds until the big-win view sends FFFBigWinFinish.
                 if (param.Main.SlotsInfo.Overall > 0 || multiple >= 5)
                 {
                     await param.BigWinTcs.Task;//等待大赢消失
