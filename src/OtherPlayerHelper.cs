@@ -12,16 +12,9 @@ namespace ETHotfix
         public static async ETVoid RequestPlayerInfoForChatAsync(long playerId)
         {
             Game.EventSystem.Run(ETModel.EventIdType.ShowWaitingDefault);
-            MH2C_RoleInfo_Get roleInfoResponse;
-            try
+            MH2C_RoleInfo_Get roleInfoResponse = await CallRoleInfoAsync(playerId);
+            if (roleInfoResponse == null)
             {
-                roleInfoResponse = (MH2C_RoleInfo_Get)await SessionComponent.Instance.Session.Call(
-                    new C2MH_RoleInfo_Get() { AccountId = playerId }, true);
-            }
-            catch (Exception e)
-            {
-                Game.EventSystem.Run(ETModel.EventIdType.HideWaiting);
-                Log.Error(e.ToString());
                 return;
             }
             if (roleInfoResponse.Error != ErrorCode.ERR_Success)
@@ -36,16 +29,9 @@ namespace ETHotfix
         public static async ETVoid RequestPlayerInfoAsync(long playerId, int currentPlayerState = -1)
         {
             Game.EventSystem.Run(ETModel.EventIdType.ShowWaitingDefault);
-            MH2C_RoleInfo_Get roleInfoResponse;
-            try
+            MH2C_RoleInfo_Get roleInfoResponse = await CallRoleInfoAsync(playerId);
+            if (roleInfoResponse == null)
             {
-                roleInfoResponse = (MH2C_RoleInfo_Get)await SessionComponent.Instance.Session.Call(
-                    new C2MH_RoleInfo_Get() { AccountId = playerId }, true);
-            }
-            catch (Exception e)
-            {
-                Game.EventSystem.Run(ETModel.EventIdType.HideWaiting);
-                Log.Error(e.ToString());
                 return;
             }
             if (roleInfoResponse.Error != ErrorCode.ERR_Success)
@@ -73,6 +59,24 @@ namespace ETHotfix
             else
             {
                 FUITipComponent.Instance.ShowView(TipLanguageId.Tip_OtherOpenHideInfo);
+            }
+        }
+
+        /// <summary>
+        /// Asks for a player's info. A call that throws hides the waiting view, logs and gives null.
+        /// </summary>
+        private static async ETTask<MH2C_RoleInfo_Get> CallRoleInfoAsync(long playerId)
+        {
+            try
+            {
+                return (MH2C_RoleInfo_Get)await SessionComponent.Instance.Session.Call(
+                    new C2MH_RoleInfo_Get() { AccountId = playerId }, true);
+            }
+            catch (Exception e)
+            {
+                Game.EventSystem.Run(ETModel.EventIdType.HideWaiting);
+                Log.Error(e.ToString());
+                return null;
             }
         }
 
