@@ -314,6 +314,32 @@ namespace Tests
 			Player.RunUntil(() => (long) Math.Round(Self.InfoInGameUser.PlayerData.Gold) == Me.Info.NGold, 120000);
 		}
 
+		/// <summary>
+		/// A plain Fish_Hw fish shot dead shows its gold on a score label out of the score pool while it dies: the label is
+		/// at a size that can be seen, not at the zero size the pool keeps its labels at.
+		/// </summary>
+		[Fact]
+		public void AFishHwPlainFishShotDeadShowsItsGoldOnAScoreLabelThatCanBeSeen()
+		{
+			EnterGame("Fish_Hw");
+			FishTable table = server.FishTableOf(Me);
+			FishComponent fishes = ETHotfix.Game.Scene.GetComponent<FishComponent>();
+			UnityEngine.Transform pool = ETHotfix.Game.Scene.GetComponent<FishPrefabManagerComponent>().ScorePool;
+			UnityEngine.Transform shown = null;
+			UnityEngine.Input.Touch(new UnityEngine.Vector3(960, 0, 0), 20);
+			Player.RunUntil(() =>
+			{
+				// A plain fish dying keeps the gold it was killed for until it is recycled.
+				string[] golds = Read(() => table.Lines.SelectMany(l => l.Fishes).ToArray()).Select(p => fishes.GetActiveFish(p.Id)?.GetComponent<CommonFishComponent_Hw>())
+						.Where(c => c?.Gold > 0).Select(c => GoldHelper.ToCommasNumber(c.Gold)).ToArray();
+				shown = Enumerable.Range(0, pool.childCount).Select(i => pool.GetChild(i))
+						.FirstOrDefault(t => t.gameObject.activeSelf && golds.Contains(t.Find("Label")?.GetComponent<UILabel>()?.text));
+				return shown != null;
+			}, 25000);
+			UnityEngine.Input.Touch(UnityEngine.Vector3.zero, 0);
+			Assert.NotEqual(UnityEngine.Vector3.zero, shown.localScale);
+		}
+
 		[Fact]
 		public void FishHwsBlackPearlsHitTogetherPayTheSeatWhatTheServerPaid()
 		{

@@ -119,8 +119,8 @@ namespace ETHotfix
 
 
 		/// <summary>
-		/// Normal scores never set a visible scale here, so they stay at the zero scale set in
-		/// Awake and ResetScore, and are recycled after 1.2 seconds.
+		/// Both kinds set full scale here, as the pool keeps labels at the zero scale set in Awake
+		/// and ResetScore. Normal scores are recycled after 1.2 seconds.
 		/// </summary>
 		private IEnumerator Play_Hw(EFishScoreType eFishScoreType)
 		{
@@ -128,6 +128,8 @@ namespace ETHotfix
 			
 			if (eFishScoreType == EFishScoreType.Normal)
 			{
+				trans.localScale = Vector3.one;
+				
 				yield return new WaitForSeconds(1.2f);
 				
 				isUpdate = false;
