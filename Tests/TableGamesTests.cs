@@ -161,6 +161,41 @@ namespace Tests
 		}
 
 		[Fact]
+		public void AnotherSeatCountsUpToItsWholeWinAndASeatLeftAsItCountsShowsOnlyItsNewPlayersGold()
+		{
+			LogIn();
+			server.MmjlDraw = () => (6, new List<int> { 6 });
+			long table = (long)GameServer.GameMapOf((int)EServerMapId.MMJL_Room_1) * 10000 + 6;
+			LobbyPlayer Other(string account) => server.LobbyPlayerOf(server.SocialOf(server.AccountIdOf(account)).AccountId);
+			LobbyPlayer winner = Other("62-81239016"), leaver = Other("62-81239017"), comer = Other("62-81239018");
+			server.GiveGold(winner, 10000);
+			server.GiveGold(leaver, 10000);
+			server.Sit(winner, table, 5);
+			server.Sit(leaver, table, 6);
+			Sit("MMJL", "Table_8/TableList/#5/seat_1");
+			FUIMainViewComponent view = ETHotfix.Game.Scene.GetComponent<FUIMainViewComponent>();
+			Player.RunUntil(() => view.isCanBetting, 10000);
+			string Gold(int pos) => Find($"MMJL_MainView/player_{pos}/goldNum").text;
+			string Shown(LobbyPlayer player) => GoldHelper.ToCommasNumber(player.Info.NGold);
+			// The two others stake 100 on the number 6, which the wheel lights: each wins 1200.
+			long[] stakes = new long[MmjlRules.Spots];
+			stakes[6] = 100;
+			Assert.True(server.BetMmjl(winner, server.MmjlRoundOf(winner).Id, stakes));
+			Assert.True(server.BetMmjl(leaver, server.MmjlRoundOf(leaver).Id, stakes));
+			string before = Gold(6);
+
+			// As the leaver's seat counts up its win, the leaver leaves and another player sits there.
+			Player.RunUntil(() => Gold(6) != before, 60000);
+			server.StandUp(leaver);
+			server.Sit(comer, table, 6);
+			Player.RunUntil(() => Find("MMJL_MainView/player_6/nickName").text == comer.Info.SName, 5000);
+			// The winner's seat counts up to its whole gold while its win shows; the new player's seat keeps its gold.
+			Player.RunUntil(() => Gold(5) == Shown(winner) || Find("MMJL_MainView/player_5/winGoldNum") == null, 10000);
+			Assert.Equal(Shown(winner), Gold(5));
+			Assert.Equal(Shown(comer), Gold(6));
+		}
+
+		[Fact]
 		public void TheCupLightsTwoNumbersWithOneOddOrEvenAndTheHistoryKeepsTheNewestTwenty()
 		{
 			LogIn();

@@ -96,6 +96,8 @@ namespace ETHotfix
         private M2C_Yafen yafenInfo;
 
         private M2C_JLJS settleInfo;
+        // The settlement count-up of the total, killed when the view is disposed.
+        private Tweener settleTween;
 
         private LongPressGesture autoXuya_LongPress;
         private int touchId;
@@ -550,14 +552,14 @@ namespace ETHotfix
                 double pre = ScoreTotal;
                 // The on-screen total counts up over 3 s through the tween, while ScoreTotal keeps
                 // the old value until onComplete adds ScoreWin once.
-                DOTween.To(() => pre,
+                (settleTween = DOTween.To(() => pre,
                         value =>
                         {
                             GoldHelper.SetGold(fuiMainView.MainBet.totalSocre_text,(long)value);
                             UpdateSelfGold((long) value);
                             pre = value;
                         }, ScoreTotal + ScoreWin, 3)
-                    .SetEase(Ease.Linear)
+                    .SetEase(Ease.Linear))
                     .onComplete = () => { ScoreTotal += ScoreWin; };
                 if (ScoreWin != 0)
                 {
@@ -887,7 +889,7 @@ namespace ETHotfix
                 return;
             }
             // Teardown order: pools and items first, then the view, then the countdown is
-            // cancelled so pending waits stop.
+            // cancelled so pending waits stop and the settlement count-up is killed.
             base.Dispose();
             ItemPoolComponent<FUIPlayerItemComponent>.DisposePool();
             for (int i = 0; i < betItemsList.Count; i++)
@@ -915,6 +917,7 @@ namespace ETHotfix
 
             cancellationTokenSource?.Cancel();
             cancellationTokenSource = null;
+            settleTween?.Kill();
         }
 
     }

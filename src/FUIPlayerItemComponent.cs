@@ -27,6 +27,8 @@ namespace ETHotfix
 
 		private M2C_Yafen mInfo;
 		private CoroutineManager coroutineManager;
+		// The settlement count-up, killed when the seat is reset or disposed.
+		private Tweener settleTween;
 		private UserInfo self;
 		
 		/// <summary>
@@ -175,6 +177,7 @@ namespace ETHotfix
 		public void ResetItem(bool isKeepPos = false)
 		{			
 			this.coroutineManager.StopAllCoroutines();
+			this.settleTween?.Kill();
 			
 			if (isKeepPos)
 			{
@@ -199,12 +202,13 @@ namespace ETHotfix
 			this.playerItem.winGoldNum.text = "+" + this.playerItem.winGoldNum.text;
 			
 			// pre is the gold still to add, the new total minus the shown gold; tweening it to 0
-			// adds each step's drop, so the seat counts up to info.Gold over 3s.
+			// adds each step's drop in whole gold (the drop of its whole part, so no fraction is
+			// lost), so the seat counts up to info.Gold over 3s.
 			double pre = (info.Gold-this.gold);
 
 			yield return new WaitForSeconds(1f);
-			DOTween.To(()=> pre,value=>{
-				this.AddScore((long)(pre-value));
+			this.settleTween = DOTween.To(()=> pre,value=>{
+				this.AddScore((long)pre-(long)value);
 				pre = value;
 			}, 0, 3f).SetEase(Ease.Linear);
 			// Waits past the 3s tween before hiding the win label.
@@ -219,6 +223,11 @@ namespace ETHotfix
 			GoldHelper.SetGold(this.playerItem.winGoldNum, gold);
 			this.playerItem.winGoldNum.text = "+" + this.playerItem.winGoldNum.text;
 			await TimerComponent.Instance.WaitAsync(4000);
+			// The seat may have been disposed (the table left) while the win showed.
+			if (this.IsDisposed)
+			{
+				return;
+			}
 			this.playerItem.winGoldNum.visible = false;
 		}
 		
@@ -315,6 +324,7 @@ namespace ETHotfix
 			this.AccountId = 0;
 			this.gold = 0;
 			this.coroutineManager.StopAllCoroutines();
+			this.settleTween?.Kill();
 		}
 	}
 }
