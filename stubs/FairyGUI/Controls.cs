@@ -47,6 +47,11 @@ namespace FairyGUI
         Shrink,
     }
 
+    public enum RelationType
+    {
+        Height,
+    }
+
     public enum ProgressTitleType
     {
         Percent,
@@ -162,11 +167,24 @@ namespace FairyGUI
 
         public bool singleLine;
 
-        public override string text { get => this._text; set => this._text = value ?? string.Empty; }
+        /// <summary>A field that sizes its height (autoSize Height) takes its text's height, its width kept.</summary>
+        public override string text
+        {
+            get => this._text;
+            set
+            {
+                this._text = value ?? string.Empty;
+                if (this.autoSize == AutoSizeType.Height)
+                {
+                    this.height = this.textHeight;
+                }
+            }
+        }
 
         public float textWidth => this._text.Length * this.fontSize * 0.6f;
 
-        public float textHeight => this.fontSize;
+        /// <summary>One line of fontSize for each width of text; a field that sizes its width keeps one line.</summary>
+        public float textHeight => this.autoSize == AutoSizeType.Height ? Math.Max(1, (float)Math.Ceiling(this.textWidth / Math.Max(1, this.width))) * this.fontSize : this.fontSize;
 
         public void SetVar(string name, string value)
         {

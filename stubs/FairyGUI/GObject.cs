@@ -25,6 +25,7 @@ namespace FairyGUI
         private bool _grayed;
         private int _sortingOrder;
         private GGroup _group;
+        private GObject _heightFollower;
 
         public string id { get; }
 
@@ -100,8 +101,19 @@ namespace FairyGUI
 
         public virtual void SetSize(float wv, float hv, bool ignorePivot)
         {
+            float dh = Math.Max(0, hv) - this._height;
             this._width = Math.Max(0, wv);
             this._height = Math.Max(0, hv);
+            if (this._heightFollower != null && dh != 0)
+            {
+                this._heightFollower.height += dh;
+            }
+        }
+
+        /// <summary>A relation to the target (only Height here): this object's height changes by as much as the target's.</summary>
+        public void AddRelation(GObject target, RelationType relationType)
+        {
+            target._heightFollower = this;
         }
 
         public float scaleX { get => this._scaleX; set => this.SetScale(value, this._scaleY); }

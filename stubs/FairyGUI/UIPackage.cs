@@ -250,6 +250,10 @@ namespace FairyGUI
             {
                 list.defaultItem = Text(element, "defaultItem");
             }
+            if (obj is GTextField field && Text(element, "autoSize") is string autoSize)
+            {
+                field.autoSize = Enum.Parse<AutoSizeType>(autoSize);
+            }
             if (Text(element, "text") is string text)
             {
                 obj.text = text;
@@ -330,6 +334,13 @@ namespace FairyGUI
                 foreach (KeyValuePair<GObject, string> pair in groups)
                 {
                     pair.Key.group = com.GetChild(pair.Value) as GGroup;
+                }
+            }
+            if (element.TryGetProperty("relations", out JsonElement relations))
+            {
+                foreach (JsonElement r in relations.EnumerateArray())
+                {
+                    com.AddRelation(com.GetChild(r.GetProperty("target").GetString()), Enum.Parse<RelationType>(r.GetProperty("type").GetString()));
                 }
             }
             for (int i = 0; controllers.ValueKind == JsonValueKind.Array && i < controllers.GetArrayLength(); i++)
