@@ -232,6 +232,39 @@ namespace Tests
 		}
 
 		[Fact]
+		public void ARoomChatRowShowingAnotherMessageTakesTheHeightOfItsNewText()
+		{
+			LogIn();
+			// In a game room (GameEntityScene starts its chat list, the scene shows the room tab), its chat open on the room tab.
+			ChatHelper.RoomChatList = new List<M_ChatMessage_TimeStamp>();
+			FUIChatComponent chat = ETHotfix.Game.Scene.GetComponent<FUIChatComponent>();
+			chat.Init(true);
+			try
+			{
+				chat.Show();
+				chat.OnClickRoomChatButton();
+				GComponent window = Descendants(GRoot.inst).OfType<GComponent>().First(c => c.name == "Chat");
+				GList list = Descendants(window).OfType<GList>().First(l => l.name == "ChatRoomList");
+				ChatHelper.RequestSendTableChat(7, "hi");
+				Player.RunUntil(() => list.numItems == 1);
+				// The next room's chat: its first message, a long one, is shown in the same row.
+				ChatHelper.RoomChatList = new List<M_ChatMessage_TimeStamp>();
+				string text = string.Concat(Enumerable.Repeat("a longer line of table talk ", 6));
+				ChatHelper.RequestSendTableChat(7, text);
+				GComponent row = list.GetChildAt(0).asCom;
+				GComponent bubble = row.GetChild("Item_RightChat").asCom;
+				Player.RunUntil(() => ChatHelper.RoomChatList.Count == 1 && bubble.GetChild("ChatText").text == text);
+				Assert.Equal(bubble.height + 18, row.height);
+			}
+			finally
+			{
+				chat.Hide();
+				chat.Init();
+				ChatHelper.RoomChatList = null;
+			}
+		}
+
+		[Fact]
 		public void ARedPacketsStateIsTakenThenLeftThenGone()
 		{
 			LogIn();

@@ -79,8 +79,8 @@ namespace ETHotfix
                 switch (MessageType)
                 {
                     case EPubilcMessageType.Text_Message:
-                        // Unlike the room row, SetData runs before Height is read, so the height
-                        // follows the bubble's current layout.
+                        // SetData runs before Height is read, so the height follows the bubble's
+                        // current layout.
                         RightChatItemComponent.SetData(message, index, list);
                         Height = RightChatItemComponent.Height;
                         break;

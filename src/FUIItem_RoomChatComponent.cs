@@ -63,15 +63,15 @@ namespace ETHotfix
             
             if (isFromMe)
             {
-                // Height is read before SetData fills the bubble, so it reflects the bubble's size
-                // from its previous layout, not the new text.
-                Height = RightChatItemComponent.Height;
+                // Height is read after SetData fills the bubble, so it follows the new text's
+                // layout.
                 RightChatItemComponent.SetData(msgs.ChatMessage, index, list);
+                Height = RightChatItemComponent.Height;
             }
             else
             {
-                Height = LeftChatItemComponent.Height;
                 LeftChatItemComponent.SetData(msgs.ChatMessage, AccountId, index, list);
+                Height = LeftChatItemComponent.Height;
             }
         }
         public override void Dispose()
